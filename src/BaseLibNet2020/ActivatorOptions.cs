@@ -1,0 +1,24 @@
+namespace BaseLibNet2020
+{
+  /// <summary>
+  /// Holds a shared instance field.
+  /// </summary>
+  internal sealed class ActivatorOptions
+  {
+    /// <summary>
+    /// Never assigned in this class, so it holds null.
+    /// </summary>
+    internal static readonly ActivatorOptions categoryAvailable;
+  }
+
+    /// <summary>
+    /// Holds a shared instance field.
+    /// </summary>
+    internal sealed class ActivatorEditor
+    {
+      /// <summary>
+      /// Never assigned in this class, so it holds null.
+      /// </summary>
+      protected internal static readonly ActivatorEditor categoryAvailable;
+    }
+}

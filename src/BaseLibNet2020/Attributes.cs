@@ -1,0 +1,1087 @@
+namespace BaseLibNet2020 {
+    /// <summary>
+    /// Holder with one static slot of its own type. The class is sealed and not partial, and the
+    /// field has no initializer and no static constructor sets it, so it stays null for the life of
+    /// the process. Callers must handle null.
+    /// </summary>
+    internal sealed class PathDesigner {
+        internal static readonly PathDesigner categoryAvailable;
+    }
+    internal sealed class PathDictionary {
+        /// <summary>
+        /// In a sealed class "protected internal" gives no more reach than "internal", because no
+        /// subclass can exist. The slot is readonly and never assigned, so it is always null.
+        /// </summary>
+        protected internal static readonly PathDictionary categoryAvailable;
+    }
+    internal sealed class PathEditor {
+        internal static readonly PathEditor categoryAvailable;
+    }
+    internal sealed class PathEventArgs {
+        protected internal static readonly PathEventArgs categoryAvailable;
+    }
+    internal sealed class PathFactory {
+        protected internal static readonly PathFactory categoryAvailable;
+    }
+    /// <summary>
+    /// Self-typed readonly slot that is never assigned. It always reads as null.
+    /// </summary>
+    internal sealed class PathHelper {
+        protected internal static readonly PathHelper categoryAvailable;
+    }
+    internal sealed class PathInfo {
+        protected internal static readonly PathInfo categoryAvailable;
+    }
+    internal sealed class PathInvoker {
+        protected internal static readonly PathInvoker categoryAvailable;
+    }
+    /// <summary>
+    /// This holder has two readonly slots of its own type, and neither is ever assigned. Both read
+    /// as null, so code that reads either one must expect null.
+    /// </summary>
+    internal sealed class PathManager {
+        internal static readonly PathManager categoryAvailable;
+
+        /// <summary>
+        /// Readonly with no initializer, so this is the default null. It cannot be set later
+        /// outside a static constructor of this class, and none exists.
+        /// </summary>
+        protected internal static readonly PathManager childAddress;
+    }
+    internal sealed class PathOptions {
+        protected internal static readonly PathOptions categoryAvailable;
+    }
+    internal sealed class PathProvider {
+        protected internal static readonly PathProvider categoryAvailable;
+    }
+    internal sealed class PathQueue {
+        internal static readonly PathQueue categoryAvailable;
+    }
+    internal sealed class PathResolver {
+        protected internal static readonly PathResolver categoryAvailable;
+    }
+    internal sealed class PathScope {
+        protected internal static readonly PathScope categoryAvailable;
+    }
+    internal sealed class PathSerializer {
+        protected internal static readonly PathSerializer categoryAvailable;
+    }
+    internal sealed class PathService {
+        protected internal static readonly PathService categoryAvailable;
+    }
+    internal sealed class PathSet {
+        internal static readonly PathSet categoryAvailable;
+    }
+    internal sealed class PathSettings {
+        protected internal static readonly PathSettings categoryAvailable;
+    }
+    /// <summary>
+    /// This is one of the few writable slots. It holds a DevExpress GroupControl, a WinForms
+    /// control, so reads and writes that touch the control must run on the thread that created its
+    /// handle. Nothing here clears the slot. Once set, it keeps the control and its child controls
+    /// reachable until it is reset to null.
+    /// </summary>
+    internal sealed class PathSite {
+        /// <summary>
+        /// Not readonly, so any code in the assembly can replace it at any time. Readers should
+        /// copy it into a local before a null check and use. Otherwise a second thread can swap it
+        /// between the check and the use.
+        /// </summary>
+        internal static DevExpress.XtraEditors.GroupControl categoryAvailable;
+    }
+    internal sealed class PathStack {
+        protected internal static readonly PathStack categoryAvailable;
+    }
+    internal sealed class PathStream {
+        internal static readonly PathStream categoryAvailable;
+    }
+    internal sealed class PathToken {
+        protected internal static readonly PathToken categoryAvailable;
+    }
+    internal sealed class PathTree {
+        internal static readonly PathTree categoryAvailable;
+    }
+    internal sealed class PathType {
+        internal static readonly PathType categoryAvailable;
+    }
+    internal sealed class Pciture {
+        protected internal static readonly Pciture categoryAvailable;
+    }
+    internal sealed class PcitureCollection {
+        internal static readonly PcitureCollection categoryAvailable;
+    }
+    internal sealed class PcitureContext {
+        protected internal static readonly PcitureContext categoryAvailable;
+    }
+    internal sealed class PcitureConverter {
+        protected internal static readonly PcitureConverter categoryAvailable;
+    }
+    internal sealed class PcitureDesigner {
+        internal static readonly PcitureDesigner categoryAvailable;
+    }
+    internal sealed class PcitureDictionary {
+        internal static readonly PcitureDictionary categoryAvailable;
+    }
+    internal sealed class PcitureEditor {
+        protected internal static readonly PcitureEditor categoryAvailable;
+    }
+    internal sealed class PcitureEventArgs {
+        protected internal static readonly PcitureEventArgs categoryAvailable;
+    }
+    internal sealed class PcitureHelper {
+        internal static readonly PcitureHelper categoryAvailable;
+    }
+    internal sealed class PcitureInfo {
+        protected internal static readonly PcitureInfo categoryAvailable;
+    }
+    internal sealed class PcitureInvoker {
+        internal static readonly PcitureInvoker categoryAvailable;
+    }
+    internal sealed class PcitureLayout {
+        protected internal static readonly PcitureLayout categoryAvailable;
+    }
+    internal sealed class PcitureList {
+        protected internal static readonly PcitureList categoryAvailable;
+    }
+    internal sealed class PcitureManager {
+        protected internal static readonly PcitureManager categoryAvailable;
+    }
+    internal sealed class PcitureProvider {
+        protected internal static readonly PcitureProvider categoryAvailable;
+    }
+    internal sealed class PcitureResolver {
+        internal static readonly PcitureResolver categoryAvailable;
+    }
+    internal sealed class PcitureScope {
+        protected internal static readonly PcitureScope categoryAvailable;
+    }
+    internal sealed class PcitureSerializer {
+        internal static readonly PcitureSerializer categoryAvailable;
+    }
+    internal sealed class PcitureSet {
+        internal static readonly PcitureSet categoryAvailable;
+    }
+    internal sealed class PcitureSettings {
+        internal static readonly PcitureSettings categoryAvailable;
+    }
+    internal sealed class PcitureSite {
+        protected internal static readonly PcitureSite categoryAvailable;
+    }
+    internal sealed class PcitureStream {
+        protected internal static readonly PcitureStream categoryAvailable;
+    }
+    internal sealed class PcitureTable {
+        internal static readonly PcitureTable categoryAvailable;
+    }
+    internal sealed class PcitureToken {
+        protected internal static readonly PcitureToken categoryAvailable;
+    }
+    /// <summary>
+    /// Two readonly slots of the class's own type. Both are never assigned and both read as null.
+    /// </summary>
+    internal sealed class PcitureTree {
+        protected internal static readonly PcitureTree categoryAvailable;
+
+        internal static readonly PcitureTree childAddress;
+    }
+    internal sealed class PcitureType {
+        protected internal static readonly PcitureType categoryAvailable;
+    }
+    /// <summary>
+    /// Self-typed readonly slot that is never assigned. A read returns null and never an instance
+    /// of Plugin.
+    /// </summary>
+    internal sealed class Plugin {
+        protected internal static readonly Plugin categoryAvailable;
+    }
+    internal sealed class PluginAttribute {
+        protected internal static readonly PluginAttribute categoryAvailable;
+    }
+    internal sealed class PluginCollection {
+        protected internal static readonly PluginCollection categoryAvailable;
+    }
+    internal sealed class PluginContext {
+        protected internal static readonly PluginContext categoryAvailable;
+    }
+    internal sealed class PluginConverter {
+        protected internal static readonly PluginConverter categoryAvailable;
+    }
+    internal sealed class PluginDesigner {
+        internal static readonly PluginDesigner categoryAvailable;
+    }
+    internal sealed class PluginDictionary {
+        internal static readonly PluginDictionary categoryAvailable;
+    }
+    internal sealed class PluginEditor {
+        protected internal static readonly PluginEditor categoryAvailable;
+    }
+    internal sealed class PluginEventArgs {
+        internal static readonly PluginEventArgs categoryAvailable;
+    }
+    internal sealed class PluginFactory {
+        internal static readonly PluginFactory categoryAvailable;
+    }
+    internal sealed class PluginInfo {
+        internal static readonly PluginInfo categoryAvailable;
+    }
+    internal sealed class PluginLayout {
+        protected internal static readonly PluginLayout categoryAvailable;
+    }
+    internal sealed class PluginList {
+        protected internal static readonly PluginList categoryAvailable;
+    }
+    internal sealed class PluginLoader {
+        protected internal static readonly PluginLoader categoryAvailable;
+    }
+    internal sealed class PluginManager {
+        internal static readonly PluginManager categoryAvailable;
+    }
+    internal sealed class PluginOptions {
+        protected internal static readonly PluginOptions categoryAvailable;
+    }
+    internal sealed class PluginProvider {
+        internal static readonly PluginProvider categoryAvailable;
+
+        protected internal static readonly PluginProvider childAddress;
+    }
+    internal sealed class PluginQueue {
+        protected internal static readonly PluginQueue categoryAvailable;
+    }
+    internal sealed class PluginResolver {
+        internal static readonly PluginResolver categoryAvailable;
+
+        protected internal static readonly PluginResolver childAddress;
+    }
+    internal sealed class PluginScope {
+        protected internal static readonly PluginScope categoryAvailable;
+    }
+    internal sealed class PluginSerializer {
+        internal static readonly PluginSerializer categoryAvailable;
+    }
+    internal sealed class PluginService {
+        internal static readonly PluginService categoryAvailable;
+    }
+    internal sealed class PluginSettings {
+        internal static readonly PluginSettings categoryAvailable;
+    }
+    internal sealed class PluginSite {
+        protected internal static readonly PluginSite categoryAvailable;
+    }
+    internal sealed class PluginStream {
+        protected internal static readonly PluginStream categoryAvailable;
+    }
+    internal sealed class PluginTable {
+        protected internal static readonly PluginTable categoryAvailable;
+    }
+    internal sealed class PluginToken {
+        protected internal static readonly PluginToken categoryAvailable;
+    }
+    internal sealed class PluginTree {
+        protected internal static readonly PluginTree categoryAvailable;
+    }
+    internal sealed class PluginType {
+        internal static readonly PluginType categoryAvailable;
+    }
+    /// <summary>
+    /// This Process is a class in this namespace, not System.Diagnostics.Process. Inside this
+    /// namespace the short name resolves to this sealed holder. Code here that needs the system
+    /// type must qualify it fully.
+    /// </summary>
+    internal sealed class Process {
+        protected internal static readonly Process categoryAvailable;
+    }
+    internal sealed class ProcessAttribute {
+        internal static readonly ProcessAttribute categoryAvailable;
+    }
+    internal sealed class ProcessCollection {
+        internal static readonly ProcessCollection categoryAvailable;
+    }
+    internal sealed class ProcessContext {
+        internal static readonly ProcessContext categoryAvailable;
+    }
+    internal sealed class ProcessDesigner {
+        protected internal static readonly ProcessDesigner categoryAvailable;
+    }
+    internal sealed class ProcessDictionary {
+        internal static readonly ProcessDictionary categoryAvailable;
+    }
+    internal sealed class ProcessEditor {
+        protected internal static readonly ProcessEditor categoryAvailable;
+    }
+    internal sealed class ProcessEventArgs {
+        internal static readonly ProcessEventArgs categoryAvailable;
+    }
+    internal sealed class ProcessFactory {
+        protected internal static readonly ProcessFactory categoryAvailable;
+    }
+    internal sealed class ProcessHelper {
+        internal static readonly ProcessHelper categoryAvailable;
+    }
+    internal sealed class ProcessInvoker {
+        internal static readonly ProcessInvoker categoryAvailable;
+    }
+    internal sealed class ProcessLayout {
+        internal static readonly ProcessLayout categoryAvailable;
+    }
+    internal sealed class ProcessList {
+        internal static readonly ProcessList categoryAvailable;
+    }
+    internal sealed class ProcessLoader {
+        protected internal static readonly ProcessLoader categoryAvailable;
+    }
+    internal sealed class ProcessManager {
+        protected internal static readonly ProcessManager categoryAvailable;
+    }
+    internal sealed class ProcessOptions {
+        protected internal static readonly ProcessOptions categoryAvailable;
+    }
+    internal sealed class ProcessProvider {
+        protected internal static readonly ProcessProvider categoryAvailable;
+    }
+    internal sealed class ProcessQueue {
+        protected internal static readonly ProcessQueue categoryAvailable;
+    }
+    internal sealed class ProcessResolver {
+        protected internal static readonly ProcessResolver categoryAvailable;
+    }
+    internal sealed class ProcessScope {
+        internal static readonly ProcessScope categoryAvailable;
+    }
+    internal sealed class ProcessSerializer {
+        internal static readonly ProcessSerializer categoryAvailable;
+    }
+    internal sealed class ProcessService {
+        internal static readonly ProcessService categoryAvailable;
+    }
+    internal sealed class ProcessSet {
+        protected internal static readonly ProcessSet categoryAvailable;
+    }
+    internal sealed class ProcessSite {
+        protected internal static readonly ProcessSite categoryAvailable;
+    }
+    internal sealed class ProcessStack {
+        internal static readonly ProcessStack categoryAvailable;
+    }
+    internal sealed class ProcessStream {
+        protected internal static readonly ProcessStream categoryAvailable;
+    }
+    internal sealed class ProcessTable {
+        protected internal static readonly ProcessTable categoryAvailable;
+    }
+    internal sealed class ProcessToken {
+        protected internal static readonly ProcessToken categoryAvailable;
+    }
+    internal sealed class ProcessTree {
+        protected internal static readonly ProcessTree categoryAvailable;
+    }
+    internal sealed class ProcessType {
+        internal static readonly ProcessType categoryAvailable;
+
+        protected internal static readonly ProcessType childAddress;
+    }
+    internal sealed class Project {
+        protected internal static readonly Project categoryAvailable;
+    }
+    internal sealed class ProjectAttribute {
+        protected internal static readonly ProjectAttribute categoryAvailable;
+    }
+    /// <summary>
+    /// The name suggests a collection, but the slot is typed as MemoryContext, not
+    /// ProjectCollection. It is writable and static, so every user in the process shares one value,
+    /// and it is null until some caller assigns it.
+    /// </summary>
+    internal sealed class ProjectCollection {
+        /// <summary>
+        /// No initializer, so it starts as null. Because it is not readonly, the last writer wins.
+        /// Concurrent writers need their own locking, as nothing here provides any.
+        /// </summary>
+        internal static MemoryContext categoryAvailable;
+    }
+    internal sealed class ProjectConverter {
+        protected internal static readonly ProjectConverter categoryAvailable;
+    }
+    internal sealed class ProjectDesigner {
+        protected internal static readonly ProjectDesigner categoryAvailable;
+    }
+    internal sealed class ProjectEditor {
+        protected internal static readonly ProjectEditor categoryAvailable;
+    }
+    internal sealed class ProjectEventArgs {
+        protected internal static readonly ProjectEventArgs categoryAvailable;
+    }
+    internal sealed class ProjectFactory {
+        internal static readonly ProjectFactory categoryAvailable;
+    }
+    internal sealed class ProjectHelper {
+        protected internal static readonly ProjectHelper categoryAvailable;
+    }
+    internal sealed class ProjectInfo {
+        internal static readonly ProjectInfo categoryAvailable;
+    }
+    internal sealed class ProjectLayout {
+        protected internal static readonly ProjectLayout categoryAvailable;
+    }
+    internal sealed class ProjectLoader {
+        internal static readonly ProjectLoader categoryAvailable;
+    }
+    internal sealed class ProjectManager {
+        protected internal static readonly ProjectManager categoryAvailable;
+    }
+    internal sealed class ProjectOptions {
+        protected internal static readonly ProjectOptions categoryAvailable;
+    }
+    internal sealed class ProjectProvider {
+        internal static readonly ProjectProvider categoryAvailable;
+    }
+    internal sealed class ProjectResolver {
+        protected internal static readonly ProjectResolver categoryAvailable;
+    }
+    internal sealed class ProjectScope {
+        protected internal static readonly ProjectScope categoryAvailable;
+    }
+    internal sealed class ProjectSerializer {
+        protected internal static readonly ProjectSerializer categoryAvailable;
+
+        internal static readonly ProjectSerializer childAddress;
+    }
+    internal sealed class ProjectService {
+        internal static readonly ProjectService categoryAvailable;
+    }
+    internal sealed class ProjectSet {
+        protected internal static readonly ProjectSet categoryAvailable;
+    }
+    internal sealed class ProjectSettings {
+        protected internal static readonly ProjectSettings categoryAvailable;
+    }
+    internal sealed class ProjectSite {
+        internal static readonly ProjectSite categoryAvailable;
+
+        protected internal static readonly ProjectSite childAddress;
+    }
+    internal sealed class ProjectStack {
+        protected internal static readonly ProjectStack categoryAvailable;
+    }
+    internal sealed class ProjectStream {
+        protected internal static readonly ProjectStream categoryAvailable;
+    }
+    internal sealed class ProjectTable {
+        internal static readonly ProjectTable categoryAvailable;
+    }
+    internal sealed class ProjectToken {
+        protected internal static readonly ProjectToken categoryAvailable;
+    }
+    internal sealed class ProjectTree {
+        internal static readonly ProjectTree categoryAvailable;
+    }
+    internal sealed class ProjectType {
+        protected internal static readonly ProjectType categoryAvailable;
+    }
+    /// <summary>
+    /// Queue here is this sealed holder, not System.Collections.Queue. Inside this namespace the
+    /// short name binds to this class, so the system type must be written with its full name. The
+    /// slot is readonly, never assigned, and always null.
+    /// </summary>
+    internal sealed class Queue {
+        internal static readonly Queue categoryAvailable;
+    }
+    internal sealed class QueueAttribute {
+        protected internal static readonly QueueAttribute categoryAvailable;
+    }
+    internal sealed class QueueCollection {
+        protected internal static readonly QueueCollection categoryAvailable;
+    }
+    internal sealed class QueueContext {
+        internal static readonly QueueContext categoryAvailable;
+    }
+    internal sealed class QueueConverter {
+        protected internal static readonly QueueConverter categoryAvailable;
+    }
+    internal sealed class QueueDesigner {
+        internal static readonly QueueDesigner categoryAvailable;
+    }
+    internal sealed class QueueDictionary {
+        protected internal static readonly QueueDictionary categoryAvailable;
+    }
+    /// <summary>
+    /// Writable static slot typed as TeltaZo.IRWDataField rather than the holder's own type. It
+    /// starts as null and is shared across the whole assembly.
+    /// </summary>
+    internal sealed class QueueEditor {
+        /// <summary>
+        /// Not readonly, so this reference can change between two reads. Take it into a local once
+        /// and use that local for the whole operation.
+        /// </summary>
+        internal static TeltaZo.IRWDataField categoryAvailable;
+    }
+    internal sealed class QueueEventArgs {
+        internal static readonly QueueEventArgs categoryAvailable;
+
+        protected internal static readonly QueueEventArgs childAddress;
+    }
+    internal sealed class QueueFactory {
+        internal static readonly QueueFactory categoryAvailable;
+    }
+    internal sealed class QueueHelper {
+        protected internal static readonly QueueHelper categoryAvailable;
+    }
+    internal sealed class QueueInfo {
+        internal static readonly QueueInfo categoryAvailable;
+    }
+    internal sealed class QueueInvoker {
+        protected internal static readonly QueueInvoker categoryAvailable;
+    }
+    internal sealed class QueueLayout {
+        internal static readonly QueueLayout categoryAvailable;
+    }
+    internal sealed class QueueList {
+        internal static readonly QueueList categoryAvailable;
+    }
+    internal sealed class QueueManager {
+        protected internal static readonly QueueManager categoryAvailable;
+    }
+    internal sealed class QueueOptions {
+        protected internal static readonly QueueOptions categoryAvailable;
+    }
+    /// <summary>
+    /// Two readonly self-typed slots, both never assigned. Both are null, and readers must guard
+    /// for that.
+    /// </summary>
+    internal sealed class QueueQueue {
+        internal static readonly QueueQueue categoryAvailable;
+
+        protected internal static readonly QueueQueue childAddress;
+    }
+    internal sealed class QueueResolver {
+        protected internal static readonly QueueResolver categoryAvailable;
+    }
+    internal sealed class QueueScope {
+        internal static readonly QueueScope categoryAvailable;
+    }
+    internal sealed class QueueService {
+        internal static readonly QueueService categoryAvailable;
+    }
+    internal sealed class QueueSet {
+        protected internal static readonly QueueSet categoryAvailable;
+    }
+    internal sealed class QueueSettings {
+        protected internal static readonly QueueSettings categoryAvailable;
+    }
+    internal sealed class QueueSite {
+        protected internal static readonly QueueSite categoryAvailable;
+    }
+    internal sealed class QueueStream {
+        internal static readonly QueueStream categoryAvailable;
+    }
+    internal sealed class QueueTable {
+        protected internal static readonly QueueTable categoryAvailable;
+    }
+    internal sealed class QueueTree {
+        internal static readonly QueueTree categoryAvailable;
+    }
+    internal sealed class QueueType {
+        internal static readonly QueueType categoryAvailable;
+    }
+    internal sealed class Reference {
+        protected internal static readonly Reference categoryAvailable;
+    }
+    internal sealed class ReferenceAttribute {
+        internal static readonly ReferenceAttribute categoryAvailable;
+    }
+    internal sealed class ReferenceCollection {
+        protected internal static readonly ReferenceCollection categoryAvailable;
+    }
+    internal sealed class ReferenceContext {
+        internal static readonly ReferenceContext categoryAvailable;
+    }
+    internal sealed class ReferenceDesigner {
+        protected internal static readonly ReferenceDesigner categoryAvailable;
+    }
+    internal sealed class ReferenceDictionary {
+        protected internal static readonly ReferenceDictionary categoryAvailable;
+    }
+    internal sealed class ReferenceEditor {
+        internal static readonly ReferenceEditor categoryAvailable;
+    }
+    internal sealed class ReferenceEventArgs {
+        protected internal static readonly ReferenceEventArgs categoryAvailable;
+    }
+    internal sealed class ReferenceFactory {
+        protected internal static readonly ReferenceFactory categoryAvailable;
+    }
+    internal sealed class ReferenceHelper {
+        protected internal static readonly ReferenceHelper categoryAvailable;
+    }
+    internal sealed class ReferenceInfo {
+        internal static readonly ReferenceInfo categoryAvailable;
+    }
+    internal sealed class ReferenceInvoker {
+        internal static readonly ReferenceInvoker categoryAvailable;
+    }
+    internal sealed class ReferenceLayout {
+        protected internal static readonly ReferenceLayout categoryAvailable;
+    }
+    internal sealed class ReferenceList {
+        protected internal static readonly ReferenceList categoryAvailable;
+    }
+    internal sealed class ReferenceLoader {
+        protected internal static readonly ReferenceLoader categoryAvailable;
+    }
+    internal sealed class ReferenceManager {
+        internal static readonly ReferenceManager categoryAvailable;
+    }
+    internal sealed class ReferenceOptions {
+        internal static readonly ReferenceOptions categoryAvailable;
+    }
+    internal sealed class ReferenceProvider {
+        internal static readonly ReferenceProvider categoryAvailable;
+    }
+    internal sealed class ReferenceQueue {
+        internal static readonly ReferenceQueue categoryAvailable;
+    }
+    internal sealed class ReferenceResolver {
+        internal static readonly ReferenceResolver categoryAvailable;
+    }
+    internal sealed class ReferenceScope {
+        internal static readonly ReferenceScope categoryAvailable;
+    }
+    internal sealed class ReferenceSerializer {
+        internal static readonly ReferenceSerializer categoryAvailable;
+    }
+    internal sealed class ReferenceService {
+        protected internal static readonly ReferenceService categoryAvailable;
+    }
+    internal sealed class ReferenceSite {
+        protected internal static readonly ReferenceSite categoryAvailable;
+    }
+    internal sealed class ReferenceStack {
+        protected internal static readonly ReferenceStack categoryAvailable;
+    }
+    internal sealed class ReferenceStream {
+        internal static readonly ReferenceStream categoryAvailable;
+    }
+    internal sealed class ReferenceTable {
+        internal static readonly ReferenceTable categoryAvailable;
+    }
+    internal sealed class ReferenceToken {
+        internal static readonly ReferenceToken categoryAvailable;
+    }
+    internal sealed class ReferenceTree {
+        protected internal static readonly ReferenceTree categoryAvailable;
+    }
+    internal sealed class ReferenceType {
+        internal static readonly ReferenceType categoryAvailable;
+    }
+    /// <summary>
+    /// Registry here is this holder, not Microsoft.Win32.Registry. Code in this namespace that
+    /// needs the system registry must qualify the name. The slot here is always null.
+    /// </summary>
+    internal sealed class Registry {
+        internal static readonly Registry categoryAvailable;
+    }
+    internal sealed class RegistryAttribute {
+        internal static readonly RegistryAttribute categoryAvailable;
+    }
+    internal sealed class RegistryCollection {
+        protected internal static readonly RegistryCollection categoryAvailable;
+    }
+    internal sealed class RegistryConverter {
+        protected internal static readonly RegistryConverter categoryAvailable;
+    }
+    internal sealed class RegistryDesigner {
+        protected internal static readonly RegistryDesigner categoryAvailable;
+    }
+    internal sealed class RegistryDictionary {
+        internal static readonly RegistryDictionary categoryAvailable;
+    }
+    internal sealed class RegistryEditor {
+        protected internal static readonly RegistryEditor categoryAvailable;
+
+        internal static readonly RegistryEditor childAddress;
+    }
+    internal sealed class RegistryEventArgs {
+        internal static readonly RegistryEventArgs categoryAvailable;
+    }
+    internal sealed class RegistryFactory {
+        internal static readonly RegistryFactory categoryAvailable;
+    }
+    internal sealed class RegistryHelper {
+        internal static readonly RegistryHelper categoryAvailable;
+    }
+    internal sealed class RegistryInfo {
+        protected internal static readonly RegistryInfo categoryAvailable;
+    }
+    internal sealed class RegistryInvoker {
+        protected internal static readonly RegistryInvoker categoryAvailable;
+    }
+    internal sealed class RegistryLayout {
+        protected internal static readonly RegistryLayout categoryAvailable;
+    }
+    internal sealed class RegistryList {
+        protected internal static readonly RegistryList categoryAvailable;
+    }
+    internal sealed class RegistryOptions {
+        internal static readonly RegistryOptions categoryAvailable;
+    }
+    internal sealed class RegistryResolver {
+        protected internal static readonly RegistryResolver categoryAvailable;
+    }
+    internal sealed class RegistryScope {
+        protected internal static readonly RegistryScope categoryAvailable;
+    }
+    internal sealed class RegistrySerializer {
+        internal static readonly RegistrySerializer categoryAvailable;
+    }
+    internal sealed class RegistryService {
+        protected internal static readonly RegistryService categoryAvailable;
+    }
+    internal sealed class RegistrySet {
+        protected internal static readonly RegistrySet categoryAvailable;
+    }
+    internal sealed class RegistrySite {
+        internal static readonly RegistrySite categoryAvailable;
+    }
+    internal sealed class RegistryStack {
+        protected internal static readonly RegistryStack categoryAvailable;
+    }
+    internal sealed class RegistryTable {
+        internal static readonly RegistryTable categoryAvailable;
+    }
+    internal sealed class RegistryToken {
+        internal static readonly RegistryToken categoryAvailable;
+    }
+    internal sealed class RegistryTree {
+        protected internal static readonly RegistryTree categoryAvailable;
+    }
+    internal sealed class RegistryType {
+        protected internal static readonly RegistryType categoryAvailable;
+    }
+    /// <summary>
+    /// Self-typed readonly slot with no initializer. It is null for the whole run.
+    /// </summary>
+    internal sealed class ResourceAttribute {
+        protected internal static readonly ResourceAttribute categoryAvailable;
+    }
+    internal sealed class ResourceCollection {
+        protected internal static readonly ResourceCollection categoryAvailable;
+    }
+    /// <summary>
+    /// Static slot holding a single enumerator over DevExpress TreeListNode objects. All code that
+    /// uses it shares one cursor position. If one caller advances it, every other caller sees the
+    /// moved position.
+    /// </summary>
+    internal sealed class ResourceContext {
+        /// <summary>
+        /// Current is only meaningful after MoveNext has returned true. After MoveNext returns
+        /// false, the enumerator stays at its end and does not restart on its own. If the node
+        /// collection behind it changes while it is in use, a later MoveNext may throw
+        /// InvalidOperationException. The slot starts as null.
+        /// </summary>
+        internal static System.Collections.Generic.IEnumerator<DevExpress.XtraTreeList.Nodes.TreeListNode> categoryAvailable;
+    }
+    /// <summary>
+    /// ResourceDictionary here is this holder class, not a resource type from the framework. Its
+    /// readonly slot is always null.
+    /// </summary>
+    internal sealed class ResourceDictionary {
+        protected internal static readonly ResourceDictionary categoryAvailable;
+    }
+    internal sealed class ResourceEditor {
+        protected internal static readonly ResourceEditor categoryAvailable;
+
+        internal static readonly ResourceEditor childAddress;
+    }
+    internal sealed class ResourceEventArgs {
+        internal static readonly ResourceEventArgs categoryAvailable;
+    }
+    internal sealed class ResourceFactory {
+        protected internal static readonly ResourceFactory categoryAvailable;
+    }
+    internal sealed class ResourceInvoker {
+        internal static readonly ResourceInvoker categoryAvailable;
+    }
+    internal sealed class ResourceLayout {
+        protected internal static readonly ResourceLayout categoryAvailable;
+    }
+    internal sealed class ResourceList {
+        protected internal static readonly ResourceList categoryAvailable;
+    }
+    internal sealed class ResourceLoader {
+        internal static readonly ResourceLoader categoryAvailable;
+    }
+    internal sealed class ResourceOptions {
+        protected internal static readonly ResourceOptions categoryAvailable;
+    }
+    internal sealed class ResourceProvider {
+        internal static readonly ResourceProvider categoryAvailable;
+    }
+    internal sealed class ResourceQueue {
+        internal static readonly ResourceQueue categoryAvailable;
+    }
+    internal sealed class ResourceResolver {
+        internal static readonly ResourceResolver categoryAvailable;
+    }
+    internal sealed class ResourceScope {
+        protected internal static readonly ResourceScope categoryAvailable;
+    }
+    internal sealed class ResourceService {
+        internal static readonly ResourceService categoryAvailable;
+    }
+    internal sealed class ResourceSet {
+        internal static readonly ResourceSet categoryAvailable;
+    }
+    internal sealed class ResourceSite {
+        protected internal static readonly ResourceSite categoryAvailable;
+    }
+    internal sealed class ResourceStack {
+        protected internal static readonly ResourceStack categoryAvailable;
+    }
+    internal sealed class ResourceStream {
+        protected internal static readonly ResourceStream categoryAvailable;
+    }
+    internal sealed class ResourceTable {
+        internal static readonly ResourceTable categoryAvailable;
+    }
+    internal sealed class ResourceToken {
+        protected internal static readonly ResourceToken categoryAvailable;
+    }
+    internal sealed class ResourceTree {
+        protected internal static readonly ResourceTree categoryAvailable;
+    }
+    internal sealed class ResourceType {
+        internal static readonly ResourceType categoryAvailable;
+    }
+    internal sealed class Selection {
+        protected internal static readonly Selection categoryAvailable;
+    }
+    internal sealed class SelectionAttribute {
+        protected internal static readonly SelectionAttribute categoryAvailable;
+    }
+    internal sealed class SelectionCollection {
+        internal static readonly SelectionCollection categoryAvailable;
+    }
+    internal sealed class SelectionContext {
+        internal static readonly SelectionContext categoryAvailable;
+    }
+    internal sealed class SelectionConverter {
+        internal static readonly SelectionConverter categoryAvailable;
+    }
+    internal sealed class SelectionDictionary {
+        protected internal static readonly SelectionDictionary categoryAvailable;
+    }
+    internal sealed class SelectionEditor {
+        protected internal static readonly SelectionEditor categoryAvailable;
+    }
+    internal sealed class SelectionEventArgs {
+        protected internal static readonly SelectionEventArgs categoryAvailable;
+    }
+    internal sealed class SelectionFactory {
+        internal static readonly SelectionFactory categoryAvailable;
+    }
+    internal sealed class SelectionHelper {
+        internal static readonly SelectionHelper categoryAvailable;
+    }
+    internal sealed class SelectionInvoker {
+        internal static readonly SelectionInvoker categoryAvailable;
+    }
+    internal sealed class SelectionLayout {
+        internal static readonly SelectionLayout categoryAvailable;
+    }
+    internal sealed class SelectionList {
+        protected internal static readonly SelectionList categoryAvailable;
+    }
+    internal sealed class SelectionLoader {
+        protected internal static readonly SelectionLoader categoryAvailable;
+    }
+    internal sealed class SelectionOptions {
+        internal static readonly SelectionOptions categoryAvailable;
+    }
+    internal sealed class SelectionProvider {
+        internal static readonly SelectionProvider categoryAvailable;
+    }
+    internal sealed class SelectionQueue {
+        internal static readonly SelectionQueue categoryAvailable;
+    }
+    /// <summary>
+    /// Writable static slot of DevExpress.Utils.DPI.ScaleHelper, not of this holder's own type. It
+    /// is null until assigned, so scaling code that reads it must handle the unassigned case.
+    /// </summary>
+    internal sealed class SelectionResolver {
+        /// <summary>
+        /// Shared by the whole process. Replacing it changes the scaling helper for every later
+        /// reader, not just the caller that sets it.
+        /// </summary>
+        internal static DevExpress.Utils.DPI.ScaleHelper categoryAvailable;
+    }
+    internal sealed class SelectionScope {
+        protected internal static readonly SelectionScope categoryAvailable;
+    }
+    internal sealed class SelectionSerializer {
+        protected internal static readonly SelectionSerializer categoryAvailable;
+    }
+    internal sealed class SelectionService {
+        protected internal static readonly SelectionService categoryAvailable;
+    }
+    internal sealed class SelectionSet {
+        protected internal static readonly SelectionSet categoryAvailable;
+    }
+    internal sealed class SelectionSite {
+        protected internal static readonly SelectionSite categoryAvailable;
+    }
+    internal sealed class SelectionStack {
+        internal static readonly SelectionStack categoryAvailable;
+    }
+    internal sealed class SelectionTable {
+        protected internal static readonly SelectionTable categoryAvailable;
+    }
+    internal sealed class SelectionToken {
+        protected internal static readonly SelectionToken categoryAvailable;
+    }
+    internal sealed class SelectionTree {
+        internal static readonly SelectionTree categoryAvailable;
+    }
+    internal sealed class SelectionType {
+        internal static readonly SelectionType categoryAvailable;
+
+        protected internal static readonly SelectionType childAddress;
+    }
+    internal sealed class Server {
+        protected internal static readonly Server categoryAvailable;
+    }
+    internal sealed class ServerCollection {
+        protected internal static readonly ServerCollection categoryAvailable;
+    }
+    internal sealed class ServerContext {
+        protected internal static readonly ServerContext categoryAvailable;
+    }
+    internal sealed class ServerDesigner {
+        protected internal static readonly ServerDesigner categoryAvailable;
+    }
+    internal sealed class ServerEditor {
+        protected internal static readonly ServerEditor categoryAvailable;
+    }
+    internal sealed class ServerFactory {
+        protected internal static readonly ServerFactory categoryAvailable;
+    }
+    internal sealed class ServerHelper {
+        protected internal static readonly ServerHelper categoryAvailable;
+    }
+    internal sealed class ServerInfo {
+        protected internal static readonly ServerInfo categoryAvailable;
+    }
+    internal sealed class ServerInvoker {
+        protected internal static readonly ServerInvoker categoryAvailable;
+    }
+    internal sealed class ServerLayout {
+        protected internal static readonly ServerLayout categoryAvailable;
+    }
+    /// <summary>
+    /// Static generic enumerator over TeltaZo.IRWDataField, shared by every user of this slot. Two
+    /// callers that step through it in turn each skip the elements the other has consumed.
+    /// </summary>
+    internal sealed class ServerList {
+        /// <summary>
+        /// As with any IEnumerator&lt;T&gt;, MoveNext must return true before Current is read. This
+        /// enumerator is also IDisposable. Whoever stops iterating should dispose it and then null
+        /// the slot, so no one reuses a finished cursor. The slot starts as null.
+        /// </summary>
+        internal static System.Collections.Generic.IEnumerator<TeltaZo.IRWDataField> categoryAvailable;
+    }
+    /// <summary>
+    /// Non-generic enumerator slot, so Current comes back as object and must be cast by the reader.
+    /// An invalid cast throws InvalidCastException at the point of use.
+    /// </summary>
+    internal sealed class ServerLoader {
+        /// <summary>
+        /// Writable and shared like the other enumerator slots. One cursor serves every caller, and
+        /// it is null until assigned. Non-generic IEnumerator does not require Dispose, so nothing
+        /// forces cleanup after iteration.
+        /// </summary>
+        internal static System.Collections.IEnumerator categoryAvailable;
+    }
+    internal sealed class ServerManager {
+        protected internal static readonly ServerManager categoryAvailable;
+    }
+    internal sealed class ServerOptions {
+        protected internal static readonly ServerOptions categoryAvailable;
+    }
+    internal sealed class ServerProvider {
+        protected internal static readonly ServerProvider categoryAvailable;
+    }
+    internal sealed class ServerQueue {
+        internal static readonly ServerQueue categoryAvailable;
+    }
+    internal sealed class ServerResolver {
+        internal static readonly ServerResolver categoryAvailable;
+    }
+    internal sealed class ServerScope {
+        protected internal static readonly ServerScope categoryAvailable;
+    }
+    internal sealed class ServerSerializer {
+        protected internal static readonly ServerSerializer categoryAvailable;
+    }
+    internal sealed class ServerService {
+        protected internal static readonly ServerService categoryAvailable;
+    }
+    internal sealed class ServerSet {
+        internal static readonly ServerSet categoryAvailable;
+    }
+    internal sealed class ServerSettings {
+        protected internal static readonly ServerSettings categoryAvailable;
+    }
+    internal sealed class ServerSite {
+        protected internal static readonly ServerSite categoryAvailable;
+    }
+    internal sealed class ServerStack {
+        protected internal static readonly ServerStack categoryAvailable;
+    }
+    internal sealed class ServerStream {
+        protected internal static readonly ServerStream categoryAvailable;
+    }
+    internal sealed class ServerTable {
+        internal static readonly ServerTable categoryAvailable;
+    }
+    internal sealed class ServerToken {
+        protected internal static readonly ServerToken categoryAvailable;
+    }
+    internal sealed class ServerTree {
+        protected internal static readonly ServerTree categoryAvailable;
+    }
+    /// <summary>
+    /// Self-typed readonly slot that no code can set, since there is no static constructor. It
+    /// stays null.
+    /// </summary>
+    internal sealed class Solution {
+        internal static readonly Solution categoryAvailable;
+    }
+    internal sealed class SolutionAttribute {
+        protected internal static readonly SolutionAttribute categoryAvailable;
+    }
+    /// <summary>
+    /// Static slot for a reflected field. A FieldInfo describes a field but does not hold its
+    /// value. Reading the value needs GetValue with an owning instance, or null when the field is
+    /// static. Passing the wrong kind of target throws at the call.
+    /// </summary>
+    internal sealed class SolutionContext {
+        /// <summary>
+        /// Writable and starts as null, so look-ups through it must check for null first. Once set,
+        /// it can be reused for repeated GetValue and SetValue calls without looking the field up
+        /// again. It stays valid only for the type it was taken from.
+        /// </summary>
+        internal static System.Reflection.FieldInfo categoryAvailable;
+    }
+    internal sealed class SolutionConverter {
+        protected internal static readonly SolutionConverter categoryAvailable;
+    }
+    internal sealed class SolutionDesigner {
+        protected internal static readonly SolutionDesigner categoryAvailable;
+    }
+    internal sealed class SolutionDictionary {
+        protected internal static readonly SolutionDictionary categoryAvailable;
+    }
+    internal sealed class SolutionEditor {
+        internal static readonly SolutionEditor categoryAvailable;
+    }
+    internal sealed class SolutionEventArgs {
+        protected internal static readonly SolutionEventArgs categoryAvailable;
+    }
+}

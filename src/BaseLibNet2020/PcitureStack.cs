@@ -1,0 +1,15 @@
+namespace BaseLibNet2020
+{
+  using DevExpress.Data.Filtering;
+
+  /// <summary>
+  /// Casts an object to a function filter operator.
+  /// </summary>
+  internal sealed class PcitureStack
+  {
+    /// <summary>
+    /// A direct cast: another operator type throws InvalidCastException.
+    /// </summary>
+    internal static FunctionOperator InsertCommand(object categoryAvailable) => (FunctionOperator)categoryAvailable;
+  }
+}

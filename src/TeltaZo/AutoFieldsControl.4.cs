@@ -1,0 +1,440 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DaltaraCommon;
+
+
+namespace TeltaZo
+{
+	public partial class AutoFieldsControl : PanelControl, System.ComponentModel.ISupportInitialize
+	{
+		/// <summary>
+		/// Builds one text or memo editor for a string field and files it into its group. Always
+		/// returns true, so a skipped field never stops the caller.
+		/// </summary>
+		private bool InsertCommand(Stack<ClassDefinitionAttribute> classStack, Dictionary<string, WindowStack> groups, StringDefinitionAttribute attribute, string name, bool newLine, int separator, MemberInfo member, object instance)
+		{
+			// A non-empty gt acts as a whitelist of field names; an empty gt lets every name
+			// through.
+			if (this.gt.Count > 0)
+				if (!this.gt.Contains(name))
+					return true;
+
+			// Names in childAddress are excluded even when gt lists them.
+			if (this.childAddress.Contains(name))
+				return true;
+
+			// With an instance bound, only names present in gq are shown; with no instance, the
+			// declared attribute is used as is.
+			if (!this.gq.ContainsKey(name) && instance != null)
+				return true;
+
+			if (this.gq?.TryGetValue(name, out var di) is true)
+				if (di is StringDefinitionAttribute newAttribute)
+				{
+					// The memo flag from the declared attribute survives the overwrite, so a field
+					// declared as memo stays multi-line.
+					if (attribute.isMemo)
+						newAttribute.isMemo = true;
+
+					attribute = newAttribute; // overwrite with the autofield attribute
+				}
+
+			// get class configuration
+			var category = DaltaraUti.PeekSecure(classStack) ?? AutoFieldsControl.categoryAvailable;
+
+			// Checked after the overwrite, so the gq attribute decides visibility.
+			if (attribute.visible is false)
+				return true;
+
+			// compute settings
+			var groupLabel = attribute.groupLabel ?? category.groupLabel ?? string.Empty;
+			// The first field to use a label creates the group and fixes its index, caption and
+			// size; later fields with the same label reuse it and their groupIndex is ignored.
+			if (groups.ContainsKey(groupLabel) is false)
+			{
+				var value = new WindowStack();
+				value.nt = category;
+				// The unlabelled group always gets index 0.
+				value.categoryAvailable = string.IsNullOrEmpty(groupLabel) ? 0 : attribute.groupIndex;
+				value.ns = Translate(groupLabel, true, true, this.he);
+				value.childAddress = category.size;
+				groups.Add(groupLabel, value);
+			}
+
+			var groupDescriptor = groups[groupLabel];
+			// Either the caller or the attribute can force a new line; the attribute can never
+			// cancel one.
+			if (attribute.newLine)
+				newLine = true;
+			// A zero separator size keeps the caller's separator.
+			if (attribute.separatorSize > 0)
+				separator = attribute.separatorSize;
+
+			// create element
+			var control = new ProjectQueue(this);
+			control.ob = instance;
+			control.oc = member;
+			control.oi = attribute;
+			control.oa = name;
+
+			if (!attribute.isMemo)
+			{
+				TextEdit editor;
+				var property = member as PropertyInfo;
+				// Properties without a setter get a read-only editor instead of an editable
+				// default one.
+				if (property != null && !property.CanWrite)
+				{
+					if (attribute.hasButton is false)
+					{
+						editor = new TextEdit();
+					}
+					else
+					{
+						var button = new ButtonEdit();
+						button.ButtonClick += EditorButtonClick;
+						editor = button;
+					}
+
+					editor.Properties.ReadOnly = true;
+				}
+				else
+				{
+					var defaultEditor = new EditDefault();
+					defaultEditor.DefaultValue += this.InsertCommand;
+					editor = defaultEditor;
+				}
+
+				editor.Tag = control;
+				editor.AllowHtmlTextInToolTip = DefaultBoolean.True;
+				editor.ToolTip = Translate(attribute.tooltip, true, true, this.he);
+				var pi = member as PropertyInfo;
+				if (pi != null && !pi.CanWrite)
+				{
+					editor.Properties.ReadOnly = true;
+					editor.Enabled = false;
+				}
+
+				if (attribute.maxLength > 0)
+					editor.Properties.MaxLength = attribute.maxLength;
+
+				// These assignments replace the Enabled and ReadOnly values set above for
+				// setter-less properties, so the attribute flags win here.
+				editor.Enabled = attribute.enabled;
+				editor.Properties.ReadOnly = attribute.readOnly;
+
+				editor.EditValueChanging += this.InsertCommand;
+				editor.EditValueChanged += FreeProject;
+				editor.KeyUp += this.InsertCommand;
+
+				control.of = editor;
+			}
+			else
+			{
+				var memo = new MemoEdit();
+				memo.Tag = control;
+				memo.AllowHtmlTextInToolTip = DefaultBoolean.True;
+				memo.ToolTip = Translate(attribute.tooltip, true, true, this.he);
+
+				if (attribute.maxLength > 0)
+					memo.Properties.MaxLength = attribute.maxLength;
+				memo.Enabled = attribute.enabled;
+				memo.Properties.ReadOnly = attribute.readOnly;
+
+				memo.EditValueChanging += this.InsertCommand;
+				memo.EditValueChanged += FreeProject;
+				memo.KeyUp += this.InsertCommand;
+
+				var property = member as PropertyInfo;
+				if (property != null && !property.CanWrite)
+					memo.Properties.ReadOnly = true;
+
+				control.of = memo;
+			}
+
+			// Only ever sets ReadOnly to true; a false attribute value leaves the editor's current
+			// state.
+			if (attribute.readOnly)
+				control.of.Properties.ReadOnly = attribute.readOnly;
+			control.od = attribute.index;
+			control.childAddress = attribute.labelSize;
+			control.logLength = attribute.editSize;
+			control.og = newLine;
+			control.captionDisposed = separator;
+			control.queryList = attribute.leftOffsetSize;
+
+			control.oe = InsertCommand((DataDefinitionAttribute)attribute);
+
+			// update order
+			int index = 0;
+			// Finds the first item with a greater index, so equal indexes keep insertion order.
+			// Example: indexes 1, 3, 3 and a new 3 go after both 3s, at position 3.
+			for (index = 0; index < groupDescriptor.nu.Count; index++)
+			{
+				var item = groupDescriptor.nu[index];
+				if (attribute.index < item.od)
+					break;
+			}
+
+			// Every created control is also added to gn, the flat list across all groups.
+			control.InsertCommand(this.gp, true);
+			this.gn.Add(control);
+			groupDescriptor.nu.Insert(index, control);
+			return true;
+		}
+
+		/// <summary>
+		/// Builds a spin editor for a numeric field, scaled and masked by decimals and unit.
+		/// </summary>
+		private bool InsertCommand(Stack<ClassDefinitionAttribute> classStack, Dictionary<string, WindowStack> groups, NumberDefinitionAttribute attribute, string name, bool newLine, int separator, MemberInfo member, object instance)
+		{
+			// do not even show it
+			if (this.gt.Count > 0)
+				if (!this.gt.Contains(name))
+					return true;
+
+			if (this.childAddress.Contains(name))
+				return true;
+
+			// get class
+			var category = DaltaraUti.PeekSecure(classStack) ?? AutoFieldsControl.categoryAvailable;
+
+			// visible
+			if (attribute.visible is false)
+				return true;
+
+			// Unlike the string overload, this runs after the visibility check, and the gq
+			// overwrite copies no flags from the declared attribute.
+			if (instance != null)
+				if (!this.gq.ContainsKey(name))
+					return true;
+
+			if (this.gq != null)
+				if (this.gq.TryGetValue(name, out var di))
+					if (di is NumberDefinitionAttribute newAttribute)
+						attribute = newAttribute; // overwrite with the autofield attribute
+
+			// visible
+			if (attribute.visible is false)
+				return true;
+
+			// compute settings
+			var groupLabel = attribute.groupLabel ?? category.groupLabel ?? string.Empty;
+			if (groups.ContainsKey(groupLabel) is false)
+			{
+				var value = new WindowStack();
+				value.nt = category;
+				value.categoryAvailable = string.IsNullOrEmpty(groupLabel) ? 0 : attribute.groupIndex;
+				value.ns = Translate(groupLabel, true, true, this.he);
+				value.childAddress = category.size;
+				groups.Add(groupLabel, value);
+			}
+
+			var groupDescriptor = groups[groupLabel];
+			if (attribute.newLine)
+				newLine = true;
+			if (attribute.separatorSize > 0)
+				separator = attribute.separatorSize;
+
+			// create element
+			var control = new ProjectQueue(this);
+			control.oa = name;
+			control.ob = instance;
+			control.oc = member;
+			control.oi = attribute;
+
+			// A drawer overrides the attribute's scale.
+			double scale = attribute.scale;
+			if (attribute.drawer != null)
+				scale = GetScale(attribute.drawer, this.gp);
+			// Undefined decimals count as 0 before scaling.
+			int decimals = GetDecimals(IsUndefined(attribute.decimals) ? 0 : attribute.decimals, scale, true);
+
+			var editor = new SpinEdit();
+
+			editor.ToolTip = Translate(attribute.tooltip, true, true, this.he);
+			editor.AllowHtmlTextInToolTip = DefaultBoolean.True;
+			// The step is one unit of the last shown decimal. Example: 2 decimals give an
+			// increment of 0.01.
+			editor.Properties.Increment = (decimal)Math.Pow(10, -decimals);
+			editor.Properties.IsFloatValue = decimals > 0;
+			if (!double.IsNaN(attribute.min))
+			{
+				// Limits are stored in display units, so the raw bound is multiplied by scale.
+				// Example: min 0.5 with scale 1000 becomes 500.
+				editor.Properties.MinValue = (decimal)(attribute.min * scale);
+				// When only one bound is given, the other is opened to the int range so the
+				// spinner is not clamped at 0.
+				if (double.IsNaN(attribute.max))
+					editor.Properties.MaxValue = int.MaxValue;
+			}
+
+			if (!double.IsNaN(attribute.max))
+			{
+				editor.Properties.MaxValue = (decimal)(attribute.max * scale);
+				if (double.IsNaN(attribute.min))
+					editor.Properties.MinValue = int.MinValue;
+			}
+
+			editor.Properties.Mask.UseMaskAsDisplayFormat = true;
+			editor.Enabled = attribute.enabled;
+			editor.EditValueChanging += this.InsertCommand;
+			editor.EditValueChanged += FreeProject;
+			editor.KeyUp += this.InsertCommand;
+
+			var property = member as PropertyInfo;
+			if (property != null && !property.CanWrite)
+				editor.Properties.ReadOnly = true;
+
+			string mask = DaltaraLanguage.llZeroValue;
+			if (decimals > 0)
+				mask = mask + DaltaraLanguage.kd + new string('0', decimals);
+			// The unit is appended to the mask only when the unit target is mu.
+			if (string.IsNullOrEmpty(attribute.measureUnit) is false && attribute.unitTarget == UnitTarget.mu)
+				mask = mask + DaltaraLanguage.ke + attribute.measureUnit;
+			editor.Properties.Mask.EditMask = mask;
+			editor.Tag = control;
+			// Replaces the read-only flag set for setter-less properties with the attribute's
+			// value.
+			editor.Properties.ReadOnly = attribute.readOnly;
+			control.of = editor;
+
+			control.od = attribute.index;
+			control.childAddress = attribute.labelSize;
+			control.logLength = attribute.editSize;
+			control.og = newLine;
+			control.captionDisposed = separator;
+
+			control.oh = attribute.drawer;
+			control.queryList = attribute.leftOffsetSize;
+			// The decimals count is kept on the element alongside the drawer.
+			control.queryPosition = decimals;
+
+			control.oe = InsertCommand((DataDefinitionAttribute)attribute);
+
+			if (control.oe is LabelControl label)
+				label.Appearance.TextOptions.HAlignment = attribute.alignment == LabelAlignment.left ? HorzAlignment.Near : (attribute.alignment == LabelAlignment.center ? HorzAlignment.Center : HorzAlignment.Far);
+
+			// update order
+			int index = 0;
+			for (index = 0; index < groupDescriptor.nu.Count; index++)
+			{
+				var item = groupDescriptor.nu[index];
+				if (attribute.index < item.od)
+					break;
+			}
+
+			control.InsertCommand(this.gp, true);
+			this.gn.Add(control);
+			groupDescriptor.nu.Insert(index, control);
+			return true;
+		}
+
+		/// <summary>
+		/// Builds a custom editor chosen by attribute.cc; unlike the other overloads, it takes no
+		/// overriding attribute from gq.
+		/// </summary>
+		private bool InsertCommand(Stack<ClassDefinitionAttribute> classStack, Dictionary<string, WindowStack> groups, CustomControlDefinitionAttribute attribute, string name, bool newLine, int separator, MemberInfo member, object instance)
+		{
+			// do not even show it
+			if (this.gt.Count > 0)
+				if (!this.gt.Contains(name))
+					return true;
+
+			if (this.childAddress.Contains(name))
+				return true;
+
+			// get class
+			var category = DaltaraUti.PeekSecure(classStack) ?? AutoFieldsControl.categoryAvailable;
+
+			// visible
+			if (attribute.visible is false)
+				return true;
+
+			// resolve attribute
+			if (instance != null)
+				if (!this.gq.ContainsKey(name))
+					return true;
+
+			// Repeats the earlier visibility check; no overwrite happens in between.
+			if (attribute.visible is false)
+				return true;
+
+			// compute settings
+			var groupLabel = attribute.groupLabel ?? category.groupLabel ?? string.Empty;
+			if (groups.ContainsKey(groupLabel) is false)
+			{
+				var value = new WindowStack();
+				value.nt = category;
+				value.categoryAvailable = string.IsNullOrEmpty(groupLabel) ? 0 : attribute.groupIndex;
+				value.ns = Translate(groupLabel, true, true, this.he);
+				value.childAddress = category.size;
+				groups.Add(groupLabel, value);
+			}
+
+			var groupDescriptor = groups[groupLabel];
+			if (attribute.newLine)
+				newLine = true;
+			if (attribute.separatorSize > 0)
+				separator = attribute.separatorSize;
+
+			// create element
+			var control = new ProjectQueue(this);
+			control.oa = name;
+			control.ob = instance;
+			control.oc = member;
+			control.oi = attribute;
+
+			var editor = CustomControl.Create(attribute.cc, instance, attribute.editSize, attribute.attributes, this.he);
+			editor.auto = this;
+			editor.name = name;
+			editor.fi = member;
+			editor.ToolTip = Translate(attribute.tooltip, true, true, this.he);
+			editor.AllowHtmlTextInToolTip = DefaultBoolean.True;
+
+			editor.Enabled = attribute.enabled;
+			editor.EditValueChanging += this.InsertCommand;
+			editor.EditValueChanged += FreeProject;
+			editor.KeyUp += this.InsertCommand;
+
+			editor.Tag = control;
+			// List changes are only hooked for editors that expose a list source.
+			if (editor.HasListSource)
+				editor.ListChanged += ListReference;
+
+			control.of = editor;
+			control.od = attribute.index;
+			control.childAddress = attribute.labelSize;
+			// Width comes from the created editor, not from attribute.editSize.
+			control.logLength = editor.EditSize;
+			control.og = newLine;
+			control.captionDisposed = separator;
+
+			control.queryList = attribute.leftOffsetSize;
+
+			control.oe = InsertCommand((DataDefinitionAttribute)attribute);
+
+			if (control.oe is LabelControl label)
+				label.Appearance.TextOptions.HAlignment = attribute.alignment == LabelAlignment.left ? HorzAlignment.Near : (attribute.alignment == LabelAlignment.center ? HorzAlignment.Center : HorzAlignment.Far);
+
+			// update order
+			int index = 0;
+			for (index = 0; index < groupDescriptor.nu.Count; index++)
+			{
+				var item = groupDescriptor.nu[index];
+				if (attribute.index < item.od)
+					break;
+			}
+
+			control.InsertCommand(this.gp, true);
+			this.gn.Add(control);
+			groupDescriptor.nu.Insert(index, control);
+			return true;
+		}
+	}
+}

@@ -1,0 +1,561 @@
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.DXErrorProvider;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraEditors.ViewInfo;
+using DevExpress.XtraLayout;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
+using DevExpress.XtraTab;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using DevExpress.Utils;
+
+namespace TeltaZo
+{
+	public partial class AutoFieldsControl : PanelControl, ISupportInitialize
+	{
+        private int e_
+        {
+            get
+            {
+                int num = BaseLibNet2020.PathLayout.InsertCommand(3568);
+                Size size = BaseLibNet2020.DomainFactory.FreeProject(this);
+                int num2 = BaseLibNet2020.ConnectionConverter.InsertCommand(num, (BaseLibNet2020.StreamFactory.InsertCommand(ref size) + BaseLibNet2020.PathLayout.InsertCommand(3572)) / BaseLibNet2020.OptionsStack.InsertCommand(this));
+                if (BaseLibNet2020.PackageLoader.InsertCommand(this) > BaseLibNet2020.PathLayout.InsertCommand(3576))
+                    return BaseLibNet2020.FileSettings.InsertCommand(num2, BaseLibNet2020.PackageLoader.InsertCommand(this));
+                return num2;
+            }
+        }
+        /// <summary>
+        /// Shared placeholder category used for fields that have no category of their own.
+        /// </summary>
+        private static readonly AutoFieldsControl.ClassDefinitionAttribute categoryAvailable = new AutoFieldsControl.ClassDefinitionAttribute(null, null, "[Non assegnato]", true, "", false, false, true, false, 0);
+        private static int gk = BaseLibNet2020.PathLayout.InsertCommand(5896);
+        private static System.Reflection.BindingFlags gm;
+        private List<AutoFieldsControl.ProjectQueue> gn = new List<AutoFieldsControl.ProjectQueue>();
+        private object go;
+        private Dictionary<object, double> gp;
+        private Dictionary<string, AutoFieldsControl.DataDefinitionAttribute> gq;
+        private Dictionary<string, AutoFieldsControl.ClassDefinitionAttribute> gr;
+        private Dictionary<string, AutoFieldsControl.ActivityProvider> gv = new Dictionary<string, AutoFieldsControl.ActivityProvider>();
+        private HashSet<string> captionDisposed = new HashSet<string>();
+        private HashSet<Regex> gw = new HashSet<Regex>();
+        private string gx;
+        private bool gy = false;
+        private bool gz = false;
+        private List<Control> ha = new List<Control>();
+        private bool hb = BaseLibNet2020.PathLayout.InsertCommand(5856) != 0;
+        private int hc = 0;
+        private XtraTabControl hd;
+        private string he;
+        private int hf;
+        private AutoFieldsControl.LabelPositionType hg;
+        private int hh;
+        internal bool gs;
+        private int queryPosition = 0;
+        private bool hi = false;
+        private bool queryList = false;
+        private AutoFieldsControl.OnInitEvent hj;
+        private EventHandler hk;
+        private AutoFieldsControl.OnButtonClickEvent hl;
+        private AutoFieldsControl.OnPopulateSelectEvent hm;
+        private HashSet<string> gt;
+        internal List<int> hq;
+        private Timer hr;
+        private DateTime hs;
+        private List<string> gu;
+        private AutoFieldsControl.OnChangeFieldEvent hu;
+        private EventHandler hv;
+        private AutoFieldsControl.OnVisibleEvent hw;
+        private AutoFieldsControl.OnEnabledEvent hx;
+        private HashSet<string> childAddress;
+        private HashSet<string> logLength;
+        private Control ht;
+        internal static AutoFieldsControl.OnPopulateSelectEvent hn;
+        private AutoFieldsControl.OnDefaultValueEvent ho;
+        private static int hp;
+        public AutoFieldsControl()
+            : base()
+        {
+            this.hh = BaseLibNet2020.FormSite.InsertCommand();
+            BaseLibNet2020.SelectionTree.InsertCommand(this, BaseLibNet2020.PathLayout.InsertCommand(5860));
+        }
+        static AutoFieldsControl()
+        {
+            AutoFieldsControl.hn = null;
+            AutoFieldsControl.hp = BaseLibNet2020.PathLayout.InsertCommand(5900);
+        }
+        /// <summary>
+        /// Static setting, so a change applies to every instance.
+        /// </summary>
+        public static int DefaultModifiedTime
+        {
+            get { return AutoFieldsControl.gk; }
+            set { AutoFieldsControl.gk = value; }
+        }
+        public int hRow { get { return BaseLibNet2020.ActivityStream.InsertCommand(BaseLibNet2020.PathLayout.uc(3532) * BaseLibNet2020.ContextEventArgs.InsertCommand()); } }
+        public static int columnsCount;
+        public static int spacing;
+        public static int verticalSpacing;
+        public static int blockMargins;
+        public static int blockVerticalMarginsUp;
+        public static int blockVerticalMarginsDn;
+        public static int tabMargins;
+        public static int hGroup;
+        public static int miniCaptionHeight;
+        public static int miniCaptionVerticalMarginsUp;
+        private static int f_
+        {
+            get
+            {
+                // Measured only once per process and cached in the static hp. A temporary form
+                // holding a tab control is created to read the width difference between the tab
+                // control and one of its pages, and is then disposed. A value of zero in hp means
+                // "not measured yet", so a measured zero would be measured again on every call.
+                if (AutoFieldsControl.hp == 0)
+                {
+                    Form form = BaseLibNet2020.FunctionProvider.InsertCommand();
+                    XtraTabControl xtraTabControl = BaseLibNet2020.EmulatorSet.InsertCommand();
+                    BaseLibNet2020.Group.InsertCommand(BaseLibNet2020.FileSite.InsertCommand(xtraTabControl), BaseLibNet2020.SolutionCollection.InsertCommand(2177));
+                    BaseLibNet2020.AddinDesigner.InsertCommand(BaseLibNet2020.ToolboxList.InsertCommand(form), xtraTabControl);
+                    BaseLibNet2020.EmulatorTree.FreeProject(form, BaseLibNet2020.PathLayout.InsertCommand(3596) != 0);
+                    BaseLibNet2020.ActivityAttribute.InsertCommand(form, new Point(BaseLibNet2020.PathLayout.InsertCommand(3600), BaseLibNet2020.PathLayout.InsertCommand(3604)));
+                    BaseLibNet2020.PackageSettings.InsertCommand(form, new Size(BaseLibNet2020.PathLayout.InsertCommand(3608), BaseLibNet2020.PathLayout.InsertCommand(3612)));
+                    BaseLibNet2020.ControlHelper.InsertCommand(form, (FormStartPosition)BaseLibNet2020.PathLayout.InsertCommand(3616));
+                    BaseLibNet2020.PathSettings.InsertCommand(form);
+                    BaseLibNet2020.BuilderStream.InsertCommand(xtraTabControl, BaseLibNet2020.PathLayout.InsertCommand(3620));
+                    int tabWidth = BaseLibNet2020.ViewDictionary.FreeProject(xtraTabControl);
+                    Size pageSize = BaseLibNet2020.DomainFactory.InsertCommand(BaseLibNet2020.TreeNodeAttribute.InsertCommand(BaseLibNet2020.FileSite.InsertCommand(xtraTabControl), BaseLibNet2020.PathLayout.InsertCommand(3624)));
+                    AutoFieldsControl.hp = tabWidth - BaseLibNet2020.StreamFactory.InsertCommand(ref pageSize);
+                    BaseLibNet2020.DirectoryLoader.InsertCommand(form);
+                }
+                return AutoFieldsControl.hp;
+            }
+        }
+        private static System.Collections.Generic.List<AutoFieldsControl.CustomControlDefinition> gl = BaseLibNet2020.PartitionSet.InsertCommand();
+        /// <summary>
+        /// Returns the shared static list itself, so changes made through it are visible to all
+        /// instances.
+        /// </summary>
+        public static List<CustomControlDefinition> customControls
+        {
+            get
+            {
+                return gl;
+            }
+        }
+        /// <summary>
+        /// A null sequence is ignored. Otherwise the definitions are added to the shared static
+        /// list, which affects every instance created afterwards.
+        /// </summary>
+        public static void AddCustomControls(IEnumerable<CustomControlDefinition> customControls)
+        {
+            if (customControls == null)
+                return;
+            BaseLibNet2020.VectorLayout.InsertCommand(AutoFieldsControl.gl, customControls);
+        }
+        internal int widthBlock
+        {
+            get
+            {
+                return hf;
+            }
+            set
+            {
+                hf = value;
+            }
+        }
+        public AutoFieldsControl.LabelPositionType LabelPosition
+        {
+            get { return this.hg; }
+            set { this.hg = value; }
+        }
+        public int minModifiedTime
+        {
+            get
+            {
+                return hh;
+            }
+            set
+            {
+                hh = value;
+            }
+        }
+        protected override BorderStyles DefaultBorderStyle
+        {
+            get { return (BorderStyles)BaseLibNet2020.PathLayout.InsertCommand(3540); }
+        }
+        /// <summary>
+        /// The padding is re-read before each use because it is passed by ref to the helpers. Three
+        /// edges are drawn, each inset by the padding and a fixed offset, and only when the
+        /// condition on this holds.
+        /// </summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            BaseLibNet2020.PluginDictionary.InsertCommand(this, e);
+            if (!BaseLibNet2020.FormManager.InsertCommand(this))
+                return;
+            System.Drawing.Graphics graphics = BaseLibNet2020.ClientDesigner.InsertCommand(e);
+            System.Drawing.Pen hairlinePen = BaseLibNet2020.MenuItemStream.InsertCommand();
+            System.Windows.Forms.Padding padding = BaseLibNet2020.PluginResolver.InsertCommand(this);
+            int x = BaseLibNet2020.AddinInfo.InsertCommand(ref padding);
+            padding = BaseLibNet2020.PluginResolver.InsertCommand(this);
+            int num = BaseLibNet2020.Drive.InsertCommand(ref padding);
+            Size size = BaseLibNet2020.DomainFactory.FreeProject(this);
+            int width = BaseLibNet2020.StreamFactory.InsertCommand(ref size);
+            padding = BaseLibNet2020.PluginResolver.InsertCommand(this);
+            int num2 = width - BaseLibNet2020.RegistrySerializer.InsertCommand(ref padding) - BaseLibNet2020.PathLayout.InsertCommand(3544);
+            size = BaseLibNet2020.DomainFactory.FreeProject(this);
+            int height = BaseLibNet2020.EditorTree.InsertCommand(ref size);
+            padding = BaseLibNet2020.PluginResolver.InsertCommand(this);
+            int num3 = height - BaseLibNet2020.EmulatorHelper.InsertCommand(ref padding) - BaseLibNet2020.PathLayout.InsertCommand(3548);
+            BaseLibNet2020.WindowTable.InsertCommand(graphics, hairlinePen, x, num, num2, num3);
+            System.Drawing.Graphics graphics2 = BaseLibNet2020.ClientDesigner.InsertCommand(e);
+            System.Drawing.Pen hairlinePen2 = BaseLibNet2020.MenuItemStream.InsertCommand();
+            size = BaseLibNet2020.DomainFactory.FreeProject(this);
+            int width2 = BaseLibNet2020.StreamFactory.InsertCommand(ref size);
+            padding = BaseLibNet2020.PluginResolver.InsertCommand(this);
+            int num4 = width2 - BaseLibNet2020.RegistrySerializer.InsertCommand(ref padding) - BaseLibNet2020.PathLayout.InsertCommand(3552);
+            padding = BaseLibNet2020.PluginResolver.InsertCommand(this);
+            int num5 = BaseLibNet2020.Drive.InsertCommand(ref padding);
+            padding = BaseLibNet2020.PluginResolver.InsertCommand(this);
+            int num6 = BaseLibNet2020.AddinInfo.InsertCommand(ref padding);
+            size = BaseLibNet2020.DomainFactory.FreeProject(this);
+            int height2 = BaseLibNet2020.EditorTree.InsertCommand(ref size);
+            padding = BaseLibNet2020.PluginResolver.InsertCommand(this);
+            BaseLibNet2020.WindowTable.InsertCommand(graphics2, hairlinePen2, num4, num5, num6, height2 - BaseLibNet2020.EmulatorHelper.InsertCommand(ref padding) - BaseLibNet2020.PathLayout.InsertCommand(3556));
+            System.Drawing.Graphics graphics3 = BaseLibNet2020.ClientDesigner.InsertCommand(e);
+            System.Drawing.Pen hairlinePen3 = BaseLibNet2020.MenuItemStream.InsertCommand();
+            padding = BaseLibNet2020.PluginResolver.InsertCommand(this);
+            int num7 = BaseLibNet2020.AddinInfo.InsertCommand(ref padding);
+            padding = BaseLibNet2020.PluginResolver.InsertCommand(this);
+            int num8 = BaseLibNet2020.Drive.InsertCommand(ref padding);
+            size = BaseLibNet2020.DomainFactory.FreeProject(this);
+            int num9 = BaseLibNet2020.StreamFactory.InsertCommand(ref size) - BaseLibNet2020.PathLayout.InsertCommand(3560);
+            padding = BaseLibNet2020.PluginResolver.InsertCommand(this);
+            int num10 = num9 - BaseLibNet2020.LineTree.InsertCommand(ref padding);
+            size = BaseLibNet2020.DomainFactory.FreeProject(this);
+            int num11 = BaseLibNet2020.EditorTree.InsertCommand(ref size) - BaseLibNet2020.PathLayout.InsertCommand(3564);
+            padding = BaseLibNet2020.PluginResolver.InsertCommand(this);
+            BaseLibNet2020.DatabaseService.InsertCommand(graphics3, hairlinePen3, num7, num8, num10, num11 - BaseLibNet2020.DomainQueue.InsertCommand(ref padding));
+        }
+        [DefaultValue(0)]
+        public int maxSize { get { return this.queryPosition; } set { this.queryPosition = value; } }
+        [DefaultValue(false)]
+        public bool delayInit
+        {
+            get
+            {
+                return this.hi;
+            }
+            set
+            {
+                this.hi = value;
+            }
+        }
+        public bool useAccordion { get { return this.queryList; } set { this.queryList = value; } }
+        /// <summary>
+        /// Nothing is deferred here. Initialisation happens in EndInit.
+        /// </summary>
+        public override void BeginInit()
+        {
+        }
+        /// <summary>
+        /// The first call takes a one-time snapshot of the child controls already present into ha,
+        /// and hb then prevents the snapshot from being taken again. The remaining steps reset the
+        /// bound object, the scale map and the layout entries on every call.
+        /// </summary>
+        private void InsertCommand()
+        {
+            if (this.hb)
+            {
+                this.hb = BaseLibNet2020.PathLayout.InsertCommand(3580) != 0;
+                IEnumerator enumerator = BaseLibNet2020.ConfigFactory.InsertCommand(BaseLibNet2020.ToolboxList.FreeProject(this));
+                try
+                {
+                    while (BaseLibNet2020.MemoryCollection.InsertCommand(enumerator))
+                    {
+                        Control control = BaseLibNet2020.VectorTable.InsertCommand(BaseLibNet2020.CommandHelper.InsertCommand(enumerator));
+                        BaseLibNet2020.ClientToken.InsertCommand(this.ha, control);
+                    }
+                }
+                finally
+                {
+                    System.IDisposable disposable = BaseLibNet2020.Connection.InsertCommand(enumerator);
+                    if (disposable != null)
+                        BaseLibNet2020.PackageStack.InsertCommand(disposable);
+                }
+            }
+            this.go = BaseLibNet2020.EditorResolver.categoryAvailable;
+            this.gp = BaseLibNet2020.DialogService.categoryAvailable;
+            BaseLibNet2020.Stub.InsertCommand(BaseLibNet2020.ToolboxList.FreeProject(this));
+            BaseLibNet2020.ClientAttribute.InsertCommand(this.gn);
+        }
+        public void Init()
+        {
+            BaseLibNet2020.ConnectionSite.InsertCommand(this);
+        }
+        /// <summary>
+        /// With no OnInit handler attached there are no field settings to load, so the control just
+        /// resets its own state and returns.
+        /// </summary>
+        public void Reset()
+        {
+            if (this.hj == null)
+            {
+                this.InsertCommand();
+                return;
+            }
+            this.he = BaseLibNet2020.AspectInfo.categoryAvailable;
+            Control control = BaseLibNet2020.PackageContext.FreeProject(this);
+            // Walks up the parent chain and takes the prefix from the first ILocalizerPrefix
+            // found. Nearer parents win, and the walk stops as soon as he is set.
+            while (control != null && this.he == null)
+            {
+                ILocalizerPrefix localizerPrefix = BaseLibNet2020.ClientOptions.InsertCommand(control);
+                if (localizerPrefix != null)
+                    this.he = BaseLibNet2020.DomainTree.InsertCommand(localizerPrefix);
+                control = BaseLibNet2020.PackageContext.InsertCommand(control);
+            }
+            // Captures the current tab index before hd is replaced, so the same tab can be
+            // reselected once the fields have been rebuilt.
+            int num = this.hd != null ? BaseLibNet2020.MemoryFactory.InsertCommand(this.hd) : BaseLibNet2020.PathLayout.InsertCommand(3584);
+            this.hd = BaseLibNet2020.ConfigInfo.categoryAvailable;
+            AutoFieldsControl.OnInitArgs args = BaseLibNet2020.TreeNodeSet.InsertCommand();
+            BaseLibNet2020.EmulatorSerializer.InsertCommand(this.hj, this, args);
+            this.gq = args.vFields;
+            this.gr = args.vClasses;
+            this.gu = args.vAttributeKeys;
+            this.gt = args.vAccept;
+            this.childAddress = args.vReject;
+            this.logLength = args.vAcceptClasses;
+            this.gp = args.vScale;
+            this.gx = args.prefix;
+            this.gz = args.ignoreMainClass;
+            // OnAfterInit is raised only when the handler supplied an object. An init without an
+            // object only resets the control.
+            if (args.obj != null)
+            {
+                this.InsertCommand(args.obj, args.vScale);
+                EventHandler eventHandler = this.hk;
+                if (eventHandler != null)
+                    BaseLibNet2020.ProcessDesigner.InsertCommand(eventHandler, this, EventArgs.Empty);
+            }
+            else
+                this.InsertCommand();
+            // Restores the saved tab only if it is still within the new page count. After a
+            // rebuild with fewer tabs, the default selection is kept instead.
+            if (this.hd != null && num >= BaseLibNet2020.PathLayout.InsertCommand(3588))
+            {
+                if (num < BaseLibNet2020.ServerToken.InsertCommand(BaseLibNet2020.FileSite.InsertCommand(this.hd)))
+                    BaseLibNet2020.BuilderStream.InsertCommand(this.hd, num);
+            }
+        }
+        /// <summary>
+        /// Rebuilds the pattern set from the reject entries. Entries starting with "/" are excluded
+        /// here, so they never become patterns in gw.
+        /// </summary>
+        private void FreeProject()
+        {
+            BaseLibNet2020.VectorEventArgs.InsertCommand(this.gw);
+            IEnumerator<string> enumerator = BaseLibNet2020.XmlFileSettings.InsertCommand(System.Linq.Enumerable.Where<string>((IEnumerable<string>)this.childAddress, (Func<string, bool>)(entry => !entry.StartsWith("/"))));
+            try
+            {
+                while (BaseLibNet2020.MemoryCollection.InsertCommand(enumerator))
+                {
+                    string rejected = BaseLibNet2020.IconAttribute.InsertCommand(enumerator);
+                    BaseLibNet2020.BookmarkStream.InsertCommand(this.gw, BaseLibNet2020.ReferenceType.InsertCommand(BaseLibNet2020.ConfigScope.InsertCommand(rejected)));
+                }
+            }
+            finally
+            {
+                if (enumerator != null)
+                    BaseLibNet2020.PackageStack.InsertCommand(enumerator);
+            }
+        }
+        /// <summary>
+        /// Applies settings supplied directly by the caller, without raising OnInit or OnAfterInit.
+        /// When args.obj is null, only the stored settings change and nothing is rebuilt.
+        /// </summary>
+        public void Reset(AutoFieldsControl.OnInitArgs args)
+        {
+            this.gq = args.vFields;
+            this.gr = args.vClasses;
+            this.gu = args.vAttributeKeys;
+            this.gt = args.vAccept;
+            this.childAddress = args.vReject;
+            this.logLength = args.vAcceptClasses;
+            this.gx = args.prefix;
+            this.gz = args.ignoreMainClass;
+            if (args.obj != null)
+            {
+                this.InsertCommand(args.obj, args.vScale);
+            }
+        }
+        public void Populate()
+        {
+            BaseLibNet2020.ConnectionTree.InsertCommand(this);
+        }
+        /// <summary>
+        /// Does nothing when the entry list is null.
+        /// </summary>
+        public void RefreshFields()
+        {
+            if (this.gn == null)
+                return;
+            // A struct enumerator is disposed explicitly in finally to match foreach semantics, so
+            // disposal still happens if a refresh throws.
+            List<AutoFieldsControl.ProjectQueue>.Enumerator enumerator = BaseLibNet2020.SolutionDictionary.InsertCommand(this.gn);
+            try
+            {
+                while (BaseLibNet2020.MenuTree.InsertCommand(ref enumerator))
+                    BaseLibNet2020.ActivatorToken.InsertCommand(ref enumerator).InsertCommand(this.gp, BaseLibNet2020.PathLayout.InsertCommand(3592) != 0);
+            }
+            finally
+            {
+                enumerator.Dispose();
+            }
+        }
+        /// <summary>
+        /// Initialisation is skipped when either check holds. Otherwise it runs once the designer
+        /// or host has finished setting properties.
+        /// </summary>
+        public override void EndInit()
+        {
+            if (BaseLibNet2020.MenuCollection.InsertCommand(this) || BaseLibNet2020.AddinStream.InsertCommand())
+                return;
+            BaseLibNet2020.ConnectionSite.InsertCommand(this);
+        }
+        public event AutoFieldsControl.OnInitEvent OnInit
+        {
+            add
+            {
+                this.hj = (AutoFieldsControl.OnInitEvent)Delegate.Combine((Delegate)this.hj, (Delegate)value);
+            }
+            remove
+            {
+                this.hj = (AutoFieldsControl.OnInitEvent)Delegate.Remove((Delegate)this.hj, (Delegate)value);
+            }
+        }
+        public event EventHandler OnAfterInit
+        {
+            add
+            {
+                this.hk = (EventHandler)Delegate.Combine((Delegate)this.hk, (Delegate)value);
+            }
+            remove
+            {
+                this.hk = (EventHandler)Delegate.Remove((Delegate)this.hk, (Delegate)value);
+            }
+        }
+        public event AutoFieldsControl.OnButtonClickEvent OnButtonClick
+        {
+            add
+            {
+                this.hl = (AutoFieldsControl.OnButtonClickEvent)Delegate.Combine((Delegate)this.hl, (Delegate)value);
+            }
+            remove
+            {
+                this.hl = (AutoFieldsControl.OnButtonClickEvent)Delegate.Remove((Delegate)this.hl, (Delegate)value);
+            }
+        }
+        public event AutoFieldsControl.OnPopulateSelectEvent OnPopulateSelect
+        {
+            add
+            {
+                this.hm = (AutoFieldsControl.OnPopulateSelectEvent)Delegate.Combine((Delegate)this.hm, (Delegate)value);
+            }
+            remove
+            {
+                this.hm = (AutoFieldsControl.OnPopulateSelectEvent)Delegate.Remove((Delegate)this.hm, (Delegate)value);
+            }
+        }
+        /// <summary>
+        /// Static event shared by all instances. Handlers stay attached until removed, which also
+        /// keeps their targets alive.
+        /// </summary>
+        public static event AutoFieldsControl.OnPopulateSelectEvent OnPopulateSelectDefault
+        {
+            add
+            {
+                AutoFieldsControl.hn = (AutoFieldsControl.OnPopulateSelectEvent)Delegate.Combine((Delegate)AutoFieldsControl.hn, (Delegate)value);
+            }
+            remove
+            {
+                AutoFieldsControl.hn = (AutoFieldsControl.OnPopulateSelectEvent)Delegate.Remove((Delegate)AutoFieldsControl.hn, (Delegate)value);
+            }
+        }
+        public event AutoFieldsControl.OnDefaultValueEvent OnDefaultValue
+        {
+            add
+            {
+                this.ho = (AutoFieldsControl.OnDefaultValueEvent)Delegate.Combine((Delegate)this.ho, (Delegate)value);
+            }
+            remove
+            {
+                this.ho = (AutoFieldsControl.OnDefaultValueEvent)Delegate.Remove((Delegate)this.ho, (Delegate)value);
+            }
+        }
+        /// <summary>
+        /// Builds the row top positions only when none are cached, so a non-null rowTops list is
+        /// returned unchanged. Clearing the list to null is the only way to get the positions
+        /// recomputed. Each pass advances by rowHeight minus a fixed amount and records the
+        /// position, then adds a fixed gap before the next row. The list therefore holds exactly
+        /// one entry per row index the loop visits, below rowCount.
+        /// </summary>
+        private static void InsertCommand(ref List<int> rowTops, int width, int rowHeight, int labelHeight, int margins, int rowCount, bool compact, bool grouped)
+        {
+            if (rowTops != null)
+                return;
+            rowTops = BaseLibNet2020.DockingPaneType.InsertCommand();
+            int num = rowHeight - BaseLibNet2020.PathLayout.InsertCommand(3628);
+            int num2 = BaseLibNet2020.PathLayout.InsertCommand(3632);
+            for (int num3 = BaseLibNet2020.PathLayout.InsertCommand(3636); num3 < rowCount; num3 += BaseLibNet2020.PathLayout.InsertCommand(3644))
+            {
+                num2 += num;
+                BaseLibNet2020.EditorList.InsertCommand(rowTops, num2);
+                num2 += BaseLibNet2020.PathLayout.InsertCommand(3640);
+            }
+        }
+        /// <summary>
+        /// Rebuilds the layout on resize only when the width differs from the one stored in hc and
+        /// is non-zero. This keeps height-only changes and collapsed states from triggering a full
+        /// rebuild. It does nothing while gy is set, or under the first check on this.
+        /// </summary>
+        protected override void OnResize(EventArgs e)
+        {
+            BaseLibNet2020.DatabaseToken.InsertCommand(this, e);
+            if (BaseLibNet2020.FormManager.InsertCommand(this) || this.gy)
+                return;
+            if (!BaseLibNet2020.MenuCollection.InsertCommand(this) || this.hq != null)
+            {
+                if (this.hc != BaseLibNet2020.ViewDictionary.InsertCommand(this))
+                {
+                    Size size = BaseLibNet2020.DomainFactory.FreeProject(this);
+                    if (BaseLibNet2020.StreamFactory.InsertCommand(ref size) != 0)
+                    {
+                        // Replacing the cached row positions forces the row-top builder to
+                        // recompute them for the new width before the fields are laid out again.
+                        this.hq = BaseLibNet2020.StreamTree.categoryAvailable;
+                        this.InsertCommand(this.go, this.gp);
+                        // OnAfterInit is raised after every resize rebuild, not only after the
+                        // first initialisation, so handlers must tolerate being called repeatedly.
+                        EventHandler eventHandler = this.hk;
+                        if (eventHandler == null)
+                            return;
+                        BaseLibNet2020.ProcessDesigner.InsertCommand(eventHandler, this, EventArgs.Empty);
+                    }
+                }
+            }
+        }
+    }
+}
