@@ -35,7 +35,7 @@ namespace TeltaZo
         {
             public override IDisposable Wait()
             {
-                return new WaitCursor();
+                return new CursorWait();
             }
 
             public override void Show(string message)
@@ -50,6 +50,16 @@ namespace TeltaZo
         }
 
         static Thread T;
+
+        /// <summary>
+        /// Body of T: shows the application's wait indication for as long as the thread runs.
+        /// </summary>
+        static void WaitInfo()
+        {
+            using (ApplicationManager.Application.Wait())
+            {
+            }
+        }
 
         public static bool DesignMode
         {

@@ -1,0 +1,46 @@
+using System;
+using System.Threading;
+using TeltaZo;
+using Xunit;
+
+namespace TeltaZo.Tests
+{
+    public class DelayedCallbackTests
+    {
+        class Handler : IDelayedCallbackHandler
+        {
+            public readonly ManualResetEventSlim Started = new ManualResetEventSlim();
+            public readonly ManualResetEventSlim Finished = new ManualResetEventSlim();
+            public void Start() => Started.Set();
+            public void Finish() => Finished.Set();
+        }
+
+        [Fact]
+        public void StartRunsAfterQuietDelayAndFinishAtNextReset()
+        {
+            var h = new Handler();
+            using (var cb = new StDelayedCallback(h, TimeSpan.FromMilliseconds(100), true))
+            {
+                Assert.True(h.Started.Wait(2000));
+                Assert.False(h.Finished.Wait(200));
+                cb.Reset();
+                Assert.True(h.Finished.Wait(2000));
+            }
+        }
+
+        [Fact]
+        public void ResetWithinDelayKeepsStartFromRunning()
+        {
+            var h = new Handler();
+            using (var cb = new StDelayedCallback(h, TimeSpan.FromMilliseconds(400), true))
+            {
+                for (int i = 0; i < 8; i++)
+                {
+                    Thread.Sleep(100);
+                    cb.Reset();
+                }
+                Assert.False(h.Started.IsSet);
+            }
+        }
+    }
+}
