@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using Daltara.Framework.Windows.Forms.FieldsCollectionControl3;
 
 namespace TeltaZo
     {

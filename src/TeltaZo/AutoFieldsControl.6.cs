@@ -8,8 +8,6 @@ using System.Reflection;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraLayout;
-using DaltaraLib;
-using DaltaraLib.DataDefinition;
 
 namespace TeltaZo
 {

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using DevExpress.Utils.Text.Internal;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.ViewInfo;
-using SirioCommon;
 
 namespace TeltaZo
 {

@@ -55,7 +55,7 @@ namespace TeltaZo
         public static IEnumerable<IRWDataField> EnumFields(this Control parent, string fieldName)
         {
             foreach (IRWDataField rwd in parent.EnumControls<IRWDataField>(true))
-            {   string fn = rwd.Field.FieldName.Trim();
+            {   string fn = rwd.FieldName.Trim();
                 // Field.FieldName is trimmed before comparing, so a control whose name differs
                 // only by surrounding spaces still matches; an empty name never matches.
                 if (Defs.NullOrEmpty(fn) || fn != fieldName) continue;
@@ -73,7 +73,7 @@ namespace TeltaZo
             // hash probe; a null sequence throws on the first enumeration.
             HashSet<string> fs = new HashSet<string>(fields);
             foreach (IRWDataField rwd in parent.EnumControls<IRWDataField>(true))
-            {   string fn = rwd.Field.FieldName.Trim();
+            {   string fn = rwd.FieldName.Trim();
                 if (Defs.NullOrEmpty(fn) || !fs.Contains(fn)) continue;
                 yield return rwd;
             }

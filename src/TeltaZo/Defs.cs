@@ -88,8 +88,9 @@ namespace TeltaZo
         }
 
         /// <summary>
-        /// The "not set" marker. It reads as int.MaxValue as an int, NaN as a double and
-        /// Color.Empty as a colour; IsNull tells these values apart from real ones.
+        /// The "not set" marker. It reads as int.MaxValue as an int, NaN as a double, Color.Empty
+        /// as a colour and DRect.Empty as a rectangle; IsNull tells these values apart from real
+        /// ones.
         /// </summary>
         public static readonly NullValue Null;
 

@@ -9,7 +9,6 @@ using System.IO;
 
 using System.Collections;
 
-using TeltaZo.Windows.BuilderLib;
 
 using BaseLibNet2020;
 

@@ -6,6 +6,7 @@ using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Windows.Forms;
+using DaltaraMath;
 
 namespace TeltaZo
 {
@@ -338,7 +339,9 @@ namespace TeltaZo
         {
             if (Draw == null) return;
             // Every shape is cleared first. Only shapes that AddShape re-registers during the draw
-            // get one back, and the rest are removed afterwards.
+            // get one back, and the rest are removed afterwards. A paint from the cached bitmap
+            // draws no shape, so it clears none.
+            if (useSolid || fbmp == null)
             foreach (ShapeInfo info in _tag.Values)
                 info.shape = null;
             DrawToBitmap(e.Graphics, drawShapes);
@@ -445,7 +448,7 @@ namespace TeltaZo
                     // Rotation starts only if something has already been drawn. The pivot is
                     // measured again from the current drawing, and the current angles are saved as
                     // the base for the drag.
-                    if (canRotate && !ReferenceEquals(boundsMin, null) && !ReferenceEquals(boundsMax, null))
+                    if (canRotate && Draw != null && !ReferenceEquals(boundsMin, null) && !ReferenceEquals(boundsMax, null))
                     {
                         mouseDownPoint = e.Location;
                         this.panelControl1.Capture = true;

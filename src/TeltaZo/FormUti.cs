@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Imaging;
-using DaltaraGlobal;
+using static TeltaZo.DaltaraGlobal;
 
 namespace TeltaZo
 {

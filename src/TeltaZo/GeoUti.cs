@@ -126,13 +126,12 @@ namespace TeltaZo
         {
             try
             {
-                var url = "https://maps.googleapis.com/maps/api/geocode/xml" + "?key=" + APIkey + "&address=" + Uri.EscapeDataString(address) + "&language=en";
+                var url = "https://maps.googleapis.com/maps/api/geocode/json" + "?key=" + APIkey + "&address=" + Uri.EscapeDataString(address) + "&language=en";
                 dynamic web;
                 using (var client = new WebClient())
                 {
                     client.Encoding = Encoding.UTF8;
-                    // The response is parsed as JSON though the request path ends in /xml; any
-                    // parse failure, network error or missing field falls into the catch and
+                    // Any parse failure, network error or missing field falls into the catch and
                     // returns null.
                     web = Json.Decode(client.DownloadString(url));
                 }
@@ -160,7 +159,7 @@ namespace TeltaZo
             {
                 // Invariant culture keeps the decimal point as '.' so a comma-decimal locale
                 // cannot corrupt the latlng pair, whose parts are separated by ','.
-                var url = "https://maps.googleapis.com/maps/api/geocode/xml" + "?key=" + APIkey + "&latlng=" + latitude.ToString(CultureInfo.InvariantCulture) + "," + longitude.ToString(CultureInfo.InvariantCulture);
+                var url = "https://maps.googleapis.com/maps/api/geocode/json" + "?key=" + APIkey + "&latlng=" + latitude.ToString(CultureInfo.InvariantCulture) + "," + longitude.ToString(CultureInfo.InvariantCulture);
                 dynamic web;
                 using (var client = new WebClient())
                 {
@@ -238,6 +237,7 @@ namespace TeltaZo
             }
             url.Append("&zoom=" + mapInfo.zoom);
             url.Append("&maptype=" + mapInfo.mapType.ToStringInv(false));
+            url.Append("&format=" + mapInfo.format.ToStringInv(false));
             url.Append("&key=" + APIkey);
             if (mapInfo.markers != null)
             {

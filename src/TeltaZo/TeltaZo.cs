@@ -2,8 +2,7 @@ namespace TeltaZo {
 	using System.Linq;
 	using System.ComponentModel;
 	using System;
-	using DaltaraCommon.WinForm;
-	public class SpinEdit : DevExpress.XtraEditors.SpinEdit, DaltaraCommon.WinForm.IRWDataField, DaltaraCommon.WinForm.IRDataField, DaltaraCommon.WinForm.IRField, DaltaraCommon.WinForm.IRWField, DaltaraCommon.WinForm.ICanSuspendChangeEvent, DaltaraCommon.WinForm.IFieldChangeEvent, DaltaraCommon.WinForm.INumericField {
+	public class SpinEdit : DevExpress.XtraEditors.SpinEdit, IRWDataField, IRDataField, IRField, IRWField, ICanSuspendChangeEvent, IFieldChangeEvent, INumericField {
 		public SpinEdit ():base() {
 			
 		}
@@ -287,7 +286,7 @@ namespace TeltaZo {
 		}
         #endregion
 	}
-	public class TextEdit : DevExpress.XtraEditors.TextEdit, DaltaraCommon.WinForm.IRWDataField, DaltaraCommon.WinForm.IRDataField, DaltaraCommon.WinForm.IRField, DaltaraCommon.WinForm.IRWField, DaltaraCommon.WinForm.ICanSuspendChangeEvent, DaltaraCommon.WinForm.INumericField, DaltaraCommon.WinForm.IFieldChangeEvent {
+	public class TextEdit : DevExpress.XtraEditors.TextEdit, IRWDataField, IRDataField, IRField, IRWField, ICanSuspendChangeEvent, INumericField, IFieldChangeEvent {
 		public TextEdit ():base() {
 			
 		}

@@ -341,7 +341,8 @@ namespace TeltaZo
         public string ReceiveMessage()
         {
             this.message = null;
-            // Waits only while isReadingMessage is set. The flag is then cleared, and message is
+            this.isReadingMessage = true;
+            // Waits until the next message arrives. The flag is then cleared, and message is
             // reset to null for the next call.
             while (this.isReadingMessage && this.message == null)
             {

@@ -1,0 +1,32 @@
+// Stand-in for the DevExpress look-and-feel settings (DevExpress.LookAndFeel): a plain settings
+// object; everything is painted with system colours.
+using System.Drawing;
+
+namespace DevExpress.LookAndFeel
+{
+    public enum LookAndFeelStyle { Flat, UltraFlat, Style3D, Office2003, Skin }
+
+    /// <summary>Look-and-feel settings of a control, or the application-wide default.</summary>
+    public class UserLookAndFeel
+    {
+        private LookAndFeelStyle style = LookAndFeelStyle.Skin;
+        private bool useDefaultLookAndFeel = true;
+
+        public static UserLookAndFeel Default { get; } = new UserLookAndFeel();
+
+        public LookAndFeelStyle Style
+        {
+            get => useDefaultLookAndFeel && this != Default ? Default.Style : style;
+            set => style = value;
+        }
+
+        public bool UseDefaultLookAndFeel
+        {
+            get => useDefaultLookAndFeel;
+            set => useDefaultLookAndFeel = value;
+        }
+
+        /// <summary>Colour a skin tints its images with; the stand-in has no skins, so the control colour.</summary>
+        public Color SkinMaskColor => SystemColors.Control;
+    }
+}
