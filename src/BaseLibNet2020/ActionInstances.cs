@@ -40,6 +40,8 @@ namespace BaseLibNet2020
   internal sealed class ActionEventArgs
   {
     internal static readonly ActionEventArgs categoryAvailable;
+    /// <summary>Gives the name of the field definition the label takes its text from.</summary>
+    internal static string InsertCommand(TeltaZo.LabelControl categoryAvailable) => categoryAvailable.fieldDefinition;
   }
 
   internal sealed class ActionHelper
@@ -50,6 +52,8 @@ namespace BaseLibNet2020
   internal sealed class ActionInfo
   {
     internal static readonly ActionInfo categoryAvailable;
+    /// <summary>Adds a number of days, which may be fractional or negative, to the date.</summary>
+    internal static System.DateTime InsertCommand(ref System.DateTime categoryAvailable, double days) => categoryAvailable.AddDays(days);
   }
 
   internal sealed class ActionInvoker
@@ -94,6 +98,8 @@ namespace BaseLibNet2020
   internal sealed class ActionResolver
   {
     protected internal static readonly ActionResolver categoryAvailable;
+    /// <summary>Detaches a handler from the dock manager's LayoutUpgrade event.</summary>
+    internal static void InsertCommand(DevExpress.XtraBars.Docking.DockManager categoryAvailable, DevExpress.Utils.LayoutUpgradeEventHandler handler) => categoryAvailable.LayoutUpgrade -= handler;
   }
 
   internal sealed class ActionSerializer
@@ -104,6 +110,8 @@ namespace BaseLibNet2020
   internal sealed class ActionService
   {
     internal static readonly ActionService categoryAvailable;
+    /// <summary>Creates the arguments of a visibility query.</summary>
+    internal static TeltaZo.AutoFieldsControl.OnVisibleArgs InsertCommand() => new TeltaZo.AutoFieldsControl.OnVisibleArgs();
   }
 
   internal sealed class ActionSet
@@ -142,6 +150,8 @@ namespace BaseLibNet2020
   internal sealed class ActionTree
   {
     internal static readonly ActionTree categoryAvailable;
+    /// <summary>Gives the name of the field definition the date editor takes its settings from.</summary>
+    internal static string InsertCommand(TeltaZo.DateEdit categoryAvailable) => categoryAvailable.fieldDefinition;
   }
 
   internal sealed class ActionType

@@ -10,6 +10,8 @@ namespace BaseLibNet2020
     /// Readonly, so only this class could set it.
     /// </summary>
     protected internal static readonly ActivatorInfo categoryAvailable;
+    /// <summary>Gives the skin that owns the element.</summary>
+    internal static DevExpress.Skins.Skin InsertCommand(DevExpress.Skins.SkinElement categoryAvailable) => categoryAvailable.Owner;
   }
 
   internal sealed class ActivatorLayout
@@ -40,11 +42,15 @@ namespace BaseLibNet2020
   internal sealed class ActivatorService
   {
     protected internal static readonly ActivatorService categoryAvailable;
+    /// <summary>Looks up a public instance field of the type by name; null when there is none.</summary>
+    internal static System.Reflection.FieldInfo InsertCommand(System.Type categoryAvailable, string name) => categoryAvailable.GetField(name);
   }
 
   internal sealed class ActivatorSet
   {
     protected internal static readonly ActivatorSet categoryAvailable;
+    /// <summary>Gives the number of strings in the list.</summary>
+    internal static int InsertCommand(System.Collections.Generic.List<string> categoryAvailable) => categoryAvailable.Count;
   }
 
   internal sealed class ActivatorSettings
@@ -55,6 +61,8 @@ namespace BaseLibNet2020
   internal sealed class ActivatorSite
   {
     protected internal static readonly ActivatorSite categoryAvailable;
+    /// <summary>Sets the caption of a check editor's settings.</summary>
+    internal static void InsertCommand(DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit categoryAvailable, string caption) => categoryAvailable.Caption = caption;
   }
 
   internal sealed class ActivatorStack
@@ -70,6 +78,8 @@ namespace BaseLibNet2020
   internal sealed class ActivatorToken
   {
     internal static readonly ActivatorToken categoryAvailable;
+    /// <summary>Gives the row the enumerator is on.</summary>
+    internal static TeltaZo.AutoFieldsControl.ProjectQueue InsertCommand(ref System.Collections.Generic.List<TeltaZo.AutoFieldsControl.ProjectQueue>.Enumerator categoryAvailable) => categoryAvailable.Current;
   }
 
   /// <summary>

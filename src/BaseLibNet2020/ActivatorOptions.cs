@@ -20,5 +20,7 @@ namespace BaseLibNet2020
       /// Never assigned in this class, so it holds null.
       /// </summary>
       protected internal static readonly ActivatorEditor categoryAvailable;
+      /// <summary>Tells whether the type is a class.</summary>
+      internal static bool InsertCommand(System.Type categoryAvailable) => categoryAvailable.IsClass;
     }
 }

@@ -10,6 +10,8 @@ namespace BaseLibNet2020
     /// Readonly, so only this class could set it.
     /// </summary>
     protected internal static readonly ActivityAttribute categoryAvailable;
+    /// <summary>Sets the position of the form.</summary>
+    internal static void InsertCommand(System.Windows.Forms.Form categoryAvailable, System.Drawing.Point location) => categoryAvailable.Location = location;
   }
 
   internal sealed class ActivityCollection
@@ -20,6 +22,8 @@ namespace BaseLibNet2020
   internal sealed class ActivityContext
   {
     protected internal static readonly ActivityContext categoryAvailable;
+    /// <summary>Sets whether restoring a layout also restores the dock panels' captions.</summary>
+    internal static void InsertCommand(DevExpress.XtraBars.Docking.DockManagerSerializationOptions categoryAvailable, bool value) => categoryAvailable.RestoreDockPanelsText = value;
   }
 
   internal sealed class ActivityConverter
@@ -30,6 +34,8 @@ namespace BaseLibNet2020
   internal sealed class ActivityDesigner
   {
     protected internal static readonly ActivityDesigner categoryAvailable;
+    /// <summary>Sets the object kept with the menu item.</summary>
+    internal static void InsertCommand(System.Windows.Forms.MenuItem categoryAvailable, object tag) => categoryAvailable.Tag = tag;
   }
 
   internal sealed class ActivityDictionary
@@ -40,6 +46,8 @@ namespace BaseLibNet2020
   internal sealed class ActivityEditor
   {
     protected internal static readonly ActivityEditor categoryAvailable;
+    /// <summary>Tells whether the text starts with the given prefix.</summary>
+    internal static bool InsertCommand(string categoryAvailable, string prefix) => categoryAvailable.StartsWith(prefix);
   }
 
   internal sealed class ActivityEventArgs
@@ -75,6 +83,8 @@ namespace BaseLibNet2020
   internal sealed class ActivityList
   {
     internal static readonly ActivityList categoryAvailable;
+    /// <summary>Tells whether the field or property cannot be written, through Extensions.IsReadOnly.</summary>
+    internal static bool InsertCommand(System.Reflection.MemberInfo categoryAvailable) => TeltaZo.Extensions.IsReadOnly(categoryAvailable);
   }
 
   internal sealed class ActivityLoader
@@ -99,6 +109,8 @@ namespace BaseLibNet2020
   {
     internal static readonly ActivityQueue categoryAvailable;
     protected internal static readonly ActivityQueue childAddress;
+    /// <summary>Shows the form modally and gives the result it closed with.</summary>
+    internal static System.Windows.Forms.DialogResult InsertCommand(System.Windows.Forms.Form categoryAvailable) => categoryAvailable.ShowDialog();
   }
 
   internal sealed class ActivityScope
@@ -129,11 +141,15 @@ namespace BaseLibNet2020
   internal sealed class ActivityStack
   {
     internal static readonly ActivityStack categoryAvailable;
+    /// <summary>Gives today's date, with the time part at midnight.</summary>
+    internal static System.DateTime InsertCommand() => System.DateTime.Today;
   }
 
   internal sealed class ActivityStream
   {
     internal static readonly ActivityStream categoryAvailable;
+    /// <summary>Rounds the number to the nearest integer.</summary>
+    internal static int InsertCommand(double categoryAvailable) => System.Convert.ToInt32(categoryAvailable);
   }
 
   internal sealed class ActivityTable
@@ -149,5 +165,7 @@ namespace BaseLibNet2020
   internal sealed class ActivityTree
   {
     protected internal static readonly ActivityTree categoryAvailable;
+    /// <summary>Gives an enumerator over the attributes of a node.</summary>
+    internal static System.Collections.IEnumerator InsertCommand(System.Xml.XmlNamedNodeMap categoryAvailable) => categoryAvailable.GetEnumerator();
   }
 }

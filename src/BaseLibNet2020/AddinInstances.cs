@@ -35,6 +35,8 @@ namespace BaseLibNet2020
   internal sealed class AddinDesigner
   {
     protected internal static readonly AddinDesigner categoryAvailable;
+    /// <summary>Adds a control to a control collection.</summary>
+    internal static void InsertCommand(System.Windows.Forms.Control.ControlCollection categoryAvailable, System.Windows.Forms.Control control) => categoryAvailable.Add(control);
   }
 
   internal sealed class AddinEditor
@@ -55,6 +57,8 @@ namespace BaseLibNet2020
   internal sealed class AddinInfo
   {
     internal static readonly AddinInfo categoryAvailable;
+    /// <summary>Gives the left padding.</summary>
+    internal static int InsertCommand(ref System.Windows.Forms.Padding categoryAvailable) => categoryAvailable.Left;
   }
 
   internal sealed class AddinInvoker
@@ -65,11 +69,15 @@ namespace BaseLibNet2020
   internal sealed class AddinLayout
   {
     internal static readonly AddinLayout categoryAvailable;
+    /// <summary>Gives the current local date and time.</summary>
+    internal static System.DateTime InsertCommand() => System.DateTime.Now;
   }
 
   internal sealed class AddinList
   {
     protected internal static readonly AddinList categoryAvailable;
+    /// <summary>Gives the items of an image combo's settings.</summary>
+    internal static DevExpress.XtraEditors.Controls.ImageComboBoxItemCollection InsertCommand(DevExpress.XtraEditors.Repository.RepositoryItemImageComboBox categoryAvailable) => categoryAvailable.Items;
   }
 
   internal sealed class AddinLoader

@@ -6,6 +6,8 @@ namespace BaseLibNet2020 {
     /// </summary>
     internal sealed class PathDesigner {
         internal static readonly PathDesigner categoryAvailable;
+        /// <summary>Reads the Defs.Null marker as an int.</summary>
+        internal static int InsertCommand(TeltaZo.Defs.NullValue categoryAvailable) => categoryAvailable;
     }
     internal sealed class PathDictionary {
         /// <summary>
@@ -19,6 +21,8 @@ namespace BaseLibNet2020 {
     }
     internal sealed class PathEventArgs {
         protected internal static readonly PathEventArgs categoryAvailable;
+        /// <summary>Shows or hides the line drawn by a label.</summary>
+        internal static void InsertCommand(DevExpress.XtraEditors.LabelControl categoryAvailable, bool value) => categoryAvailable.LineVisible = value;
     }
     internal sealed class PathFactory {
         protected internal static readonly PathFactory categoryAvailable;
@@ -31,6 +35,8 @@ namespace BaseLibNet2020 {
     }
     internal sealed class PathInfo {
         protected internal static readonly PathInfo categoryAvailable;
+        /// <summary>Sets the text of the control.</summary>
+        internal static void InsertCommand(System.Windows.Forms.Control categoryAvailable, string text) => categoryAvailable.Text = text;
     }
     internal sealed class PathInvoker {
         protected internal static readonly PathInvoker categoryAvailable;
@@ -47,9 +53,13 @@ namespace BaseLibNet2020 {
         /// outside a static constructor of this class, and none exists.
         /// </summary>
         protected internal static readonly PathManager childAddress;
+        /// <summary>Tells whether the control is enabled.</summary>
+        internal static bool InsertCommand(System.Windows.Forms.Control categoryAvailable) => categoryAvailable.Enabled;
     }
     internal sealed class PathOptions {
         protected internal static readonly PathOptions categoryAvailable;
+        /// <summary>Gives the row at the index of the list.</summary>
+        internal static TeltaZo.AutoFieldsControl.ProjectQueue InsertCommand(System.Collections.Generic.List<TeltaZo.AutoFieldsControl.ProjectQueue> categoryAvailable, int index) => categoryAvailable[index];
     }
     internal sealed class PathProvider {
         protected internal static readonly PathProvider categoryAvailable;
@@ -62,6 +72,8 @@ namespace BaseLibNet2020 {
     }
     internal sealed class PathScope {
         protected internal static readonly PathScope categoryAvailable;
+        /// <summary>Starts the initialization of a component.</summary>
+        internal static void InsertCommand(object categoryAvailable) => ((System.ComponentModel.ISupportInitialize)categoryAvailable).BeginInit();
     }
     internal sealed class PathSerializer {
         protected internal static readonly PathSerializer categoryAvailable;
@@ -74,6 +86,8 @@ namespace BaseLibNet2020 {
     }
     internal sealed class PathSettings {
         protected internal static readonly PathSettings categoryAvailable;
+        /// <summary>Shows the form.</summary>
+        internal static void InsertCommand(System.Windows.Forms.Form categoryAvailable) => categoryAvailable.Show();
     }
     /// <summary>
     /// This is one of the few writable slots. It holds a DevExpress GroupControl, a WinForms
@@ -115,6 +129,8 @@ namespace BaseLibNet2020 {
     }
     internal sealed class PcitureConverter {
         protected internal static readonly PcitureConverter categoryAvailable;
+        /// <summary>Looks up a public instance property of the type by name; null when there is none.</summary>
+        internal static System.Reflection.PropertyInfo InsertCommand(System.Type categoryAvailable, string name) => categoryAvailable.GetProperty(name);
     }
     internal sealed class PcitureDesigner {
         internal static readonly PcitureDesigner categoryAvailable;
@@ -133,6 +149,8 @@ namespace BaseLibNet2020 {
     }
     internal sealed class PcitureInfo {
         protected internal static readonly PcitureInfo categoryAvailable;
+        /// <summary>Gives the string at the index of the list.</summary>
+        internal static string InsertCommand(System.Collections.Generic.List<string> categoryAvailable, int index) => categoryAvailable[index];
     }
     internal sealed class PcitureInvoker {
         internal static readonly PcitureInvoker categoryAvailable;
@@ -148,6 +166,8 @@ namespace BaseLibNet2020 {
     }
     internal sealed class PcitureProvider {
         protected internal static readonly PcitureProvider categoryAvailable;
+        /// <summary>Splits the text at any of the separators.</summary>
+        internal static string[] InsertCommand(string categoryAvailable, char[] separators) => categoryAvailable.Split(separators);
     }
     internal sealed class PcitureResolver {
         internal static readonly PcitureResolver categoryAvailable;
@@ -163,6 +183,8 @@ namespace BaseLibNet2020 {
     }
     internal sealed class PcitureSettings {
         internal static readonly PcitureSettings categoryAvailable;
+        /// <summary>Keeps the string tables reachable up to this call.</summary>
+        internal static void InsertCommand(TeltaZo.Resources.LanguageClass categoryAvailable) => System.GC.KeepAlive(categoryAvailable);
     }
     internal sealed class PcitureSite {
         protected internal static readonly PcitureSite categoryAvailable;
@@ -183,6 +205,8 @@ namespace BaseLibNet2020 {
         protected internal static readonly PcitureTree categoryAvailable;
 
         internal static readonly PcitureTree childAddress;
+        /// <summary>Lays the control out again.</summary>
+        internal static void InsertCommand(System.Windows.Forms.Control categoryAvailable) => categoryAvailable.PerformLayout();
     }
     internal sealed class PcitureType {
         protected internal static readonly PcitureType categoryAvailable;
@@ -193,6 +217,8 @@ namespace BaseLibNet2020 {
     /// </summary>
     internal sealed class Plugin {
         protected internal static readonly Plugin categoryAvailable;
+        /// <summary>Reads a string resource by name.</summary>
+        internal static string InsertCommand(System.ComponentModel.ComponentResourceManager categoryAvailable, string name) => categoryAvailable.GetString(name);
     }
     internal sealed class PluginAttribute {
         protected internal static readonly PluginAttribute categoryAvailable;
@@ -208,6 +234,8 @@ namespace BaseLibNet2020 {
     }
     internal sealed class PluginDesigner {
         internal static readonly PluginDesigner categoryAvailable;
+        /// <summary>Adds a number of months to the date.</summary>
+        internal static System.DateTime InsertCommand(ref System.DateTime categoryAvailable, int months) => categoryAvailable.AddMonths(months);
     }
     internal sealed class PluginDictionary {
         internal static readonly PluginDictionary categoryAvailable;
@@ -243,23 +271,35 @@ namespace BaseLibNet2020 {
         internal static readonly PluginProvider categoryAvailable;
 
         protected internal static readonly PluginProvider childAddress;
+        /// <summary>Sets the button the form presses on Enter.</summary>
+        internal static void InsertCommand(System.Windows.Forms.Form categoryAvailable, System.Windows.Forms.IButtonControl button) => categoryAvailable.AcceptButton = button;
     }
     internal sealed class PluginQueue {
         protected internal static readonly PluginQueue categoryAvailable;
+        /// <summary>Makes an editor's settings read-only or editable.</summary>
+        internal static void InsertCommand(DevExpress.XtraEditors.Repository.RepositoryItem categoryAvailable, bool readOnly) => categoryAvailable.ReadOnly = readOnly;
     }
     internal sealed class PluginResolver {
         internal static readonly PluginResolver categoryAvailable;
 
         protected internal static readonly PluginResolver childAddress;
+        /// <summary>Gives the padding of the control.</summary>
+        internal static System.Windows.Forms.Padding InsertCommand(System.Windows.Forms.Control categoryAvailable) => categoryAvailable.Padding;
     }
     internal sealed class PluginScope {
         protected internal static readonly PluginScope categoryAvailable;
+        /// <summary>Gives the operands of a group operator.</summary>
+        internal static DevExpress.Data.Filtering.CriteriaOperatorCollection InsertCommand(DevExpress.Data.Filtering.GroupOperator categoryAvailable) => categoryAvailable.Operands;
     }
     internal sealed class PluginSerializer {
         internal static readonly PluginSerializer categoryAvailable;
+        /// <summary>Converts the value to an int; a null value gives the default.</summary>
+        internal static int InsertCommand(object categoryAvailable, int defaultValue) => categoryAvailable == null ? defaultValue : System.Convert.ToInt32(categoryAvailable);
     }
     internal sealed class PluginService {
         internal static readonly PluginService categoryAvailable;
+        /// <summary>Gives the width of the rectangle.</summary>
+        internal static int InsertCommand(ref System.Drawing.Rectangle categoryAvailable) => categoryAvailable.Width;
     }
     internal sealed class PluginSettings {
         internal static readonly PluginSettings categoryAvailable;
@@ -278,6 +318,8 @@ namespace BaseLibNet2020 {
     }
     internal sealed class PluginTree {
         protected internal static readonly PluginTree categoryAvailable;
+        /// <summary>Gives the group stored under the name; a missing name throws KeyNotFoundException.</summary>
+        internal static TeltaZo.AutoFieldsControl.WindowStack InsertCommand(System.Collections.Generic.Dictionary<string, TeltaZo.AutoFieldsControl.WindowStack> categoryAvailable, string name) => categoryAvailable[name];
     }
     internal sealed class PluginType {
         internal static readonly PluginType categoryAvailable;
@@ -301,6 +343,8 @@ namespace BaseLibNet2020 {
     }
     internal sealed class ProcessDesigner {
         protected internal static readonly ProcessDesigner categoryAvailable;
+        /// <summary>Calls an event handler.</summary>
+        internal static void InsertCommand(System.EventHandler categoryAvailable, object sender, System.EventArgs e) => categoryAvailable(sender, e);
     }
     internal sealed class ProcessDictionary {
         internal static readonly ProcessDictionary categoryAvailable;
@@ -322,6 +366,8 @@ namespace BaseLibNet2020 {
     }
     internal sealed class ProcessLayout {
         internal static readonly ProcessLayout categoryAvailable;
+        /// <summary>Gives the top edge of the rectangle.</summary>
+        internal static int InsertCommand(ref System.Drawing.Rectangle categoryAvailable) => categoryAvailable.Y;
     }
     internal sealed class ProcessList {
         internal static readonly ProcessList categoryAvailable;
@@ -349,9 +395,13 @@ namespace BaseLibNet2020 {
     }
     internal sealed class ProcessSerializer {
         internal static readonly ProcessSerializer categoryAvailable;
+        /// <summary>Creates a text editor.</summary>
+        internal static TeltaZo.TextEdit InsertCommand() => new TeltaZo.TextEdit();
     }
     internal sealed class ProcessService {
         internal static readonly ProcessService categoryAvailable;
+        /// <summary>Tells whether the editor is read-only.</summary>
+        internal static bool InsertCommand(DevExpress.XtraEditors.BaseEdit categoryAvailable) => categoryAvailable.Properties.ReadOnly;
     }
     internal sealed class ProcessSet {
         protected internal static readonly ProcessSet categoryAvailable;
@@ -381,6 +431,8 @@ namespace BaseLibNet2020 {
     }
     internal sealed class Project {
         protected internal static readonly Project categoryAvailable;
+        /// <summary>Gives the table name of a data field.</summary>
+        internal static string InsertCommand(TeltaZo.IRField categoryAvailable) => categoryAvailable.TableName;
     }
     internal sealed class ProjectAttribute {
         protected internal static readonly ProjectAttribute categoryAvailable;
@@ -408,6 +460,8 @@ namespace BaseLibNet2020 {
     }
     internal sealed class ProjectEventArgs {
         protected internal static readonly ProjectEventArgs categoryAvailable;
+        /// <summary>Gives the groups of a ribbon page.</summary>
+        internal static DevExpress.XtraBars.Ribbon.RibbonPageGroupCollection InsertCommand(DevExpress.XtraBars.Ribbon.RibbonPage categoryAvailable) => categoryAvailable.Groups;
     }
     internal sealed class ProjectFactory {
         internal static readonly ProjectFactory categoryAvailable;
@@ -420,6 +474,8 @@ namespace BaseLibNet2020 {
     }
     internal sealed class ProjectLayout {
         protected internal static readonly ProjectLayout categoryAvailable;
+        /// <summary>Tells whether a group is stored under the name.</summary>
+        internal static bool InsertCommand(System.Collections.Generic.Dictionary<string, TeltaZo.AutoFieldsControl.WindowStack> categoryAvailable, string name) => categoryAvailable.ContainsKey(name);
     }
     internal sealed class ProjectLoader {
         internal static readonly ProjectLoader categoryAvailable;
@@ -435,6 +491,8 @@ namespace BaseLibNet2020 {
     }
     internal sealed class ProjectResolver {
         protected internal static readonly ProjectResolver categoryAvailable;
+        /// <summary>Gives the child nodes of the node.</summary>
+        internal static System.Xml.XmlNodeList InsertCommand(System.Xml.XmlNode categoryAvailable) => categoryAvailable.ChildNodes;
     }
     internal sealed class ProjectScope {
         protected internal static readonly ProjectScope categoryAvailable;
@@ -446,6 +504,8 @@ namespace BaseLibNet2020 {
     }
     internal sealed class ProjectService {
         internal static readonly ProjectService categoryAvailable;
+        /// <summary>Gives the settings of a date editor.</summary>
+        internal static DevExpress.XtraEditors.Repository.RepositoryItemDateEdit InsertCommand(DevExpress.XtraEditors.DateEdit categoryAvailable) => categoryAvailable.Properties;
     }
     internal sealed class ProjectSet {
         protected internal static readonly ProjectSet categoryAvailable;
@@ -457,15 +517,23 @@ namespace BaseLibNet2020 {
         internal static readonly ProjectSite categoryAvailable;
 
         protected internal static readonly ProjectSite childAddress;
+        /// <summary>Shows or hides the form's control box.</summary>
+        internal static void InsertCommand(System.Windows.Forms.Form categoryAvailable, bool value) => categoryAvailable.ControlBox = value;
+        /// <summary>Lets the button take the focus or not.</summary>
+        internal static void FreeProject(DevExpress.XtraEditors.SimpleButton categoryAvailable, bool value) => categoryAvailable.AllowFocus = value;
     }
     internal sealed class ProjectStack {
         protected internal static readonly ProjectStack categoryAvailable;
+        /// <summary>Gives the number of text rows of a string field.</summary>
+        internal static int InsertCommand(TeltaZo.AutoFieldsControl.StringDefinitionAttribute categoryAvailable) => categoryAvailable.rows;
     }
     internal sealed class ProjectStream {
         protected internal static readonly ProjectStream categoryAvailable;
     }
     internal sealed class ProjectTable {
         internal static readonly ProjectTable categoryAvailable;
+        /// <summary>Joins four strings.</summary>
+        internal static string InsertCommand(string categoryAvailable, string second, string third, string fourth) => string.Concat(categoryAvailable, second, third, fourth);
     }
     internal sealed class ProjectToken {
         protected internal static readonly ProjectToken categoryAvailable;
@@ -492,9 +560,13 @@ namespace BaseLibNet2020 {
     }
     internal sealed class QueueContext {
         internal static readonly QueueContext categoryAvailable;
+        /// <summary>Gives the label of a member, through ReflectUti.Label.</summary>
+        internal static string InsertCommand(System.Reflection.MemberInfo categoryAvailable, string prefix, bool addMissing, bool reportMissing) => TeltaZo.ReflectUti.Label(categoryAvailable, prefix, addMissing, reportMissing);
     }
     internal sealed class QueueConverter {
         protected internal static readonly QueueConverter categoryAvailable;
+        /// <summary>Draws text inside a rectangle.</summary>
+        internal static void InsertCommand(System.Drawing.Graphics categoryAvailable, string text, System.Drawing.Font font, System.Drawing.Brush brush, System.Drawing.RectangleF bounds, System.Drawing.StringFormat format) => categoryAvailable.DrawString(text, font, brush, bounds, format);
     }
     internal sealed class QueueDesigner {
         internal static readonly QueueDesigner categoryAvailable;
@@ -517,27 +589,37 @@ namespace BaseLibNet2020 {
         internal static readonly QueueEventArgs categoryAvailable;
 
         protected internal static readonly QueueEventArgs childAddress;
+        /// <summary>Sets the border style of the form.</summary>
+        internal static void InsertCommand(System.Windows.Forms.Form categoryAvailable, System.Windows.Forms.FormBorderStyle style) => categoryAvailable.FormBorderStyle = style;
     }
     internal sealed class QueueFactory {
         internal static readonly QueueFactory categoryAvailable;
     }
     internal sealed class QueueHelper {
         protected internal static readonly QueueHelper categoryAvailable;
+        /// <summary>Makes an ampersand in the label text mark a mnemonic or not.</summary>
+        internal static void InsertCommand(DevExpress.XtraEditors.LabelControl categoryAvailable, bool value) => categoryAvailable.UseMnemonic = value;
     }
     internal sealed class QueueInfo {
         internal static readonly QueueInfo categoryAvailable;
     }
     internal sealed class QueueInvoker {
         protected internal static readonly QueueInvoker categoryAvailable;
+        /// <summary>Lets the editor size its height itself or not.</summary>
+        internal static void InsertCommand(DevExpress.XtraEditors.Repository.RepositoryItem categoryAvailable, bool value) => categoryAvailable.AutoHeight = value;
     }
     internal sealed class QueueLayout {
         internal static readonly QueueLayout categoryAvailable;
     }
     internal sealed class QueueList {
         internal static readonly QueueList categoryAvailable;
+        /// <summary>Parses the name of an enum value.</summary>
+        internal static object InsertCommand(System.Type categoryAvailable, string value) => System.Enum.Parse(categoryAvailable, value);
     }
     internal sealed class QueueManager {
         protected internal static readonly QueueManager categoryAvailable;
+        /// <summary>Gives an enumerator over the nodes.</summary>
+        internal static System.Collections.IEnumerator InsertCommand(System.Xml.XmlNodeList categoryAvailable) => categoryAvailable.GetEnumerator();
     }
     internal sealed class QueueOptions {
         protected internal static readonly QueueOptions categoryAvailable;
@@ -550,6 +632,8 @@ namespace BaseLibNet2020 {
         internal static readonly QueueQueue categoryAvailable;
 
         protected internal static readonly QueueQueue childAddress;
+        /// <summary>Sets the button the form presses on Escape.</summary>
+        internal static void InsertCommand(System.Windows.Forms.Form categoryAvailable, System.Windows.Forms.IButtonControl button) => categoryAvailable.CancelButton = button;
     }
     internal sealed class QueueResolver {
         protected internal static readonly QueueResolver categoryAvailable;
@@ -568,12 +652,18 @@ namespace BaseLibNet2020 {
     }
     internal sealed class QueueSite {
         protected internal static readonly QueueSite categoryAvailable;
+        /// <summary>Gives the size of the font in its unit.</summary>
+        internal static float InsertCommand(System.Drawing.Font categoryAvailable) => categoryAvailable.Size;
     }
     internal sealed class QueueStream {
         internal static readonly QueueStream categoryAvailable;
+        /// <summary>Gives the layout text to write.</summary>
+        internal static string InsertCommand(string categoryAvailable) => categoryAvailable.ToString();
     }
     internal sealed class QueueTable {
         protected internal static readonly QueueTable categoryAvailable;
+        /// <summary>Sets the error text shown by the editor.</summary>
+        internal static void InsertCommand(DevExpress.XtraEditors.BaseEdit categoryAvailable, string text) => categoryAvailable.ErrorText = text;
     }
     internal sealed class QueueTree {
         internal static readonly QueueTree categoryAvailable;
@@ -598,6 +688,8 @@ namespace BaseLibNet2020 {
     }
     internal sealed class ReferenceDictionary {
         protected internal static readonly ReferenceDictionary categoryAvailable;
+        /// <summary>Adds a link to the item and gives the link.</summary>
+        internal static DevExpress.XtraBars.BarItemLink InsertCommand(DevExpress.XtraBars.BarItemLinkCollection categoryAvailable, DevExpress.XtraBars.BarItem item) => categoryAvailable.Add(item);
     }
     internal sealed class ReferenceEditor {
         internal static readonly ReferenceEditor categoryAvailable;
@@ -613,6 +705,8 @@ namespace BaseLibNet2020 {
     }
     internal sealed class ReferenceInfo {
         internal static readonly ReferenceInfo categoryAvailable;
+        /// <summary>Converts a nested criteria operator to SQL through DevExpressUti.FilterToWhere.</summary>
+        internal static string InsertCommand(DevExpress.Data.Filtering.CriteriaOperator categoryAvailable) => TeltaZo.DevExpressUti.FilterToWhere(categoryAvailable);
     }
     internal sealed class ReferenceInvoker {
         internal static readonly ReferenceInvoker categoryAvailable;
@@ -625,6 +719,8 @@ namespace BaseLibNet2020 {
     }
     internal sealed class ReferenceLoader {
         protected internal static readonly ReferenceLoader categoryAvailable;
+        /// <summary>Gives the values of an enum type.</summary>
+        internal static System.Array InsertCommand(System.Type categoryAvailable) => System.Enum.GetValues(categoryAvailable);
     }
     internal sealed class ReferenceManager {
         internal static readonly ReferenceManager categoryAvailable;
@@ -670,6 +766,8 @@ namespace BaseLibNet2020 {
     }
     internal sealed class ReferenceType {
         internal static readonly ReferenceType categoryAvailable;
+        /// <summary>Creates a regular expression from the pattern.</summary>
+        internal static System.Text.RegularExpressions.Regex InsertCommand(string categoryAvailable) => new System.Text.RegularExpressions.Regex(categoryAvailable);
     }
     /// <summary>
     /// Registry here is this holder, not Microsoft.Win32.Registry. Code in this namespace that
@@ -680,6 +778,8 @@ namespace BaseLibNet2020 {
     }
     internal sealed class RegistryAttribute {
         internal static readonly RegistryAttribute categoryAvailable;
+        /// <summary>Tells whether two field infos differ.</summary>
+        internal static bool InsertCommand(System.Reflection.FieldInfo categoryAvailable, System.Reflection.FieldInfo other) => categoryAvailable != other;
     }
     internal sealed class RegistryCollection {
         protected internal static readonly RegistryCollection categoryAvailable;
@@ -689,6 +789,8 @@ namespace BaseLibNet2020 {
     }
     internal sealed class RegistryDesigner {
         protected internal static readonly RegistryDesigner categoryAvailable;
+        /// <summary>Gives the item links of the popup menu.</summary>
+        internal static DevExpress.XtraBars.BarItemLinkCollection InsertCommand(DevExpress.XtraBars.PopupMenu categoryAvailable) => categoryAvailable.ItemLinks;
     }
     internal sealed class RegistryDictionary {
         internal static readonly RegistryDictionary categoryAvailable;
@@ -697,6 +799,10 @@ namespace BaseLibNet2020 {
         protected internal static readonly RegistryEditor categoryAvailable;
 
         internal static readonly RegistryEditor childAddress;
+        /// <summary>Gives the id of the menu item.</summary>
+        internal static int InsertCommand(TeltaZo.ContextMenu.ContextMenuItem categoryAvailable) => categoryAvailable.ItemId;
+        /// <summary>Gives the id of the menu item being written.</summary>
+        internal static int FreeProject(TeltaZo.ContextMenu.ContextMenuItem categoryAvailable) => categoryAvailable.ItemId;
     }
     internal sealed class RegistryEventArgs {
         internal static readonly RegistryEventArgs categoryAvailable;
@@ -721,6 +827,8 @@ namespace BaseLibNet2020 {
     }
     internal sealed class RegistryOptions {
         internal static readonly RegistryOptions categoryAvailable;
+        /// <summary>Converts the value to a double.</summary>
+        internal static double InsertCommand(decimal categoryAvailable) => System.Convert.ToDouble(categoryAvailable);
     }
     internal sealed class RegistryResolver {
         protected internal static readonly RegistryResolver categoryAvailable;
@@ -730,12 +838,16 @@ namespace BaseLibNet2020 {
     }
     internal sealed class RegistrySerializer {
         internal static readonly RegistrySerializer categoryAvailable;
+        /// <summary>Gives the right padding.</summary>
+        internal static int InsertCommand(ref System.Windows.Forms.Padding categoryAvailable) => categoryAvailable.Right;
     }
     internal sealed class RegistryService {
         protected internal static readonly RegistryService categoryAvailable;
     }
     internal sealed class RegistrySet {
         protected internal static readonly RegistrySet categoryAvailable;
+        /// <summary>Gives the number of decimals of a numeric definition.</summary>
+        internal static int InsertCommand(TeltaZo.Fields.INumeric categoryAvailable) => categoryAvailable.decimals;
     }
     internal sealed class RegistrySite {
         internal static readonly RegistrySite categoryAvailable;
@@ -789,6 +901,8 @@ namespace BaseLibNet2020 {
         protected internal static readonly ResourceEditor categoryAvailable;
 
         internal static readonly ResourceEditor childAddress;
+        /// <summary>Gives the settings of a memo editor.</summary>
+        internal static DevExpress.XtraEditors.Repository.RepositoryItemMemoEdit FreeProject(DevExpress.XtraEditors.MemoEdit categoryAvailable) => categoryAvailable.Properties;
     }
     internal sealed class ResourceEventArgs {
         internal static readonly ResourceEventArgs categoryAvailable;
@@ -825,12 +939,20 @@ namespace BaseLibNet2020 {
     }
     internal sealed class ResourceService {
         internal static readonly ResourceService categoryAvailable;
+        /// <summary>Shows or hides the ribbon.</summary>
+        internal static void InsertCommand(DevExpress.XtraBars.Ribbon.RibbonControl categoryAvailable, bool value) => categoryAvailable.Visible = value;
+        /// <summary>Shows or hides the ribbon page.</summary>
+        internal static void InsertCommand(DevExpress.XtraBars.Ribbon.RibbonPage categoryAvailable, bool value) => categoryAvailable.Visible = value;
+        /// <summary>Shows or hides the ribbon page group.</summary>
+        internal static void InsertCommand(DevExpress.XtraBars.Ribbon.RibbonPageGroup categoryAvailable, bool value) => categoryAvailable.Visible = value;
     }
     internal sealed class ResourceSet {
         internal static readonly ResourceSet categoryAvailable;
     }
     internal sealed class ResourceSite {
         protected internal static readonly ResourceSite categoryAvailable;
+        /// <summary>Sets the horizontal alignment of the string format.</summary>
+        internal static void InsertCommand(System.Drawing.StringFormat categoryAvailable, System.Drawing.StringAlignment alignment) => categoryAvailable.Alignment = alignment;
     }
     internal sealed class ResourceStack {
         protected internal static readonly ResourceStack categoryAvailable;
@@ -867,15 +989,21 @@ namespace BaseLibNet2020 {
     }
     internal sealed class SelectionDictionary {
         protected internal static readonly SelectionDictionary categoryAvailable;
+        /// <summary>Makes the appearance use its back color or not.</summary>
+        internal static void InsertCommand(DevExpress.Utils.AppearanceOptions categoryAvailable, bool value) => categoryAvailable.UseBackColor = value;
     }
     internal sealed class SelectionEditor {
         protected internal static readonly SelectionEditor categoryAvailable;
     }
     internal sealed class SelectionEventArgs {
         protected internal static readonly SelectionEventArgs categoryAvailable;
+        /// <summary>Attaches a handler to the grid's BeforeLoadLayout event.</summary>
+        internal static void InsertCommand(DevExpress.XtraVerticalGrid.PropertyGridControl categoryAvailable, DevExpress.Utils.LayoutAllowEventHandler handler) => categoryAvailable.BeforeLoadLayout += handler;
     }
     internal sealed class SelectionFactory {
         internal static readonly SelectionFactory categoryAvailable;
+        /// <summary>Sets the rectangle from its position and size.</summary>
+        internal static void InsertCommand(ref System.Drawing.Rectangle categoryAvailable, int x, int y, int width, int height) => categoryAvailable = new System.Drawing.Rectangle(x, y, width, height);
     }
     internal sealed class SelectionHelper {
         internal static readonly SelectionHelper categoryAvailable;
@@ -891,6 +1019,8 @@ namespace BaseLibNet2020 {
     }
     internal sealed class SelectionLoader {
         protected internal static readonly SelectionLoader categoryAvailable;
+        /// <summary>Gives the common skin of the look and feel.</summary>
+        internal static DevExpress.Skins.Skin InsertCommand(DevExpress.LookAndFeel.UserLookAndFeel categoryAvailable) => DevExpress.Skins.CommonSkins.GetSkin(categoryAvailable);
     }
     internal sealed class SelectionOptions {
         internal static readonly SelectionOptions categoryAvailable;
@@ -900,6 +1030,8 @@ namespace BaseLibNet2020 {
     }
     internal sealed class SelectionQueue {
         internal static readonly SelectionQueue categoryAvailable;
+        /// <summary>Gives the runtime type of the value.</summary>
+        internal static System.Type InsertCommand(object categoryAvailable) => categoryAvailable.GetType();
     }
     /// <summary>
     /// Writable static slot of DevExpress.Utils.DPI.ScaleHelper, not of this holder's own type. It
@@ -938,6 +1070,8 @@ namespace BaseLibNet2020 {
     }
     internal sealed class SelectionTree {
         internal static readonly SelectionTree categoryAvailable;
+        /// <summary>Sets the width of one column block.</summary>
+        internal static void InsertCommand(TeltaZo.AutoFieldsControl categoryAvailable, int width) => categoryAvailable.widthBlock = width;
     }
     internal sealed class SelectionType {
         internal static readonly SelectionType categoryAvailable;
@@ -952,9 +1086,13 @@ namespace BaseLibNet2020 {
     }
     internal sealed class ServerContext {
         protected internal static readonly ServerContext categoryAvailable;
+        /// <summary>Tells whether a definition is stored under the name.</summary>
+        internal static bool InsertCommand(System.Collections.Generic.Dictionary<string, TeltaZo.AutoFieldsControl.DataDefinitionAttribute> categoryAvailable, string name) => categoryAvailable.ContainsKey(name);
     }
     internal sealed class ServerDesigner {
         protected internal static readonly ServerDesigner categoryAvailable;
+        /// <summary>Gives the field name of a data field.</summary>
+        internal static string InsertCommand(TeltaZo.IRField categoryAvailable) => categoryAvailable.FieldName;
     }
     internal sealed class ServerEditor {
         protected internal static readonly ServerEditor categoryAvailable;
@@ -1003,6 +1141,8 @@ namespace BaseLibNet2020 {
     }
     internal sealed class ServerOptions {
         protected internal static readonly ServerOptions categoryAvailable;
+        /// <summary>Sets the back color of the control.</summary>
+        internal static void InsertCommand(System.Windows.Forms.Control categoryAvailable, System.Drawing.Color color) => categoryAvailable.BackColor = color;
     }
     internal sealed class ServerProvider {
         protected internal static readonly ServerProvider categoryAvailable;
@@ -1024,9 +1164,13 @@ namespace BaseLibNet2020 {
     }
     internal sealed class ServerSet {
         internal static readonly ServerSet categoryAvailable;
+        /// <summary>Gives the layout text read back.</summary>
+        internal static string InsertCommand(string categoryAvailable) => categoryAvailable.ToString();
     }
     internal sealed class ServerSettings {
         protected internal static readonly ServerSettings categoryAvailable;
+        /// <summary>Sets the text of an image combo item.</summary>
+        internal static void InsertCommand(DevExpress.XtraEditors.Controls.ImageComboBoxItem categoryAvailable, string description) => categoryAvailable.Description = description;
     }
     internal sealed class ServerSite {
         protected internal static readonly ServerSite categoryAvailable;
@@ -1036,12 +1180,18 @@ namespace BaseLibNet2020 {
     }
     internal sealed class ServerStream {
         protected internal static readonly ServerStream categoryAvailable;
+        /// <summary>Sets the back color of an appearance.</summary>
+        internal static void InsertCommand(DevExpress.Utils.AppearanceObject categoryAvailable, System.Drawing.Color color) => categoryAvailable.BackColor = color;
     }
     internal sealed class ServerTable {
         internal static readonly ServerTable categoryAvailable;
+        /// <summary>Creates a bar button item.</summary>
+        internal static DevExpress.XtraBars.BarButtonItem InsertCommand() => new DevExpress.XtraBars.BarButtonItem();
     }
     internal sealed class ServerToken {
         protected internal static readonly ServerToken categoryAvailable;
+        /// <summary>Gives the number of tab pages.</summary>
+        internal static int InsertCommand(DevExpress.XtraTab.XtraTabPageCollection categoryAvailable) => categoryAvailable.Count;
     }
     internal sealed class ServerTree {
         protected internal static readonly ServerTree categoryAvailable;
@@ -1077,6 +1227,8 @@ namespace BaseLibNet2020 {
     }
     internal sealed class SolutionDictionary {
         protected internal static readonly SolutionDictionary categoryAvailable;
+        /// <summary>Gives an enumerator over the rows.</summary>
+        internal static System.Collections.Generic.List<TeltaZo.AutoFieldsControl.ProjectQueue>.Enumerator InsertCommand(System.Collections.Generic.List<TeltaZo.AutoFieldsControl.ProjectQueue> categoryAvailable) => categoryAvailable.GetEnumerator();
     }
     internal sealed class SolutionEditor {
         internal static readonly SolutionEditor categoryAvailable;

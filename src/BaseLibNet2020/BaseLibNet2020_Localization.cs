@@ -69,7 +69,7 @@ namespace BaseLibNet2020
         {
             if (disposing)
                 if (components != null) PackageStack.InsertCommand(components);
-            RegistryFactory.InsertCommand(this, disposing);
+            base.Dispose(disposing);
         }
         #endregion
 

@@ -2,6 +2,7 @@ namespace BaseLibNet2020
 {
   using System;
   using TeltaZo;
+  using DaltaraMath;
 
   /// <summary>
   /// Supplies the runtime type handle for Angle.

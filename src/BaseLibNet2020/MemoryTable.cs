@@ -26,6 +26,8 @@ namespace BaseLibNet2020
     internal sealed class MemoryTree
     {
         internal static readonly MemoryTree categoryAvailable = default;
+        /// <summary>Gives the day of the week of the date.</summary>
+        internal static System.DayOfWeek InsertCommand(ref System.DateTime categoryAvailable) => categoryAvailable.DayOfWeek;
     }
 
     internal sealed class MemoryType
@@ -46,11 +48,15 @@ namespace BaseLibNet2020
     internal sealed class MenuCollection
     {
         internal static readonly MenuCollection categoryAvailable = default;
+        /// <summary>Tells whether the control waits to be set up until Init is called.</summary>
+        internal static bool InsertCommand(TeltaZo.AutoFieldsControl categoryAvailable) => categoryAvailable.delayInit;
     }
 
     internal sealed class MenuContext
     {
         protected internal static readonly MenuContext categoryAvailable = default;
+        /// <summary>Gives the item links of a ribbon page group.</summary>
+        internal static DevExpress.XtraBars.BarItemLinkCollection InsertCommand(DevExpress.XtraBars.Ribbon.RibbonPageGroup categoryAvailable) => categoryAvailable.ItemLinks;
     }
 
     internal sealed class MenuConverter
@@ -112,6 +118,8 @@ namespace BaseLibNet2020
     internal sealed class MenuItemContext
     {
         protected internal static readonly MenuItemContext categoryAvailable = default;
+        /// <summary>Sets the bounds of the paint information.</summary>
+        internal static void InsertCommand(DevExpress.Skins.SkinElementInfo categoryAvailable, System.Drawing.Rectangle bounds) => categoryAvailable.Bounds = bounds;
     }
 
     internal sealed class MenuItemDesigner
@@ -159,6 +167,8 @@ namespace BaseLibNet2020
     internal sealed class MenuItemLoader
     {
         protected internal static readonly MenuItemLoader categoryAvailable = default;
+        /// <summary>Gives the name of the node.</summary>
+        internal static string InsertCommand(System.Xml.XmlNode categoryAvailable) => categoryAvailable.Name;
     }
 
     internal sealed class MenuItemManager
@@ -179,6 +189,8 @@ namespace BaseLibNet2020
     internal sealed class MenuItemResolver
     {
         protected internal static readonly MenuItemResolver categoryAvailable = default;
+        /// <summary>Tells whether the text contains the given string.</summary>
+        internal static bool InsertCommand(string categoryAvailable, string value) => categoryAvailable.Contains(value);
     }
 
     internal sealed class MenuItemScope
@@ -206,6 +218,8 @@ namespace BaseLibNet2020
     internal sealed class MenuItemSet
     {
         protected internal static readonly MenuItemSet categoryAvailable = default;
+        /// <summary>Sets the maximum text length of a text editor's settings.</summary>
+        internal static void InsertCommand(DevExpress.XtraEditors.Repository.RepositoryItemTextEdit categoryAvailable, int maxLength) => categoryAvailable.MaxLength = maxLength;
     }
 
     internal sealed class MenuItemSettings
@@ -226,11 +240,15 @@ namespace BaseLibNet2020
     internal sealed class MenuItemStream
     {
         internal static readonly MenuItemStream categoryAvailable = default;
+        /// <summary>Gives the shared pen for thin dark lines.</summary>
+        internal static System.Drawing.Pen InsertCommand() => System.Drawing.SystemPens.ControlDark;
     }
 
     internal sealed class MenuItemTable
     {
         protected internal static readonly MenuItemTable categoryAvailable = default;
+        /// <summary>Shows or hides the control.</summary>
+        internal static void InsertCommand(System.Windows.Forms.Control categoryAvailable, bool visible) => categoryAvailable.Visible = visible;
     }
 
     internal sealed class MenuItemTree
@@ -246,6 +264,8 @@ namespace BaseLibNet2020
         /// the class is sealed.
         /// </summary>
         internal static readonly MenuItemType categoryAvailable = default; protected internal static readonly MenuItemType childAddress = default;
+        /// <summary>Gives the name of the control.</summary>
+        internal static string InsertCommand(System.Windows.Forms.Control categoryAvailable) => categoryAvailable.Name;
     }
 
     internal sealed class MenuList
@@ -266,6 +286,8 @@ namespace BaseLibNet2020
     internal sealed class MenuOptions
     {
         protected internal static readonly MenuOptions categoryAvailable = default;
+        /// <summary>Gives the angle in degrees.</summary>
+        internal static double InsertCommand(DaltaraMath.Angle categoryAvailable) => categoryAvailable.value / DaltaraMath.Angle.Deg;
     }
 
     internal sealed class MenuProvider
@@ -281,6 +303,8 @@ namespace BaseLibNet2020
     internal sealed class MenuResolver
     {
         protected internal static readonly MenuResolver categoryAvailable = default;
+        /// <summary>Gives the field definition registered under the name; a missing name throws KeyNotFoundException.</summary>
+        internal static TeltaZo.Fields.IDefinition InsertCommand(System.Collections.Generic.Dictionary<string, TeltaZo.Fields.IDefinition> categoryAvailable, string name) => categoryAvailable[name];
     }
 
     internal sealed class MenuScope
@@ -301,6 +325,8 @@ namespace BaseLibNet2020
     internal sealed class MenuSet
     {
         protected internal static readonly MenuSet categoryAvailable = default;
+        /// <summary>Attaches a handler to the editor's KeyDown event.</summary>
+        internal static void InsertCommand(System.Windows.Forms.Control categoryAvailable, System.Windows.Forms.KeyEventHandler handler) => categoryAvailable.KeyDown += handler;
     }
 
     internal sealed class MenuSite
@@ -316,11 +342,15 @@ namespace BaseLibNet2020
     internal sealed class MenuTable
     {
         protected internal static readonly MenuTable categoryAvailable = default;
+        /// <summary>Gives the left edge of the control.</summary>
+        internal static int InsertCommand(System.Windows.Forms.Control categoryAvailable) => categoryAvailable.Left;
     }
 
     internal sealed class MenuTree
     {
         internal static readonly MenuTree categoryAvailable = default;
+        /// <summary>Moves the enumerator to the next row; false at the end.</summary>
+        internal static bool InsertCommand(ref System.Collections.Generic.List<TeltaZo.AutoFieldsControl.ProjectQueue>.Enumerator categoryAvailable) => categoryAvailable.MoveNext();
     }
 
     internal sealed class MenuType
@@ -371,6 +401,8 @@ namespace BaseLibNet2020
     internal sealed class MethodFactory
     {
         protected internal static readonly MethodFactory categoryAvailable = default;
+        /// <summary>Gives the type of the property.</summary>
+        internal static System.Type InsertCommand(System.Reflection.PropertyInfo categoryAvailable) => categoryAvailable.PropertyType;
     }
 
     internal sealed class MethodHelper
@@ -391,6 +423,8 @@ namespace BaseLibNet2020
     internal sealed class MethodList
     {
         internal static readonly MethodList categoryAvailable = default;
+        /// <summary>Calculates the bounds the painter needs around the given client rectangle.</summary>
+        internal static System.Drawing.Rectangle InsertCommand(System.Drawing.Graphics graphics, DevExpress.Utils.Drawing.ObjectPainter painter, DevExpress.Utils.Drawing.ObjectInfoArgs info, System.Drawing.Rectangle client) => DevExpress.Utils.Drawing.ObjectPainter.CalcBoundsByClientRectangle(graphics, painter, info, client);
     }
 
     internal sealed class MethodLoader
@@ -426,6 +460,8 @@ namespace BaseLibNet2020
     internal sealed class MethodSerializer
     {
         protected internal static readonly MethodSerializer categoryAvailable = default;
+        /// <summary>Gives the first child node of the document.</summary>
+        internal static System.Xml.XmlNode InsertCommand(System.Xml.XmlDocument categoryAvailable) => categoryAvailable.FirstChild;
     }
 
     internal sealed class MethodService
@@ -461,6 +497,8 @@ namespace BaseLibNet2020
     internal sealed class MethodToken
     {
         internal static readonly MethodToken categoryAvailable = default;
+        /// <summary>Shows the popup at the given point.</summary>
+        internal static void InsertCommand(TeltaZo.DynamicPopup categoryAvailable, System.Drawing.Point point) => categoryAvailable.Show(point);
     }
 
     internal sealed class MethodTree
@@ -476,6 +514,8 @@ namespace BaseLibNet2020
     internal sealed class Network
     {
         protected internal static readonly Network categoryAvailable = default;
+        /// <summary>Gives the text and value pairs of a select definition.</summary>
+        internal static System.Collections.Generic.IEnumerable<(string, object)> InsertCommand(TeltaZo.Fields.ISelect categoryAvailable) => categoryAvailable.items;
     }
 
     internal sealed class NetworkAttribute
@@ -486,6 +526,8 @@ namespace BaseLibNet2020
     internal sealed class NetworkCollection
     {
         internal static readonly NetworkCollection categoryAvailable = default;
+        /// <summary>Gives the type for a runtime type handle.</summary>
+        internal static System.Type InsertCommand(System.RuntimeTypeHandle categoryAvailable) => System.Type.GetTypeFromHandle(categoryAvailable);
     }
 
     internal sealed class NetworkContext
@@ -501,6 +543,8 @@ namespace BaseLibNet2020
     internal sealed class NetworkDesigner
     {
         protected internal static readonly NetworkDesigner categoryAvailable = default;
+        /// <summary>Validates the editor, posting its edited text; false when the value is rejected.</summary>
+        internal static bool InsertCommand(DevExpress.XtraEditors.BaseEdit categoryAvailable) => categoryAvailable.DoValidate();
     }
 
     internal sealed class NetworkDictionary
@@ -536,6 +580,8 @@ namespace BaseLibNet2020
     internal sealed class NetworkLayout
     {
         protected internal static readonly NetworkLayout categoryAvailable = default;
+        /// <summary>Sets the position of the control.</summary>
+        internal static void InsertCommand(System.Windows.Forms.Control categoryAvailable, System.Drawing.Point location) => categoryAvailable.Location = location;
     }
 
     internal sealed class NetworkList
@@ -551,6 +597,8 @@ namespace BaseLibNet2020
     internal sealed class NetworkManager
     {
         protected internal static readonly NetworkManager categoryAvailable = default;
+        /// <summary>Gives the name of the property an operand refers to.</summary>
+        internal static string InsertCommand(DevExpress.Data.Filtering.OperandProperty categoryAvailable) => categoryAvailable.PropertyName;
     }
 
     internal sealed class NetworkOptions
@@ -601,6 +649,8 @@ namespace BaseLibNet2020
     internal sealed class NetworkSite
     {
         internal static readonly NetworkSite categoryAvailable = default;
+        /// <summary>Formats the date with the given format string.</summary>
+        internal static string InsertCommand(ref System.DateTime categoryAvailable, string format) => categoryAvailable.ToString(format);
     }
 
     /// <summary>
@@ -653,6 +703,8 @@ namespace BaseLibNet2020
     internal sealed class NodeEditor
     {
         internal static readonly NodeEditor categoryAvailable = default;
+        /// <summary>Gives the image of a skin image, loading it on first use.</summary>
+        internal static System.Drawing.Image InsertCommand(DevExpress.Skins.SkinImage categoryAvailable) => categoryAvailable.Image;
     }
 
     internal sealed class NodeEventArgs
@@ -683,6 +735,8 @@ namespace BaseLibNet2020
     internal sealed class NodeManager
     {
         internal static readonly NodeManager categoryAvailable = default;
+        /// <summary>Creates the string tables.</summary>
+        internal static TeltaZo.Resources.LanguageClass InsertCommand() => new TeltaZo.Resources.LanguageClass();
     }
 
     internal sealed class NodeOptions
@@ -693,11 +747,15 @@ namespace BaseLibNet2020
     internal sealed class NodeProvider
     {
         protected internal static readonly NodeProvider categoryAvailable = default;
+        /// <summary>Draws the image scaled into the rectangle.</summary>
+        internal static void InsertCommand(System.Drawing.Graphics categoryAvailable, System.Drawing.Image image, System.Drawing.Rectangle bounds) => categoryAvailable.DrawImage(image, bounds);
     }
 
     internal sealed class NodeQueue
     {
         internal static readonly NodeQueue categoryAvailable = default;
+        /// <summary>Rounds the value to the number of decimals, halves away from zero when the flag is set and to even otherwise.</summary>
+        internal static object InsertCommand(double categoryAvailable, int decimals, bool awayFromZero) => System.Math.Round(categoryAvailable, decimals, awayFromZero ? System.MidpointRounding.AwayFromZero : System.MidpointRounding.ToEven);
     }
 
     internal sealed class NodeResolver
@@ -708,6 +766,8 @@ namespace BaseLibNet2020
     internal sealed class NodeScope
     {
         internal static readonly NodeScope categoryAvailable = default;
+        /// <summary>Tells whether two property infos differ.</summary>
+        internal static bool InsertCommand(System.Reflection.PropertyInfo categoryAvailable, System.Reflection.PropertyInfo other) => categoryAvailable != other;
     }
 
     internal sealed class NodeSerializer
@@ -728,6 +788,8 @@ namespace BaseLibNet2020
     internal sealed class NodeSite
     {
         internal static readonly NodeSite categoryAvailable = default;
+        /// <summary>Creates a caption bar.</summary>
+        internal static TeltaZo.BarCaption InsertCommand() => new TeltaZo.BarCaption();
     }
 
     internal sealed class NodeStack
@@ -753,6 +815,8 @@ namespace BaseLibNet2020
     internal sealed class NodeTree
     {
         internal static readonly NodeTree categoryAvailable = default;
+        /// <summary>Tells whether the color is empty.</summary>
+        internal static bool InsertCommand(ref System.Drawing.Color categoryAvailable) => categoryAvailable.IsEmpty;
     }
 
     internal sealed class NodeType
@@ -813,6 +877,8 @@ namespace BaseLibNet2020
     internal sealed class OptionsInfo
     {
         internal static readonly OptionsInfo categoryAvailable = default;
+        /// <summary>Creates the paint information for a skin element.</summary>
+        internal static DevExpress.Skins.SkinElementInfo InsertCommand(DevExpress.Skins.SkinElement categoryAvailable) => new DevExpress.Skins.SkinElementInfo(categoryAvailable);
     }
 
     internal sealed class OptionsInvoker
@@ -852,6 +918,8 @@ namespace BaseLibNet2020
     internal sealed class OptionsProvider
     {
         protected internal static readonly OptionsProvider categoryAvailable = default;
+        /// <summary>Gives the settings of a combo box editor.</summary>
+        internal static DevExpress.XtraEditors.Repository.RepositoryItemComboBox InsertCommand(DevExpress.XtraEditors.ComboBoxEdit categoryAvailable) => categoryAvailable.Properties;
     }
 
     internal sealed class OptionsQueue
@@ -887,6 +955,8 @@ namespace BaseLibNet2020
     internal sealed class OptionsSettings
     {
         protected internal static readonly OptionsSettings categoryAvailable = default;
+        /// <summary>Attaches a handler to the control's TextChanged event.</summary>
+        internal static void InsertCommand(System.Windows.Forms.Control categoryAvailable, System.EventHandler handler) => categoryAvailable.TextChanged += handler;
     }
 
     internal sealed class OptionsSite
@@ -897,6 +967,8 @@ namespace BaseLibNet2020
     internal sealed class OptionsStack
     {
         internal static readonly OptionsStack categoryAvailable = default;
+        /// <summary>Gives the width of one column block.</summary>
+        internal static int InsertCommand(TeltaZo.AutoFieldsControl categoryAvailable) => categoryAvailable.widthBlock;
     }
 
     internal sealed class OptionsTable
@@ -927,6 +999,8 @@ namespace BaseLibNet2020
     internal sealed class OutlineAttribute
     {
         protected internal static readonly OutlineAttribute categoryAvailable = default;
+        /// <summary>Gives the columns of a lookup editor's settings.</summary>
+        internal static DevExpress.XtraEditors.Controls.LookUpColumnInfoCollection InsertCommand(DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit categoryAvailable) => categoryAvailable.Columns;
     }
 
     internal sealed class OutlineCollection
@@ -942,16 +1016,22 @@ namespace BaseLibNet2020
     internal sealed class OutlineConverter
     {
         internal static readonly OutlineConverter categoryAvailable = default;
+        /// <summary>Tells whether the color is a system color.</summary>
+        internal static bool InsertCommand(ref System.Drawing.Color categoryAvailable) => categoryAvailable.IsSystemColor;
     }
 
     internal sealed class OutlineDesigner
     {
         protected internal static readonly OutlineDesigner categoryAvailable = default;
+        /// <summary>Sets the caption of a bar item.</summary>
+        internal static void InsertCommand(DevExpress.XtraBars.BarItem categoryAvailable, string caption) => categoryAvailable.Caption = caption;
     }
 
     internal sealed class OutlineDictionary
     {
         internal static readonly OutlineDictionary categoryAvailable = default;
+        /// <summary>Tells whether the number is the Defs.Null marker, through Defs.IsNull.</summary>
+        internal static bool InsertCommand(int categoryAvailable) => TeltaZo.Defs.IsNull(categoryAvailable);
     }
 
     internal sealed class OutlineEditor
@@ -962,6 +1042,8 @@ namespace BaseLibNet2020
         /// categoryAvailable.
         /// </summary>
         protected internal static readonly OutlineEditor categoryAvailable = default; internal static readonly OutlineEditor childAddress = default;
+        /// <summary>Gives the settings of a check editor.</summary>
+        internal static DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit InsertCommand(DevExpress.XtraEditors.CheckEdit categoryAvailable) => categoryAvailable.Properties;
     }
 
     internal sealed class OutlineEventArgs
@@ -987,6 +1069,8 @@ namespace BaseLibNet2020
     internal sealed class OutlineLayout
     {
         internal static readonly OutlineLayout categoryAvailable = default;
+        /// <summary>Converts the value to a decimal.</summary>
+        internal static decimal InsertCommand(object categoryAvailable) => System.Convert.ToDecimal(categoryAvailable);
     }
 
     internal sealed class OutlineLoader
@@ -1021,6 +1105,8 @@ namespace BaseLibNet2020
         /// and none exists. Dereferencing either slot throws NullReferenceException.
         /// </summary>
         protected internal static readonly OutlineScope categoryAvailable = default; internal static readonly OutlineScope childAddress = default;
+        /// <summary>Gives the length of the text.</summary>
+        internal static int InsertCommand(string categoryAvailable) => categoryAvailable.Length;
     }
 
     internal sealed class OutlineSerializer
@@ -1030,6 +1116,8 @@ namespace BaseLibNet2020
         /// modifier on childAddress reaches exactly the same code as internal.
         /// </summary>
         internal static readonly OutlineSerializer categoryAvailable = default; protected internal static readonly OutlineSerializer childAddress = default;
+        /// <summary>Shows or hides the form's maximize box.</summary>
+        internal static void InsertCommand(System.Windows.Forms.Form categoryAvailable, bool value) => categoryAvailable.MaximizeBox = value;
     }
 
     internal sealed class OutlineSet
@@ -1040,11 +1128,15 @@ namespace BaseLibNet2020
     internal sealed class OutlineSettings
     {
         protected internal static readonly OutlineSettings categoryAvailable = default;
+        /// <summary>Sets the id of the menu item.</summary>
+        internal static void InsertCommand(TeltaZo.ContextMenu.ContextMenuItem categoryAvailable, int id) => categoryAvailable.ItemId = id;
     }
 
     internal sealed class OutlineSite
     {
         protected internal static readonly OutlineSite categoryAvailable = default;
+        /// <summary>Attaches a handler to the check editor's CheckedChanged event.</summary>
+        internal static void InsertCommand(DevExpress.XtraEditors.CheckEdit categoryAvailable, System.EventHandler handler) => categoryAvailable.CheckedChanged += handler;
     }
 
     internal sealed class OutlineStack
@@ -1058,6 +1150,8 @@ namespace BaseLibNet2020
         /// Both slots are readonly and default, so they are permanently null.
         /// </summary>
         internal static readonly OutlineStream categoryAvailable = default; protected internal static readonly OutlineStream childAddress = default;
+        /// <summary>Shows or hides the form's minimize box.</summary>
+        internal static void InsertCommand(System.Windows.Forms.Form categoryAvailable, bool value) => categoryAvailable.MinimizeBox = value;
     }
 
     internal sealed class OutlineTable
@@ -1078,6 +1172,8 @@ namespace BaseLibNet2020
     internal sealed class OutlineType
     {
         protected internal static readonly OutlineType categoryAvailable = default;
+        /// <summary>Raises a button-pressed event through its handler.</summary>
+        internal static void InsertCommand(DevExpress.Forms.Message.ButtonPressedEventHandler categoryAvailable, object sender, int button) => categoryAvailable(sender, button);
     }
 
     internal sealed class Package
@@ -1102,6 +1198,10 @@ namespace BaseLibNet2020
         /// throws NullReferenceException.
         /// </summary>
         protected internal static readonly PackageContext categoryAvailable = default; internal static readonly PackageContext childAddress = default;
+        /// <summary>Gives the parent of the control.</summary>
+        internal static System.Windows.Forms.Control InsertCommand(System.Windows.Forms.Control categoryAvailable) => categoryAvailable.Parent;
+        /// <summary>Gives the parent of the fields control.</summary>
+        internal static System.Windows.Forms.Control FreeProject(TeltaZo.AutoFieldsControl categoryAvailable) => categoryAvailable.Parent;
     }
 
     internal sealed class PackageConverter
@@ -1122,6 +1222,8 @@ namespace BaseLibNet2020
     internal sealed class PackageEditor
     {
         internal static readonly PackageEditor categoryAvailable = default;
+        /// <summary>Takes the monitor lock on the object, setting the flag once it is held.</summary>
+        internal static void InsertCommand(object categoryAvailable, ref bool lockTaken) => System.Threading.Monitor.Enter(categoryAvailable, ref lockTaken);
     }
 
     internal sealed class PackageEventArgs
@@ -1132,6 +1234,8 @@ namespace BaseLibNet2020
     internal sealed class PackageFactory
     {
         internal static readonly PackageFactory categoryAvailable = default;
+        /// <summary>Gives the transparent color.</summary>
+        internal static System.Drawing.Color InsertCommand() => System.Drawing.Color.Transparent;
     }
 
     internal sealed class PackageHelper
@@ -1152,16 +1256,22 @@ namespace BaseLibNet2020
     internal sealed class PackageList
     {
         protected internal static readonly PackageList categoryAvailable = default;
+        /// <summary>Gives the number of names in the set.</summary>
+        internal static int InsertCommand(System.Collections.Generic.HashSet<string> categoryAvailable) => categoryAvailable.Count;
     }
 
     internal sealed class PackageLoader
     {
         internal static readonly PackageLoader categoryAvailable = default;
+        /// <summary>Gives the largest number of columns allowed; 0 means no limit.</summary>
+        internal static int InsertCommand(TeltaZo.AutoFieldsControl categoryAvailable) => categoryAvailable.maxSize;
     }
 
     internal sealed class PackageManager
     {
         internal static readonly PackageManager categoryAvailable = default;
+        /// <summary>Lays the form out again at its final size.</summary>
+        internal static void InsertCommand(System.Windows.Forms.Form categoryAvailable) => categoryAvailable.PerformLayout();
     }
 
     internal sealed class PackageOptions
@@ -1191,6 +1301,10 @@ namespace BaseLibNet2020
         /// readonly static field, and this class has none.
         /// </summary>
         internal static readonly PackageSerializer categoryAvailable = default; protected internal static readonly PackageSerializer childAddress = default;
+        /// <summary>Sets the name of the customization control.</summary>
+        internal static void InsertCommand(System.Windows.Forms.Control categoryAvailable, string name) => categoryAvailable.Name = name;
+        /// <summary>Sets the name of a control on the customization control.</summary>
+        internal static void FreeProject(System.Windows.Forms.Control categoryAvailable, string name) => categoryAvailable.Name = name;
     }
 
     internal sealed class PackageService
@@ -1201,6 +1315,8 @@ namespace BaseLibNet2020
     internal sealed class PackageSettings
     {
         protected internal static readonly PackageSettings categoryAvailable = default;
+        /// <summary>Sets the size of the form.</summary>
+        internal static void InsertCommand(System.Windows.Forms.Form categoryAvailable, System.Drawing.Size size) => categoryAvailable.Size = size;
     }
 
     internal sealed class PackageSite
@@ -1211,6 +1327,8 @@ namespace BaseLibNet2020
     internal sealed class PackageStack
     {
         protected internal static readonly PackageStack categoryAvailable = default;
+        /// <summary>Disposes the object.</summary>
+        internal static void InsertCommand(System.IDisposable categoryAvailable) => categoryAvailable.Dispose();
     }
 
     internal sealed class PackageTable
@@ -1224,6 +1342,10 @@ namespace BaseLibNet2020
         /// Both readonly slots hold null permanently.
         /// </summary>
         protected internal static readonly PackageToken categoryAvailable = default; internal static readonly PackageToken childAddress = default;
+        /// <summary>Gives the appearance of a label.</summary>
+        internal static DevExpress.Utils.AppearanceObject InsertCommand(DevExpress.XtraEditors.LabelControl categoryAvailable) => categoryAvailable.Appearance;
+        /// <summary>Gives the appearance of a data-bound label.</summary>
+        internal static DevExpress.Utils.AppearanceObject FreeProject(TeltaZo.LabelControl categoryAvailable) => categoryAvailable.Appearance;
     }
 
     internal sealed class PackageTree
@@ -1234,6 +1356,8 @@ namespace BaseLibNet2020
     internal sealed class PackageType
     {
         protected internal static readonly PackageType categoryAvailable = default;
+        /// <summary>Runs the form's idle processing.</summary>
+        internal static void InsertCommand(TeltaZo.Forms.IFormBase categoryAvailable) => categoryAvailable.OnIdle();
     }
 
     internal sealed class Page
@@ -1257,6 +1381,8 @@ namespace BaseLibNet2020
     internal sealed class PageContext
     {
         protected internal static readonly PageContext categoryAvailable = default;
+        /// <summary>Gives the label of a field definition.</summary>
+        internal static string InsertCommand(TeltaZo.Fields.IDefinition categoryAvailable) => categoryAvailable.label;
     }
 
     internal sealed class PageConverter
@@ -1295,6 +1421,8 @@ namespace BaseLibNet2020
     internal sealed class PageFactory
     {
         internal static readonly PageFactory categoryAvailable = default;
+        /// <summary>Gives the scale; an absent scale throws InvalidOperationException.</summary>
+        internal static double InsertCommand(ref double? categoryAvailable) => categoryAvailable.Value;
     }
 
     internal sealed class PageHelper
@@ -1315,6 +1443,8 @@ namespace BaseLibNet2020
     internal sealed class PageLayout
     {
         internal static readonly PageLayout categoryAvailable = default;
+        /// <summary>Converts the number to a decimal.</summary>
+        internal static decimal InsertCommand(double categoryAvailable) => System.Convert.ToDecimal(categoryAvailable);
     }
 
     internal sealed class PageList
@@ -1330,6 +1460,8 @@ namespace BaseLibNet2020
     internal sealed class PageManager
     {
         protected internal static readonly PageManager categoryAvailable = default;
+        /// <summary>Sets the value of an image combo item.</summary>
+        internal static void InsertCommand(DevExpress.XtraEditors.Controls.ImageComboBoxItem categoryAvailable, object value) => categoryAvailable.Value = value;
     }
 
     internal sealed class PageOptions
@@ -1360,6 +1492,8 @@ namespace BaseLibNet2020
     internal sealed class PageSettings
     {
         protected internal static readonly PageSettings categoryAvailable = default;
+        /// <summary>Tells whether the check editor is checked.</summary>
+        internal static bool InsertCommand(DevExpress.XtraEditors.CheckEdit categoryAvailable) => categoryAvailable.Checked;
     }
 
     internal sealed class PageSite
@@ -1395,11 +1529,15 @@ namespace BaseLibNet2020
     internal sealed class PageType
     {
         internal static readonly PageType categoryAvailable = default;
+        /// <summary>Writes a value into a field or property of an object, through Extensions.Value.</summary>
+        internal static void InsertCommand(System.Reflection.MemberInfo categoryAvailable, object instance, object value) => TeltaZo.Extensions.Value(categoryAvailable, instance, value);
     }
 
     internal sealed class Pane
     {
         internal static readonly Pane categoryAvailable = default;
+        /// <summary>Gives the time between two moments.</summary>
+        internal static System.TimeSpan InsertCommand(System.DateTime categoryAvailable, System.DateTime earlier) => categoryAvailable - earlier;
     }
 
     internal sealed class PaneAttribute
@@ -1439,6 +1577,8 @@ namespace BaseLibNet2020
     internal sealed class PaneEventArgs
     {
         protected internal static readonly PaneEventArgs categoryAvailable = default;
+        /// <summary>Gives the saved-layout version of the form.</summary>
+        internal static int InsertCommand(TeltaZo.Forms.IFormBase categoryAvailable) => categoryAvailable.Version;
     }
 
     internal sealed class PaneHelper
@@ -1472,6 +1612,10 @@ namespace BaseLibNet2020
         /// Both slots are readonly and default, so both always read as null.
         /// </summary>
         internal static readonly PaneManager categoryAvailable = default; protected internal static readonly PaneManager childAddress = default;
+        /// <summary>Gives the settings of an image combo.</summary>
+        internal static DevExpress.XtraEditors.Repository.RepositoryItemImageComboBox InsertCommand(DevExpress.XtraEditors.ImageComboBoxEdit categoryAvailable) => categoryAvailable.Properties;
+        /// <summary>Gives the settings of an image combo built for a field.</summary>
+        internal static DevExpress.XtraEditors.Repository.RepositoryItemImageComboBox FreeProject(DevExpress.XtraEditors.ImageComboBoxEdit categoryAvailable) => categoryAvailable.Properties;
     }
 
     internal sealed class PaneOptions
@@ -1487,6 +1631,8 @@ namespace BaseLibNet2020
     internal sealed class PaneQueue
     {
         internal static readonly PaneQueue categoryAvailable = default;
+        /// <summary>Writes the exception to the trace listeners.</summary>
+        internal static void InsertCommand(System.Exception categoryAvailable) => System.Diagnostics.Trace.WriteLine(categoryAvailable);
     }
 
     internal sealed class PaneResolver
@@ -1497,6 +1643,8 @@ namespace BaseLibNet2020
     internal sealed class PaneScope
     {
         protected internal static readonly PaneScope categoryAvailable = default;
+        /// <summary>Adds an item to an image combo's items and gives its index.</summary>
+        internal static int InsertCommand(DevExpress.XtraEditors.Controls.ImageComboBoxItemCollection categoryAvailable, DevExpress.XtraEditors.Controls.ImageComboBoxItem item) => categoryAvailable.Add(item);
     }
 
     internal sealed class PaneService
@@ -1531,6 +1679,8 @@ namespace BaseLibNet2020
     internal sealed class PaneStream
     {
         protected internal static readonly PaneStream categoryAvailable = default;
+        /// <summary>Sets the caption of a bar item link.</summary>
+        internal static void InsertCommand(DevExpress.XtraBars.BarItemLink categoryAvailable, string caption) => categoryAvailable.Caption = caption;
     }
 
     internal sealed class PaneTable
@@ -1546,11 +1696,15 @@ namespace BaseLibNet2020
     internal sealed class PaneTree
     {
         protected internal static readonly PaneTree categoryAvailable = default;
+        /// <summary>Attaches a handler to the timer's Tick event.</summary>
+        internal static void InsertCommand(System.Windows.Forms.Timer categoryAvailable, System.EventHandler handler) => categoryAvailable.Tick += handler;
     }
 
     internal sealed class PaneType
     {
         protected internal static readonly PaneType categoryAvailable = default;
+        /// <summary>Removes the string at the index from the list.</summary>
+        internal static void InsertCommand(System.Collections.Generic.List<string> categoryAvailable, int index) => categoryAvailable.RemoveAt(index);
     }
 
     internal sealed class Partition
@@ -1571,11 +1725,15 @@ namespace BaseLibNet2020
     internal sealed class PartitionConverter
     {
         protected internal static readonly PartitionConverter categoryAvailable = default;
+        /// <summary>Sets the member a lookup editor shows.</summary>
+        internal static void InsertCommand(DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit categoryAvailable, string member) => categoryAvailable.DisplayMember = member;
     }
 
     internal sealed class PartitionDesigner
     {
         protected internal static readonly PartitionDesigner categoryAvailable = default;
+        /// <summary>Gives the editor the enumerator is on.</summary>
+        internal static DevExpress.XtraEditors.BaseEdit InsertCommand(System.Collections.Generic.IEnumerator<DevExpress.XtraEditors.BaseEdit> categoryAvailable) => categoryAvailable.Current;
     }
 
     internal sealed class PartitionDictionary
@@ -1591,6 +1749,8 @@ namespace BaseLibNet2020
     internal sealed class PartitionEventArgs
     {
         internal static readonly PartitionEventArgs categoryAvailable = default;
+        /// <summary>Converts the rectangle to floating point.</summary>
+        internal static System.Drawing.RectangleF InsertCommand(System.Drawing.Rectangle categoryAvailable) => categoryAvailable;
     }
 
     internal sealed class PartitionFactory
@@ -1656,6 +1816,8 @@ namespace BaseLibNet2020
     internal sealed class PartitionSet
     {
         internal static readonly PartitionSet categoryAvailable = default;
+        /// <summary>Creates an empty list of custom control definitions.</summary>
+        internal static System.Collections.Generic.List<TeltaZo.AutoFieldsControl.CustomControlDefinition> InsertCommand() => new System.Collections.Generic.List<TeltaZo.AutoFieldsControl.CustomControlDefinition>();
     }
 
     internal sealed class PartitionSite
@@ -1666,6 +1828,8 @@ namespace BaseLibNet2020
     internal sealed class PartitionStream
     {
         internal static readonly PartitionStream categoryAvailable = default;
+        /// <summary>Deletes the file.</summary>
+        internal static void InsertCommand(string categoryAvailable) => System.IO.File.Delete(categoryAvailable);
     }
 
     internal sealed class PartitionTable
@@ -1681,6 +1845,8 @@ namespace BaseLibNet2020
     internal sealed class PartitionTree
     {
         protected internal static readonly PartitionTree categoryAvailable = default;
+        /// <summary>Gives the item a bar item link shows.</summary>
+        internal static DevExpress.XtraBars.BarItem InsertCommand(DevExpress.XtraBars.BarItemLink categoryAvailable) => categoryAvailable.Item;
     }
 
     internal sealed class PartitionType
@@ -1695,6 +1861,8 @@ namespace BaseLibNet2020
     internal sealed class PathCollection
     {
         internal static readonly PathCollection categoryAvailable = default;
+        /// <summary>Gives the empty string.</summary>
+        internal static string InsertCommand() => string.Empty;
     }
 
     internal sealed class PathContext

@@ -153,10 +153,9 @@ namespace BaseLibNet2020
                     return SolutionCollection.InsertCommand(17297);
                 case (GridStringId)36:
                     return SolutionCollection.InsertCommand(17320);
-                // Any id not translated gets the base text through XmlFileToken.InsertCommand,
-                // which is passed this localizer.
+                // Any id not translated gets the base text.
                 default:
-                    return XmlFileToken.InsertCommand(this, id);
+                    return base.GetLocalizedString(id);
             }
         }
     }

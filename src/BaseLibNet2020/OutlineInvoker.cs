@@ -266,9 +266,8 @@ namespace BaseLibNet2020
                     break;
             }
 
-            // The shared fallback for every id that was not translated. The base text is fetched
-            // through GroupOptions.InsertCommand, which is passed this localizer.
-            return GroupOptions.InsertCommand(this, id);
+            // The shared fallback for every id that was not translated: the base text.
+            return base.GetLocalizedString(id);
         }
     }
 }

@@ -41,6 +41,12 @@ namespace BaseLibNet2020
 
     }
 
+    /// <summary>Reads an Int32 at the offset, through GetInt32.</summary>
+    internal static int InsertCommand(int offset) => GetInt32(offset);
+
+    /// <summary>Reads a Double at the offset, through GetDouble.</summary>
+    internal static double uc(int offset) => GetDouble(offset);
+
     internal static int GetInt32(int offset)
     {
       return System.BitConverter.ToInt32(PathLayout.bytes, offset);
@@ -101,5 +107,14 @@ namespace BaseLibNet2020
 
     }
 
+  }
+
+  /// <summary>
+  /// Unpacks the hidden tables that PathLayout and SolutionCollection load.
+  /// </summary>
+  internal sealed class MenuLayout
+  {
+    /// <summary>Always throws: the hidden tables are not part of this source.</summary>
+    internal static byte[] InsertCommand(long key, System.IO.Stream stream) => throw new System.NotSupportedException("The hidden tables are not part of this source.");
   }
 }

@@ -34,6 +34,9 @@ namespace BaseLibNet2020
     {
     }
 
+    /// <summary>Reads a string at the offset, through GetString.</summary>
+    internal static string InsertCommand(int offset) => GetString(offset);
+
     /// <summary>
     /// Uses the same 1, 2 or 4 byte length prefix as PathLayout.CopyBlock. The length is in bytes,
     /// so an odd length drops the last byte.

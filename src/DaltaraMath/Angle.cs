@@ -18,7 +18,7 @@ namespace DaltaraMath
         /// <summary>
         /// The angle in radians.
         /// </summary>
-        internal readonly double value;
+        internal double value;
 
         public Angle(double value, double unit)
         {

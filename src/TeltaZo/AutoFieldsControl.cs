@@ -201,7 +201,7 @@ namespace TeltaZo
         /// </summary>
         protected override void OnPaint(PaintEventArgs e)
         {
-            BaseLibNet2020.PluginDictionary.InsertCommand(this, e);
+            base.OnPaint(e);
             if (!BaseLibNet2020.FormManager.InsertCommand(this))
                 return;
             System.Drawing.Graphics graphics = BaseLibNet2020.ClientDesigner.InsertCommand(e);
@@ -533,7 +533,7 @@ namespace TeltaZo
         /// </summary>
         protected override void OnResize(EventArgs e)
         {
-            BaseLibNet2020.DatabaseToken.InsertCommand(this, e);
+            base.OnResize(e);
             if (BaseLibNet2020.FormManager.InsertCommand(this) || this.gy)
                 return;
             if (!BaseLibNet2020.MenuCollection.InsertCommand(this) || this.hq != null)

@@ -90,9 +90,9 @@ namespace TeltaZo
             base.OnLoaded();
 			if (!string.IsNullOrEmpty(this.fieldDefinition))
 			{
-				if (BaseLibNet2020.CommandQueue.InsertCommand(Fields.a_, this.fieldDefinition))
+				if (BaseLibNet2020.CommandQueue.InsertCommand(Fields._fields, this.fieldDefinition))
 				{
-					Fields.IDefinition definition = BaseLibNet2020.MenuResolver.InsertCommand(Fields.a_, this.fieldDefinition);
+					Fields.IDefinition definition = BaseLibNet2020.MenuResolver.InsertCommand(Fields._fields, this.fieldDefinition);
                     if (definition != null)
 					{
 						BaseLibNet2020.DatabaseQueue.InsertCommand(this, BaseLibNet2020.DeviceManager.InsertCommand(definition));
@@ -110,11 +110,11 @@ namespace TeltaZo
         {
             get
             {
-                if (string.IsNullOrEmpty(this.fieldDefinition) || !BaseLibNet2020.CommandQueue.InsertCommand(Fields.a_, this.fieldDefinition) || this.NoScale)
+                if (string.IsNullOrEmpty(this.fieldDefinition) || !BaseLibNet2020.CommandQueue.InsertCommand(Fields._fields, this.fieldDefinition) || this.NoScale)
                 {
                     return null;
                 }
-                Fields.INumeric definition = BaseLibNet2020.MenuResolver.InsertCommand(Fields.a_, this.fieldDefinition) as Fields.INumeric;
+                Fields.INumeric definition = BaseLibNet2020.MenuResolver.InsertCommand(Fields._fields, this.fieldDefinition) as Fields.INumeric;
                 if (definition == null)
                 {
                     return null;
@@ -135,12 +135,12 @@ namespace TeltaZo
                     return BaseLibNet2020.PathDesigner.InsertCommand(Defs.Null);
                 }
                 
-				if (string.IsNullOrEmpty(this.fieldDefinition) || !BaseLibNet2020.CommandQueue.InsertCommand(Fields.a_, this.fieldDefinition))
+				if (string.IsNullOrEmpty(this.fieldDefinition) || !BaseLibNet2020.CommandQueue.InsertCommand(Fields._fields, this.fieldDefinition))
 				{
 					return BaseLibNet2020.PathLayout.GetInt32(896);
 				}
                 
-				Fields.INumeric definition = BaseLibNet2020.MenuResolver.InsertCommand(Fields.a_, this.fieldDefinition) as Fields.INumeric;
+				Fields.INumeric definition = BaseLibNet2020.MenuResolver.InsertCommand(Fields._fields, this.fieldDefinition) as Fields.INumeric;
                 if (definition == null)
                 {
                     return BaseLibNet2020.PathDesigner.InsertCommand(Defs.Null);

@@ -92,9 +92,9 @@ namespace TeltaZo
             base.OnLoaded();
 			if (!string.IsNullOrEmpty(this.fieldDefinition))
 			{
-				if (BaseLibNet2020.CommandQueue.InsertCommand(Fields.a_, this.fieldDefinition))
+				if (BaseLibNet2020.CommandQueue.InsertCommand(Fields._fields, this.fieldDefinition))
 				{
-					Fields.IDefinition definition = BaseLibNet2020.MenuResolver.InsertCommand(Fields.a_, this.fieldDefinition);
+					Fields.IDefinition definition = BaseLibNet2020.MenuResolver.InsertCommand(Fields._fields, this.fieldDefinition);
                     if (definition != null)
 					{
 						BaseLibNet2020.DatabaseQueue.InsertCommand(this, BaseLibNet2020.DeviceManager.InsertCommand(definition));

@@ -180,6 +180,9 @@ namespace TeltaZo
                 }
             }
 
+            // The built menu is shown at the mouse pointer over the active form.
+            Form owner = Form.ActiveForm;
+            cm.Show(owner, owner.PointToClient(Control.MousePosition));
         }
     }
 }

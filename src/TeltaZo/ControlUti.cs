@@ -79,6 +79,16 @@ namespace TeltaZo
             }
         }
 
+        /// <summary>
+        /// The controls of type T: parent itself first, then its children in order, each child's own
+        /// children following it when recursive is set.
+        /// </summary>
+        public static IEnumerable<T> EnumControls<T>(this Control parent, bool recursive)
+        {   if (parent is T p) yield return p;
+            foreach (Control ctr in parent.Controls)
+                if (recursive) foreach (T c in ctr.EnumControls<T>(true)) yield return c;
+                else if (ctr is T t) yield return t;
+        }
         /// <summary>Возвращает первый управляемый элемент, которые подходит под заданный класс (рекурсивно)
         /// Значение свойства Visible элементов игнорируется.
         /// </summary>

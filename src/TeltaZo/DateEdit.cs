@@ -87,14 +87,14 @@ namespace TeltaZo
 
 		protected override void OnLoaded()
 		{
-			BaseLibNet2020.ReferenceQueue.InsertCommand(this);
+			base.OnLoaded();
 			// Column setup is applied only when this first check fails and the column definition
 			// lookup succeeds.
 			if (!BaseLibNet2020.CommandToken.InsertCommand(BaseLibNet2020.ActionTree.InsertCommand(this)))
 			{
-				if (BaseLibNet2020.CommandQueue.InsertCommand(Fields.a_, BaseLibNet2020.ActionTree.InsertCommand(this)))
+				if (BaseLibNet2020.CommandQueue.InsertCommand(Fields._fields, BaseLibNet2020.ActionTree.InsertCommand(this)))
 				{
-					Fields.IDefinition fieldDef = BaseLibNet2020.MenuResolver.InsertCommand(Fields.a_, BaseLibNet2020.ActionTree.InsertCommand(this));
+					Fields.IDefinition fieldDef = BaseLibNet2020.MenuResolver.InsertCommand(Fields._fields, BaseLibNet2020.ActionTree.InsertCommand(this));
 					// A lookup can still return no definition; the control then keeps its current
 					// settings.
 					if (fieldDef != null)
@@ -127,7 +127,7 @@ namespace TeltaZo
 			// OnChange, so listeners miss any change made in that window.
 			if (suspended)
 				return;
-			BaseLibNet2020.NodeInvoker.InsertCommand(this);
+			base.RaiseEditValueChanged();
 			// The handler is copied to a local first so an unsubscribe between the null check and
 			// the call cannot leave a null delegate to invoke.
 			EventHandler OnChange = changeHandler;

@@ -81,13 +81,13 @@ namespace TeltaZo
         protected override void OnLoaded()
         {
             base.OnLoaded();
-            // fieldDefinition changes only when FieldName is set, found in Fields.a_ and mapped to
+            // fieldDefinition changes only when FieldName is set, found in Fields._fields and mapped to
             // a non-null entry. Otherwise it keeps its previous value.
             if (!string.IsNullOrEmpty(this.FieldName))
             {
-                if (Fields.a_.ContainsKey(this.FieldName))
+                if (Fields._fields.ContainsKey(this.FieldName))
                 {
-                     Fields.IDefinition fd = Fields.a_[this.FieldName];
+                     Fields.IDefinition fd = Fields._fields[this.FieldName];
                      if (fd != null)
                         this.fieldDefinition = fd.ToString();
                 }

@@ -248,7 +248,7 @@ namespace TeltaZo
 
         protected override void OnLoaded()
         {
-            BaseLibNet2020.ReferenceQueue.InsertCommand(this);
+            base.OnLoaded();
         }
 
         /// <summary>
@@ -262,7 +262,7 @@ namespace TeltaZo
                 return;
             }
 
-            BaseLibNet2020.NodeInvoker.InsertCommand(this);
+            base.RaiseEditValueChanged();
             // The delegate is copied to a local before the null check so a handler removed in
             // between cannot cause a null call.
             System.EventHandler handler = onChange;

@@ -104,18 +104,18 @@ namespace TeltaZo
         }
 
         /// <summary>
-        /// When the control is created, a non-empty field definition name that exists in Fields.a_
+        /// When the control is created, a non-empty field definition name that exists in Fields._fields
         /// supplies the label's text and a second text property; an unknown name is skipped
         /// silently.
         /// </summary>
         protected override void OnCreateControl()
         {
-            BaseLibNet2020.EditorLoader.InsertCommand(this);
+            base.OnCreateControl();
             if (!BaseLibNet2020.CommandToken.InsertCommand(BaseLibNet2020.ActionEventArgs.InsertCommand(this)))
             {
-                if (BaseLibNet2020.CommandQueue.InsertCommand(Fields.a_, BaseLibNet2020.ActionEventArgs.InsertCommand(this)))
+                if (BaseLibNet2020.CommandQueue.InsertCommand(Fields._fields, BaseLibNet2020.ActionEventArgs.InsertCommand(this)))
                 {
-                    Fields.IDefinition fDef_ = BaseLibNet2020.MenuResolver.InsertCommand(Fields.a_, BaseLibNet2020.ActionEventArgs.InsertCommand(this));
+                    Fields.IDefinition fDef_ = BaseLibNet2020.MenuResolver.InsertCommand(Fields._fields, BaseLibNet2020.ActionEventArgs.InsertCommand(this));
                     if (fDef_ != null)
                     {
                         BaseLibNet2020.PathInfo.InsertCommand(this, BaseLibNet2020.DiskSet.InsertCommand(BaseLibNet2020.PageContext.InsertCommand(fDef_), (BaseLibNet2020.PathLayout.InsertCommand(1732) != 0), (BaseLibNet2020.PathLayout.InsertCommand(1736) != 0), BaseLibNet2020.AspectInfo.categoryAvailable));

@@ -148,17 +148,17 @@ namespace TeltaZo
         }
 
         /// <summary>
-        /// Builds the dropdown only when the definition name is set, exists in Fields.a_ and is a
+        /// Builds the dropdown only when the definition name is set, exists in Fields._fields and is a
         /// Fields.ISelect; any other definition leaves the list untouched.
         /// </summary>
         protected override void OnLoaded()
         {
-            BaseLibNet2020.ConfigTable.InsertCommand(this);
+            base.OnLoaded();
             if (!BaseLibNet2020.CommandToken.InsertCommand(BaseLibNet2020.IconFactory.InsertCommand(this)))
             {
-                if (BaseLibNet2020.CommandQueue.InsertCommand(Fields.a_, BaseLibNet2020.IconFactory.InsertCommand(this)))
+                if (BaseLibNet2020.CommandQueue.InsertCommand(Fields._fields, BaseLibNet2020.IconFactory.InsertCommand(this)))
                 {
-                    Fields.ISelect selecting_ = BaseLibNet2020.MenuResolver.InsertCommand(Fields.a_, BaseLibNet2020.IconFactory.InsertCommand(this)) as Fields.ISelect;
+                    Fields.ISelect selecting_ = BaseLibNet2020.MenuResolver.InsertCommand(Fields._fields, BaseLibNet2020.IconFactory.InsertCommand(this)) as Fields.ISelect;
                     if (selecting_ != null)
                     {
                         BaseLibNet2020.DatabaseQueue.InsertCommand(this, BaseLibNet2020.DeviceManager.InsertCommand(selecting_));
@@ -221,7 +221,7 @@ namespace TeltaZo
                 return;
             }
 
-            BaseLibNet2020.NodeInvoker.InsertCommand(this);
+            base.RaiseEditValueChanged();
         }
 
         public void SuspendChangedEvent()

@@ -155,12 +155,12 @@ namespace TeltaZo
         /// </summary>
         protected override void OnLoaded()
         {
-            BaseLibNet2020.PartitionService.InsertCommand(this);
+            base.OnLoaded();
             if (!BaseLibNet2020.CommandToken.InsertCommand(BaseLibNet2020.MemoryDesigner.InsertCommand(this)))
             {
-                if (BaseLibNet2020.CommandQueue.InsertCommand(Fields.a_, BaseLibNet2020.MemoryDesigner.InsertCommand(this)))
+                if (BaseLibNet2020.CommandQueue.InsertCommand(Fields._fields, BaseLibNet2020.MemoryDesigner.InsertCommand(this)))
                 {
-                    Fields.IDefinition fDef_ = BaseLibNet2020.MenuResolver.InsertCommand(Fields.a_, BaseLibNet2020.MemoryDesigner.InsertCommand(this));
+                    Fields.IDefinition fDef_ = BaseLibNet2020.MenuResolver.InsertCommand(Fields._fields, BaseLibNet2020.MemoryDesigner.InsertCommand(this));
                     if (fDef_ != null)
                     {
                         BaseLibNet2020.DatabaseQueue.InsertCommand(this, BaseLibNet2020.DeviceManager.InsertCommand(fDef_));
@@ -200,7 +200,7 @@ namespace TeltaZo
                 return;
             }
 
-            BaseLibNet2020.NodeInvoker.InsertCommand(this);
+            base.RaiseEditValueChanged();
             System.EventHandler handler = onChange;
             if (handler == null)
             {

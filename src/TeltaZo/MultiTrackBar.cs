@@ -110,7 +110,7 @@ namespace TeltaZo {
 
             // The caption is drawn at offset 3,5 but keeps the control's full size, so it extends
             // past the right and bottom edges by that offset.
-            SkinUti.DrawElement(element, font, text,
+            DevExpressUti.FillGroup(element, font, text,
                 new Rectangle(3, 5, c.Size.Width, c.Size.Height), alignment,
                 padding, e);
         }

@@ -139,10 +139,10 @@ namespace TeltaZo {
             // The field description is filled in only when FieldName is set and has an entry in
             // the field table.
             if (!string.IsNullOrEmpty(this.FieldName)) {
-                if (Fields.a_.ContainsKey(this.FieldName)) {
-                    Fields.IDefinition fi = Fields.a_[this.FieldName];
+                if (Fields._fields.ContainsKey(this.FieldName)) {
+                    Fields.IDefinition fi = Fields._fields[this.FieldName];
                     if (fi != null) {
-                        this.FieldDefinition = fi.Description;
+                        this.FieldDefinition = fi.tooltip;
                     }
                 }
             }

@@ -118,13 +118,13 @@ namespace TeltaZo {
             // The background element is drawn from Height minus captionHeight down to the bottom
             // edge.
             SkinElement tabPanelElement = currentSkin[RibbonSkins.SkinTabPanel];
-            SkinUti.DrawElement(tabPanelElement,
+            DevExpressUti.FillGroup(tabPanelElement,
                 null, null, new Rectangle(0, c.Size.Height - captionHeight, c.Size.Width, captionHeight), alignment, padding, e);
 
             // The caption strip is the bottom 17 px, which matches the space reserved in
             // UpdatePadding.
             SkinElement el = currentSkin[RibbonSkins.SkinTabPanelGroupCaption];
-            SkinUti.DrawElement(el,
+            DevExpressUti.FillGroup(el,
                 font, text, new Rectangle(0, c.Size.Height - 17, c.Size.Width, 17), alignment, padding, e);
         }
     }

@@ -123,27 +123,27 @@ namespace TeltaZo {
 		protected override void OnLoaded() {
 			base.OnLoaded();
 			if (!string.IsNullOrEmpty(this.fieldDefinition)) {
-				if (Fields.Instance.Contains(this.fieldDefinition)) {
+				if (Fields._fields.ContainsKey(this.fieldDefinition)) {
 					// Definitions that are not numeric are ignored, so they set neither tooltip
 					// nor limits.
-					Fields.INumeric child = Fields.Instance[this.fieldDefinition] as Fields.INumeric;
+					Fields.INumeric child = Fields._fields[this.fieldDefinition] as Fields.INumeric;
 					if (child != null) {
-						this.ToolTip = child.Description;
+						this.ToolTip = child.tooltip;
 						// Equal limits, including both NaN, leave the editor's own range
 						// untouched. An unset bound (NaN) keeps the existing limit, so a
 						// definition may give only one side, e.g. MinValue 0 with MaxValue NaN.
-						if (child.MinValue != child.MaxValue) {
+						if (child.min != child.max) {
 							// Events are suppressed while the limits are applied, because changing
 							// MinValue or MaxValue can clamp the current value and raise a change.
 							// Any Suspend made before load is cleared by the reset below.
 							this._allowChange = true;
-							if (!double.IsNaN(child.MinValue)) {
+							if (!double.IsNaN(child.min)) {
 								// The cast to decimal throws OverflowException for an infinite
 								// value or one outside the decimal range.
-								this.Properties.MinValue = (decimal)child.MinValue;
+								this.Properties.MinValue = (decimal)child.min;
 							}
-							if (!double.IsNaN(child.MaxValue)) {
-								this.Properties.MaxValue = (decimal)child.MaxValue;
+							if (!double.IsNaN(child.max)) {
+								this.Properties.MaxValue = (decimal)child.max;
 							}
 							this._allowChange = false;
 						}
@@ -227,14 +227,14 @@ namespace TeltaZo {
 				if (!string.IsNullOrEmpty(this.Unit)) {
 					return this.Unit;
 				}
-				if (string.IsNullOrEmpty(this.fieldDefinition) || !Fields.Instance.Contains(this.fieldDefinition)) {
+				if (string.IsNullOrEmpty(this.fieldDefinition) || !Fields._fields.ContainsKey(this.fieldDefinition)) {
 					return null;
 				}
-				Fields.INumeric child = Fields.Instance[this.fieldDefinition] as Fields.INumeric;
+				Fields.INumeric child = Fields._fields[this.fieldDefinition] as Fields.INumeric;
 				if (child == null) {
 					return null;
 				}
-				return child.Unit;
+				return child.unit;
 			}
 			set {
 				this.Unit = value;
@@ -255,14 +255,14 @@ namespace TeltaZo {
 				if (!Defs.IsNull(this.Decimals)) {
 					return this.Decimals;
 				}
-				if (string.IsNullOrEmpty(this.fieldDefinition) || !Fields.Instance.Contains(this.fieldDefinition)) {
+				if (string.IsNullOrEmpty(this.fieldDefinition) || !Fields._fields.ContainsKey(this.fieldDefinition)) {
 					return 0;
 				}
-				Fields.INumeric child = Fields.Instance[this.fieldDefinition] as Fields.INumeric;
+				Fields.INumeric child = Fields._fields[this.fieldDefinition] as Fields.INumeric;
 				if (child == null) {
 					return Defs.Null;
 				}
-				return child.Decimals;
+				return child.decimals;
 			}
 			set {
 				this.Decimals = value;
@@ -401,11 +401,11 @@ namespace TeltaZo {
 		protected override void OnLoaded() {
 			base.OnLoaded();
 			if (!string.IsNullOrEmpty(this.fieldDefinition)) {
-				if (Fields.Instance.Contains(this.fieldDefinition)) {
+				if (Fields._fields.ContainsKey(this.fieldDefinition)) {
 					// Any definition type supplies the tooltip here, not only numeric ones.
-					Fields.IDefinition child = Fields.Instance[this.fieldDefinition];
+					Fields.IDefinition child = Fields._fields[this.fieldDefinition];
 					if (child != null) {
-						this.ToolTip = child.Description;
+						this.ToolTip = child.tooltip;
 					}
 				}
 			}
@@ -418,14 +418,14 @@ namespace TeltaZo {
 		[Browsable(false)]
 		public string unit {
 			get {
-				if (string.IsNullOrEmpty(this.fieldDefinition) || (!Fields.Instance.Contains(this.fieldDefinition) || this.NoScale)) {
+				if (string.IsNullOrEmpty(this.fieldDefinition) || (!Fields._fields.ContainsKey(this.fieldDefinition) || this.NoScale)) {
 					return null;
 				}
-				Fields.INumeric child = Fields.Instance[this.fieldDefinition] as Fields.INumeric;
+				Fields.INumeric child = Fields._fields[this.fieldDefinition] as Fields.INumeric;
 				if (child == null) {
 					return null;
 				}
-				return child.Unit;
+				return child.unit;
 			}
 		}
 		
@@ -435,14 +435,14 @@ namespace TeltaZo {
 				if (this.NoScale) {
 					return Defs.Null;
 				}
-				if (string.IsNullOrEmpty(this.fieldDefinition) || !Fields.Instance.Contains(this.fieldDefinition)) {
+				if (string.IsNullOrEmpty(this.fieldDefinition) || !Fields._fields.ContainsKey(this.fieldDefinition)) {
 					return 0;
 				}
-				Fields.INumeric child = Fields.Instance[this.fieldDefinition] as Fields.INumeric;
+				Fields.INumeric child = Fields._fields[this.fieldDefinition] as Fields.INumeric;
 				if (child == null) {
 					return Defs.Null;
 				}
-				return child.Decimals;
+				return child.decimals;
 			}
 		}
 		

@@ -88,6 +88,12 @@ namespace DevExpress.Utils
 
 namespace DevExpress.XtraBars.Docking
 {
+    public class DockManagerSerializationOptions
+    {
+        /// <summary>Whether restoring a layout also restores the panels' captions.</summary>
+        public bool RestoreDockPanelsText { get; set; } = true;
+    }
+
     /// <summary>A panel the dock manager keeps in its layout.</summary>
     public class DockPanel : Panel
     {
@@ -105,6 +111,8 @@ namespace DevExpress.XtraBars.Docking
 
         /// <summary>Version written with a layout; loading one of another version raises LayoutUpgrade.</summary>
         public string LayoutVersion { get; set; } = string.Empty;
+
+        public DockManagerSerializationOptions SerializationOptions { get; } = new DockManagerSerializationOptions();
 
         public event LayoutAllowEventHandler BeforeLoadLayout;
         public event LayoutUpgradeEventHandler LayoutUpgrade;
@@ -145,7 +153,7 @@ namespace DevExpress.XtraBars.Docking
                 p.Visible = XmlConvert.ToBoolean(item.GetAttribute("Visible"));
                 p.Width = XmlConvert.ToInt32(item.GetAttribute("Width"));
                 p.Height = XmlConvert.ToInt32(item.GetAttribute("Height"));
-                p.Text = item.GetAttribute("Text");
+                if (SerializationOptions.RestoreDockPanelsText) p.Text = item.GetAttribute("Text");
             });
         }
 

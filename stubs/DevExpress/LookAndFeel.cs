@@ -26,6 +26,9 @@ namespace DevExpress.LookAndFeel
             set => useDefaultLookAndFeel = value;
         }
 
+        /// <summary>The settings in force: the default ones while UseDefaultLookAndFeel is set.</summary>
+        public UserLookAndFeel ActiveLookAndFeel => useDefaultLookAndFeel && this != Default ? Default : this;
+
         /// <summary>Colour a skin tints its images with; the stand-in has no skins, so the control colour.</summary>
         public Color SkinMaskColor => SystemColors.Control;
     }

@@ -39,6 +39,13 @@ namespace DevExpress.XtraEditors.Repository
 
         public bool Enabled { get; set; } = true;
 
+        public object Tag { get; set; }
+
+        public string NullText { get; set; } = string.Empty;
+
+        /// <summary>Stored only: the stand-in always raises EditValueChanged at once (Default).</summary>
+        public EditValueChangedFiringMode EditValueChangedFiringMode { get; set; }
+
         /// <summary>Whether the editor's height follows its font.</summary>
         public bool AutoHeight
         {
@@ -86,8 +93,6 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         public MaskProperties Mask { get; } = new MaskProperties();
-
-        public string NullText { get; set; } = string.Empty;
 
         public DefaultBoolean AllowNullInput { get; set; } = DefaultBoolean.Default;
 

@@ -188,6 +188,15 @@ namespace DevExpress.Utils.Drawing
 
         public virtual Rectangle CalcBoundsByClientRectangle(ObjectInfoArgs e, Rectangle client) => client;
 
+        /// <summary>Bounds the painter needs to show client inside, measured on g.</summary>
+        public static Rectangle CalcBoundsByClientRectangle(Graphics g, ObjectPainter painter, ObjectInfoArgs e, Rectangle client)
+        {
+            GraphicsCache saved = e.Cache;
+            e.Cache = new GraphicsCache(g);
+            try { return painter.CalcBoundsByClientRectangle(e, client); }
+            finally { e.Cache = saved; }
+        }
+
         public static void DrawObject(GraphicsCache cache, ObjectPainter painter, ObjectInfoArgs e)
         {
             GraphicsCache saved = e.Cache;

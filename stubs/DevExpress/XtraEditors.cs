@@ -423,7 +423,7 @@ namespace DevExpress.XtraEditors
 
         public void PerformClick()
         {
-            if (CanSelect || Enabled) OnClick(EventArgs.Empty);
+            if (Enabled) OnClick(EventArgs.Empty);
         }
 
         protected override void OnClick(EventArgs e)
@@ -705,6 +705,13 @@ namespace DevExpress.XtraEditors
             Inner?.Focus();
         }
 
+        /// <summary>Lays the hosted control out again once it exists (Mono sizes a new text box to one line).</summary>
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            PerformLayout();
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             if (Inner == null) BaseStyleControl.DrawBorder(e.Graphics, ClientRectangle, borderStyle == BorderStyles.Default ? BorderStyles.Simple : borderStyle);
@@ -779,12 +786,14 @@ namespace DevExpress.XtraEditors
     /// <summary>Multi-line text editor.</summary>
     public class MemoEdit : TextEdit
     {
-        public MemoEdit()
+        internal override Control CreateInner()
         {
-            Box.Multiline = true;
-            Box.ScrollBars = ScrollBars.Vertical;
-            Box.AcceptsReturn = true;
-            Box.WordWrap = true;
+            var box = (TextBox)base.CreateInner();
+            box.Multiline = true;
+            box.ScrollBars = ScrollBars.Vertical;
+            box.AcceptsReturn = true;
+            box.WordWrap = true;
+            return box;
         }
 
         protected override Size DefaultSize => new Size(100, 96);

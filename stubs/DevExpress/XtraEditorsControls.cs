@@ -24,6 +24,8 @@ namespace DevExpress.XtraEditors.Controls
 
     public enum PaintStyles { Default, Light }
 
+    public enum EditValueChangedFiringMode { Default, Buffered }
+
     /// <summary>Arguments of EditValueChanging: setting Cancel keeps the old value.</summary>
     public class ChangingEventArgs : CancelEventArgs
     {

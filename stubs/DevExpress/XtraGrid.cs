@@ -522,7 +522,12 @@ namespace DevExpress.XtraGrid.Views.Grid
         public int ColumnPanelRowHeight
         {
             get => columnPanelRowHeight;
-            set { columnPanelRowHeight = value; LayoutChanged(); }
+            set
+            {
+                if (columnPanelRowHeight == value) return;
+                columnPanelRowHeight = value;
+                if (Grid != null) ApplyColumnPanelRowHeight(Grid);
+            }
         }
 
         public int RowCount => list?.Count ?? 0;
@@ -640,15 +645,20 @@ namespace DevExpress.XtraGrid.Views.Grid
                     g.DefaultCellStyle.SelectionBackColor = g.DefaultCellStyle.BackColor;
                     g.DefaultCellStyle.SelectionForeColor = g.DefaultCellStyle.ForeColor;
                 }
-                if (columnPanelRowHeight > 0)
-                {
-                    g.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
-                    g.ColumnHeadersHeight = Math.Max(4, columnPanelRowHeight);
-                }
-                else g.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+                ApplyColumnPanelRowHeight(g);
             }
             finally { loading = false; }
             RefreshData();
+        }
+
+        private void ApplyColumnPanelRowHeight(DataGridView g)
+        {
+            if (columnPanelRowHeight > 0)
+            {
+                g.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
+                g.ColumnHeadersHeight = Math.Max(4, columnPanelRowHeight);
+            }
+            else g.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
         }
 
         private DataGridViewColumn CreateGridColumn(GridColumn column)

@@ -163,7 +163,7 @@ namespace DevExpress.Forms
         // Methode für Ausgabe des Hinweises
 
         private DialogResult ShowMsg(Message.IconTable iconType, string caption, string title, string text, List<Button> buttons,
-               int buttonWidth, int defaultButton, int cancelButton, Icon icon)
+               int buttonWidth, int defaultButton, int cancelButton, System.Drawing.Icon icon)
         {
             // Error dialogs also go to the log: caption, title and text are joined into one entry
             // before the dialog is built, so the entry is written even if showing the form fails

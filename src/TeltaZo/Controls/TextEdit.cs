@@ -136,7 +136,7 @@ public class TextEdit : DevExpress.XtraEditors.TextEdit, IRWDataField, ICanSuspe
     {
         if (susp_change_event)
             return;
-        NodeInvoker.InsertCommand(this);
+        base.RaiseEditValueChanged();
     }
 
     /// <summary>
