@@ -78,8 +78,27 @@ namespace TeltaZo {
                 return false;
             }
 
+            /// <summary>
+            /// The member's value on the record, scaled for display by its ScaleAttribute and the
+            /// list's vScale; null when the path to it is broken.
+            /// </summary>
+            public override object GetValue(Object component) {
+                if (component == null) return null;
+                object holder = node.Holder(component);
+                return holder == null ? null : node.member.Value(holder).Duplicates(ReflectUti.Attribute<ScaleAttribute>(node.member), owner.vScale);
+            }
 
-
+            /// <summary>
+            /// Stores the value scaled back, then raises onFieldChanged and ItemChanged for the
+            /// record. A value whose path cannot be reached is dropped.
+            /// </summary>
+            public override void SetValue(Object component, Object value) {
+                object holder = component == null ? null : node.Holder(component, true);
+                if (holder == null) return;
+                node.member.Value(holder, value.Duplicates(ReflectUti.Attribute<ScaleAttribute>(node.member), owner.vScale, true));
+                owner.onFieldChanged?.Invoke(owner, new FieldChangedArgs { obj = component as T, value = value, fieldName = Name });
+                owner.Changed(ListChangedType.ItemChanged, owner.IndexOf(component), component as T);
+            }
         }
 
         public class RecordChangedArgs : EventArgs {
@@ -116,7 +135,29 @@ namespace TeltaZo {
             }
 
             public override string ToString() {
-                return Conv.Split(Identity, Defs.Dot, ReflectUti.CName(ReflectUti.FieldType(member)));
+                return Conv.Split(Identity.Select(i => i.name), Defs.Dot, ReflectUti.CName(ReflectUti.FieldType(member)));
+            }
+
+            /// <summary>
+            /// The dotted path of names from the root node; a node taken from an item of its
+            /// parent's collection carries the item's index, as in "group[1].value".
+            /// </summary>
+            internal string FullName => parent == null ? name
+                : parent.FullName + (typeof(IList).IsAssignableFrom(ReflectUti.FieldType(parent.member)) ? "[" + position + "]" : "") + Defs.Dot + name;
+
+            /// <summary>
+            /// The object that holds this node's member for record: the record itself at the root,
+            /// else the parent's value, or its item at position when that value is a list (null
+            /// when the list is shorter; with add, an autoAdd parent list is first filled up).
+            /// </summary>
+            internal object Holder(object record, bool add = false) {
+                if (parent == null) return record;
+                object o = parent.Holder(record, add);
+                o = o == null ? null : parent.member.Value(o);
+                if (!(o is IList l)) return o;
+                Type itemType = l.GetType().GetProperty("Item")?.PropertyType;
+                while (add && parent.autoAdd && l.Count <= position && itemType != null) l.Add(itemType.Create());
+                return position < l.Count ? l[position] : null;
             }
         }
 

@@ -19,6 +19,9 @@ namespace TeltaZo
         /// </summary><example>foreach(Label x in form.ControlsOfType&lt;Label>()) x.Visible=!x.Visible;</example>
         public static IEnumerable<T> GetControlsOfType<T>(Control ctrMain) where T : class
         { return GetControlsOfType<T>(ctrMain, null); }
+        /// <summary>The controls of type T under ctrMain (recursively), leaving out Except and its subtree.</summary>
+        public static IEnumerable<T> GetControlsOfType<T>(Control ctrMain, Control Except) where T : class
+        { return GetControls(ctrMain.Controls, Except).OfType<T>(); }
 
         public static IEnumerable<Control> GetControls(Control.ControlCollection Controls, bool visibleOnly = false)
         {	return GetControls(Controls, null, visibleOnly); 	}

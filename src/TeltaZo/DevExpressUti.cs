@@ -688,6 +688,9 @@ namespace TeltaZo
         public AssemblyAttribute()
             {
             }
+
+            /// <summary>Lets the layout load only when it was saved under the dock manager's own version.</summary>
+            internal void InsertCommand(object sender, LayoutAllowEventArgs e) => e.Allow = e.PreviousVersion == categoryAvailable.LayoutVersion;
         }
 		private sealed partial class PathAttribute
 			{
@@ -696,6 +699,9 @@ namespace TeltaZo
             public PathAttribute()
 				{
 				}
+
+            /// <summary>Lets the layout load only when it was saved under the grid's own version.</summary>
+            internal void InsertCommand(object sender, LayoutAllowEventArgs e) => e.Allow = e.PreviousVersion == categoryAvailable.LayoutVersion;
 			}
 		}
 	}

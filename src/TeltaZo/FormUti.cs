@@ -50,7 +50,7 @@ namespace TeltaZo
                 string[] data = new string[5];
                 data[0] = filter;
                 data[1] = separator;
-                data[2] = string.Format(strings.FormUti.ImageFilter, ici.FilenameExtension);
+                data[2] = string.Format(strings.FormUti.ImageFileFormat, ici.FilenameExtension);
                 data[3] = "|";
                 data[4] = ici.FilenameExtension;
                 filter = string.Concat(data);
@@ -63,11 +63,11 @@ namespace TeltaZo
             {
                 // Filter strings alternate description and pattern, separated by "|", so the "all
                 // images" pair goes first and becomes the dialog's default entry.
-                filter = string.Format(strings.FormUti.AllImagesFilter, allImages) + "|" + allImages + separator + filter;
+                filter = string.Format(strings.FormUti.ImageFileAll, allImages) + "|" + allImages + separator + filter;
             }
             // The separator is still empty when no encoders were found, so the filter is then just
             // the all-files pair with no leading "|".
-            filter = string.Concat(filter, separator, strings.FormUti.AllFilesFilter, "|*.*");
+            filter = string.Concat(filter, separator, strings.FormUti.FileAll, "|*.*");
             dialog.Filter = filter;
         }
 

@@ -352,7 +352,7 @@ namespace TeltaZo
 			AutoFieldsControl.NumberDefinitionAttribute c = definition as AutoFieldsControl.NumberDefinitionAttribute;
 			if (c != null)
 			{
-				if (!string.IsNullOrEmpty(c.measureUnit) && c.unitTarget == GridUnitTarget.Header)
+				if (!string.IsNullOrEmpty(c.measureUnit) && c.unitTarget == ShowUnitTarget.Label)
 				{
 					// With the unit in the header, the caption becomes two lines, "label\nunit".
 					column.Caption = string.Concat(column.Caption, "\n", c.measureUnit);
@@ -452,16 +452,12 @@ namespace TeltaZo
 							gca.FieldName = name;
 							gca.ToolTip = DaltaraUti.Translate(sa.tooltip, false, false, null);
 							RepositoryItem repo = null;
-							// Editors kept from the previous build are looked up first by field
-							// name, then by label. A reused editor keeps its own settings except
-							// the ones overwritten here.
+							// Editors kept from the previous build are looked up by field name. A
+							// reused editor keeps its own settings except the ones overwritten
+							// here.
 							if (repositoryCache.ContainsKey(gca.FieldName))
 							{
 								repo = repositoryCache[gca.FieldName];
-							}
-							else if (repositoryCache.ContainsKey(label6))
-							{
-								repo = repositoryCache[label6];
 							}
 							RepositoryItem textRepo = repo ?? new RepositoryItemTextEdit();
 							if (sa.maxLength > 0)
@@ -516,17 +512,13 @@ namespace TeltaZo
 								{
 									fieldRepo = repositoryCache[gca.FieldName];
 								}
-								else if (repositoryCache.ContainsKey(label5))
-								{
-									fieldRepo = repositoryCache[label5];
-								}
 								RepositoryItem numberRepo = fieldRepo ?? new RepositoryItemSpinEdit();
 								RepositoryItemSpinEdit nedEditor = numberRepo as RepositoryItemSpinEdit;
 								if (nedEditor != null)
 								{
-									// A scaleFunc takes precedence over the fixed scale and
-									// receives vScale, which may still be null.
-									double factor = (na.scaleFunc != null) ? na.scaleFunc(vScale) : na.scale;
+									// The factor vScale holds for the unit type takes precedence
+									// over the fixed scale; vScale may still be null.
+									double factor = (na.unitType != null && vScale != null && vScale.TryGetValue(na.unitType, out double unitFactor)) ? unitFactor : na.scale;
 									// When decimals are unset they default to 2, then are adjusted
 									// for the scale factor.
 									int dec = DaltaraUti.ScaledDecimals(Defs.IsNull(na.decimals) ? 2 : na.decimals, factor, false);
@@ -552,7 +544,7 @@ namespace TeltaZo
 									{
 										label4 = string.Concat(label4, ".", new string('0', dec));
 									}
-									if (!string.IsNullOrEmpty(na.measureUnit) && na.unitTarget == GridUnitTarget.Value)
+									if (!string.IsNullOrEmpty(na.measureUnit) && na.unitTarget == ShowUnitTarget.Field)
 									{
 										label4 = string.Concat(label4, " ", na.measureUnit);
 									}
@@ -592,10 +584,6 @@ namespace TeltaZo
 							if (repositoryCache.ContainsKey(cola.FieldName))
 							{
 								fieldRepo = repositoryCache[cola.FieldName];
-							}
-							else if (repositoryCache.ContainsKey(label3))
-							{
-								fieldRepo = repositoryCache[label3];
 							}
 							RepositoryItem imageEdit = fieldRepo ?? new RepositoryItemImageComboBox();
 							imageEdit.EditValueChangedFiringMode = EditValueChangedFiringMode.Default;
@@ -647,10 +635,6 @@ namespace TeltaZo
 							{
 								fieldRepo = repositoryCache[cola.FieldName];
 							}
-							else if (repositoryCache.ContainsKey(label2))
-							{
-								fieldRepo = repositoryCache[label2];
-							}
 							RepositoryItem repoItemCheckEdit = fieldRepo ?? new RepositoryItemCheckEdit();
 							repoItemCheckEdit.Enabled = da.enabled;
 							cola.ColumnEdit = repoItemCheckEdit;
@@ -695,7 +679,7 @@ namespace TeltaZo
 			}
 			AutoFieldsControl.SelectDefinitionAttribute sda2 = definition ?? ReflectUti.Attribute<AutoFieldsControl.SelectDefinitionAttribute>(member);
 			// Falls back to the shared default populator when no handler is subscribed.
-			AutoFieldsControl.OnPopulateSelectEvent pse = OnPopulateSelect ?? AutoFieldsControl.DefaultPopulateSelect;
+			AutoFieldsControl.OnPopulateSelectEvent pse = OnPopulateSelect ?? AutoFieldsControl.hn;
 			if (pse != null)
 			{
 				AutoFieldsControl.OnPopulateSelectArgs pseArgs = new AutoFieldsControl.OnPopulateSelectArgs();

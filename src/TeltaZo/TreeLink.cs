@@ -315,6 +315,16 @@ namespace TeltaZo
 		}
 
 		/// <summary>
+		/// Makes category the parent of the nodes that AddNode adds until the matching Pop.
+		/// </summary>
+		public void Push(TreeListNode category)
+		{
+			if (categoryAvailable == null)
+				categoryAvailable = new Stack<TreeListNode>();
+			categoryAvailable.Push(category);
+		}
+
+		/// <summary>
 		/// This throws if no category has been pushed. Emptying the stack sets it back to null, so
 		/// AddNode returns to root level.
 		/// </summary>

@@ -20,6 +20,9 @@ namespace DevExpress.LookAndFeel
             set => style = value;
         }
 
+        /// <summary>Name of the skin asked for; the stand-in paints every skin with system colours.</summary>
+        public string SkinName { get; set; } = string.Empty;
+
         public bool UseDefaultLookAndFeel
         {
             get => useDefaultLookAndFeel;

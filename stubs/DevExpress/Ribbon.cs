@@ -15,6 +15,8 @@ namespace DevExpress.XtraBars.Ribbon
 
         public string Text { get; set; } = string.Empty;
 
+        public bool Visible { get; set; } = true;
+
         public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
     }
 
@@ -29,6 +31,8 @@ namespace DevExpress.XtraBars.Ribbon
         public RibbonPage(string text) { Text = text; }
 
         public string Text { get; set; } = string.Empty;
+
+        public bool Visible { get; set; } = true;
 
         public RibbonPageGroupCollection Groups { get; } = new RibbonPageGroupCollection();
     }

@@ -103,15 +103,17 @@ namespace DevExpress.XtraEditors
                     e.Graphics.FillRectangle(brush, ClientRectangle);
         }
 
-        /// <summary>Border width for a style: none, a 1-pixel line, or a 2-pixel 3D edge.</summary>
+        /// <summary>Border width for a style: none; a 1-pixel line for the flat ones; else 2 pixels.</summary>
         internal static int BorderWidth(BorderStyles style) =>
-            style == BorderStyles.NoBorder ? 0 : style == BorderStyles.Style3D ? 2 : 1;
+            style == BorderStyles.NoBorder ? 0
+            : style == BorderStyles.Simple || style == BorderStyles.Flat || style == BorderStyles.HotFlat || style == BorderStyles.UltraFlat ? 1 : 2;
 
         internal static void DrawBorder(Graphics g, Rectangle r, BorderStyles style)
         {
             int w = BorderWidth(style);
             if (w == 0) return;
-            if (w == 2) ControlPaint.DrawBorder3D(g, r, Border3DStyle.Sunken);
+            if (style == BorderStyles.Style3D) ControlPaint.DrawBorder3D(g, r, Border3DStyle.Sunken);
+            else if (w == 2) ControlPaint.DrawBorder3D(g, r, Border3DStyle.Etched);
             else ControlPaint.DrawBorder(g, r, SystemColors.ControlDark, ButtonBorderStyle.Solid);
         }
 
@@ -123,7 +125,7 @@ namespace DevExpress.XtraEditors
     public class LabelControl : BaseStyleControl
     {
         private LabelAutoSizeMode autoSizeMode = LabelAutoSizeMode.Default;
-        private bool allowHtmlString, lineVisible, sizing;
+        private bool allowHtmlString, lineVisible, sizing, useMnemonic = true;
         private LineLocation lineLocation;
         private LabelLineOrientation lineOrientation;
 
@@ -152,6 +154,13 @@ namespace DevExpress.XtraEditors
             set { allowHtmlString = value; AdjustSize(); Invalidate(); }
         }
 
+        /// <summary>Whether an ampersand marks the next letter as a mnemonic instead of showing.</summary>
+        public bool UseMnemonic
+        {
+            get => useMnemonic;
+            set { useMnemonic = value; AdjustSize(); Invalidate(); }
+        }
+
         public bool LineVisible
         {
             get => lineVisible;
@@ -173,7 +182,7 @@ namespace DevExpress.XtraEditors
         public override Size GetPreferredSize(Size proposedSize)
         {
             ViewInfo.UpdatePaintAppearance();
-            Size size = ViewInfo.CalcSizeByTextSize(ViewInfo.CalcTextSize(ViewInfo.DisplayText, true, AutoSizeMode, proposedSize.Width));
+            Size size = ViewInfo.CalcSizeByTextSize(ViewInfo.CalcTextSize(ViewInfo.DisplayText, UseMnemonic, AutoSizeMode, proposedSize.Width));
             size.Width += Padding.Horizontal;
             size.Height += Padding.Vertical;
             return size;
@@ -244,7 +253,7 @@ namespace DevExpress.XtraEditors
             ViewInfo.Calc(r);
             AppearanceObject a = ViewInfo.PaintAppearance;
             string text = ViewInfo.DisplayText;
-            TextFormatFlags flags = TextFormatFlags.NoPadding
+            TextFormatFlags flags = TextFormatFlags.NoPadding | (UseMnemonic ? TextFormatFlags.Default : TextFormatFlags.NoPrefix)
                 | (a.TextOptions.WordWrap == WordWrap.NoWrap || AutoSizeMode == LabelAutoSizeMode.Horizontal ? TextFormatFlags.SingleLine : TextFormatFlags.WordBreak)
                 | (a.TextOptions.HAlignment == HorzAlignment.Center ? TextFormatFlags.HorizontalCenter
                     : a.TextOptions.HAlignment == HorzAlignment.Far ? TextFormatFlags.Right : TextFormatFlags.Left)
@@ -297,20 +306,19 @@ namespace DevExpress.XtraEditors
 
         protected virtual BorderStyles DefaultBorderStyle => BorderStyles.Default;
 
-        internal BorderStyles ActualBorderStyle
-        {
-            get
-            {
-                BorderStyles style = BorderStyle == BorderStyles.Default ? DefaultBorderStyle : BorderStyle;
-                return style == BorderStyles.Default ? BorderStyles.Simple : style;
-            }
-        }
+        internal BorderStyles ActualBorderStyle => BorderStyle == BorderStyles.Default ? DefaultBorderStyle : BorderStyle;
 
+        /// <summary>Mono lays children out in DisplayRectangle without taking Padding off it.</summary>
+        private static readonly bool layoutIgnoresPadding = Type.GetType("Mono.Runtime") != null;
+
+        /// <summary>The client area inside the border (2 pixels by default), the caption and the padding.</summary>
         public override Rectangle DisplayRectangle
         {
             get
             {
-                Rectangle r = ClientRectangle;
+                Rectangle r = base.DisplayRectangle;
+                if (layoutIgnoresPadding)
+                    r = new Rectangle(r.X + Padding.Left, r.Y + Padding.Top, Math.Max(0, r.Width - Padding.Horizontal), Math.Max(0, r.Height - Padding.Vertical));
                 int w = BorderWidth(ActualBorderStyle);
                 return new Rectangle(r.X + w, r.Y + w + CaptionHeight, Math.Max(0, r.Width - 2 * w), Math.Max(0, r.Height - 2 * w - CaptionHeight));
             }
@@ -415,6 +423,17 @@ namespace DevExpress.XtraEditors
 
         public DefaultBoolean ShowFocusRectangle { get; set; } = DefaultBoolean.Default;
 
+        /// <summary>Whether the button takes the focus (by click or Tab).</summary>
+        public bool AllowFocus
+        {
+            get => GetStyle(ControlStyles.Selectable);
+            set
+            {
+                SetStyle(ControlStyles.Selectable, value);
+                TabStop = value;
+            }
+        }
+
         public void NotifyDefault(bool value)
         {
             isDefault = value;
@@ -441,7 +460,7 @@ namespace DevExpress.XtraEditors
 
         protected override void OnMouseEnter(EventArgs e) { hot = true; Invalidate(); base.OnMouseEnter(e); }
         protected override void OnMouseLeave(EventArgs e) { hot = false; Invalidate(); base.OnMouseLeave(e); }
-        protected override void OnMouseDown(MouseEventArgs e) { pressed = e.Button == MouseButtons.Left; Focus(); Invalidate(); base.OnMouseDown(e); }
+        protected override void OnMouseDown(MouseEventArgs e) { pressed = e.Button == MouseButtons.Left; if (AllowFocus) Focus(); Invalidate(); base.OnMouseDown(e); }
         protected override void OnMouseUp(MouseEventArgs e) { pressed = false; Invalidate(); base.OnMouseUp(e); }
         protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); Invalidate(); }
         protected override void OnEnabledChanged(EventArgs e) { base.OnEnabledChanged(e); Invalidate(); }
@@ -471,8 +490,20 @@ namespace DevExpress.XtraEditors
         }
     }
 
+    /// <summary>Form whose Appearance back colour, once used, is its BackColor.</summary>
     public class XtraForm : Form
     {
+        public XtraForm()
+        {
+            Appearance.Changed += (s, e) =>
+            {
+                if (Appearance.Options.UseBackColor && !Appearance.BackColor.IsEmpty) BackColor = Appearance.BackColor;
+            };
+        }
+
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+
+        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
     }
 
     public class XtraUserControl : UserControl

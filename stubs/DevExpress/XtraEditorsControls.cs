@@ -274,6 +274,11 @@ namespace DevExpress.XtraEditors.ViewInfo
         }
     }
 
+    /// <summary>View info of the spin editors; the project only names the type.</summary>
+    public class BaseSpinEditViewInfo
+    {
+    }
+
     public class SimpleButtonViewInfo : BaseStyleControlViewInfo
     {
         public SimpleButtonViewInfo(SimpleButton owner) : base(owner) { }

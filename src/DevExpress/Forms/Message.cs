@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using BaseLibNet2020;
+using TeltaZo.Forms;
 
 namespace DevExpress.Forms
 {
