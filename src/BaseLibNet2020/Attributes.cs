@@ -1030,8 +1030,8 @@ namespace BaseLibNet2020 {
     }
     internal sealed class SelectionQueue {
         internal static readonly SelectionQueue categoryAvailable;
-        /// <summary>Gives the runtime type of the value.</summary>
-        internal static System.Type InsertCommand(object categoryAvailable) => categoryAvailable.GetType();
+        /// <summary>Gives the type named by the string.</summary>
+        internal static System.Type InsertCommand(string categoryAvailable) => System.Type.GetType(categoryAvailable);
     }
     /// <summary>
     /// Writable static slot of DevExpress.Utils.DPI.ScaleHelper, not of this holder's own type. It

@@ -115,7 +115,7 @@ namespace TeltaZo
                     checkedit.Text = DaltaraUti.Translate(definition.label, false, false, he);
                     // textOnTheRight places the glyph on the near side so the text follows it.
                     checkedit.Properties.GlyphAlignment = (definition.textOnTheRight) ? HorzAlignment.Near : HorzAlignment.Far;
-                    checkedit.Properties.Appearance.TextOptions.HAlignment = (definition.alignment == AlignmentList.Left) ? HorzAlignment.Near : (definition.alignment == AlignmentList.Center) ? HorzAlignment.Center : HorzAlignment.Far;
+                    checkedit.Properties.Appearance.TextOptions.HAlignment = (definition.alignment == System.Drawing.StringAlignment.Near) ? HorzAlignment.Near : (definition.alignment == System.Drawing.StringAlignment.Center) ? HorzAlignment.Center : HorzAlignment.Far;
                 }
             }
 

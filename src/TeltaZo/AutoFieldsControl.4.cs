@@ -60,7 +60,7 @@ namespace TeltaZo
 				value.nt = category;
 				// The unlabelled group always gets index 0.
 				value.categoryAvailable = string.IsNullOrEmpty(groupLabel) ? 0 : attribute.groupIndex;
-				value.ns = Translate(groupLabel, true, true, this.he);
+				value.ns = DaltaraUti.Translate(groupLabel, true, true, this.he);
 				value.childAddress = category.size;
 				groups.Add(groupLabel, value);
 			}
@@ -68,7 +68,7 @@ namespace TeltaZo
 			var groupDescriptor = groups[groupLabel];
 			// Either the caller or the attribute can force a new line; the attribute can never
 			// cancel one.
-			if (attribute.newLine)
+			if (attribute.beginRow)
 				newLine = true;
 			// A zero separator size keeps the caller's separator.
 			if (attribute.separatorSize > 0)
@@ -83,7 +83,7 @@ namespace TeltaZo
 
 			if (!attribute.isMemo)
 			{
-				TextEdit editor;
+				DevExpress.XtraEditors.TextEdit editor;
 				var property = member as PropertyInfo;
 				// Properties without a setter get a read-only editor instead of an editable
 				// default one.
@@ -105,13 +105,13 @@ namespace TeltaZo
 				else
 				{
 					var defaultEditor = new EditDefault();
-					defaultEditor.DefaultValue += this.InsertCommand;
+					defaultEditor.OnDefaultValue += this.InsertCommand;
 					editor = defaultEditor;
 				}
 
 				editor.Tag = control;
 				editor.AllowHtmlTextInToolTip = DefaultBoolean.True;
-				editor.ToolTip = Translate(attribute.tooltip, true, true, this.he);
+				editor.ToolTip = DaltaraUti.Translate(attribute.tooltip, true, true, this.he);
 				var pi = member as PropertyInfo;
 				if (pi != null && !pi.CanWrite)
 				{
@@ -138,7 +138,7 @@ namespace TeltaZo
 				var memo = new MemoEdit();
 				memo.Tag = control;
 				memo.AllowHtmlTextInToolTip = DefaultBoolean.True;
-				memo.ToolTip = Translate(attribute.tooltip, true, true, this.he);
+				memo.ToolTip = DaltaraUti.Translate(attribute.tooltip, true, true, this.he);
 
 				if (attribute.maxLength > 0)
 					memo.Properties.MaxLength = attribute.maxLength;
@@ -229,13 +229,13 @@ namespace TeltaZo
 				var value = new WindowStack();
 				value.nt = category;
 				value.categoryAvailable = string.IsNullOrEmpty(groupLabel) ? 0 : attribute.groupIndex;
-				value.ns = Translate(groupLabel, true, true, this.he);
+				value.ns = DaltaraUti.Translate(groupLabel, true, true, this.he);
 				value.childAddress = category.size;
 				groups.Add(groupLabel, value);
 			}
 
 			var groupDescriptor = groups[groupLabel];
-			if (attribute.newLine)
+			if (attribute.beginRow)
 				newLine = true;
 			if (attribute.separatorSize > 0)
 				separator = attribute.separatorSize;
@@ -247,16 +247,16 @@ namespace TeltaZo
 			control.oc = member;
 			control.oi = attribute;
 
-			// A drawer overrides the attribute's scale.
+			// The factor the scale map holds for the unit type overrides the attribute's scale.
 			double scale = attribute.scale;
-			if (attribute.drawer != null)
-				scale = GetScale(attribute.drawer, this.gp);
+			if (attribute.unitType != null && this.gp != null && this.gp.TryGetValue(attribute.unitType, out double factor))
+				scale = factor;
 			// Undefined decimals count as 0 before scaling.
-			int decimals = GetDecimals(IsUndefined(attribute.decimals) ? 0 : attribute.decimals, scale, true);
+			int decimals = DaltaraUti.ScaledDecimals(Defs.IsNull(attribute.decimals) ? 0 : attribute.decimals, scale, true);
 
 			var editor = new SpinEdit();
 
-			editor.ToolTip = Translate(attribute.tooltip, true, true, this.he);
+			editor.ToolTip = DaltaraUti.Translate(attribute.tooltip, true, true, this.he);
 			editor.AllowHtmlTextInToolTip = DefaultBoolean.True;
 			// The step is one unit of the last shown decimal. Example: 2 decimals give an
 			// increment of 0.01.
@@ -293,8 +293,8 @@ namespace TeltaZo
 			string mask = DaltaraLanguage.llZeroValue;
 			if (decimals > 0)
 				mask = mask + DaltaraLanguage.kd + new string('0', decimals);
-			// The unit is appended to the mask only when the unit target is mu.
-			if (string.IsNullOrEmpty(attribute.measureUnit) is false && attribute.unitTarget == UnitTarget.mu)
+			// The unit is appended to the mask only when the unit target is Field.
+			if (string.IsNullOrEmpty(attribute.measureUnit) is false && attribute.unitTarget == ShowUnitTarget.Field)
 				mask = mask + DaltaraLanguage.ke + attribute.measureUnit;
 			editor.Properties.Mask.EditMask = mask;
 			editor.Tag = control;
@@ -309,15 +309,15 @@ namespace TeltaZo
 			control.og = newLine;
 			control.captionDisposed = separator;
 
-			control.oh = attribute.drawer;
+			control.oh = attribute;
 			control.queryList = attribute.leftOffsetSize;
-			// The decimals count is kept on the element alongside the drawer.
+			// The decimals count is kept on the element alongside its scale attribute.
 			control.queryPosition = decimals;
 
 			control.oe = InsertCommand((DataDefinitionAttribute)attribute);
 
 			if (control.oe is LabelControl label)
-				label.Appearance.TextOptions.HAlignment = attribute.alignment == LabelAlignment.left ? HorzAlignment.Near : (attribute.alignment == LabelAlignment.center ? HorzAlignment.Center : HorzAlignment.Far);
+				label.Appearance.TextOptions.HAlignment = attribute.alignment == System.Drawing.StringAlignment.Near ? HorzAlignment.Near : (attribute.alignment == System.Drawing.StringAlignment.Center ? HorzAlignment.Center : HorzAlignment.Far);
 
 			// update order
 			int index = 0;
@@ -371,13 +371,13 @@ namespace TeltaZo
 				var value = new WindowStack();
 				value.nt = category;
 				value.categoryAvailable = string.IsNullOrEmpty(groupLabel) ? 0 : attribute.groupIndex;
-				value.ns = Translate(groupLabel, true, true, this.he);
+				value.ns = DaltaraUti.Translate(groupLabel, true, true, this.he);
 				value.childAddress = category.size;
 				groups.Add(groupLabel, value);
 			}
 
 			var groupDescriptor = groups[groupLabel];
-			if (attribute.newLine)
+			if (attribute.beginRow)
 				newLine = true;
 			if (attribute.separatorSize > 0)
 				separator = attribute.separatorSize;
@@ -389,11 +389,11 @@ namespace TeltaZo
 			control.oc = member;
 			control.oi = attribute;
 
-			var editor = CustomControl.Create(attribute.cc, instance, attribute.editSize, attribute.attributes, this.he);
+			var editor = attribute.cc.Create(instance, attribute.editSize, attribute.attributes, this.he);
 			editor.auto = this;
 			editor.name = name;
 			editor.fi = member;
-			editor.ToolTip = Translate(attribute.tooltip, true, true, this.he);
+			editor.ToolTip = DaltaraUti.Translate(attribute.tooltip, true, true, this.he);
 			editor.AllowHtmlTextInToolTip = DefaultBoolean.True;
 
 			editor.Enabled = attribute.enabled;
@@ -410,7 +410,7 @@ namespace TeltaZo
 			control.od = attribute.index;
 			control.childAddress = attribute.labelSize;
 			// Width comes from the created editor, not from attribute.editSize.
-			control.logLength = editor.EditSize;
+			control.logLength = editor.size;
 			control.og = newLine;
 			control.captionDisposed = separator;
 
@@ -419,7 +419,7 @@ namespace TeltaZo
 			control.oe = InsertCommand((DataDefinitionAttribute)attribute);
 
 			if (control.oe is LabelControl label)
-				label.Appearance.TextOptions.HAlignment = attribute.alignment == LabelAlignment.left ? HorzAlignment.Near : (attribute.alignment == LabelAlignment.center ? HorzAlignment.Center : HorzAlignment.Far);
+				label.Appearance.TextOptions.HAlignment = attribute.alignment == System.Drawing.StringAlignment.Near ? HorzAlignment.Near : (attribute.alignment == System.Drawing.StringAlignment.Center ? HorzAlignment.Center : HorzAlignment.Far);
 
 			// update order
 			int index = 0;
@@ -434,6 +434,16 @@ namespace TeltaZo
 			this.gn.Add(control);
 			groupDescriptor.nu.Insert(index, control);
 			return true;
+		}
+
+		/// <summary>
+		/// Raises OnButtonClick with the field's name when the button of a read-only field's
+		/// editor is pressed.
+		/// </summary>
+		private void EditorButtonClick(object sender, ButtonPressedEventArgs e)
+		{
+			if (this.hl != null && ((Control)sender).Tag is ProjectQueue control)
+				this.hl(this, new OnButtonClickArgs { name = control.oa });
 		}
 	}
 }

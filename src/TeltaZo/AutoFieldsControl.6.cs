@@ -457,7 +457,7 @@ namespace TeltaZo
                 // heavier than a visibility pass. With no OnChangeField subscriber, only
                 // visibility is refreshed.
                 if (a.reset)
-                    UpdateContent();
+                    this.InsertCommand(this.go, this.gp);
                 else
                     UpdateVisibility();
             }
@@ -466,6 +466,16 @@ namespace TeltaZo
             // Runs after the rebuild or visibility pass, so the host's OnEnabled answer is applied
             // to the editors as they now exist.
             ListReference();
+        }
+
+        /// <summary>
+        /// Builds the panel again when an OnVisible handler is attached, so the fields it now hides
+        /// or shows leave or join the layout; without one no field's visibility can have changed.
+        /// </summary>
+        private void UpdateVisibility()
+        {
+            if (hw != null)
+                this.InsertCommand(this.go, this.gp);
         }
 
         /// <summary>
@@ -486,8 +496,8 @@ namespace TeltaZo
 
         #region Enable
         /// <summary>
-        /// Applies the enabled state to the field's own label first, then to the editor and its
-        /// main label. Setting Enabled is skipped when it already matches, so no redundant change
+        /// Applies the enabled state to the tab page of that name first, then to the field's editor
+        /// and its label. Setting Enabled is skipped when it already matches, so no redundant change
         /// events are raised.
         /// </summary>
         public void Enable(string fieldname, bool enable)
@@ -495,23 +505,23 @@ namespace TeltaZo
             if(gv.ContainsKey(fieldname))
             {
                 var amq = gv[fieldname];
-                if(amq.bLabel != null)
-                    if (amq.bLabel.Enabled != enable)
-                        amq.bLabel.Enabled = enable;
+                if(amq.nz != null)
+                    if (amq.nz.Enabled != enable)
+                        amq.nz.Enabled = enable;
             }
             foreach (var q in gn)
             {
-                if (q.content.ContainsKey(fieldname))
+                if (q.oa == fieldname)
                 {
                     // The break ends the whole search, so only the first entry in gn that holds
                     // this field is handled. An entry with no main editor, or one already in the
                     // wanted state, stops the search without touching later entries.
-                    if (q.main == null || q.main.Enabled == enable)
+                    if (q.of == null || q.of.Enabled == enable)
                         break;
-                    q.main.Enabled = enable;
-                    if (q.mainLabel == null)
+                    q.of.Enabled = enable;
+                    if (q.oe == null)
                         break;
-                    q.mainLabel.Enabled = enable;
+                    q.oe.Enabled = enable;
                     // Returns only after both the editor and its main label have been updated.
                     // Every other path falls through to the final return.
                     return;
@@ -530,13 +540,13 @@ namespace TeltaZo
         {
             foreach (var q in gn)
             {
-                if (q.content.ContainsKey(fieldname))
+                if (q.oa == fieldname)
                 {
-                    if (q.main != null)
+                    if (q.of != null)
                     {
                         // The return value of Focus is discarded. Whether the control actually
                         // took focus is not reported to the caller.
-                        var _= q.main.Focus();
+                        var _= q.of.Focus();
                         return;
                     }
                     return;
@@ -554,15 +564,15 @@ namespace TeltaZo
         /// </summary>
         private void ListReference()
         {
-            foreach (var t in gn.Where(x => x.main != null))
+            foreach (var t in gn.Where(x => x.of != null))
             {
-                var enabled = t.main.Enabled;
-                var readOnly = t.main.Properties.ReadOnly;
-                RaiseEnabled(t.info, t.def, t.def.fieldName(null), ref enabled, ref readOnly);
-                if(t.mainLabel != null)
-                    t.mainLabel.Enabled = enabled;
-                t.main.Enabled = enabled;
-                t.main.Properties.ReadOnly = readOnly;
+                var enabled = t.of.Enabled;
+                var readOnly = t.of.Properties.ReadOnly;
+                RaiseEnabled(t.ob, t.oc, t.oa, ref enabled, ref readOnly);
+                if(t.oe != null)
+                    t.oe.Enabled = enabled;
+                t.of.Enabled = enabled;
+                t.of.Properties.ReadOnly = readOnly;
             }
         }
         #endregion

@@ -29,7 +29,21 @@ namespace TeltaZo
 			[Text("Label")]
 			Label,
 			[Text("Custom")]
-			Custom
+			Custom,
+			[Text("ClassStart")]
+			ClassStart,
+			[Text("Color")]
+			Color,
+			[Text("CustomControl")]
+			CustomControl,
+			[Text("Check")]
+			Check,
+			[Text("Radio")]
+			Radio,
+			[Text("Combo")]
+			Combo,
+			[Text("List")]
+			List
 		};
 		
 		public enum LabelPositionType { Left, Top };
@@ -64,6 +78,13 @@ namespace TeltaZo
 			public CustomControl() { }
 			public virtual int size { get { return 1; } }
 			public virtual bool noDelay { get { return false; } }
+			/// <summary>
+			/// A control that edits a list says so here and raises ListChanged (through
+			/// OnListChanged) when the list changes, so the panel saves it at once.
+			/// </summary>
+			public virtual bool HasListSource { get { return false; } }
+			public event EventHandler ListChanged;
+			protected virtual void OnListChanged(EventArgs e) { ListChanged?.Invoke(this, e); }
 		}
 		#endregion
 		#region Change

@@ -38,9 +38,9 @@ namespace TeltaZo
         /// <summary>
         /// Shared placeholder category used for fields that have no category of their own.
         /// </summary>
-        private static readonly AutoFieldsControl.ClassDefinitionAttribute categoryAvailable = new AutoFieldsControl.ClassDefinitionAttribute(null, null, "[Non assegnato]", true, "", false, false, true, false, 0);
+        private static readonly AutoFieldsControl.ClassDefinitionAttribute categoryAvailable = new AutoFieldsControl.ClassDefinitionAttribute(null, null, 0, true, 0, false, false, true, false, 0) { label = "[Non assegnato]" };
         private static int gk = BaseLibNet2020.PathLayout.InsertCommand(5896);
-        private static System.Reflection.BindingFlags gm;
+        private static System.Reflection.BindingFlags gm = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public;
         private List<AutoFieldsControl.ProjectQueue> gn = new List<AutoFieldsControl.ProjectQueue>();
         private object go;
         private Dictionary<object, double> gp;
@@ -381,6 +381,199 @@ namespace TeltaZo
                 if (enumerator != null)
                     BaseLibNet2020.PackageStack.InsertCommand(enumerator);
             }
+        }
+        /// <summary>
+        /// Builds the panel for obj, with vScale as its scale map. What the last build made goes
+        /// first (see the reset above), the reject patterns and the column sizes are made anew, and
+        /// the members of obj are filed into tabs and groups by the builders of their kinds. Then
+        /// the groups of the fields without a tab are laid out on the panel, the child controls
+        /// found at the first build below them, and below those a tab control with a page for each
+        /// tab that has fields. obj and vScale are kept for the rebuilds on resize and on change;
+        /// no resize rebuild starts while this runs.
+        /// </summary>
+        private void InsertCommand(object obj, Dictionary<object, double> vScale)
+        {
+            this.gy = true;
+            try
+            {
+                this.InsertCommand();
+                this.go = obj;
+                this.gp = vScale;
+                this.FreeProject();
+                this.gv.Clear();
+                this.hc = this.Width;
+                AutoFieldsControl.InsertCommand(ref this.hq, this.Width, this.widthBlock, this.hRow, this.Padding.Horizontal, this.e_ + 1, this.LabelPosition == LabelPositionType.Top, this.useAccordion);
+                ActivityProvider main = new ActivityProvider();
+                if (obj != null)
+                {
+                    List<string> prefix = new List<string>();
+                    if (!string.IsNullOrEmpty(this.gx))
+                        prefix.Add(this.gx);
+                    bool newLine = false;
+                    int separatorSize = 0;
+                    // The object's own class definition is walked like a nested class's, except
+                    // that ignoreMainClass keeps its name out of the field names.
+                    ClassDefinitionAttribute mainClass = ReflectUti.Attribute<ClassDefinitionAttribute>(obj.GetType());
+                    if (mainClass != null && mainClass.name != null && this.gr != null && this.gr.TryGetValue(mainClass.name, out ClassDefinitionAttribute knownMain))
+                        mainClass = knownMain;
+                    if (mainClass != null)
+                        this.AddClass(mainClass, mainClass.name, obj, main, prefix, !this.gz, ref newLine, ref separatorSize);
+                    else
+                        this.AddMembers(obj, main, prefix, ref newLine, ref separatorSize);
+                }
+                int top = this.LayoutGroups(this.Controls, main, this.Padding.Top);
+                foreach (Control control in this.ha)
+                {
+                    control.Top = top;
+                    this.Controls.Add(control);
+                    top += control.Height;
+                }
+                List<ActivityProvider> tabs = this.gv.Values.Where(tab => tab.nw.Count > 0).OrderBy(tab => tab).ToList();
+                if (tabs.Count > 0)
+                {
+                    this.hd = new XtraTabControl { Left = this.Padding.Left, Top = top, Width = this.Width - this.Padding.Horizontal };
+                    this.Controls.Add(this.hd);
+                    int height = 0;
+                    foreach (ActivityProvider tab in tabs)
+                    {
+                        tab.nz = this.hd.TabPages.Add(DaltaraUti.Translate(tab.childAddress, true, true, this.he));
+                        height = Math.Max(height, this.LayoutGroups(tab.nz.Controls, tab, 0));
+                    }
+                    // The tab control is as high as its highest page's fields plus its own
+                    // headers and borders.
+                    this.hd.Height = height + this.hd.Height - this.hd.DisplayRectangle.Height;
+                }
+                this.ListReference();
+            }
+            finally
+            {
+                this.gy = false;
+            }
+        }
+        /// <summary>
+        /// Walks the members of the value of a class (a nested one, or the main object) with its
+        /// definition on the class stack of its tab and, with usePrefix and the definition's
+        /// useAsNamePrefix, its name added to the prefix of the field names. The class's beginRow
+        /// and separator pass to its first field; a separator spans the whole row.
+        /// </summary>
+        private void AddClass(ClassDefinitionAttribute definition, string name, object value, ActivityProvider tab, List<string> prefix, bool usePrefix, ref bool newLine, ref int separatorSize)
+        {
+            tab = this.Tab(definition, tab);
+            usePrefix = usePrefix && definition.useAsNamePrefix && !string.IsNullOrEmpty(name);
+            if (usePrefix)
+                prefix.Add(name);
+            tab.ny.Push(definition);
+            newLine |= definition.beginRow;
+            if (definition.separator)
+                separatorSize = this.e_;
+            this.AddMembers(value, tab, prefix, ref newLine, ref separatorSize);
+            tab.ny.Pop();
+            if (usePrefix)
+                prefix.RemoveAt(prefix.Count - 1);
+        }
+        /// <summary>
+        /// Files the members of instance (its fields and properties under gm) that have a
+        /// definition, or whose type has a class definition, in the order of their definitions'
+        /// order, declaration order between equal ones. A class definition, or the one vClasses
+        /// holds under the class's name, makes the member a nested class, walked when it is
+        /// visible, accepted by vAcceptClasses (when that holds any name), neither rejected nor
+        /// matched by a reject pattern, and not null. Any other definition makes it a field.
+        /// </summary>
+        private void AddMembers(object instance, ActivityProvider tab, List<string> prefix, ref bool newLine, ref int separatorSize)
+        {
+            var members = instance.GetType().GetMembers(AutoFieldsControl.gm, false)
+                .Select(member => new { member, definition = ReflectUti.Attribute<DataDefinitionAttribute>(member) ?? ReflectUti.Attribute<ClassDefinitionAttribute>(ReflectUti.FieldType(member)) })
+                .Where(entry => entry.definition != null)
+                .OrderBy(entry => entry.definition.order)
+                .ToList();
+            foreach (var entry in members)
+            {
+                ClassDefinitionAttribute classDefinition = entry.definition as ClassDefinitionAttribute;
+                if (classDefinition == null)
+                {
+                    this.AddField(entry.definition, entry.member, instance, tab, prefix, ref newLine, ref separatorSize);
+                    continue;
+                }
+                string name = classDefinition.name ?? entry.member.Name;
+                if (this.gr != null && this.gr.TryGetValue(name, out ClassDefinitionAttribute known))
+                    classDefinition = known;
+                object value = entry.member.Value(instance);
+                if (classDefinition.visible && value != null && (this.logLength.Count == 0 || this.logLength.Contains(name)) && !this.childAddress.Contains(name) && !this.gw.Any(pattern => pattern.IsMatch(name)))
+                    this.AddClass(classDefinition, name, value, tab, prefix, true, ref newLine, ref separatorSize);
+            }
+        }
+        /// <summary>
+        /// Files one field by the builder of its definition's kind, into the tab that its
+        /// definition, or the one vFields holds under its name, asks for. Its name is the
+        /// definition's name, or the member's, after the prefix unless noPrefixName. A name that a
+        /// reject pattern matches, or that the OnVisible handler hides, is left out; the builder
+        /// does the rest of the filtering. A custom control field without a control takes the
+        /// registered one for its member's type, and is left out when there is none. The pending
+        /// new row and separator go to the first field that is built.
+        /// </summary>
+        private void AddField(DataDefinitionAttribute definition, MemberInfo member, object instance, ActivityProvider tab, List<string> prefix, ref bool newLine, ref int separatorSize)
+        {
+            string name = definition.name ?? member.Name;
+            if (!definition.noPrefixName && prefix.Count > 0)
+                name = string.Join(".", prefix) + "." + name;
+            if (this.gw.Any(pattern => pattern.IsMatch(name)) || !this.InsertCommand(instance, member, name))
+                return;
+            tab = this.Tab(this.gq != null && this.gq.ContainsKey(name) ? this.gq[name] : definition, tab);
+            int count = this.gn.Count;
+            switch (definition)
+            {
+                case CheckDefinitionAttribute check: this.InsertCommand(tab.ny, tab.nx, check, name, newLine, separatorSize, member, instance); break;
+                case RadioDefinitionAttribute radio: this.InsertCommand(tab.ny, tab.nx, radio, name, newLine, separatorSize, member, instance); break;
+                case SelectDefinitionAttribute select: this.InsertCommand(tab.ny, tab.nx, select, name, newLine, separatorSize, member, instance); break;
+                case StringDefinitionAttribute text: this.InsertCommand(tab.ny, tab.nx, text, name, newLine, separatorSize, member, instance); break;
+                case NumberDefinitionAttribute number: this.InsertCommand(tab.ny, tab.nx, number, name, newLine, separatorSize, member, instance); break;
+                case CustomControlDefinitionAttribute custom:
+                    custom.cc = custom.cc ?? AutoFieldsControl.gl.FirstOrDefault(control => control.typeName == ReflectUti.FieldType(member).FullName);
+                    if (custom.cc != null)
+                        this.InsertCommand(tab.ny, tab.nx, custom, name, newLine, separatorSize, member, instance);
+                    break;
+                case CaptionDefinitionAttribute caption: this.InsertCommand(tab.ny, tab.nx, caption, name, newLine, separatorSize, member, instance); break;
+                case LabelDefinitionAttribute label: this.InsertCommand(tab.ny, tab.nx, label, name, newLine, separatorSize, member, instance); break;
+                case DummyDefinitionAttribute dummy: this.InsertCommand(tab.ny, tab.nx, dummy, name, newLine, separatorSize, member, instance); break;
+                case SeparatorDefinitionAttribute separator: this.InsertCommand(tab.ny, tab.nx, separator, name, newLine, separatorSize, member, instance); break;
+            }
+            if (this.gn.Count == count)
+                return;
+            tab.nw.AddRange(this.gn.GetRange(count, this.gn.Count - count));
+            newLine = false;
+            separatorSize = 0;
+        }
+        /// <summary>
+        /// The tab a definition goes to: the one its tabName names, or with useAccordion the one
+        /// of its group (its own or its class's), made on first use with its tabLabel (else the
+        /// name) as caption and its tabIndex as order; without either, the current one.
+        /// </summary>
+        private ActivityProvider Tab(DataDefinitionAttribute definition, ActivityProvider current)
+        {
+            string name = definition.tabName;
+            if (string.IsNullOrEmpty(name) && this.useAccordion)
+                name = definition.groupLabel ?? DaltaraUti.PeekSecure(current.ny)?.groupLabel;
+            if (string.IsNullOrEmpty(name))
+                return current;
+            if (!this.gv.TryGetValue(name, out ActivityProvider tab))
+            {
+                tab = new ActivityProvider { categoryAvailable = definition.tabIndex, nv = name, childAddress = definition.tabLabel ?? name };
+                this.gv.Add(name, tab);
+            }
+            return tab;
+        }
+        /// <summary>
+        /// Lays the groups of a tab out into controls, in group order (the order they were made in
+        /// between equal ones), one below the other from top; returns the top below the last.
+        /// </summary>
+        private int LayoutGroups(Control.ControlCollection controls, ActivityProvider tab, int top)
+        {
+            foreach (WindowStack group in tab.nx.Values.OrderBy(group => group).ToList())
+            {
+                this.InsertCommand(controls, group, 0, top, out int height, tab.nz != null);
+                top += height;
+            }
+            return top;
         }
         /// <summary>
         /// Applies settings supplied directly by the caller, without raising OnInit or OnAfterInit.
