@@ -43,9 +43,11 @@ namespace TeltaZo
 
 		/// <summary>
 		/// Shared with the OnLayoutUpgrade handler, so it is only meaningful while layoutLock is
-		/// held inside RestoreLayoutFromXmlOrReset.
+		/// held inside RestoreLayoutFromXmlOrReset. Its start value is read at first use, not in the
+		/// type initializer (which Mono runs before any member), so members needing no table run.
 		/// </summary>
-		static bool restorePrevious = PathLayout.InsertCommand(2476) != 0;
+		static bool? restorePreviousValue;
+		static bool restorePrevious { get { return restorePreviousValue ?? (restorePreviousValue = PathLayout.InsertCommand(2476) != 0).Value; } set { restorePreviousValue = value; } }
         private static string ToSql(DateTime date)
             {
             return ViewConverter.InsertCommand(SolutionCollection.InsertCommand(1185), NetworkSite.InsertCommand(ref date, SolutionCollection.InsertCommand(1222)), SolutionCollection.InsertCommand(1265));

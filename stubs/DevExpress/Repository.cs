@@ -65,14 +65,14 @@ namespace DevExpress.XtraEditors.Repository
 
         private object Sender => (object)OwnerEdit ?? this;
 
-        public void RaiseEditValueChanging(ChangingEventArgs e) => EditValueChanging?.Invoke(Sender, e);
+        internal void RaiseEditValueChanging(ChangingEventArgs e) => EditValueChanging?.Invoke(Sender, e);
 
-        public void RaiseEditValueChanged(EventArgs e) => EditValueChanged?.Invoke(Sender, e);
+        internal void RaiseEditValueChanged(EventArgs e) => EditValueChanged?.Invoke(Sender, e);
 
-        public void RaiseModified(EventArgs e) => Modified?.Invoke(Sender, e);
+        internal void RaiseModified(EventArgs e) => Modified?.Invoke(Sender, e);
 
         /// <summary>The text an editor with these settings shows for a value.</summary>
-        public virtual string GetDisplayText(object editValue) => DisplayFormat.Format(editValue);
+        internal virtual string GetDisplayText(object editValue) => DisplayFormat.Format(editValue);
 
         public virtual void BeginInit() => initCount++;
 
@@ -97,7 +97,7 @@ namespace DevExpress.XtraEditors.Repository
         public DefaultBoolean AllowNullInput { get; set; } = DefaultBoolean.Default;
 
         /// <summary>With UseMaskAsDisplayFormat a formattable value is shown through the mask.</summary>
-        public override string GetDisplayText(object editValue)
+        internal override string GetDisplayText(object editValue)
         {
             if (Mask.UseMaskAsDisplayFormat && !string.IsNullOrEmpty(Mask.EditMask) && editValue is IFormattable f)
             {
@@ -153,7 +153,7 @@ namespace DevExpress.XtraEditors.Repository
             return value < minValue ? minValue : value > maxValue ? maxValue : value;
         }
 
-        public override string GetDisplayText(object editValue)
+        internal override string GetDisplayText(object editValue)
         {
             if (BaseEdit.IsNull(editValue)) return string.Empty;
             if (Mask.UseMaskAsDisplayFormat && !string.IsNullOrEmpty(Mask.EditMask) || DisplayFormat.FormatType != FormatType.None && !string.IsNullOrEmpty(DisplayFormat.FormatString))
@@ -165,7 +165,7 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemDateEdit : RepositoryItemButtonEdit
     {
-        public override string GetDisplayText(object editValue)
+        internal override string GetDisplayText(object editValue)
         {
             if (editValue is DateTime d && (DisplayFormat.FormatType == FormatType.None || string.IsNullOrEmpty(DisplayFormat.FormatString)))
                 return d.ToString("d", CultureInfo.CurrentCulture);
@@ -183,7 +183,7 @@ namespace DevExpress.XtraEditors.Repository
 
         public ShowDropDown ShowDropDown { get; set; }
 
-        public override string GetDisplayText(object editValue) =>
+        internal override string GetDisplayText(object editValue) =>
             BaseEdit.IsNull(editValue) ? string.Empty : Convert.ToString(editValue, CultureInfo.CurrentCulture);
     }
 
@@ -194,7 +194,7 @@ namespace DevExpress.XtraEditors.Repository
         public new ImageComboBoxItemCollection Items => (ImageComboBoxItemCollection)base.Items;
 
         /// <summary>The Description of the item whose Value is editValue.</summary>
-        public override string GetDisplayText(object editValue)
+        internal override string GetDisplayText(object editValue)
         {
             ImageComboBoxItem item = Items.GetItem(editValue);
             return item != null ? item.Description : base.GetDisplayText(editValue);
@@ -276,7 +276,7 @@ namespace DevExpress.XtraEditors.Repository
         internal string GetRowDisplay(object row) => Convert.ToString(Member(row, displayMember), CultureInfo.CurrentCulture);
 
         /// <summary>The DisplayMember of the row whose ValueMember is editValue.</summary>
-        public override string GetDisplayText(object editValue)
+        internal override string GetDisplayText(object editValue)
         {
             IList list = Rows;
             if (list != null)
@@ -331,6 +331,6 @@ namespace DevExpress.XtraEditors.Repository
             set { glyphAlignment = value; OnPropertiesChanged(); }
         }
 
-        public override string GetDisplayText(object editValue) => Caption;
+        internal override string GetDisplayText(object editValue) => Caption;
     }
 }

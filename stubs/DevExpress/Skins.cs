@@ -1,5 +1,5 @@
 // Stand-in for the DevExpress skins (DevExpress.Skins): there are no skin files here, so every
-// skin answers with system colours and blank elements (no image, empty properties).
+// skin answers with system colours and blank elements (no image).
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -19,26 +19,13 @@ namespace DevExpress.Skins
         public Image Image { get; set; }
     }
 
-    public class SkinProperties : Dictionary<string, object>
-    {
-        public int GetInteger(string name) => TryGetValue(name, out object v) ? Convert.ToInt32(v) : 0;
-        public bool GetBoolean(string name) => TryGetValue(name, out object v) && Convert.ToBoolean(v);
-        public Color GetColor(string name) => TryGetValue(name, out object v) && v is Color c ? c : Color.Empty;
-    }
-
     public class SkinElement
     {
-        internal SkinElement(Skin owner, string name)
-        {
-            Owner = owner;
-            ElementName = name;
-        }
+        internal SkinElement(Skin owner) { Owner = owner; }
 
-        public string ElementName { get; }
         public Skin Owner { get; }
         public SkinColor Color { get; } = new SkinColor();
         public SkinImage Image { get; set; }
-        public SkinProperties Properties { get; } = new SkinProperties();
     }
 
     /// <summary>Named system colours of a skin.</summary>
@@ -53,9 +40,6 @@ namespace DevExpress.Skins
     {
         private readonly Dictionary<string, SkinElement> elements = new Dictionary<string, SkinElement>();
 
-        internal Skin(string name) { Name = name; }
-
-        public string Name { get; }
         public SkinColors Colors { get; } = new SkinColors();
 
         public SkinElement this[string elementName]
@@ -63,7 +47,7 @@ namespace DevExpress.Skins
             get
             {
                 if (!elements.TryGetValue(elementName, out SkinElement element))
-                    elements[elementName] = element = new SkinElement(this, elementName);
+                    elements[elementName] = element = new SkinElement(this);
                 return element;
             }
         }
@@ -77,7 +61,7 @@ namespace DevExpress.Skins
         {
             lock (skins)
             {
-                if (!skins.TryGetValue(product, out Skin skin)) skins[product] = skin = new Skin(product);
+                if (!skins.TryGetValue(product, out Skin skin)) skins[product] = skin = new Skin();
                 return skin;
             }
         }

@@ -13,14 +13,9 @@ namespace DevExpress.XtraBars
 
     public class ItemClickEventArgs : EventArgs
     {
-        public ItemClickEventArgs(BarItem item, BarItemLink link)
-        {
-            Item = item;
-            Link = link;
-        }
+        public ItemClickEventArgs(BarItem item) { Item = item; }
 
         public BarItem Item { get; }
-        public BarItemLink Link { get; }
     }
 
     public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
@@ -28,10 +23,6 @@ namespace DevExpress.XtraBars
     /// <summary>Owns the bar items of a form.</summary>
     public class BarManager : Component
     {
-        public BarManager() { }
-
-        public BarManager(IContainer container) { container?.Add(this); }
-
         /// <summary>The form the menus belong to.</summary>
         public Control Form { get; set; }
     }
@@ -42,13 +33,9 @@ namespace DevExpress.XtraBars
 
         public object Tag { get; set; }
 
-        public bool Enabled { get; set; } = true;
-
-        public BarItemVisibility Visibility { get; set; } = BarItemVisibility.Always;
-
         public event ItemClickEventHandler ItemClick;
 
-        internal void PerformClick(BarItemLink link) => ItemClick?.Invoke(this, new ItemClickEventArgs(this, link));
+        internal void PerformClick() => ItemClick?.Invoke(this, new ItemClickEventArgs(this));
     }
 
     public class BarButtonItem : BarItem
@@ -75,18 +62,12 @@ namespace DevExpress.XtraBars
     {
         private readonly List<BarItemLink> links = new List<BarItemLink>();
 
-        public int Count => links.Count;
-
-        public BarItemLink this[int index] => links[index];
-
         public BarItemLink Add(BarItem item)
         {
             var link = new BarItemLink(item);
             links.Add(link);
             return link;
         }
-
-        public void Clear() => links.Clear();
 
         public IEnumerator<BarItemLink> GetEnumerator() => links.GetEnumerator();
 
@@ -98,27 +79,22 @@ namespace DevExpress.XtraBars
     {
         private ContextMenuStrip strip;
 
-        public PopupMenu() { }
-
-        public PopupMenu(BarManager manager) { Manager = manager; }
-
         public BarManager Manager { get; set; }
 
         public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
 
         public event EventHandler CloseUp;
 
-        /// <summary>Shows the visible links at a screen point.</summary>
+        /// <summary>Shows the links at a screen point.</summary>
         public void ShowPopup(Point point)
         {
             strip?.Dispose();
             strip = new ContextMenuStrip();
             foreach (BarItemLink link in ItemLinks)
             {
-                if (link.Item.Visibility == BarItemVisibility.Never || link.Item.Visibility == BarItemVisibility.OnlyInCustomizing) continue;
-                BarItemLink l = link;
-                var menuItem = new ToolStripMenuItem(l.Caption) { Enabled = l.Item.Enabled };
-                menuItem.Click += (s, e) => l.Item.PerformClick(l);
+                BarItem item = link.Item;
+                var menuItem = new ToolStripMenuItem(link.Caption);
+                menuItem.Click += (s, e) => item.PerformClick();
                 strip.Items.Add(menuItem);
             }
             strip.Closed += (s, e) => CloseUp?.Invoke(this, EventArgs.Empty);

@@ -287,15 +287,9 @@ namespace DevExpress.XtraEditors
 
     public class GroupCaptionCustomDrawEventArgs : EventArgs
     {
-        public GroupCaptionCustomDrawEventArgs(GraphicsCache cache, Rectangle captionBounds)
-        {
-            Cache = cache;
-            CaptionBounds = captionBounds;
-        }
+        public GroupCaptionCustomDrawEventArgs(GraphicsCache cache) { Cache = cache; }
 
         public GraphicsCache Cache { get; }
-        public Graphics Graphics => Cache.Graphics;
-        public Rectangle CaptionBounds { get; }
         public bool Handled { get; set; }
     }
 
@@ -339,7 +333,7 @@ namespace DevExpress.XtraEditors
         {
             using (var cache = new GraphicsCache(g))
             {
-                var args = new GroupCaptionCustomDrawEventArgs(cache, r);
+                var args = new GroupCaptionCustomDrawEventArgs(cache);
                 RaiseCustomDrawCaption(args);
                 if (args.Handled) return;
             }

@@ -74,71 +74,24 @@ namespace DevExpress.XtraEditors.Controls
     }
 
     /// <summary>Items of a combo editor; the editor's list follows every change.</summary>
-    public class ComboBoxItemCollection : IList
+    public class ComboBoxItemCollection : CollectionBase
     {
-        private readonly List<object> items = new List<object>();
-
         internal event EventHandler Changed;
 
         private void OnChanged() => Changed?.Invoke(this, EventArgs.Empty);
 
-        public int Count => items.Count;
+        public int Add(object item) => List.Add(item);
 
-        public object this[int index]
-        {
-            get => items[index];
-            set { items[index] = value; OnChanged(); }
-        }
+        public void Insert(int index, object item) => List.Insert(index, item);
 
-        public int Add(object item)
-        {
-            items.Add(item);
-            OnChanged();
-            return items.Count - 1;
-        }
-
-        public void Insert(int index, object item)
-        {
-            items.Insert(index, item);
-            OnChanged();
-        }
-
-        public void Remove(object item)
-        {
-            if (items.Remove(item)) OnChanged();
-        }
-
-        public void RemoveAt(int index)
-        {
-            items.RemoveAt(index);
-            OnChanged();
-        }
-
-        public void Clear()
-        {
-            items.Clear();
-            OnChanged();
-        }
-
-        public bool Contains(object item) => items.Contains(item);
-        public int IndexOf(object item) => items.IndexOf(item);
-        public IEnumerator GetEnumerator() => items.GetEnumerator();
-
-        bool IList.IsReadOnly => false;
-        bool IList.IsFixedSize => false;
-        object ICollection.SyncRoot => items;
-        bool ICollection.IsSynchronized => false;
-        void ICollection.CopyTo(Array array, int index) => ((ICollection)items).CopyTo(array, index);
+        protected override void OnInsertComplete(int index, object value) => OnChanged();
+        protected override void OnRemoveComplete(int index, object value) => OnChanged();
+        protected override void OnSetComplete(int index, object oldValue, object newValue) => OnChanged();
+        protected override void OnClearComplete() => OnChanged();
     }
 
     public class ImageComboBoxItemCollection : ComboBoxItemCollection
     {
-        public new ImageComboBoxItem this[int index]
-        {
-            get => (ImageComboBoxItem)base[index];
-            set => base[index] = value;
-        }
-
         public int Add(ImageComboBoxItem item) => base.Add(item);
 
         /// <summary>The first item whose Value equals value, or null.</summary>
@@ -153,8 +106,6 @@ namespace DevExpress.XtraEditors.Controls
     /// <summary>A column of a lookup editor's list: the data member it shows.</summary>
     public class LookUpColumnInfo
     {
-        public LookUpColumnInfo() { }
-
         public LookUpColumnInfo(string fieldName) { FieldName = fieldName; }
 
         public string FieldName { get; set; }
@@ -164,16 +115,11 @@ namespace DevExpress.XtraEditors.Controls
     {
         private readonly List<LookUpColumnInfo> columns = new List<LookUpColumnInfo>();
 
-        public int Count => columns.Count;
-        public LookUpColumnInfo this[int index] => columns[index];
-
         public int Add(LookUpColumnInfo column)
         {
             columns.Add(column);
             return columns.Count - 1;
         }
-
-        public void Clear() => columns.Clear();
 
         public IEnumerator<LookUpColumnInfo> GetEnumerator() => columns.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => columns.GetEnumerator();
@@ -205,8 +151,6 @@ namespace DevExpress.XtraEditors.ViewInfo
         public BaseStyleControl OwnerControl { get; }
 
         public AppearanceObject PaintAppearance { get; } = new AppearanceObject();
-
-        public Rectangle Bounds => OwnerControl.ClientRectangle;
 
         /// <summary>Copies the owner's appearance, falling back to its Font and colours.</summary>
         public virtual void UpdatePaintAppearance()

@@ -34,12 +34,6 @@ namespace DevExpress.XtraTab
 
         public void Add(XtraTabPage page) => pages.Add(page);
 
-        public void Remove(XtraTabPage page) => pages.Remove(page);
-
-        public void Clear() => pages.Clear();
-
-        public int IndexOf(XtraTabPage page) => pages.IndexOf(page);
-
         public IEnumerator<XtraTabPage> GetEnumerator()
         {
             foreach (TabPage page in pages) yield return (XtraTabPage)page;
@@ -58,12 +52,6 @@ namespace DevExpress.XtraTab
         {
             get => SelectedIndex;
             set => SelectedIndex = value;
-        }
-
-        public XtraTabPage SelectedTabPage
-        {
-            get => SelectedTab as XtraTabPage;
-            set => SelectedTab = value;
         }
 
         public BorderStyles BorderStyle { get; set; } = BorderStyles.Default;
