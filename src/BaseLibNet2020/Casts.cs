@@ -342,4 +342,12 @@ namespace BaseLibNet2020
   {
     internal static double InsertCommand(object categoryAvailable) => (double)categoryAvailable;
   }
+
+  /// <summary>
+  /// Cast to a nullable Color; anything that is not a boxed Color gives null.
+  /// </summary>
+  internal sealed class MenuSettings
+  {
+    internal static System.Drawing.Color? InsertCommand(object categoryAvailable) => categoryAvailable as System.Drawing.Color?;
+  }
 }
