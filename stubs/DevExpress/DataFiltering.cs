@@ -76,30 +76,6 @@ namespace DevExpress.Data.Filtering
         public CriteriaOperatorCollection Operands { get; }
     }
 
-    public class InOperator : CriteriaOperator
-    {
-        public InOperator(CriteriaOperator leftOperand, params CriteriaOperator[] operands)
-        {
-            LeftOperand = leftOperand;
-            Operands = new CriteriaOperatorCollection(operands);
-        }
-        public CriteriaOperator LeftOperand { get; set; }
-        public CriteriaOperatorCollection Operands { get; }
-    }
-
-    public class BetweenOperator : CriteriaOperator
-    {
-        public BetweenOperator(CriteriaOperator testExpression, CriteriaOperator beginExpression, CriteriaOperator endExpression)
-        {
-            TestExpression = testExpression;
-            BeginExpression = beginExpression;
-            EndExpression = endExpression;
-        }
-        public CriteriaOperator TestExpression { get; set; }
-        public CriteriaOperator BeginExpression { get; set; }
-        public CriteriaOperator EndExpression { get; set; }
-    }
-
     public class OperandValue : CriteriaOperator
     {
         public OperandValue(object value)
