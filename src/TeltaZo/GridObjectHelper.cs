@@ -56,6 +56,8 @@ namespace TeltaZo
 
 		private bool eventsAttached = false;
 
+		private bool viewEventsAttached = false;
+
 		private bool allowAdd;
 
 		private bool allowDelete;
@@ -174,8 +176,8 @@ namespace TeltaZo
 
 		/// <summary>
 		/// This sets up the navigator and the main view. Handlers are attached only on the first
-		/// call. Repeat calls rebuild the columns and renumber them in collection order, which
-		/// overrides the attribute indexes.
+		/// call. Each call rebuilds the columns and renumbers them in the order of their
+		/// attribute indexes.
 		/// </summary>
 		public void Init(GridControl grid)
 		{
@@ -198,9 +200,6 @@ namespace TeltaZo
 				grid.EmbeddedNavigator.Buttons.EndEdit.Visible = false;
 				grid.EmbeddedNavigator.Buttons.CancelEdit.Visible = false;
 			}
-			// This flag is shared with Init(GridView). Once it is set here, the overload skips its
-			// own block, so ShowingEditor and FocusedRowChanged stay unattached when setup goes
-			// through this method.
 			if (!eventsAttached)
 			{
 				eventsAttached = true;
@@ -223,7 +222,7 @@ namespace TeltaZo
 			}
 			Init(gridView);
 			int visibleIndex = 0;
-			foreach (GridColumn column in gridView.Columns)
+			foreach (GridColumn column in gridView.Columns.Cast<GridColumn>().OrderBy(c => c.VisibleIndex))
 			{
 				column.VisibleIndex = visibleIndex++;
 			}
@@ -255,9 +254,9 @@ namespace TeltaZo
 			view.OptionsMenu.EnableGroupPanelMenu = false;
 			view.OptionsMenu.ShowAddNewSummaryItem = DefaultBoolean.False;
 			view.OptionsView.ShowVerticalLines = DefaultBoolean.True;
-			if (!eventsAttached)
+			if (!viewEventsAttached)
 			{
-				eventsAttached = true;
+				viewEventsAttached = true;
 				view.RowCellStyle += OnRowNumberCellStyle;
 				view.ShowingEditor += OnShowingEditor;
 				view.FocusedRowChanged += (sender, e) =>
@@ -452,12 +451,16 @@ namespace TeltaZo
 							gca.FieldName = name;
 							gca.ToolTip = DaltaraUti.Translate(sa.tooltip, false, false, null);
 							RepositoryItem repo = null;
-							// Editors kept from the previous build are looked up by field name. A
-							// reused editor keeps its own settings except the ones overwritten
-							// here.
+							// Editors kept from the previous build are looked up first by field
+							// name, then by label. A reused editor keeps its own settings except
+							// the ones overwritten here.
 							if (repositoryCache.ContainsKey(gca.FieldName))
 							{
 								repo = repositoryCache[gca.FieldName];
+							}
+							else if (repositoryCache.ContainsKey(label6))
+							{
+								repo = repositoryCache[label6];
 							}
 							RepositoryItem textRepo = repo ?? new RepositoryItemTextEdit();
 							if (sa.maxLength > 0)
@@ -511,6 +514,10 @@ namespace TeltaZo
 								if (repositoryCache.ContainsKey(gca.FieldName))
 								{
 									fieldRepo = repositoryCache[gca.FieldName];
+								}
+								else if (repositoryCache.ContainsKey(label5))
+								{
+									fieldRepo = repositoryCache[label5];
 								}
 								RepositoryItem numberRepo = fieldRepo ?? new RepositoryItemSpinEdit();
 								RepositoryItemSpinEdit nedEditor = numberRepo as RepositoryItemSpinEdit;
@@ -585,6 +592,10 @@ namespace TeltaZo
 							{
 								fieldRepo = repositoryCache[cola.FieldName];
 							}
+							else if (repositoryCache.ContainsKey(label3))
+							{
+								fieldRepo = repositoryCache[label3];
+							}
 							RepositoryItem imageEdit = fieldRepo ?? new RepositoryItemImageComboBox();
 							imageEdit.EditValueChangedFiringMode = EditValueChangedFiringMode.Default;
 							RepositoryItemImageComboBox select = imageEdit as RepositoryItemImageComboBox;
@@ -634,6 +645,10 @@ namespace TeltaZo
 							if (repositoryCache.ContainsKey(cola.FieldName))
 							{
 								fieldRepo = repositoryCache[cola.FieldName];
+							}
+							else if (repositoryCache.ContainsKey(label2))
+							{
+								fieldRepo = repositoryCache[label2];
 							}
 							RepositoryItem repoItemCheckEdit = fieldRepo ?? new RepositoryItemCheckEdit();
 							repoItemCheckEdit.Enabled = da.enabled;

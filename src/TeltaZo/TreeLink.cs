@@ -441,7 +441,7 @@ namespace TeltaZo
 				{
 					// The static flag marks a cascade in progress. Setting children here re-enters
 					// this method, and those nested calls see wasChanging as true, so only the
-					// node the user changed recomputes its parent.
+					// node the user changed recomputes its ancestors, nearest first.
 					bool wasChanging = CheckStateChange;
 					CheckStateChange = true;
 
@@ -452,28 +452,30 @@ namespace TeltaZo
 							n.Checked = node.Checked;
 
 						// aggiorna il padre in base ai fratelli
-						if (!wasChanging && node.ParentNode != null)
+						for (TreeListNode parent = wasChanging ? null : node.ParentNode; parent != null; parent = parent.ParentNode)
 						{
 							bool anyChecked = false;
 							bool anyUnchecked = false;
 
-							foreach (TreeListNode n in node.ParentNode.Nodes)
+							foreach (TreeListNode n in parent.Nodes)
 							{
-								if (n.Checked)
+								if (n.CheckState == CheckState.Indeterminate)
+									anyChecked = anyUnchecked = true;
+								else if (n.Checked)
 									anyChecked = true;
 								else
 									anyUnchecked = true;
 							}
 
-							// Mixed children make the parent indeterminate. A parent with no
-							// children is never reached here, because the loop always sees at
-							// least the changed node.
+							// Mixed children, or an indeterminate one, make the parent
+							// indeterminate. A parent with no children is never reached here,
+							// because the loop always sees at least the changed node.
 							if (anyChecked & anyUnchecked)
-								node.ParentNode.CheckState = CheckState.Indeterminate;
+								parent.CheckState = CheckState.Indeterminate;
 							else if (anyChecked)
-								node.ParentNode.CheckState = CheckState.Checked;
+								parent.CheckState = CheckState.Checked;
 							else if (anyUnchecked)
-								node.ParentNode.CheckState = CheckState.Unchecked;
+								parent.CheckState = CheckState.Unchecked;
 						}
 					}
 					finally

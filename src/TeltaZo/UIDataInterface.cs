@@ -159,11 +159,11 @@ namespace TeltaZo
 			}
 			foreach (UIDataInterface.UnitSpinEdit current2 in unitSpinEdits)
 			{
-				if (!string.IsNullOrEmpty(current2.control.Text))
+				if (!string.IsNullOrEmpty(current2.control.unit))
 				{
-					// The spin edit's own text is the key into unitScales for its precision,
+					// The spin edit's unit is the key into unitScales for its precision,
 					// increment and bounds.
-					int num = ViewData.GetDecimalPlaces(current2.control, current2.control.Text, UIDataInterface.unitScales, false);
+					int num = ViewData.GetDecimalPlaces(current2.control, current2.control.unit, UIDataInterface.unitScales, false);
 					if (!ViewData.IsCountFormat(num))
 					{
 						current2.control.Properties.DisplayFormat.FormatType = FormatType.Numeric;
@@ -171,7 +171,7 @@ namespace TeltaZo
 						current2.control.Properties.Mask.UseMaskAsDisplayFormat = true;
 						// One base unit expressed in display units. With a scale of 1000, each
 						// spin step is 1000.
-						current2.control.Properties.Increment = (decimal)(1.0 * UIDataInterface.unitScales[current2.control.Text]);
+						current2.control.Properties.Increment = (decimal)(1.0 * UIDataInterface.unitScales[current2.control.unit]);
 						if (current2.HasRange)
 						{
 							if (busy)
@@ -182,8 +182,8 @@ namespace TeltaZo
 							{
 								// Bounds are scaled from the values captured at bind time, so
 								// repeated ShowUnits calls do not compound the scale.
-								current2.control.Properties.MinValue = (decimal)(current2.minValue * UIDataInterface.unitScales[current2.control.Text]);
-								current2.control.Properties.MaxValue = (decimal)(current2.maxValue * UIDataInterface.unitScales[current2.control.Text]);
+								current2.control.Properties.MinValue = (decimal)(current2.minValue * UIDataInterface.unitScales[current2.control.unit]);
+								current2.control.Properties.MaxValue = (decimal)(current2.maxValue * UIDataInterface.unitScales[current2.control.unit]);
 							}
 							finally
 							{

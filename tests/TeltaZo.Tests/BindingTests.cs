@@ -97,6 +97,54 @@ namespace TeltaZo.Tests
             Assert.False(cells.BeginEdit(false));
         }
 
+        public class Entry
+        {
+            [AutoFieldsControl.StringDefinition(label: "Code", index: 2)] public string code { get; set; }
+            [Visible("Remark"), AutoFieldsControl.StringDefinition(label: "Note", index: 1)] public string note { get; set; }
+            [AutoFieldsControl.CheckDefinition(label: "On", index: 0)] public bool on { get; set; }
+        }
+
+        GridObjectHelper EntryHelper(GridControl grid)
+        {
+            Show(grid);
+            GridObjectHelper helper = new GridObjectHelper(typeof(Entry)) { prefix = "e" };
+            helper.vFieldsAttributes = typeof(Entry).GetProperties().ToDictionary(p => "e." + p.Name, p => ReflectUti.Attribute<AutoFieldsControl.DataDefinitionAttribute>(p));
+            return helper;
+        }
+
+        [Fact]
+        public void GridObjectHelperSetUpOnTheGridRaisesFocusedRowChanged()
+        {
+            GridControl grid = new GridControl { Dock = DockStyle.Fill };
+            GridObjectHelper helper = EntryHelper(grid);
+            List<object> focused = new List<object>();
+            helper.OnFocusedRowChangedHandler += (s, e) => focused.Add(e.row);
+            helper.Init(grid);
+            Entry second = new Entry();
+            grid.DataSource = new List<Entry> { new Entry(), second };
+            ((GridView)grid.MainView).FocusedRowHandle = 1;
+            Assert.Same(second, focused.LastOrDefault());
+        }
+
+        [Fact]
+        public void GridObjectHelperOrdersColumnsByTheirDefinitionIndexes()
+        {
+            GridControl grid = new GridControl { Dock = DockStyle.Fill };
+            EntryHelper(grid).Init(grid);
+            Assert.Equal(new[] { "on", "note", "code" }, ((GridView)grid.MainView).Columns.OrderBy(c => c.VisibleIndex).Select(c => c.FieldName));
+        }
+
+        [Fact]
+        public void GridObjectHelperReusesAnEditorKeptUnderTheColumnsLabel()
+        {
+            GridControl grid = new GridControl { Dock = DockStyle.Fill };
+            GridView view = (GridView)grid.MainView;
+            RepositoryItemTextEdit kept = new RepositoryItemTextEdit();
+            view.Columns.Add(new GridColumn { FieldName = "Remark", ColumnEdit = kept });
+            EntryHelper(grid).Init(grid);
+            Assert.Same(kept, view.Columns.Single(c => c.FieldName == "note").ColumnEdit);
+        }
+
         [Fact]
         public void GridConfigRoundTripsColumnOrderAndWidth()
         {
@@ -135,6 +183,42 @@ namespace TeltaZo.Tests
             Assert.Equal(CheckState.Indeterminate, parent.CheckState);
             parent.Checked = false;
             Assert.False(a.Checked || b.Checked);
+        }
+
+        [Fact]
+        public void TreeLinkRecomputesEveryAncestorFromItsChildren()
+        {
+            TreeLink tree = new TreeLink { Dock = DockStyle.Fill };
+            tree.OptionsView.ShowCheckBoxes = true;
+            Show(tree);
+            TreeListNode timber = tree.AddNode("Timber");
+            tree.Push(timber);
+            TreeListNode c24 = tree.AddNode("C24"), glulam = tree.AddNode("Glulam");
+            tree.Push(glulam);
+            TreeListNode gl24h = tree.AddNode("GL24h"), gl28h = tree.AddNode("GL28h");
+            tree.Pop();
+            tree.Pop();
+            gl24h.Checked = true;
+            Assert.Equal(new[] { CheckState.Indeterminate, CheckState.Indeterminate }, new[] { glulam.CheckState, timber.CheckState });
+            gl28h.Checked = true;
+            Assert.Equal(new[] { CheckState.Checked, CheckState.Indeterminate }, new[] { glulam.CheckState, timber.CheckState });
+            c24.Checked = true;
+            Assert.Equal(CheckState.Checked, timber.CheckState);
+        }
+
+        [Fact]
+        public void UIDataInterfaceShowUnitsScalesAUnitSpinEditByItsUnit()
+        {
+            SpinEdit spin = new SpinEdit { Unit = "len" };
+            spin.Properties.MinValue = 0.5m;
+            spin.Properties.MaxValue = 10m;
+            UIDataInterface panel = new UIDataInterface { Dock = DockStyle.Fill };
+            panel.Controls.Add(spin);
+            Show(panel);
+            UIDataInterface.ResetUnits(new Dictionary<string, string> { { "len", "mm" } }, new Dictionary<object, double> { { "len", 1000.0 } });
+            panel.Bind();
+            panel.ShowUnits();
+            Assert.Equal(new[] { 1000m, 500m, 10000m }, new[] { spin.Properties.Increment, spin.Properties.MinValue, spin.Properties.MaxValue });
         }
 
         [Fact]
