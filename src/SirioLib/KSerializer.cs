@@ -1,4 +1,5 @@
 using System.Xml;
+using TeltaZo;
 
 namespace SirioLib
 {
@@ -20,12 +21,12 @@ namespace SirioLib
                 var members = SerializeMembers.Of(obj.GetType());
                 foreach (var m in members)
                 {
-                    string text = SerializeMembers.ToText(SerializeMembers.Get(m.Key, obj));
+                    string text = SerializeMembers.ToText(m.Key.Value(obj));
                     if (text != null && m.Value.IsAttribute) writer.WriteAttributeString(SerializeMembers.NameOf(m), text);
                 }
                 foreach (var m in members)
                 {
-                    string text = SerializeMembers.ToText(SerializeMembers.Get(m.Key, obj));
+                    string text = SerializeMembers.ToText(m.Key.Value(obj));
                     if (text != null && !m.Value.IsAttribute) writer.WriteElementString(SerializeMembers.NameOf(m), text);
                 }
                 writer.WriteEndElement();

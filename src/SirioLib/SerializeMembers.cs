@@ -28,22 +28,6 @@ namespace SirioLib
             return string.IsNullOrEmpty(m.Value.Name) ? m.Key.Name : m.Value.Name;
         }
 
-        internal static Type TypeOf(MemberInfo member)
-        {
-            return member is FieldInfo f ? f.FieldType : ((PropertyInfo)member).PropertyType;
-        }
-
-        internal static object Get(MemberInfo member, object obj)
-        {
-            return member is FieldInfo f ? f.GetValue(obj) : ((PropertyInfo)member).GetValue(obj);
-        }
-
-        internal static void Set(MemberInfo member, object obj, object value)
-        {
-            if (member is FieldInfo f) f.SetValue(obj, value);
-            else ((PropertyInfo)member).SetValue(obj, value);
-        }
-
         /// <summary>Invariant text of a value (enums by name).</summary>
         internal static string ToText(object value)
         {

@@ -52,7 +52,7 @@ namespace TeltaZo
         static Thread T;
 
         /// <summary>
-        /// Body of T: shows the application's wait indication for as long as the thread runs.
+        /// Body of T: takes the application's wait indication and ends it at once.
         /// </summary>
         static void WaitInfo()
         {

@@ -51,7 +51,7 @@ namespace TeltaZo
         }
 
         /// <summary>
-        /// Ищет в контейнере Parent (рекурсивно, в том числе в нем самом) элемент управления, реализующии интерфейс IRWDataField и имеющий Field.FieldName==fieldName.
+        /// Ищет в контейнере Parent (рекурсивно, в том числе в нем самом) элемент управления, реализующии интерфейс IRWDataField и имеющий FieldName==fieldName.
         /// </summary>
         /// <param name="parent">Выполняет поиск в этом контейнере</param>
         /// <param name="fieldName">FieldName</param>
@@ -59,14 +59,14 @@ namespace TeltaZo
         {
             foreach (IRWDataField rwd in parent.EnumControls<IRWDataField>(true))
             {   string fn = rwd.FieldName.Trim();
-                // Field.FieldName is trimmed before comparing, so a control whose name differs
+                // FieldName is trimmed before comparing, so a control whose name differs
                 // only by surrounding spaces still matches; an empty name never matches.
                 if (Defs.NullOrEmpty(fn) || fn != fieldName) continue;
                 yield return rwd;
             }
         }
         /// <summary>
-        /// Ищет в контейнере Parent (рекурсивно, в том числе в нем самом) элемент управления, реализующии интерфейс IRWDataField и имеющий Field.FieldName из списка.
+        /// Ищет в контейнере Parent (рекурсивно, в том числе в нем самом) элемент управления, реализующии интерфейс IRWDataField и имеющий FieldName из списка.
         /// </summary>
         /// <param name="parent">Выполняет поиск в этом контейнере</param>
         /// <param name="fields">Список FieldName</param>
@@ -87,11 +87,7 @@ namespace TeltaZo
         /// children following it when recursive is set.
         /// </summary>
         public static IEnumerable<T> EnumControls<T>(this Control parent, bool recursive)
-        {   if (parent is T p) yield return p;
-            foreach (Control ctr in parent.Controls)
-                if (recursive) foreach (T c in ctr.EnumControls<T>(true)) yield return c;
-                else if (ctr is T t) yield return t;
-        }
+        {   return (recursive ? parent.GetControls(null) : parent.Controls.Cast<Control>().Prepend(parent)).OfType<T>();   }
         /// <summary>Возвращает первый управляемый элемент, которые подходит под заданный класс (рекурсивно)
         /// Значение свойства Visible элементов игнорируется.
         /// </summary>

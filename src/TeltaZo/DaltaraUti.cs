@@ -30,12 +30,11 @@ namespace TeltaZo
 
         /// <summary>
         /// True when the field definition (one of AutoFieldsControl's definition attributes) has
-        /// a tooltip text. Its tooltip field is read late-bound, so this file builds without
-        /// AutoFieldsControl.
+        /// a tooltip text.
         /// </summary>
-        public static bool HasTooltip(dynamic definition)
+        public static bool HasTooltip(AutoFieldsControl.DataDefinitionAttribute definition)
         {
-            return !string.IsNullOrEmpty((string)definition.tooltip);
+            return !string.IsNullOrEmpty(definition.tooltip);
         }
 
         public static Type GetMemberType(MemberInfo member)

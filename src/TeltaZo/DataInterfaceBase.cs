@@ -271,16 +271,8 @@ namespace TeltaZo
         /// </summary>
         protected IEnumerable<TControl> GetChildControls(Control container, Control except, bool recursive)
         {
-            foreach (Control c in container.Controls)
-            {
-                if (c == except)
-                    continue;
-                if (c is TControl t)
-                    yield return t;
-                if (recursive)
-                    foreach (TControl d in GetChildControls(c, except, true))
-                        yield return d;
-            }
+            IEnumerable<Control> controls = recursive ? ControlUti.GetControls(container.Controls, except) : container.Controls.Cast<Control>().Where(c => c != except);
+            return controls.OfType<TControl>();
         }
 
         /// <summary>

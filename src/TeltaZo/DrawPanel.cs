@@ -342,8 +342,8 @@ namespace TeltaZo
             // get one back, and the rest are removed afterwards. A paint from the cached bitmap
             // draws no shape, so it clears none.
             if (useSolid || fbmp == null)
-            foreach (ShapeInfo info in _tag.Values)
-                info.shape = null;
+                foreach (ShapeInfo info in _tag.Values)
+                    info.shape = null;
             DrawToBitmap(e.Graphics, drawShapes);
             foreach (KeyValuePair<string, ShapeInfo> kv in ReflectUti.Secure(_tag.Where(x => x.Value.shape == null)))
                 _tag.Remove(kv.Key);
@@ -448,7 +448,7 @@ namespace TeltaZo
                     // Rotation starts only if something has already been drawn. The pivot is
                     // measured again from the current drawing, and the current angles are saved as
                     // the base for the drag.
-                    if (canRotate && Draw != null && !ReferenceEquals(boundsMin, null) && !ReferenceEquals(boundsMax, null))
+                    if (canRotate && !ReferenceEquals(boundsMin, null) && !ReferenceEquals(boundsMax, null))
                     {
                         mouseDownPoint = e.Location;
                         this.panelControl1.Capture = true;

@@ -6,20 +6,16 @@ namespace TeltaZo
     /// <summary>
     /// Pen-and-cursor drawing on a Graphics surface of the given size (screen coordinates, Y
     /// down): Pen sets the colour, MoveTo places the cursor, LineTo draws from it and moves it.
-    /// Drawing is clipped to that size; Dispose releases the pen and restores the clip, and the
-    /// Graphics stays with its owner.
+    /// Dispose releases the pen; the Graphics stays with its owner.
     /// </summary>
     public class PlotGraphics : IDisposable
     {
         private readonly Graphics graphics;
-        private readonly System.Drawing.Drawing2D.GraphicsState state;
         private Point cursor;
 
         public PlotGraphics(Graphics graphics, int width, int height)
         {
             this.graphics = graphics;
-            this.state = graphics.Save();
-            this.graphics.IntersectClip(new Rectangle(0, 0, width, height));
             this.Pen = new Pen(Color.Black);
         }
 
@@ -53,7 +49,6 @@ namespace TeltaZo
 
         public void Dispose()
         {
-            this.graphics.Restore(this.state);
             this.Pen.Dispose();
         }
     }

@@ -14,14 +14,12 @@ namespace DevExpress.Utils
     /// <summary>Raised before a layout is loaded; clearing Allow keeps the current layout.</summary>
     public class LayoutAllowEventArgs : EventArgs
     {
-        public LayoutAllowEventArgs(string previousVersion, string newVersion)
+        public LayoutAllowEventArgs(string previousVersion)
         {
             PreviousVersion = previousVersion;
-            NewVersion = newVersion;
         }
 
         public string PreviousVersion { get; }
-        public string NewVersion { get; }
         public bool Allow { get; set; } = true;
     }
 
@@ -30,14 +28,12 @@ namespace DevExpress.Utils
     /// <summary>Raised after loading a layout saved under another LayoutVersion.</summary>
     public class LayoutUpgradeEventArgs : EventArgs
     {
-        public LayoutUpgradeEventArgs(string previousVersion, string newVersion)
+        public LayoutUpgradeEventArgs(string previousVersion)
         {
             PreviousVersion = previousVersion;
-            NewVersion = newVersion;
         }
 
         public string PreviousVersion { get; }
-        public string NewVersion { get; }
     }
 
     public delegate void LayoutUpgradeEventHandler(object sender, LayoutUpgradeEventArgs e);
@@ -75,13 +71,13 @@ namespace DevExpress.Utils
             var doc = new XmlDocument();
             doc.Load(stream);
             string saved = doc.DocumentElement.GetAttribute("Version");
-            var allow = new LayoutAllowEventArgs(saved, version ?? string.Empty);
+            var allow = new LayoutAllowEventArgs(saved);
             beforeLoad?.Invoke(sender, allow);
             if (!allow.Allow) return;
             foreach (XmlElement item in doc.DocumentElement.SelectNodes("Item"))
                 apply(item.GetAttribute("Name"), item);
             if (saved != (version ?? string.Empty))
-                upgrade?.Invoke(sender, new LayoutUpgradeEventArgs(saved, version ?? string.Empty));
+                upgrade?.Invoke(sender, new LayoutUpgradeEventArgs(saved));
         }
     }
 }

@@ -31,11 +31,9 @@ namespace DevExpress.XtraEditors.Controls
     {
         public ChangingEventArgs(object oldValue, object newValue)
         {
-            OldValue = oldValue;
             NewValue = newValue;
         }
 
-        public object OldValue { get; }
         public object NewValue { get; set; }
     }
 

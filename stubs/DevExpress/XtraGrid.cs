@@ -326,14 +326,6 @@ namespace DevExpress.XtraGrid.Views.Base
 {
     public class FocusedRowChangedEventArgs : EventArgs
     {
-        public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle)
-        {
-            PrevFocusedRowHandle = prevFocusedRowHandle;
-            FocusedRowHandle = focusedRowHandle;
-        }
-
-        public int PrevFocusedRowHandle { get; }
-        public int FocusedRowHandle { get; }
     }
 
     public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
@@ -461,17 +453,13 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class RowCellStyleEventArgs : EventArgs
     {
-        public RowCellStyleEventArgs(int rowHandle, GridColumn column, object cellValue, AppearanceObject appearance)
+        public RowCellStyleEventArgs(GridColumn column, AppearanceObject appearance)
         {
-            RowHandle = rowHandle;
             Column = column;
-            CellValue = cellValue;
             Appearance = appearance;
         }
 
-        public int RowHandle { get; }
         public GridColumn Column { get; }
-        public object CellValue { get; }
         public AppearanceObject Appearance { get; }
     }
 
@@ -784,7 +772,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (e.RowIndex < 0 || RowCellStyle == null) return;
             var appearance = new AppearanceObject();
-            RowCellStyle(this, new RowCellStyleEventArgs(e.RowIndex, (GridColumn)Grid.Columns[e.ColumnIndex].Tag, e.Value, appearance));
+            RowCellStyle(this, new RowCellStyleEventArgs((GridColumn)Grid.Columns[e.ColumnIndex].Tag, appearance));
             if (appearance.Options.UseBackColor) e.CellStyle.BackColor = appearance.BackColor;
             if (appearance.Options.UseForeColor) e.CellStyle.ForeColor = appearance.ForeColor;
             if (appearance.Options.UseFont) e.CellStyle.Font = appearance.Font;
@@ -817,9 +805,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         private void SetFocusedRow(int rowHandle)
         {
             if (rowHandle == focusedRowHandle) return;
-            int previous = focusedRowHandle;
             focusedRowHandle = rowHandle;
-            FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(previous, rowHandle));
+            FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs());
         }
 
         /// <summary>A change in a cell editor raises its column's EditValueChanged; a check box is written to the row at once.</summary>

@@ -499,28 +499,11 @@ namespace DevExpress.XtraTreeList.Nodes
             }
         }
 
-        /// <summary>The value for a column given as a TreeListColumn, its index or its field name.</summary>
-        public object GetValue(object column)
+        /// <summary>The value for a column.</summary>
+        public object GetValue(TreeListColumn column)
         {
-            int index = IndexOf(column);
+            int index = column.AbsoluteIndex;
             return index >= 0 && index < data.Length ? data[index] : null;
-        }
-
-        public void SetValue(object column, object value)
-        {
-            int index = IndexOf(column);
-            if (index < 0 || index >= data.Length) throw new ArgumentException("No such column", nameof(column));
-            data[index] = value;
-            TreeList?.InvalidateNode(this);
-        }
-
-        private int IndexOf(object column)
-        {
-            if (column is TreeListColumn c) return c.AbsoluteIndex;
-            if (column is int i) return i;
-            if (column is string name && TreeList != null)
-                return TreeList.Columns.FirstOrDefault(x => x.FieldName == name)?.AbsoluteIndex ?? -1;
-            return -1;
         }
     }
 }

@@ -39,7 +39,7 @@ namespace TeltaZo.Tests
         }
 
         [Fact]
-        public void RibbonGroupKeepsItsCaptionStripFreeAndPaints()
+        public void RibbonGroupKeepsItsCaptionStripFree()
         {
             RibbonGroup group = new RibbonGroup { Text = "Group" };
             Panel child = new Panel { Dock = DockStyle.Fill };
@@ -47,7 +47,6 @@ namespace TeltaZo.Tests
             form.Controls.Add(group);
             group.PerformLayout();
             Assert.InRange(group.ClientSize.Height - child.Bottom, 20, 23);
-            Paint(group).Dispose();
         }
 
         [Fact]

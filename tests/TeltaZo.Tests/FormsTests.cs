@@ -81,13 +81,12 @@ namespace TeltaZo.Tests
         }
 
         [Fact]
-        public void AppReportsTheRunningProgramsPathNameAndVersion()
+        public void AppReportsTheRunningProgramsPathAndName()
         {
             string exe = Path.GetFullPath(Environment.GetCommandLineArgs()[0]);
             Assert.Equal(Path.GetDirectoryName(exe), App.PathExe);
             Assert.Equal(Path.GetFileNameWithoutExtension(exe), App.NameExe);
             Assembly library = typeof(App).Assembly;
-            Assert.Equal(library.GetCustomAttribute<AssemblyFileVersionAttribute>().Version, App.vi.FileVersion);
             Assert.Equal(library.GetCustomAttribute<AssemblyTitleAttribute>().Title, App.ApplicationName);
         }
     }

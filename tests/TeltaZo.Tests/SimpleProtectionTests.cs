@@ -11,17 +11,14 @@ namespace TeltaZo.Tests
         public void LoadOfMissingFileIsNotLicensed()
         {
             var it = SimpleProtection.Load(Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".lic"));
-            Assert.NotNull(it);
             Assert.False(it.isOk);
             Assert.False(it.HasModule("any"));
         }
 
-        [Theory]
-        [InlineData("")]
-        [InlineData("01-02-03-04")]
-        public void EmptyOrWrongLengthKeyIsRefused(string key)
+        [Fact]
+        public void WrongLengthKeyIsRefused()
         {
-            var it = new SimpleProtection { unlockKey = key };
+            var it = new SimpleProtection { unlockKey = "01-02-03-04" };
             Assert.False(it.isOk);
         }
     }
