@@ -248,9 +248,7 @@ namespace TeltaZo
 			control.oi = attribute;
 
 			// The factor the scale map holds for the unit type overrides the attribute's scale.
-			double scale = attribute.scale;
-			if (attribute.unitType != null && this.gp != null && this.gp.TryGetValue(attribute.unitType, out double factor))
-				scale = factor;
+			double scale = attribute.TryFactor(this.gp, out double factor) ? factor : attribute.scale;
 			// Undefined decimals count as 0 before scaling.
 			int decimals = DaltaraUti.ScaledDecimals(Defs.IsNull(attribute.decimals) ? 0 : attribute.decimals, scale, true);
 

@@ -98,14 +98,23 @@ namespace TeltaZo
         }
 
         /// <summary>
+        /// The factor vScale holds for the attribute's unitType; false for a missing attribute,
+        /// unit type, map or factor.
+        /// </summary>
+        public static bool TryFactor(this IScaleAttribute scale, Dictionary<object, double> vScale, out double factor)
+        {
+            factor = 0;
+            return scale != null && scale.unitType != null && vScale != null && vScale.TryGetValue(scale.unitType, out factor);
+        }
+
+        /// <summary>
         /// A numeric value multiplied by the factor vScale holds for the attribute's unitType, or
         /// with back divided by it (to store a shown value), kept in the value's own type. Any
         /// other value, a missing attribute, map or factor gives the value unchanged.
         /// </summary>
         public static object Duplicates(this object value, IScaleAttribute scale, Dictionary<object, double> vScale, bool back = false)
         {
-            if (value == null || scale == null || scale.unitType == null || vScale == null) return value;
-            if (!vScale.TryGetValue(scale.unitType, out double factor)) return value;
+            if (value == null || !scale.TryFactor(vScale, out double factor)) return value;
             switch (Type.GetTypeCode(value.GetType()))
             {
                 case TypeCode.Byte: case TypeCode.SByte: case TypeCode.Int16: case TypeCode.UInt16:

@@ -525,7 +525,7 @@ namespace TeltaZo
 								{
 									// The factor vScale holds for the unit type takes precedence
 									// over the fixed scale; vScale may still be null.
-									double factor = (na.unitType != null && vScale != null && vScale.TryGetValue(na.unitType, out double unitFactor)) ? unitFactor : na.scale;
+									double factor = na.TryFactor(vScale, out double unitFactor) ? unitFactor : na.scale;
 									// When decimals are unset they default to 2, then are adjusted
 									// for the scale factor.
 									int dec = DaltaraUti.ScaledDecimals(Defs.IsNull(na.decimals) ? 2 : na.decimals, factor, false);
