@@ -313,7 +313,7 @@ namespace TeltaZo
     	{
     		get
     		{
-    			return (double) Value / (double) Maximum;
+    			return (double) (Value - Minimum) / (double) (Maximum - Minimum);
     		}
     		set 
     		{

@@ -274,12 +274,10 @@ namespace TeltaZo
                     plot.font = this.Font;
                     plot.foreColor = this.ForeColor;
                     plot.lighting = true;
-                    // When rotating, the transform is built inside PlotGLCollector.transf from
-                    // rotateTransf, and the fit is prepended below; otherwise the view point
-                    // projection and pan are composed here.
-                    plot.transf = canRotate ? Transform3d.NewTransform3d() : Transform3d.ByViewPoint(viewPoint) * new Transform3d(transf_) * plot.transf * new Transform3d(Transform2d.ByTranslation(
-                        fastMove ? 0 : mouseLastSourcePoint.X,
-                        fastMove ? 0 : -mouseLastSourcePoint.Y));
+                    // PlotGLCollector.transf adds rotateTransf, zoom, pan and the right-drag offset;
+                    // when rotating, the fit is prepended below; otherwise only the view point
+                    // projection is given here.
+                    plot.transf = canRotate ? Transform3d.NewTransform3d() : Transform3d.ByViewPoint(viewPoint);
                     DrawArgs args = new DrawArgs { panel = this };
                     args.width = this.panelControl1.Width;
                     args.height = this.panelControl1.Height;

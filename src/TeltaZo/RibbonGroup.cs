@@ -57,7 +57,7 @@ namespace TeltaZo {
         /// </summary>
         public new Padding Padding {
             get => this._padding;
-            set => this._padding = value;
+            set { this._padding = value; this.UpdatePadding(); }
         }
 
         private void UpdatePadding() {

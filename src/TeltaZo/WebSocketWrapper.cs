@@ -235,6 +235,7 @@ namespace TeltaZo
                 while (this.ws != null && this.ws.State == WebSocketState.Open && !closeRequested)
                 {
                     StringBuilder received = new StringBuilder();  // Initializes message.
+                    Decoder decoder = Encoding.UTF8.GetDecoder();  // One decoder per message keeps characters split between chunks whole.
                     WebSocketReceiveResult result;
                     do
                     {
@@ -257,8 +258,8 @@ namespace TeltaZo
                         }
                         else
                         {
-                            string receivedText = Encoding.UTF8.GetString(buffer, 0, result.Count);  // Converts bytes to encoding.
-                            received.Append(receivedText);  // Append chunk of text to builder.
+                            char[] chars = new char[Encoding.UTF8.GetMaxCharCount(result.Count)];
+                            received.Append(chars, 0, decoder.GetChars(buffer, 0, result.Count, chars, 0, result.EndOfMessage));  // Append chunk of text to builder.
                         }
                     }
                     while (!result.EndOfMessage);  // Check if last chunk.

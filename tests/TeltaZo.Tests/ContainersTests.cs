@@ -51,6 +51,18 @@ namespace TeltaZo.Tests
         }
 
         [Fact]
+        public void RibbonGroupPaddingMovesItsChildren()
+        {
+            RibbonGroup group = new RibbonGroup { Padding = new Padding(6) };
+            Panel child = new Panel { Dock = DockStyle.Fill };
+            group.Controls.Add(child);
+            form.Controls.Add(group);
+            group.PerformLayout();
+            Assert.Equal(new Point(8, 8), child.Location);
+            Assert.InRange(group.ClientSize.Height - child.Bottom, 23, 26);
+        }
+
+        [Fact]
         public void MultiTrackBarPaintsAndKeepsMinInRange()
         {
             MultiTrackBar bar = new MultiTrackBar { Size = new Size(120, 30) };
@@ -97,6 +109,14 @@ namespace TeltaZo.Tests
             Assert.Equal(100, bar.Value);
             using (Bitmap bmp = Paint(bar))
                 Assert.NotEqual(bmp.GetPixel(50, 10).ToArgb(), bmp.GetPixel(150, 10).ToArgb());
+        }
+
+        [Fact]
+        public void ProgressBarValuePercReadsBackFromMinimum()
+        {
+            ProgressBarWithCaption bar = new ProgressBarWithCaption { Minimum = 100, Maximum = 300 };
+            bar.valuePerc = 0.5;
+            Assert.Equal(0.5, bar.valuePerc, 6);
         }
     }
 }

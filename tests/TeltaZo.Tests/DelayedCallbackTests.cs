@@ -1,5 +1,6 @@
 using System;
 using System.Threading;
+using System.Windows.Forms;
 using TeltaZo;
 using Xunit;
 
@@ -41,6 +42,15 @@ namespace TeltaZo.Tests
                 }
                 Assert.False(h.Started.IsSet);
             }
+        }
+
+        [Fact]
+        public void CursorWaitShowsItsCursorAfterTheDelayAndRestoresItOnDispose()
+        {
+            Cursor before = Cursor.Current;
+            using (new CursorWait(Cursors.Hand, TimeSpan.FromMilliseconds(150)))
+                Assert.True(SpinWait.SpinUntil(() => Cursor.Current == Cursors.Hand, 2000));
+            Assert.True(SpinWait.SpinUntil(() => Cursor.Current == before, 2000));
         }
     }
 }

@@ -149,5 +149,18 @@ namespace TeltaZo.Tests
             Assert.True(Is(Color.Red, Pixel(91, 205)));
             Assert.False(Is(Color.Red, Pixel(46, 205)));
         }
+
+        [Fact]
+        public void SolidViewWithoutRotationZoomsAndSelectsLikeTheFlatOne()
+        {
+            panel.useSolid = true;
+            // one notch about (200, 150) scales by 1.25: red spans (12.5, 212.5)-(75, 275) on screen
+            Mouse("Wheel", MouseButtons.None, 200, 150, 120);
+            Assert.True(Is(Color.Red, Pixel(43, 243)));
+            Assert.False(Is(Color.Red, Pixel(5, 243)));
+            // right to left around red only
+            Drag(MouseButtons.Left, 90, 200, 5, 290);
+            Assert.Equal(new Plot.IShape[] { red }, selected);
+        }
     }
 }

@@ -96,5 +96,19 @@ namespace TeltaZo.Tests
             var ex = Assert.Throws<Exception>(() => WebSocketWrapper.Create("ws://127.0.0.1:" + FreePort() + "/echo").Connect());
             Assert.Equal("Could not connect to websocket server.", ex.Message);
         }
+
+        [Fact]
+        public void CharactersSplitBetweenReceivesArriveWhole()
+        {
+            // after one byte, every 1024-byte chunk ends in the middle of an "é"
+            string text = "a" + new string('é', 2499);
+            var received = new BlockingCollection<string>();
+            using (var ws = WebSocketWrapper.Create(Url).OnMessage((w, t) => received.Add(t)).Connect())
+            {
+                ws.SendMessage(text);
+                Assert.True(received.TryTake(out var echoed, 5000));
+                Assert.Equal(text, echoed);
+            }
+        }
     }
 }
