@@ -39,7 +39,7 @@ namespace TeltaZo.Tests
         }
 
         [Fact]
-        public void RibbonGroupKeepsItsCaptionStripFree()
+        public void RibbonGroupKeepsItsCaptionStripFreeAndAppliesItsPadding()
         {
             RibbonGroup group = new RibbonGroup { Text = "Group" };
             Panel child = new Panel { Dock = DockStyle.Fill };
@@ -47,15 +47,7 @@ namespace TeltaZo.Tests
             form.Controls.Add(group);
             group.PerformLayout();
             Assert.InRange(group.ClientSize.Height - child.Bottom, 20, 23);
-        }
-
-        [Fact]
-        public void RibbonGroupPaddingMovesItsChildren()
-        {
-            RibbonGroup group = new RibbonGroup { Padding = new Padding(6) };
-            Panel child = new Panel { Dock = DockStyle.Fill };
-            group.Controls.Add(child);
-            form.Controls.Add(group);
+            group.Padding = new Padding(6);
             group.PerformLayout();
             Assert.Equal(new Point(8, 8), child.Location);
             Assert.InRange(group.ClientSize.Height - child.Bottom, 23, 26);
