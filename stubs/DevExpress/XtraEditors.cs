@@ -582,7 +582,8 @@ namespace DevExpress.XtraEditors
             set => EditValue = value;
         }
 
-        internal virtual string InnerText => Properties.GetDisplayText(EditValue);
+        /// <remarks>Mono's Control constructor reads Text before this constructor has run: there is no text yet.</remarks>
+        internal virtual string InnerText => properties == null ? string.Empty : Properties.GetDisplayText(EditValue);
 
         public virtual BorderStyles BorderStyle
         {

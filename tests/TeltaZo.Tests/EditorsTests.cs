@@ -79,7 +79,8 @@ namespace TeltaZo.Tests
             new object[] { new RadioButton { Value = "v" }, true, false },
         };
 
-        [Theory, MemberData(nameof(Suspendable))]
+        // The editors are made when the test runs, not on the discovery threads (see AssemblyInfo).
+        [Theory, MemberData(nameof(Suspendable), DisableDiscoveryEnumeration = true)]
         public void SuspendStopsOnChangeResumeRestoresItAndClearEmpties(Control editor, object value, object cleared)
         {
             var field = (IRWDataField)editor;
