@@ -166,27 +166,7 @@ namespace TeltaZo.Tests
         }
 
         [Fact]
-        public void TreeLinkRollsChildrenUpToTheParentAndParentDownToChildren()
-        {
-            TreeLink tree = new TreeLink { Dock = DockStyle.Fill };
-            tree.OptionsView.ShowCheckBoxes = true;
-            Show(tree);
-            TreeListNode parent = tree.AddNode("parent");
-            tree.Push(parent);
-            TreeListNode a = tree.AddNode("a", "A"), b = tree.AddNode("b", "B");
-            tree.Pop();
-            Assert.Same(parent, a.ParentNode);
-            a.Checked = true;
-            b.Checked = true;
-            Assert.Equal(CheckState.Checked, parent.CheckState);
-            b.Checked = false;
-            Assert.Equal(CheckState.Indeterminate, parent.CheckState);
-            parent.Checked = false;
-            Assert.False(a.Checked || b.Checked);
-        }
-
-        [Fact]
-        public void TreeLinkRecomputesEveryAncestorFromItsChildren()
+        public void TreeLinkRollsChildrenUpToEveryAncestorAndParentDownToChildren()
         {
             TreeLink tree = new TreeLink { Dock = DockStyle.Fill };
             tree.OptionsView.ShowCheckBoxes = true;
@@ -204,6 +184,8 @@ namespace TeltaZo.Tests
             Assert.Equal(new[] { CheckState.Checked, CheckState.Indeterminate }, new[] { glulam.CheckState, timber.CheckState });
             c24.Checked = true;
             Assert.Equal(CheckState.Checked, timber.CheckState);
+            timber.Checked = false;
+            Assert.False(c24.Checked || glulam.Checked || gl24h.Checked || gl28h.Checked);
         }
 
         [Fact]
