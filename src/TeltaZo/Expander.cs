@@ -139,6 +139,7 @@ namespace TeltaZo
         #endregion
         private int _expandedHeight = 0;
         private int _savedHeight; 
+        private bool _open = true;
         private ExpanderButton _buttonHeader;
         private BarCaption title;
         private PanelControl _panelHeader;
@@ -147,9 +148,9 @@ namespace TeltaZo
 
         public Expander()
         {
-            // This is the open height until a serialized SavedHeight replaces it. It must be set
-            // before SettingButtonHeaderImages, which applies it.
-            _savedHeight = 32;  
+            // This is the open height, the designed 200, until a serialized SavedHeight replaces
+            // it. It must be set before SettingButtonHeaderImages, which applies it.
+            _savedHeight = 200;  
             InitializeComponent();
 
             this.DoubleBuffered = true;
@@ -212,14 +213,17 @@ namespace TeltaZo
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public bool Open
         {
+            // The state is kept in its own field: innerPanel.Visible reads false while any parent
+            // is hidden, e.g. before the form is shown.
             get
             {
-                return innerPanel.Visible;
+                return _open;
             }
-            // Visible must change before SettingButtonHeaderImages, which chooses both the icon
+            // The state must change before SettingButtonHeaderImages, which chooses both the icon
             // and the height from it.
             set
             {
+                _open = value;
                 innerPanel.Visible = value;
                 SettingButtonHeaderImages(); 
             }
@@ -236,11 +240,11 @@ namespace TeltaZo
         private void SettingButtonHeaderImages()
         {
             DevExpress.XtraEditors.SimpleButtonImageOptions _imgOpt =  _buttonHeader.ImageOptions;
-            System.Drawing.Bitmap _imgToUse = (innerPanel.Visible) ? Properties.Resources.minus :  Properties.Resources.plus;
+            System.Drawing.Bitmap _imgToUse = (_open) ? Properties.Resources.minus :  Properties.Resources.plus;
             _imgOpt.Image = _imgToUse;
-            // Setting Height raises OnResize. That handler reads innerPanel.Visible, so collapsing
+            // Setting Height raises OnResize. That handler reads the open state, so collapsing
             // never overwrites SavedHeight.
-            this.Height = innerPanel.Visible ? SavedHeight : _expandedHeight;
+            this.Height = _open ? SavedHeight : _expandedHeight;
         }
 
         protected override void OnResize(System.EventArgs e)
@@ -250,7 +254,7 @@ namespace TeltaZo
             // Runtime resizes leave SavedHeight alone.
             if (this.DesignMode)
             {
-                if (innerPanel.Visible)
+                if (_open)
                 {
                     SavedHeight = Height;
                 }
