@@ -180,9 +180,11 @@ namespace TeltaZo
                 }
             }
 
-            // The built menu is shown at the mouse pointer over the active form.
+            // The built menu is shown at the mouse pointer over the active form, and released once
+            // it closes.
             Form owner = Form.ActiveForm;
             cm.Show(owner, owner.PointToClient(Control.MousePosition));
+            cm.Dispose();
         }
     }
 }
