@@ -374,9 +374,11 @@ namespace TeltaZo
                     // Matrix33 scales alpha, so the rectangle overlay is drawn at 30% opacity over
                     // the scene.
                     colorMatrix.Matrix33 = 0.3f;
-                    System.Drawing.Imaging.ImageAttributes att = new System.Drawing.Imaging.ImageAttributes();
-                    att.SetColorMatrix(colorMatrix, System.Drawing.Imaging.ColorMatrixFlag.Default, System.Drawing.Imaging.ColorAdjustType.Bitmap);
-                    e.Graphics.DrawImage(bmp, new System.Drawing.Rectangle(0, 0, this.panelControl1.Width, this.panelControl1.Height), 0, 0, this.panelControl1.Width, this.panelControl1.Height, System.Drawing.GraphicsUnit.Pixel, att);
+                    using (System.Drawing.Imaging.ImageAttributes att = new System.Drawing.Imaging.ImageAttributes())
+                    {
+                        att.SetColorMatrix(colorMatrix, System.Drawing.Imaging.ColorMatrixFlag.Default, System.Drawing.Imaging.ColorAdjustType.Bitmap);
+                        e.Graphics.DrawImage(bmp, new System.Drawing.Rectangle(0, 0, this.panelControl1.Width, this.panelControl1.Height), 0, 0, this.panelControl1.Width, this.panelControl1.Height, System.Drawing.GraphicsUnit.Pixel, att);
+                    }
                 }
                 finally
                 {
@@ -996,6 +998,7 @@ namespace TeltaZo
             {
                 if (components != null)
                     components.Dispose();
+                redrawBitmap();
             }
             base.Dispose(disposing);
         }
