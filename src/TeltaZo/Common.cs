@@ -169,6 +169,7 @@ namespace TeltaZo
 			try
 			{
 				Process serve = Process.Start( actualItem.url );
+				if (serve != null) serve.Dispose();
 			}
 			catch (Exception ex)
 			{
@@ -338,7 +339,8 @@ namespace TeltaZo
 						System.Drawing.SolidBrush sb1 = new System.Drawing.SolidBrush( ForeColor );
 						try
 						{
-							TextRenderer.DrawText(graph, string.Format(text, (object)(valuePerc * 100.0)), new System.Drawing.Font(BaseLibNet2020.SolutionCollection.InsertCommand(2385), 8.25f, System.Drawing.FontStyle.Regular), new System.Drawing.Rectangle(0, 0, Width, Height), System.Drawing.Color.Black, flags);
+							using (System.Drawing.Font font = new System.Drawing.Font(BaseLibNet2020.SolutionCollection.InsertCommand(2385), 8.25f, System.Drawing.FontStyle.Regular))
+								TextRenderer.DrawText(graph, string.Format(text, (object)(valuePerc * 100.0)), font, new System.Drawing.Rectangle(0, 0, Width, Height), System.Drawing.Color.Black, flags);
 						}
 						finally
 						{

@@ -57,8 +57,9 @@ namespace TeltaZo {
 
                 Skin skin = CommonSkins.GetSkin(UserLookAndFeel.Default);
                 // One brush is captured by every page and layout paint handler below, so all tabs
-                // get the same skin control color.
+                // get the same skin control color. It is released when the notebook is disposed.
                 SolidBrush backBrush = new SolidBrush(skin.GetSystemColor(SystemColors.Control));
+                this.Disposed += (sender, e) => backBrush.Dispose();
 
                 // Only pages and layout controls that exist when the control is created get these
                 // handlers.

@@ -278,17 +278,20 @@ namespace TeltaZo
 				clrFore = skin.Colors.GetColor(CommonColors.WindowText);
 			}
 
-			e.Cache.Paint.FillRectangle(e.Graphics, new SolidBrush(clrBack), e.Bounds);
+			using (SolidBrush backBrush = new SolidBrush(clrBack))
+				e.Cache.Paint.FillRectangle(e.Graphics, backBrush, e.Bounds);
 			e.Appearance.ForeColor = clrFore;
 
-			// A new Font is created for every bold cell paint.
+			// A bold cell paint creates a bold Font, released once the cell is drawn.
+			Font boldFont = null;
 			if (bold)
-				e.Appearance.Font = new Font(e.Appearance.Font, FontStyle.Bold);
+				e.Appearance.Font = boldFont = new Font(e.Appearance.Font, FontStyle.Bold);
 
 			// DefaultDraw draws the text over the custom background. Handled then stops the
 			// control from painting the cell a second time.
 			e.DefaultDraw();
 			e.Handled = true;
+			if (boldFont != null) boldFont.Dispose();
 		}
 
 		/// <summary>
