@@ -276,7 +276,9 @@ namespace TeltaZo {
             set {
                 // A button without a Value ignores assignments, so it cannot be checked by data.
                 if (this.Value == null) return;
-                // Loading data must not raise change events or mark the record modified.
+                // Loading data must not raise change events or mark the record modified. The
+                // caller's suspend state is saved and restored afterwards.
+                bool b = this._suspendChange;
                 this._suspendChange = true;
                 try {
                     // The incoming value is compared as a string. A null result unchecks the
@@ -286,7 +288,7 @@ namespace TeltaZo {
                     else this.Checked = uniqueValue == this.Value;
                 }
                 finally {
-                    this._suspendChange = false;
+                    this._suspendChange = b;
                 }
             }
         }
