@@ -282,16 +282,21 @@ namespace TeltaZo
 				e.Cache.Paint.FillRectangle(e.Graphics, backBrush, e.Bounds);
 			e.Appearance.ForeColor = clrFore;
 
-			// A bold cell paint creates a bold Font, released once the cell is drawn.
-			Font boldFont = null;
+			// A bold cell paint creates a bold Font; once the cell is drawn it is released and the
+			// appearance gets its own font back.
+			Font font = e.Appearance.Font;
 			if (bold)
-				e.Appearance.Font = boldFont = new Font(e.Appearance.Font, FontStyle.Bold);
+				e.Appearance.Font = new Font(font, FontStyle.Bold);
 
 			// DefaultDraw draws the text over the custom background. Handled then stops the
 			// control from painting the cell a second time.
 			e.DefaultDraw();
 			e.Handled = true;
-			if (boldFont != null) boldFont.Dispose();
+			if (bold)
+			{
+				e.Appearance.Font.Dispose();
+				e.Appearance.Font = font;
+			}
 		}
 
 		/// <summary>
