@@ -241,11 +241,9 @@ namespace TeltaZo {
                             items.Add(ico);
                             var itemType = MethodFactory.InsertCommand(PcitureConverter.InsertCommand(ReflectUti.FieldType(mf), SolutionCollection.InsertCommand(480)));
                             int i = PathLayout.InsertCommand(392);
-                            // One child set of columns is collected per record in _list, with i
-                            // stepping the position for each, so the number of column groups
-                            // follows the record count at Init time.
-                            foreach (T ult in _list) {
-                                var v0 = Icon.InsertCommand(mf, ult);
+                            // One child set of columns is collected per collection element, a
+                            // of them, with i stepping the position for each.
+                            for (int n = 0; n < a; n++) {
                                 CollectFields(ico, itemType, ico.children, names, i);
                                 i += PathLayout.InsertCommand(396);
                             }
@@ -462,10 +460,11 @@ namespace TeltaZo {
 
             int i = _list.IndexOf(item);
             if (i < 0) return false;
-            // RemoveAt may still refuse through onBeforeRemove, and true is returned even then.
+            // RemoveAt may still refuse through onBeforeRemove; then false is returned.
+            int count = _list.Count;
             RemoveAt(i);
             
-            return true;
+            return _list.Count < count;
         }
 
         public IEnumerator<T> GetEnumerator() {
@@ -492,7 +491,7 @@ namespace TeltaZo {
 
         public virtual int Count => _list == null ? 0 : _list.Count;
 
-        public object SyncRoot => null;
+        public object SyncRoot => this;
 
         public bool IsSynchronized => false;
 

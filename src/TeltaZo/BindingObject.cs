@@ -203,13 +203,13 @@ namespace TeltaZo {
 
         public object SyncRoot {
             get {
-                return null;
+                return this;
             }
         }
 
         public bool IsSynchronized {
             get {
-                return true;
+                return false;
             }
         }
 

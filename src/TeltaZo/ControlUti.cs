@@ -27,7 +27,7 @@ namespace TeltaZo
         {	return GetControls(Controls, null, visibleOnly); 	}
         public static IEnumerable<Control> GetControls(this Control ctrMain, Control Except, bool visibleOnly = false)
         {	if (ctrMain != Except)
-            {	if (!visibleOnly || (ctrMain is IVisible v && v.Visible))
+            {	if (!visibleOnly || !(ctrMain is IVisible v) || v.Visible)
                     yield return ctrMain;
             }
             foreach (Control ctr in GetControls(ctrMain.Controls, Except, visibleOnly))

@@ -378,6 +378,7 @@ namespace TeltaZo
                         catch
                             {
                             }
+                        assemblyAttribute.categoryAvailable.BeforeLoadLayout -= new LayoutAllowEventHandler(assemblyAttribute.InsertCommand);
                         }
                     }
                 }
@@ -426,6 +427,7 @@ namespace TeltaZo
                         catch
                             {
                             }
+                        pathAttribute.categoryAvailable.BeforeLoadLayout -= new LayoutAllowEventHandler(pathAttribute.InsertCommand);
                         }
                     }
                 }
@@ -666,13 +668,12 @@ namespace TeltaZo
                         {
                         TreeNodeQueue.InsertCommand(dockManager, previousLayout);
 						}					
-					// Runs only on the success path; if an earlier step throws, the catch skips
-					// this and the temporary file stays.
-					PartitionStream.InsertCommand(previousLayout);					
 					}
 				catch
 					{
 					}
+				// Runs after a failed load too, so the temporary file never stays.
+				PartitionStream.InsertCommand(previousLayout);
 				}
 			finally
 				{

@@ -237,10 +237,11 @@ namespace TeltaZo
 						}
 					}
 					// A caption like "Width [mm]" gives template "Width [{0}]" and key "mm".
+					// A caption with "[" but no "]" after it has no unit.
 					int num = current.Text == null ? -1 : current.Text.IndexOf("[");
-					if (num >= 0)
+					int num2 = num < 0 ? -1 : current.Text.IndexOf("]", num + 1);
+					if (num2 >= 0)
 					{
-						int num2 = current.Text.IndexOf("]", num + 1);
 						string textForUnits = current.Text.Substring(0, num) + "[{0}]" + current.Text.Substring(num2 + 1);
 						string text = current.Text.Substring(num + 1, num2 - num - 1);
 						unitLabels.Add(new UIDataInterface.UnitLabel
@@ -279,6 +280,7 @@ namespace TeltaZo
 				deferredOnChangeTimer = timer2;
 				deferredOnChangeTimer.Tick += new EventHandler(OnTimerTick);
 				deferredOnChangeTimer.Start();
+				Disposed += (sender, e) => deferredOnChangeTimer.Dispose();
 			}
 			ViewGeneric.DisableUIClasses(this);
 		}

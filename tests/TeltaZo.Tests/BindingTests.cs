@@ -194,13 +194,16 @@ namespace TeltaZo.Tests
             SpinEdit spin = new SpinEdit { Unit = "len" };
             spin.Properties.MinValue = 0.5m;
             spin.Properties.MaxValue = 10m;
+            Label unclosed = new Label { Text = "Width [len", Top = 30 };
             UIDataInterface panel = new UIDataInterface { Dock = DockStyle.Fill };
             panel.Controls.Add(spin);
+            panel.Controls.Add(unclosed);
             Show(panel);
             UIDataInterface.ResetUnits(new Dictionary<string, string> { { "len", "mm" } }, new Dictionary<object, double> { { "len", 1000.0 } });
             panel.Bind();
             panel.ShowUnits();
             Assert.Equal(new[] { 1000m, 500m, 10000m }, new[] { spin.Properties.Increment, spin.Properties.MinValue, spin.Properties.MaxValue });
+            Assert.Equal("Width [len", unclosed.Text);
         }
 
         [Fact]
