@@ -40,6 +40,12 @@ namespace TeltaZo.Tests
                 Assert.True(shown);
                 Assert.True(form.Idles > 0);
                 Assert.True(ribbon.Idles > 0);
+                form.Dispose();
+                ribbon.Dispose();
+                int formIdles = form.Idles, ribbonIdles = ribbon.Idles;
+                Application.RaiseIdle(EventArgs.Empty);
+                Assert.Equal(formIdles, form.Idles);
+                Assert.Equal(ribbonIdles, ribbon.Idles);
             }
         }
 

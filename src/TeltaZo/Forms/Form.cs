@@ -9,18 +9,25 @@ namespace TeltaZo.Forms
 {
 	/// <summary>
 	/// Base window for plain XtraForm windows. Each instance subscribes to the idle event in its
-	/// constructor and keeps its own saved-layout version.
+	/// constructor, unsubscribes when disposed, and keeps its own saved-layout version.
 	/// </summary>
 	public class FormBase : DevExpress.XtraEditors.XtraForm, IFormBase
 	{
 		#region constructors
 		public FormBase()
 		{
-			// This registers once per instance. Nothing shown unsubscribes it, so the idle handler
-			// keeps running for every form that was ever created.
+			// This registers once per instance; Dispose unsubscribes it, so a disposed form is no
+			// longer kept alive by the idle event nor run by it.
 			BaseLibNet2020.ControlEventArgs.InsertCommand(new EventHandler(IdleHandler));
 		}
 		#endregion
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+				Application.Idle -= IdleHandler;
+			base.Dispose(disposing);
+		}
 
 		private int version;
 
@@ -200,6 +207,13 @@ namespace TeltaZo.Forms
 			BaseLibNet2020.ControlEventArgs.InsertCommand(new EventHandler(IdleHandler));
 		}
 		#endregion
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+				Application.Idle -= IdleHandler;
+			base.Dispose(disposing);
+		}
 
 		private int version;
 
