@@ -35,7 +35,7 @@ namespace TeltaZo.Forms {
 
         /// <summary>
         /// Only entry point, since the constructor is private. The call blocks until the modal
-        /// dialog closes and returns its DialogResult.
+        /// dialog closes, disposes the dialog (not the content) and returns its DialogResult.
         /// </summary>
         public static DialogResult Show(DialogBoxControl control, int padding = 0)
         {
@@ -135,7 +135,12 @@ namespace TeltaZo.Forms {
 
             fm._addCustomButtons();
 
-            return fm.ShowDialog();
+            DialogResult result = fm.ShowDialog();
+            // The content belongs to the caller, who may still read it, so it is taken out before the
+            // dialog and its own controls are disposed.
+            fm.Controls.Remove(control);
+            fm.Dispose();
+            return result;
         }
 
         private void OnOK(object sender, EventArgs e)
@@ -218,7 +223,10 @@ namespace TeltaZo.Forms {
                         DialogResult = DialogResult.OK;
                     if (!userControl.appendCustomButtons && btnIndex == userControl.customCancelButtonIndex)
                         DialogResult = DialogResult.Cancel;
-                    DialogResult = userControl.CustomOnClick(btnIndex);
+                    // A None from the content keeps the result set above (or by its own Close).
+                    DialogResult result = userControl.CustomOnClick(btnIndex);
+                    if (result != DialogResult.None)
+                        DialogResult = result;
                 };
                 _customButtons.Add(btn);
                 buttonsPanel.Controls.Add(btn);
@@ -400,7 +408,9 @@ namespace TeltaZo.Forms {
             // 
             // cancelButton
             // 
-            cancelButton.DialogResult = DialogResult.Cancel;
+            // No DialogResult of its own: OnCancel sets it only when the content lets the dialog
+            // close.
+            cancelButton.DialogResult = DialogResult.None;
             cancelButton.Location = new Point(298, 8);
             cancelButton.Name = "cancelButton";
             cancelButton.Size = new Size(75, 23);
