@@ -156,13 +156,17 @@ namespace TeltaZo
       // an omitted coordinate.
       dlg.form.Left = xPos;
       dlg.form.Top = yPos;
-      // Any result but OK returns defaultResponse, including Cancel, Escape or closing the window.
-      if (dlg.form.ShowDialog() != DialogResult.OK)
-        return defaultResponse;
+      // The form is disposed on return, once the typed text has been read.
+      using (dlg.form)
+      {
+        // Any result but OK returns defaultResponse, including Cancel, Escape or closing the window.
+        if (dlg.form.ShowDialog() != DialogResult.OK)
+          return defaultResponse;
 
-      // This overload returns the text as typed. The shorter overloads trim it, and the default
-      // response too.
-      return dlg.txtInput.Text;
+        // This overload returns the text as typed. The shorter overloads trim it, and the default
+        // response too.
+        return dlg.txtInput.Text;
+      }
     }
     
   }
