@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Security.Principal;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -152,9 +153,9 @@ namespace TeltaZo
             }
 
             string commandLineArguments = string.Empty;
-            // Index 0 is the executable path, so copying starts at 1; arguments are rejoined with
-            // single spaces, so an argument that contained spaces reaches the new process split in
-            // two.
+            // Index 0 is the executable path, so copying starts at 1. Each argument is quoted by the
+            // Windows rules (backslashes doubled before a quote or the closing quote, quotes
+            // escaped), so it reaches the new process whole, even with spaces or empty.
             for (int i = 1; i < Environment.GetCommandLineArgs().Length; i++)
             {
                 if (!string.IsNullOrEmpty(commandLineArguments))
@@ -162,18 +163,26 @@ namespace TeltaZo
                     commandLineArguments = commandLineArguments + " ";
                 }
 
-                commandLineArguments = commandLineArguments + Environment.GetCommandLineArgs()[i];
+                string argument = Regex.Replace(Environment.GetCommandLineArgs()[i], @"(\\*)""", @"$1$1\""");
+                commandLineArguments = commandLineArguments + "\"" + Regex.Replace(argument, @"(\\+)$", "$1$1") + "\"";
             }
 
             ProcessStartInfo info = new ProcessStartInfo();
             info.WorkingDirectory = Environment.CurrentDirectory;
             info.FileName = System.Windows.Forms.Application.ExecutablePath;
             // The "runas" verb makes the shell show the elevation prompt; a refused prompt makes
-            // Process.Start throw rather than return.
+            // Process.Start throw, and false is returned.
             info.Verb = "runas";
             info.Arguments = commandLineArguments;
 
-            Process x = System.Diagnostics.Process.Start(info);
+            try
+            {
+                Process x = System.Diagnostics.Process.Start(info);
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
+                return false;
+            }
             // Exit closes only the message loops; the caller should stop work when true is
             // returned, since the elevated copy is already running.
             System.Windows.Forms.Application.Exit();
