@@ -15,7 +15,7 @@ namespace TeltaZo
     {
         private readonly CancellationTokenSource cts = new CancellationTokenSource();
 
-        private object sendLock = new object();
+        private readonly SemaphoreSlim sendLock = new SemaphoreSlim(1, 1);
         private ClientWebSocket ws;
         private readonly Uri uri;
         private readonly CancellationToken ct;
@@ -139,13 +139,33 @@ namespace TeltaZo
             {
                 throw new Exception("Connection is not open.");
             }
-            lock (this.sendLock)
+            this.Send(() => this.HandleSendMessage(message));
+        }
+
+        // Holds the send lock across all the awaits of one send, so that sends never overlap on
+        // the socket. A send cut short by Dispose is dropped silently; any other failure is
+        // reported like a lost connection.
+        private async void Send(Func<Task> send)
+        {
+            await this.sendLock.WaitAsync();
+            try
             {
-                this.HandleSendMessage(message);
+                await send();
+            }
+            catch
+            {
+                if (!this.disposed)
+                {
+                    this.HandleOnDisconnect();
+                }
+            }
+            finally
+            {
+                this.sendLock.Release();
             }
         }
 
-        private async void HandleSendMessage(string text)
+        private async Task HandleSendMessage(string text)
         {
             if (this.ws == null || this.ws.State != WebSocketState.Open)
             {
@@ -200,13 +220,10 @@ namespace TeltaZo
 
         public void SendBytes(byte[] bytes)
         {
-            lock (this.sendLock)
-            {
-                this.HandleSendBytes(bytes);
-            }
+            this.Send(() => this.HandleSendBytes(bytes));
         }
 
-        private async void HandleSendBytes(byte[] bytes)
+        private async Task HandleSendBytes(byte[] bytes)
         {
             if (this.ws.State != WebSocketState.Open)
             {

@@ -98,6 +98,35 @@ namespace TeltaZo.Tests
         }
 
         [Fact]
+        public void BackToBackSendsArriveWholeAndInOrder()
+        {
+            string first = new string('a', 3000), second = new string('b', 3000);
+            var received = new BlockingCollection<string>();
+            using (var ws = WebSocketWrapper.Create(Url).OnMessage((w, t) => received.Add(t)).Connect())
+            {
+                ws.SendMessage(first);
+                ws.SendMessage(second);
+                ws.SendBytes(Encoding.UTF8.GetBytes(first));
+                ws.SendBytes(Encoding.UTF8.GetBytes(second));
+                var echoed = new string[4];
+                for (int i = 0; i < 4; i++)
+                    Assert.True(received.TryTake(out echoed[i], 5000));
+                Assert.Equal(new[] { first, second, first, second }, echoed);
+            }
+        }
+
+        [Fact]
+        public void DisposeDuringASendDropsItSilently()
+        {
+            int disconnects = 0;
+            var ws = WebSocketWrapper.Create(Url).OnDisconnect(w => disconnects++).Connect();
+            ws.SendMessage(new string('a', 100000));
+            ws.Dispose();
+            Thread.Sleep(1000);
+            Assert.Equal(0, disconnects);
+        }
+
+        [Fact]
         public void CharactersSplitBetweenReceivesArriveWhole()
         {
             // after one byte, every 1024-byte chunk ends in the middle of an "é"
