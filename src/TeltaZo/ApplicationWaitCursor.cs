@@ -25,17 +25,14 @@ namespace TeltaZo
 			}
 			set
 			{
-				// Hooks are added only when going from disabled to enabled and removed only on the
-				// reverse, so repeated sets never register twice.
-				if (value != null && !waitCursor.Enabled)
+				// Hooks are removed first (a no-op when absent) and added back only for a cursor, so
+				// repeated sets never register twice, whatever the filter has done to Enabled.
+				Application.Idle -= ApplicationWaitCursor.idleHandler;
+				Application.RemoveMessageFilter(ApplicationWaitCursor.instance);
+				if (value != null)
 				{
 					Application.Idle += ApplicationWaitCursor.idleHandler;
 					Application.AddMessageFilter(ApplicationWaitCursor.instance);
-				}
-				else if (value == null && waitCursor.Enabled)
-				{
-					Application.Idle -= ApplicationWaitCursor.idleHandler;
-					Application.RemoveMessageFilter(ApplicationWaitCursor.instance);
 				}
 				waitCursor.Cursor = value;
 				waitCursor.Enabled = value != null;
@@ -65,15 +62,15 @@ namespace TeltaZo
 
 		bool IMessageFilter.PreFilterMessage(ref Message m)
 		{
-			// Only message 545 arms the countdown; any other message disarms it. Returning false
-			// lets every message through.
+			// Only message 545 disarms the countdown; any other message arms it again. Returning
+			// false lets every message through.
 			if (m.Msg == 545)
 			{
-				ApplicationWaitCursor.waitCursor.Enabled = true;
+				ApplicationWaitCursor.waitCursor.Enabled = false;
 			}
 			else
 			{
-				ApplicationWaitCursor.waitCursor.Enabled = false;
+				ApplicationWaitCursor.waitCursor.Enabled = true;
 			}
 			return false;
 		}

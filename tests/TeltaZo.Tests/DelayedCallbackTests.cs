@@ -52,5 +52,25 @@ namespace TeltaZo.Tests
                 Assert.True(SpinWait.SpinUntil(() => Cursor.Current == Cursors.Hand, 2000));
             Assert.True(SpinWait.SpinUntil(() => Cursor.Current == before, 2000));
         }
+
+        [Fact]
+        public void ApplicationWaitCursorShowsWhileTheUIThreadIsBusy()
+        {
+            bool shown = false;
+            int ticks = 0;
+            ApplicationWaitCursor.Delay = TimeSpan.FromMilliseconds(150);
+            ApplicationWaitCursor.Cursor = Cursors.Hand;
+            using (Form form = new Form())
+            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                // The first tick keeps the UI thread busy, so no idle resets the countdown; the idle
+                // after it puts the cursor back before the second tick closes the form.
+                timer.Tick += (s, e) => { if (ticks++ == 0) shown = SpinWait.SpinUntil(() => Cursor.Current == Cursors.Hand, 2000); else form.Close(); };
+                form.Shown += (s, e) => timer.Start();
+                try { Application.Run(form); }
+                finally { ApplicationWaitCursor.Cursor = null; }
+            }
+            Assert.True(shown);
+        }
     }
 }
