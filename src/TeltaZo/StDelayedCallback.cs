@@ -84,9 +84,13 @@ namespace TeltaZo
 		private void WaitForEvent()
 		{
 			// A timeout is the only path to Start, and only while Enabled. A Reset within delay
-			// restarts the wait.
+			// restarts the wait. The event is cleared only when it woke the wait, so a Reset or
+			// Dispose arriving just after a timeout stays set for PerformWork.
 			bool flag = resetEvent.WaitOne(delay, false);
-			bool flag2 = resetEvent.Reset();
+			if (flag)
+			{
+				bool flag2 = resetEvent.Reset();
+			}
 			if (!flag && enabled)
 			{
 				try
