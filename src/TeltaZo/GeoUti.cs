@@ -216,8 +216,8 @@ namespace TeltaZo
             var url = new StringBuilder();
             url.Append("https://maps.googleapis.com/maps/api/staticmap");
             url.Append("?center=" + mapInfo.lat.ToString(CultureInfo.InvariantCulture) + "," + mapInfo.lon.ToString(CultureInfo.InvariantCulture));
-            // Writes the reduced width and height back into the caller's MapInfo, so a second call
-            // with the same object takes the else branch and drops scale=2.
+            // The reduced width and height go only into the URL; the caller's MapInfo keeps its
+            // size, so a second call with the same object asks for the same map.
             if (mapInfo.width > 640 || mapInfo.height > 640)
             {
                 var level = Math.Max(mapInfo.width, mapInfo.height);
@@ -227,9 +227,9 @@ namespace TeltaZo
                 var s = 640d / level;
                 // The cast truncates toward zero, so a scaled side can lose up to one pixel:
                 // 1000x700 gives s = 0.64, size 640x448.
-                mapInfo.width = (int)(mapInfo.width * s);
-                mapInfo.height = (int)(mapInfo.height * s);
-                url.Append("&size=" + mapInfo.width + "x" + mapInfo.height + "&scale=2");
+                var width = (int)(mapInfo.width * s);
+                var height = (int)(mapInfo.height * s);
+                url.Append("&size=" + width + "x" + height + "&scale=2");
             }
             else
             {
