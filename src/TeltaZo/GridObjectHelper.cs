@@ -272,7 +272,7 @@ namespace TeltaZo
 				};
 			}
 			// Columns are rebuilt from scratch on each call. Header height is recalculated
-			// afterwards, but its event handlers are added again each time.
+			// afterwards, and its event handlers are replaced, so they are held once.
 			BuildColumns();
 			EnableColumnPanelAutoHeight();
 		}
@@ -452,13 +452,13 @@ namespace TeltaZo
 							gca.ToolTip = DaltaraUti.Translate(sa.tooltip, false, false, null);
 							RepositoryItem repo = null;
 							// Editors kept from the previous build are looked up first by field
-							// name, then by label. A reused editor keeps its own settings except
-							// the ones overwritten here.
+							// name, then by label when there is one. A reused editor keeps its own
+							// settings except the ones overwritten here.
 							if (repositoryCache.ContainsKey(gca.FieldName))
 							{
 								repo = repositoryCache[gca.FieldName];
 							}
-							else if (repositoryCache.ContainsKey(label6))
+							else if (label6 != null && repositoryCache.ContainsKey(label6))
 							{
 								repo = repositoryCache[label6];
 							}
@@ -515,7 +515,7 @@ namespace TeltaZo
 								{
 									fieldRepo = repositoryCache[gca.FieldName];
 								}
-								else if (repositoryCache.ContainsKey(label5))
+								else if (label5 != null && repositoryCache.ContainsKey(label5))
 								{
 									fieldRepo = repositoryCache[label5];
 								}
@@ -592,7 +592,7 @@ namespace TeltaZo
 							{
 								fieldRepo = repositoryCache[cola.FieldName];
 							}
-							else if (repositoryCache.ContainsKey(label3))
+							else if (label3 != null && repositoryCache.ContainsKey(label3))
 							{
 								fieldRepo = repositoryCache[label3];
 							}
@@ -603,8 +603,9 @@ namespace TeltaZo
 							imageEdit.Enabled = item.enabled;
 							imageEdit.Tag = member;
 							// Every change in the drop-down is posted straight to the row instead
-							// of waiting for the cell to lose focus. A reused editor gets this
-							// handler added again on each rebuild.
+							// of waiting for the cell to lose focus. A reused editor already has
+							// this handler, so it is removed first and held once.
+							imageEdit.EditValueChanged -= OnSelectEditValueChanged;
 							imageEdit.EditValueChanged += OnSelectEditValueChanged;
 							if (select != null)
 							{
@@ -646,7 +647,7 @@ namespace TeltaZo
 							{
 								fieldRepo = repositoryCache[cola.FieldName];
 							}
-							else if (repositoryCache.ContainsKey(label2))
+							else if (label2 != null && repositoryCache.ContainsKey(label2))
 							{
 								fieldRepo = repositoryCache[label2];
 							}
@@ -742,6 +743,7 @@ namespace TeltaZo
 
 		private void AttachAutoHeightEvents()
 		{
+			DetachAutoHeightEvents();
 			gridView.ColumnWidthChanged += OnColumnWidthChanged;
 			gridView.GridControl.Resize += OnGridResize;
 			gridView.ColumnPositionChanged += OnColumnPositionChanged;

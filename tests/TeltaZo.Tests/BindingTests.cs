@@ -146,6 +146,16 @@ namespace TeltaZo.Tests
         }
 
         [Fact]
+        public void GridObjectHelperGivesATopLevelDummyWithoutNameOrMemberAColumn()
+        {
+            GridControl grid = new GridControl { Dock = DockStyle.Fill };
+            GridObjectHelper helper = EntryHelper(grid);
+            helper.vFieldsAttributes.Add("e.extra", new AutoFieldsControl.StringDefinitionAttribute(label: "Extra", index: 3) { isDummy = true });
+            helper.Init(grid);
+            Assert.Equal("Extra", ((GridView)grid.MainView).Columns.Single(c => c.FieldName == "extra").Caption);
+        }
+
+        [Fact]
         public void GridConfigRoundTripsColumnOrderAndWidth()
         {
             GridControl grid = new GridControl { Dock = DockStyle.Fill };
