@@ -77,10 +77,10 @@ namespace TeltaZo
                             // segment resolves.
                             var p = o;
 
-                            // Each branch that resolves a segment removes it. If a segment
-                            // resolves through neither branch, it is not removed, so the loop
-                            // condition depends on the two branch checks below.
-                            while (BaseLibNet2020.ActivatorSet.InsertCommand(fieldList) > BaseLibNet2020.PathLayout.InsertCommand(9116))
+                            // Each branch that resolves a segment removes it. The walk ends when
+                            // p becomes null: a member along the path holds null, or a segment
+                            // resolves through neither branch.
+                            while (p != null && BaseLibNet2020.ActivatorSet.InsertCommand(fieldList) > BaseLibNet2020.PathLayout.InsertCommand(9116))
                             {
                                 var pop = BaseLibNet2020.PcitureConverter.InsertCommand(BaseLibNet2020.FormInvoker.FreeProject(p), BaseLibNet2020.PcitureInfo.InsertCommand(fieldList, BaseLibNet2020.PathLayout.InsertCommand(9100)));
 
@@ -101,6 +101,11 @@ namespace TeltaZo
                                         p = BaseLibNet2020.ConditionList.InsertCommand(xpop, p);
 
                                         BaseLibNet2020.PaneType.InsertCommand(fieldList, BaseLibNet2020.PathLayout.InsertCommand(9112));
+                                    }
+                                    else
+                                    {
+                                        // A segment that names no member binds nothing.
+                                        p = null;
                                     }
                                 }
 
