@@ -321,81 +321,78 @@ namespace TeltaZo
 
             // Caricamento dati
             OnPopulateSelectEvent expectedargs = hm ?? hn;
-            if (expectedargs != null)
+            if (member != null)
             {
-                if (member != null)
+                if (expectedargs != null && !string.IsNullOrWhiteSpace(definition.selectName))
                 {
-                    if (!string.IsNullOrWhiteSpace(definition.selectName))
-                    {
-                        OnPopulateSelectArgs s = new OnPopulateSelectArgs();
-                        s.name = definition.selectName;
-                        s.select = @base.Properties;
-                        OnPopulateSelectArgs value = s;
-                        expectedargs(this, value);
-                    }
+                    OnPopulateSelectArgs s = new OnPopulateSelectArgs();
+                    s.name = definition.selectName;
+                    s.select = @base.Properties;
+                    OnPopulateSelectArgs value = s;
+                    expectedargs(this, value);
+                }
 
-                    // Enum items are added only when the handler left the list empty, so a
-                    // handler's items always take precedence.
-                    if (@base.Properties.Items.Count == 0)
+                // Enum items are added only when the handler left the list empty, so a
+                // handler's items always take precedence.
+                if (@base.Properties.Items.Count == 0)
+                {
+                    if (DaltaraUti.GetMemberType(member).IsEnum)
+                    {
+                        @base.Properties.Items.Clear();
+                        foreach (Enum value2 in Enum.GetValues(DaltaraUti.GetMemberType(member)))
+                        {
+                            ImageComboBoxItem imagecomboboxitem = new ImageComboBoxItem();
+                            imagecomboboxitem.Description = DaltaraUti.GetEnumDescription(value2);
+                            imagecomboboxitem.Value = value2;
+                            ImageComboBoxItem add2 = imagecomboboxitem;
+
+                            @base.Properties.Items.Add(add2);
+                        }
+                    }
+                }
+
+                // gs is raised while the stored value is written into the editor, so change
+                // handlers can tell loading from user edits; the previous state is restored
+                // even if the assignment throws, which keeps nested loads correct.
+                if (DaltaraUti.GetMemberValue(member, instance) != null)
+                {
+                    bool previousState = this.gs;
+                    this.gs = true;
+                    try
                     {
                         if (DaltaraUti.GetMemberType(member).IsEnum)
                         {
-                            @base.Properties.Items.Clear();
-                            foreach (Enum value2 in Enum.GetValues(DaltaraUti.GetMemberType(member)))
-                            {
-                                ImageComboBoxItem imagecomboboxitem = new ImageComboBoxItem();
-                                imagecomboboxitem.Description = DaltaraUti.GetEnumDescription(value2);
-                                imagecomboboxitem.Value = value2;
-                                ImageComboBoxItem add2 = imagecomboboxitem;
-
-                                @base.Properties.Items.Add(add2);
-                            }
+                            // Enum members are shown through GetEnumValue, other values
+                            // through their string form, so editor values are not the member's
+                            // raw type.
+                            @base.EditValue = DaltaraUti.GetEnumValue((Enum)DaltaraUti.GetMemberValue(member, instance), false);
                         }
-                    }
-
-                    // gs is raised while the stored value is written into the editor, so change
-                    // handlers can tell loading from user edits; the previous state is restored
-                    // even if the assignment throws, which keeps nested loads correct.
-                    if (DaltaraUti.GetMemberValue(member, instance) != null)
-                    {
-                        bool previousState = this.gs;
-                        this.gs = true;
-                        try
+                        else
                         {
-                            if (DaltaraUti.GetMemberType(member).IsEnum)
-                            {
-                                // Enum members are shown through GetEnumValue, other values
-                                // through their string form, so editor values are not the member's
-                                // raw type.
-                                @base.EditValue = DaltaraUti.GetEnumValue((Enum)DaltaraUti.GetMemberValue(member, instance), false);
-                            }
-                            else
-                            {
-                                @base.EditValue = DaltaraUti.GetMemberValue(member, instance).ToString();
-                            }
-                        }
-                        finally
-                        {
-                            this.gs = previousState;
+                            @base.EditValue = DaltaraUti.GetMemberValue(member, instance).ToString();
                         }
                     }
-
-                    // The control is registered with gp after its value is set and before the
-                    // empty item is added.
-                    add.InsertCommand(gp, false);
-
-                    // The empty entry goes in at position 0 after the value is loaded, so it does
-                    // not shift earlier item positions; it carries DBNull so choosing it is
-                    // distinguishable from any real value.
-                    if (!string.IsNullOrWhiteSpace(definition.emptyString))
+                    finally
                     {
-                        ImageComboBoxItem imagecomboboxitem2 = new ImageComboBoxItem();
-                        imagecomboboxitem2.Description = DaltaraUti.Translate(definition.emptyString, false, false, he);
-                        imagecomboboxitem2.Value = DBNull.Value;
-                        ImageComboBoxItem cell = imagecomboboxitem2;
-
-                        @base.Properties.Items.Insert(0, cell);
+                        this.gs = previousState;
                     }
+                }
+
+                // The control is registered with gp after its value is set and before the
+                // empty item is added.
+                add.InsertCommand(gp, false);
+
+                // The empty entry goes in at position 0 after the value is loaded, so it does
+                // not shift earlier item positions; it carries DBNull so choosing it is
+                // distinguishable from any real value.
+                if (!string.IsNullOrWhiteSpace(definition.emptyString))
+                {
+                    ImageComboBoxItem imagecomboboxitem2 = new ImageComboBoxItem();
+                    imagecomboboxitem2.Description = DaltaraUti.Translate(definition.emptyString, false, false, he);
+                    imagecomboboxitem2.Value = DBNull.Value;
+                    ImageComboBoxItem cell = imagecomboboxitem2;
+
+                    @base.Properties.Items.Insert(0, cell);
                 }
             }
 

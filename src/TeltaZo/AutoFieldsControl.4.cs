@@ -122,10 +122,11 @@ namespace TeltaZo
 				if (attribute.maxLength > 0)
 					editor.Properties.MaxLength = attribute.maxLength;
 
-				// These assignments replace the Enabled and ReadOnly values set above for
-				// setter-less properties, so the attribute flags win here.
+				// The attribute's ReadOnly adds to the read-only state set above for setter-less
+				// properties and cannot clear it; Enabled comes from the attribute, so the button of
+				// a read-only field's ButtonEdit stays usable.
 				editor.Enabled = attribute.enabled;
-				editor.Properties.ReadOnly = attribute.readOnly;
+				editor.Properties.ReadOnly |= attribute.readOnly;
 
 				editor.EditValueChanging += this.InsertCommand;
 				editor.EditValueChanged += FreeProject;
@@ -296,9 +297,9 @@ namespace TeltaZo
 				mask = mask + DaltaraLanguage.ke + attribute.measureUnit;
 			editor.Properties.Mask.EditMask = mask;
 			editor.Tag = control;
-			// Replaces the read-only flag set for setter-less properties with the attribute's
-			// value.
-			editor.Properties.ReadOnly = attribute.readOnly;
+			// The attribute's read-only flag adds to the one set for setter-less properties and
+			// cannot clear it.
+			editor.Properties.ReadOnly |= attribute.readOnly;
 			control.of = editor;
 
 			control.od = attribute.index;

@@ -761,9 +761,9 @@ namespace TeltaZo
                         BaseLibNet2020.DriveAttribute.InsertCommand(hr, BaseLibNet2020.PathLayout.InsertCommand(5840) != 0);
 
                     ht = BaseLibNet2020.PageDesigner.categoryAvailable;
-                    // current is not checked for null here, so reaching this with a control that
-                    // has no row item throws.
-                    BaseLibNet2020.DiskAttribute.InsertCommand(this, current.oa, current.oc);
+                    // A control that has no row item wrote nothing, so no change is raised for it.
+                    if (current != null)
+                        BaseLibNet2020.DiskAttribute.InsertCommand(this, current.oa, current.oc);
                     }
                 finally
                     {
