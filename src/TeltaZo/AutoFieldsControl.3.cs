@@ -377,23 +377,23 @@ namespace TeltaZo
                         this.gs = previousState;
                     }
                 }
+            }
 
-                // The control is registered with gp after its value is set and before the
-                // empty item is added.
-                add.InsertCommand(gp, false);
+            // The control is registered with gp after its value is set and before the
+            // empty item is added.
+            add.InsertCommand(gp, false);
 
-                // The empty entry goes in at position 0 after the value is loaded, so it does
-                // not shift earlier item positions; it carries DBNull so choosing it is
-                // distinguishable from any real value.
-                if (!string.IsNullOrWhiteSpace(definition.emptyString))
-                {
-                    ImageComboBoxItem imagecomboboxitem2 = new ImageComboBoxItem();
-                    imagecomboboxitem2.Description = DaltaraUti.Translate(definition.emptyString, false, false, he);
-                    imagecomboboxitem2.Value = DBNull.Value;
-                    ImageComboBoxItem cell = imagecomboboxitem2;
+            // The empty entry goes in at position 0 after the value is loaded, so it does
+            // not shift earlier item positions; it carries DBNull so choosing it is
+            // distinguishable from any real value.
+            if (!string.IsNullOrWhiteSpace(definition.emptyString))
+            {
+                ImageComboBoxItem imagecomboboxitem2 = new ImageComboBoxItem();
+                imagecomboboxitem2.Description = DaltaraUti.Translate(definition.emptyString, false, false, he);
+                imagecomboboxitem2.Value = DBNull.Value;
+                ImageComboBoxItem cell = imagecomboboxitem2;
 
-                    @base.Properties.Items.Insert(0, cell);
-                }
+                @base.Properties.Items.Insert(0, cell);
             }
 
             // Posizione
