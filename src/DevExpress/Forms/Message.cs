@@ -533,14 +533,14 @@ namespace DevExpress.Forms
         private void ButtonClick(object sender, EventArgs e)
         {
             // Only SimpleButton senders are handled. Anything else is ignored.
-            SimpleButton okButton = BaseLibNet2020.DialogCollection.InsertCommand(sender);
+            SimpleButton clickedButton = BaseLibNet2020.DialogCollection.InsertCommand(sender);
 
-            if (okButton == null)
+            if (clickedButton == null)
             {
                 return;
             }
 
-            int iButtonPressed = BaseLibNet2020.Memory.InsertCommand(BaseLibNet2020.Template.InsertCommand(okButton));
+            int iButtonPressed = BaseLibNet2020.Memory.InsertCommand(BaseLibNet2020.Template.InsertCommand(clickedButton));
 
             // A stored value of 0 means the button carries no index, so no event is raised.
             if (iButtonPressed == 0)
@@ -557,7 +557,7 @@ namespace DevExpress.Forms
                 return;
             }
          
-            BaseLibNet2020.OutlineType.InsertCommand(buttonPressed, okButton, iButtonPressed - BaseLibNet2020.PathLayout.InsertCommand(284));
+            BaseLibNet2020.OutlineType.InsertCommand(buttonPressed, clickedButton, iButtonPressed - BaseLibNet2020.PathLayout.InsertCommand(284));
         }
 
         /// <summary>
@@ -573,17 +573,17 @@ namespace DevExpress.Forms
 
             BaseLibNet2020.QueueQueue.InsertCommand(this, this.buttonCancel);
 
-            int a0;
-            a0 = BaseLibNet2020.PathLayout.InsertCommand(288);
+            int leftmost;
+            leftmost = BaseLibNet2020.PathLayout.InsertCommand(288);
 
-            int a1;
+            int index;
             // This finds the leftmost caller button. The index-0 check lets the first button
             // replace the starting value whatever that value is.
-            for (a1 = BaseLibNet2020.PathLayout.InsertCommand(292); a1 < this.buttonList.Count; a1 += BaseLibNet2020.PathLayout.InsertCommand(296))
+            for (index = BaseLibNet2020.PathLayout.InsertCommand(292); index < this.buttonList.Count; index += BaseLibNet2020.PathLayout.InsertCommand(296))
             {
-                int spacePerButton = BaseLibNet2020.MenuTable.InsertCommand(this.buttonList[a1]);
-                if (a1 == 0 || a0 > spacePerButton)
-                    a0 = spacePerButton;
+                int buttonLeft = BaseLibNet2020.MenuTable.InsertCommand(this.buttonList[index]);
+                if (index == 0 || leftmost > buttonLeft)
+                    leftmost = buttonLeft;
             }
 
             // Only a visible check box can collide with the button row.
@@ -592,7 +592,7 @@ namespace DevExpress.Forms
                 // If the check box reaches into the button row, it is moved below the buttons, and
                 // the panel and the form grow by one button height so nothing is hidden.
                 if (BaseLibNet2020.MenuTable.InsertCommand(this.checkBoxInfo) +
-                    BaseLibNet2020.ViewDictionary.FreeProject(this.checkBoxInfo) >= a0 - BaseLibNet2020.PathLayout.InsertCommand(300))
+                    BaseLibNet2020.ViewDictionary.FreeProject(this.checkBoxInfo) >= leftmost - BaseLibNet2020.PathLayout.InsertCommand(300))
                 {
                     int heightOffset = BaseLibNet2020.DockingPaneOptions.InsertCommand(this.buttonMore);
 
