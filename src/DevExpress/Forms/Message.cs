@@ -33,7 +33,7 @@ namespace DevExpress.Forms
           
             buttons.Add(new Button(BaseLibNet2020.SolutionCollection.InsertCommand(51), (DialogResult)BaseLibNet2020.PathLayout.InsertCommand(160)));
 
-            DialogResult dr = ShowMsg((Message.IconTable)BaseLibNet2020.PathLayout.InsertCommand(164),
+            ShowMsg((Message.IconTable)BaseLibNet2020.PathLayout.InsertCommand(164),
                 caption,
                 null,
                 text,
@@ -83,7 +83,7 @@ namespace DevExpress.Forms
 
             vButtons.Add(new Message.Button(BaseLibNet2020.SolutionCollection.InsertCommand(1), (DialogResult)BaseLibNet2020.PathLayout.InsertCommand(0)));
 
-            DialogResult dr = new Message(sApplication).ShowMsg((IconTable)BaseLibNet2020.PathLayout.InsertCommand(4),
+            new Message(sApplication).ShowMsg((IconTable)BaseLibNet2020.PathLayout.InsertCommand(4),
                 null, title, text, vButtons, BaseLibNet2020.PathLayout.InsertCommand(8),
                 BaseLibNet2020.PathLayout.InsertCommand(12), BaseLibNet2020.PathLayout.InsertCommand(16),
                 BaseLibNet2020.BuilderLoader.InsertCommand());
@@ -110,7 +110,7 @@ namespace DevExpress.Forms
 
             vButtons.Add(new Button(BaseLibNet2020.SolutionCollection.InsertCommand(1), (DialogResult)BaseLibNet2020.PathLayout.InsertCommand(20)));
 
-            DialogResult dr = new Message(application).Error(null, text, vButtons,
+            new Message(application).Error(null, text, vButtons,
                 BaseLibNet2020.PathLayout.InsertCommand(24),
                 BaseLibNet2020.PathLayout.InsertCommand(28),
                 BaseLibNet2020.PathLayout.InsertCommand(32),
@@ -123,7 +123,7 @@ namespace DevExpress.Forms
 
             vButtons.Add(new Button(BaseLibNet2020.SolutionCollection.InsertCommand(1), (DialogResult)BaseLibNet2020.PathLayout.InsertCommand(36)));
 
-            DialogResult dr = new Message(application).ShowMsg((IconTable)BaseLibNet2020.PathLayout.InsertCommand(40),
+            new Message(application).ShowMsg((IconTable)BaseLibNet2020.PathLayout.InsertCommand(40),
                 null, title, text, vButtons, 
                 BaseLibNet2020.PathLayout.InsertCommand(44),
                 BaseLibNet2020.PathLayout.InsertCommand(48),
