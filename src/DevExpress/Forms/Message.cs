@@ -273,7 +273,7 @@ namespace DevExpress.Forms
                 BaseLibNet2020.Toolbox.InsertCommand(simpleButton, new System.EventHandler(this.ButtonClick));
                 // The stored index is what ButtonClick reads back to report which button was
                 // pressed, and what the default and cancel checks below compare with.
-                BaseLibNet2020.ComponentLoader.InsertCommand(simpleButton, (object)(buttons.Count - i));
+                BaseLibNet2020.ComponentLoader.InsertCommand(simpleButton, buttons.Count - i);
                 // The button's DialogResult is what closes the modal form and becomes the return
                 // value of this method.
                 BaseLibNet2020.SymbolScope.InsertCommand(simpleButton, button.result);
