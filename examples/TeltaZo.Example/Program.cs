@@ -55,8 +55,8 @@ namespace TeltaZo.Example
             var left = new TeltaZo.RadioButton { RadioGroup = "side", Value = "left", Text = "Left", FieldName = "template.side" };
             var right = new TeltaZo.RadioButton { RadioGroup = "side", Value = "right", Text = "Right" };
             var combo = new TeltaZo.ImageCombo();
-            combo.Add("Steel", (object)1);
-            combo.Add("Wood", (object)2);
+            combo.Add("Steel", 1);
+            combo.Add("Wood", 2);
             combo.DataValue = 2;
             var draw = new TeltaZo.DrawPanel();
             draw.Draw += (s, e) =>
