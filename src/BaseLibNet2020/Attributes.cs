@@ -118,98 +118,98 @@ namespace BaseLibNet2020 {
     internal sealed class PathType {
         internal static readonly PathType categoryAvailable;
     }
-    internal sealed class Pciture {
-        protected internal static readonly Pciture categoryAvailable;
+    internal sealed class Picture {
+        protected internal static readonly Picture categoryAvailable;
     }
-    internal sealed class PcitureCollection {
-        internal static readonly PcitureCollection categoryAvailable;
+    internal sealed class PictureCollection {
+        internal static readonly PictureCollection categoryAvailable;
     }
-    internal sealed class PcitureContext {
-        protected internal static readonly PcitureContext categoryAvailable;
+    internal sealed class PictureContext {
+        protected internal static readonly PictureContext categoryAvailable;
     }
-    internal sealed class PcitureConverter {
-        protected internal static readonly PcitureConverter categoryAvailable;
+    internal sealed class PictureConverter {
+        protected internal static readonly PictureConverter categoryAvailable;
         /// <summary>Looks up a public instance property of the type by name; null when there is none.</summary>
         internal static System.Reflection.PropertyInfo InsertCommand(System.Type categoryAvailable, string name) => categoryAvailable.GetProperty(name);
     }
-    internal sealed class PcitureDesigner {
-        internal static readonly PcitureDesigner categoryAvailable;
+    internal sealed class PictureDesigner {
+        internal static readonly PictureDesigner categoryAvailable;
     }
-    internal sealed class PcitureDictionary {
-        internal static readonly PcitureDictionary categoryAvailable;
+    internal sealed class PictureDictionary {
+        internal static readonly PictureDictionary categoryAvailable;
     }
-    internal sealed class PcitureEditor {
-        protected internal static readonly PcitureEditor categoryAvailable;
+    internal sealed class PictureEditor {
+        protected internal static readonly PictureEditor categoryAvailable;
     }
-    internal sealed class PcitureEventArgs {
-        protected internal static readonly PcitureEventArgs categoryAvailable;
+    internal sealed class PictureEventArgs {
+        protected internal static readonly PictureEventArgs categoryAvailable;
     }
-    internal sealed class PcitureHelper {
-        internal static readonly PcitureHelper categoryAvailable;
+    internal sealed class PictureHelper {
+        internal static readonly PictureHelper categoryAvailable;
     }
-    internal sealed class PcitureInfo {
-        protected internal static readonly PcitureInfo categoryAvailable;
+    internal sealed class PictureInfo {
+        protected internal static readonly PictureInfo categoryAvailable;
         /// <summary>Gives the string at the index of the list.</summary>
         internal static string InsertCommand(System.Collections.Generic.List<string> categoryAvailable, int index) => categoryAvailable[index];
     }
-    internal sealed class PcitureInvoker {
-        internal static readonly PcitureInvoker categoryAvailable;
+    internal sealed class PictureInvoker {
+        internal static readonly PictureInvoker categoryAvailable;
     }
-    internal sealed class PcitureLayout {
-        protected internal static readonly PcitureLayout categoryAvailable;
+    internal sealed class PictureLayout {
+        protected internal static readonly PictureLayout categoryAvailable;
     }
-    internal sealed class PcitureList {
-        protected internal static readonly PcitureList categoryAvailable;
+    internal sealed class PictureList {
+        protected internal static readonly PictureList categoryAvailable;
     }
-    internal sealed class PcitureManager {
-        protected internal static readonly PcitureManager categoryAvailable;
+    internal sealed class PictureManager {
+        protected internal static readonly PictureManager categoryAvailable;
     }
-    internal sealed class PcitureProvider {
-        protected internal static readonly PcitureProvider categoryAvailable;
+    internal sealed class PictureProvider {
+        protected internal static readonly PictureProvider categoryAvailable;
         /// <summary>Splits the text at any of the separators.</summary>
         internal static string[] InsertCommand(string categoryAvailable, char[] separators) => categoryAvailable.Split(separators);
     }
-    internal sealed class PcitureResolver {
-        internal static readonly PcitureResolver categoryAvailable;
+    internal sealed class PictureResolver {
+        internal static readonly PictureResolver categoryAvailable;
     }
-    internal sealed class PcitureScope {
-        protected internal static readonly PcitureScope categoryAvailable;
+    internal sealed class PictureScope {
+        protected internal static readonly PictureScope categoryAvailable;
     }
-    internal sealed class PcitureSerializer {
-        internal static readonly PcitureSerializer categoryAvailable;
+    internal sealed class PictureSerializer {
+        internal static readonly PictureSerializer categoryAvailable;
     }
-    internal sealed class PcitureSet {
-        internal static readonly PcitureSet categoryAvailable;
+    internal sealed class PictureSet {
+        internal static readonly PictureSet categoryAvailable;
     }
-    internal sealed class PcitureSettings {
-        internal static readonly PcitureSettings categoryAvailable;
+    internal sealed class PictureSettings {
+        internal static readonly PictureSettings categoryAvailable;
         /// <summary>Keeps the string tables reachable up to this call.</summary>
         internal static void InsertCommand(TeltaZo.Resources.LanguageClass categoryAvailable) => System.GC.KeepAlive(categoryAvailable);
     }
-    internal sealed class PcitureSite {
-        protected internal static readonly PcitureSite categoryAvailable;
+    internal sealed class PictureSite {
+        protected internal static readonly PictureSite categoryAvailable;
     }
-    internal sealed class PcitureStream {
-        protected internal static readonly PcitureStream categoryAvailable;
+    internal sealed class PictureStream {
+        protected internal static readonly PictureStream categoryAvailable;
     }
-    internal sealed class PcitureTable {
-        internal static readonly PcitureTable categoryAvailable;
+    internal sealed class PictureTable {
+        internal static readonly PictureTable categoryAvailable;
     }
-    internal sealed class PcitureToken {
-        protected internal static readonly PcitureToken categoryAvailable;
+    internal sealed class PictureToken {
+        protected internal static readonly PictureToken categoryAvailable;
     }
     /// <summary>
     /// Two readonly slots of the class's own type. Both are never assigned and both read as null.
     /// </summary>
-    internal sealed class PcitureTree {
-        protected internal static readonly PcitureTree categoryAvailable;
+    internal sealed class PictureTree {
+        protected internal static readonly PictureTree categoryAvailable;
 
-        internal static readonly PcitureTree childAddress;
+        internal static readonly PictureTree childAddress;
         /// <summary>Lays the control out again.</summary>
         internal static void InsertCommand(System.Windows.Forms.Control categoryAvailable) => categoryAvailable.PerformLayout();
     }
-    internal sealed class PcitureType {
-        protected internal static readonly PcitureType categoryAvailable;
+    internal sealed class PictureType {
+        protected internal static readonly PictureType categoryAvailable;
     }
     /// <summary>
     /// Self-typed readonly slot that is never assigned. A read returns null and never an instance

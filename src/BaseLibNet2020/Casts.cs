@@ -177,7 +177,7 @@ namespace BaseLibNet2020
   /// <summary>
   /// Direct cast to BinaryOperator, the throwing counterpart of MenuItemFactory.
   /// </summary>
-  internal sealed class PcitureOptions
+  internal sealed class PictureOptions
   {
     internal static DevExpress.Data.Filtering.BinaryOperator InsertCommand(object categoryAvailable) => (DevExpress.Data.Filtering.BinaryOperator)categoryAvailable;
   }

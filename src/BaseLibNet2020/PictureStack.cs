@@ -5,7 +5,7 @@ namespace BaseLibNet2020
   /// <summary>
   /// Casts an object to a function filter operator.
   /// </summary>
-  internal sealed class PcitureStack
+  internal sealed class PictureStack
   {
     /// <summary>
     /// A direct cast: another operator type throws InvalidCastException.

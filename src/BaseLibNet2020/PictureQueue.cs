@@ -3,7 +3,7 @@ namespace BaseLibNet2020
   /// <summary>
   /// Casts an object to IComponent.
   /// </summary>
-  internal sealed class PcitureQueue
+  internal sealed class PictureQueue
   {
     /// <summary>
     /// A direct cast: unlike the as form, a non-component throws.
