@@ -329,7 +329,7 @@ namespace TeltaZo
 				BaseLibNet2020.AddinDesigner.InsertCommand(controls, groupBox);
 				BaseLibNet2020.ViewCollection.FreeProject(groupBox);
 				BaseLibNet2020.StoreAttribute.InsertCommand(groupBox, BaseLibNet2020.PathLayout.InsertCommand(3936) != 0);
-				BaseLibNet2020.PcitureTree.InsertCommand(groupBox);
+				BaseLibNet2020.PictureTree.InsertCommand(groupBox);
 				// The group box grows by the distance laid out beyond the inner panel's current
 				// height.
 				BaseLibNet2020.DiskSite.InsertCommand(groupBox, BaseLibNet2020.DockingPaneOptions.InsertCommand(groupBox) + (top - BaseLibNet2020.DockingPaneOptions.InsertCommand(groupPanel)));

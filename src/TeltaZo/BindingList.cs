@@ -239,7 +239,7 @@ namespace TeltaZo {
                             names.Add(ico.FullName);
                             ico.descriptor = new FieldDescriptor(this, ico, ico.FullName, PathLayout.InsertCommand(388) != 0);
                             items.Add(ico);
-                            var itemType = MethodFactory.InsertCommand(PcitureConverter.InsertCommand(ReflectUti.FieldType(mf), SolutionCollection.InsertCommand(480)));
+                            var itemType = MethodFactory.InsertCommand(PictureConverter.InsertCommand(ReflectUti.FieldType(mf), SolutionCollection.InsertCommand(480)));
                             int i = PathLayout.InsertCommand(392);
                             // One child set of columns is collected per collection element, a
                             // of them, with i stepping the position for each.

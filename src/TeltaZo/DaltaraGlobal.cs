@@ -17,7 +17,7 @@ namespace TeltaZo
             // used.
             Current = this;
 
-            BaseLibNet2020.PcitureSettings.InsertCommand(strings);
+            BaseLibNet2020.PictureSettings.InsertCommand(strings);
 
 
         }

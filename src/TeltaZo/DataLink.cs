@@ -44,20 +44,20 @@ namespace TeltaZo
                 {
                     var separators = BaseLibNet2020.EmulatorStack.InsertCommand(BaseLibNet2020.PathLayout.InsertCommand(9052));
                     separators[BaseLibNet2020.PathLayout.InsertCommand(9056)] = (char)BaseLibNet2020.PathLayout.InsertCommand(9060);
-                    fieldList = BaseLibNet2020.PcitureProvider.InsertCommand(BaseLibNet2020.Project.InsertCommand(f), separators).ToList();
+                    fieldList = BaseLibNet2020.PictureProvider.InsertCommand(BaseLibNet2020.Project.InsertCommand(f), separators).ToList();
                 }
                 else if (!BaseLibNet2020.CommandToken.InsertCommand(BaseLibNet2020.ServerDesigner.InsertCommand(f)))
                 {
                     var separators = BaseLibNet2020.EmulatorStack.InsertCommand(BaseLibNet2020.PathLayout.InsertCommand(9064));
                     separators[BaseLibNet2020.PathLayout.InsertCommand(9068)] = (char)BaseLibNet2020.PathLayout.InsertCommand(9072);
-                    fieldList = BaseLibNet2020.PcitureProvider.InsertCommand(s, separators).ToList();
+                    fieldList = BaseLibNet2020.PictureProvider.InsertCommand(s, separators).ToList();
                     if (fieldList != null)
                     {
                         // The tail is taken from the list only when it holds enough segments. A
                         // shorter list keeps s as it was.
                         if (BaseLibNet2020.ActivatorSet.InsertCommand(fieldList) >= BaseLibNet2020.PathLayout.InsertCommand(9076))
                         {
-                            s = BaseLibNet2020.PcitureInfo.InsertCommand(fieldList, BaseLibNet2020.ActivatorSet.InsertCommand(fieldList) - BaseLibNet2020.PathLayout.InsertCommand(9080));
+                            s = BaseLibNet2020.PictureInfo.InsertCommand(fieldList, BaseLibNet2020.ActivatorSet.InsertCommand(fieldList) - BaseLibNet2020.PathLayout.InsertCommand(9080));
                             BaseLibNet2020.PaneType.InsertCommand(fieldList, BaseLibNet2020.ActivatorSet.InsertCommand(fieldList) - BaseLibNet2020.PathLayout.InsertCommand(9084));
                         }
                     }
@@ -69,7 +69,7 @@ namespace TeltaZo
                     {
                         // The leading segment must match internalName. It is then dropped, so the
                         // loop below sees only the path that leads to the bound member.
-                        if (BaseLibNet2020.DialogAttribute.InsertCommand(BaseLibNet2020.PcitureInfo.InsertCommand(fieldList, BaseLibNet2020.PathLayout.InsertCommand(9092)), internalName))
+                        if (BaseLibNet2020.DialogAttribute.InsertCommand(BaseLibNet2020.PictureInfo.InsertCommand(fieldList, BaseLibNet2020.PathLayout.InsertCommand(9092)), internalName))
                         {
                             BaseLibNet2020.PaneType.InsertCommand(fieldList, BaseLibNet2020.PathLayout.InsertCommand(9096));
 
@@ -82,7 +82,7 @@ namespace TeltaZo
                             // resolves through neither branch.
                             while (p != null && BaseLibNet2020.ActivatorSet.InsertCommand(fieldList) > BaseLibNet2020.PathLayout.InsertCommand(9116))
                             {
-                                var pop = BaseLibNet2020.PcitureConverter.InsertCommand(BaseLibNet2020.FormInvoker.FreeProject(p), BaseLibNet2020.PcitureInfo.InsertCommand(fieldList, BaseLibNet2020.PathLayout.InsertCommand(9100)));
+                                var pop = BaseLibNet2020.PictureConverter.InsertCommand(BaseLibNet2020.FormInvoker.FreeProject(p), BaseLibNet2020.PictureInfo.InsertCommand(fieldList, BaseLibNet2020.PathLayout.InsertCommand(9100)));
 
                                 if (BaseLibNet2020.NodeScope.InsertCommand(pop, BaseLibNet2020.AddinTable.categoryAvailable))
                                 {
@@ -94,7 +94,7 @@ namespace TeltaZo
                                 {
                                     // A second lookup is tried only when the first check on the
                                     // segment fails.
-                                    var xpop = BaseLibNet2020.ActivatorService.InsertCommand(BaseLibNet2020.FormInvoker.FreeProject(p), BaseLibNet2020.PcitureInfo.InsertCommand(fieldList, BaseLibNet2020.PathLayout.InsertCommand(9108)));
+                                    var xpop = BaseLibNet2020.ActivatorService.InsertCommand(BaseLibNet2020.FormInvoker.FreeProject(p), BaseLibNet2020.PictureInfo.InsertCommand(fieldList, BaseLibNet2020.PathLayout.InsertCommand(9108)));
 
                                     if (BaseLibNet2020.RegistryAttribute.InsertCommand(xpop, BaseLibNet2020.SolutionContext.categoryAvailable))
                                     {
@@ -115,7 +115,7 @@ namespace TeltaZo
                             // added.
                             if (p != null)
                             {
-                                if (BaseLibNet2020.NodeScope.InsertCommand(BaseLibNet2020.PcitureConverter.InsertCommand(BaseLibNet2020.FormInvoker.FreeProject(p), s), BaseLibNet2020.AddinTable.categoryAvailable))
+                                if (BaseLibNet2020.NodeScope.InsertCommand(BaseLibNet2020.PictureConverter.InsertCommand(BaseLibNet2020.FormInvoker.FreeProject(p), s), BaseLibNet2020.AddinTable.categoryAvailable))
                                 {
                                     // This runs on the control before the new binding is created.
                                     BaseLibNet2020.TemplateEditor.InsertCommand(BaseLibNet2020.TemplateScope.InsertCommand(c));

@@ -281,7 +281,7 @@ namespace TeltaZo
             string sql = AspectInfo.categoryAvailable;
             if((object)MenuItemFactory.InsertCommand(FilterCriteria) != null)
                 {
-                sql = ToSql(PcitureOptions.InsertCommand(FilterCriteria));
+                sql = ToSql(PictureOptions.InsertCommand(FilterCriteria));
                 }
             else if((object)StoreSet.InsertCommand(FilterCriteria) != null)
                 {
@@ -301,7 +301,7 @@ namespace TeltaZo
                 }
             else if((object)AddinSet.InsertCommand(FilterCriteria) != null)
                 {
-                sql = ToSql(PcitureStack.InsertCommand(FilterCriteria));
+                sql = ToSql(PictureStack.InsertCommand(FilterCriteria));
                 }
             else
                 {
