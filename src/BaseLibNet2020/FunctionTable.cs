@@ -8,10 +8,10 @@ namespace BaseLibNet2020
     /// <summary>
     /// Taken by ref so that the caller's variable is overwritten.
     /// </summary>
-    internal static void InsertCommand(ref System.Drawing.Point aco)
+    internal static void InsertCommand(ref System.Drawing.Point point)
     {
       // The result is (0, 0), the same as Point.Empty.
-      aco = default(System.Drawing.Point);
+      point = default(System.Drawing.Point);
     }
   }
 }

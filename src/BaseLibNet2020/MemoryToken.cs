@@ -10,10 +10,10 @@ namespace BaseLibNet2020
     /// <summary>
     /// Taken by ref so that the caller's enumerator is the one cleared.
     /// </summary>
-    internal static void InsertCommand(ref List<string>.Enumerator memoryAvailable)
+    internal static void InsertCommand(ref List<string>.Enumerator enumerator)
     {
       // The default enumerator refers to no list and must not be advanced.
-      memoryAvailable = default(List<string>.Enumerator);
+      enumerator = default(List<string>.Enumerator);
     }
   }
 }

@@ -10,10 +10,10 @@ namespace BaseLibNet2020
     /// <summary>
     /// Only the caller's copy is cleared; any handle it held is not freed here.
     /// </summary>
-    internal static void InsertCommand(ref GCHandle ngiObject)
+    internal static void InsertCommand(ref GCHandle handle)
     {
       // The default handle reports IsAllocated as false.
-      ngiObject = default(GCHandle);
+      handle = default(GCHandle);
     }
   }
 }
