@@ -21,14 +21,14 @@ namespace BaseLibNet2020
     {
       if (null == PathLayout.bytes) //initialization
       {
-        string resourceName1 =
+        string resourceName =
           "QmFzZUxpYk5ldDIwMjAl"
           ;
-        byte[] bytes_1 = Convert.FromBase64String(resourceName1);
-        resourceName1 = System.Text.Encoding.UTF8.GetString(bytes_1, 0, bytes_1.Length);
+        byte[] nameBytes = Convert.FromBase64String(resourceName);
+        resourceName = System.Text.Encoding.UTF8.GetString(nameBytes, 0, nameBytes.Length);
 
         System.IO.Stream toHash =
-		System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(resourceName1)
+		System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(resourceName)
         ;
 #pragma warning disable 0162
         PathLayout.bytes = MenuLayout.InsertCommand(97L, toHash);
