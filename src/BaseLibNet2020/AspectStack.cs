@@ -49,26 +49,26 @@ namespace BaseLibNet2020
 		/// </summary>
 		/// <param name="typeToken">Token del tipo in cui prendere le variabili</param>
 		/// <param name="methodToken">Token del metodo privato</param>
-		/// <param name="returnTypeToken">token del retun type del metodo privato</param>
-		public static void InsertCommand(int typeToken, int methodToken, int returnTypeToken)
+		/// <param name="declaringTypeToken">token del tipo che dichiara il metodo privato</param>
+		public static void InsertCommand(int typeToken, int methodToken, int declaringTypeToken)
 		{
 			Type type;
 			ConstructorInfo constructorInfo;
 			try
 			{
 				type = Type.GetTypeFromHandle(AspectStack.moduleHandle.ResolveTypeHandle(typeToken));
-				object objectInstance;
+				object method;
 				// The value 16777215 (0xFFFFFF) means no extra type handle is given for resolving
 				// the method.
-				if (returnTypeToken != 16777215)
+				if (declaringTypeToken != 16777215)
 				{
-					objectInstance = MethodBase.GetMethodFromHandle(AspectStack.moduleHandle.ResolveMethodHandle(methodToken), AspectStack.moduleHandle.ResolveTypeHandle(returnTypeToken));
+					method = MethodBase.GetMethodFromHandle(AspectStack.moduleHandle.ResolveMethodHandle(methodToken), AspectStack.moduleHandle.ResolveTypeHandle(declaringTypeToken));
 				}
 				else
 				{
-					objectInstance = MethodBase.GetMethodFromHandle(AspectStack.moduleHandle.ResolveMethodHandle(methodToken));
+					method = MethodBase.GetMethodFromHandle(AspectStack.moduleHandle.ResolveMethodHandle(methodToken));
 				}
-				constructorInfo = AspectService.InsertCommand(objectInstance);
+				constructorInfo = AspectService.InsertCommand(method);
 			}
 			catch (Exception)
 			{
@@ -83,38 +83,38 @@ namespace BaseLibNet2020
 					ParameterInfo[] parameters = constructorInfo.GetParameters();
 					// One slot more than the constructor's parameters: slot 0 is the instance by
 					// reference, so a two-parameter constructor gives three arguments.
-					int num = parameters.Length + 1;
-					Type[] array = new Type[num];
-					array[0] = constructorInfo.DeclaringType.MakeByRefType();
-					for (int j = 1; j < num; j++)
+					int argumentCount = parameters.Length + 1;
+					Type[] argumentTypes = new Type[argumentCount];
+					argumentTypes[0] = constructorInfo.DeclaringType.MakeByRefType();
+					for (int j = 1; j < argumentCount; j++)
 					{
-						array[j] = parameters[j - 1].ParameterType;
+						argumentTypes[j] = parameters[j - 1].ParameterType;
 					}
 					// Returns void, because the constructor here initialises the referenced
 					// instance in place and yields nothing.
-					DynamicMethod dynamicMethod = new DynamicMethod(string.Empty, null, array, type, true);
+					DynamicMethod dynamicMethod = new DynamicMethod(string.Empty, null, argumentTypes, type, true);
 					ILGenerator ilgenerator = dynamicMethod.GetILGenerator();
-					if (num > 0)
+					if (argumentCount > 0)
 					{
 						ilgenerator.Emit(OpCodes.Ldarg_0);
 					}
-					if (num > 1)
+					if (argumentCount > 1)
 					{
 						ilgenerator.Emit(OpCodes.Ldarg_1);
 					}
-					if (num > 2)
+					if (argumentCount > 2)
 					{
 						ilgenerator.Emit(OpCodes.Ldarg_2);
 					}
-					if (num > 3)
+					if (argumentCount > 3)
 					{
 						ilgenerator.Emit(OpCodes.Ldarg_3);
 					}
 					// Arguments past the fourth need the short form; the byte cast limits this to
 					// 255 arguments.
-					if (num > 4)
+					if (argumentCount > 4)
 					{
-						for (int k = 4; k < num; k++)
+						for (int k = 4; k < argumentCount; k++)
 						{
 							ilgenerator.Emit(OpCodes.Ldarg_S, (byte)k);
 						}

@@ -46,28 +46,28 @@ namespace BaseLibNet2020
 		/// </summary>
 		/// <param name="typeToken">Token del tipo in cui prendere le variabili</param>
 		/// <param name="methodToken">Token del metodo privato</param>
-		/// <param name="returnTypeToken">token del retun type del metodo privato</param>
-		public static void InsertCommand(int typeToken, int methodToken, int returnTypeToken)
+		/// <param name="declaringTypeToken">token del tipo che dichiara il metodo privato</param>
+		public static void InsertCommand(int typeToken, int methodToken, int declaringTypeToken)
 		{
 			Type type;
 			ConstructorInfo constructorInfo;
 			try
 			{
 				type = Type.GetTypeFromHandle(ToolbarResolver.moduleHandle.ResolveTypeHandle(typeToken));
-				object objectInstance;
+				object method;
 				// The value 16777215 (0xFFFFFF) means no extra type handle is given, so the method
 				// is resolved without a declaring type context.
-				if (returnTypeToken != 16777215)
+				if (declaringTypeToken != 16777215)
 				{
-					objectInstance = MethodBase.GetMethodFromHandle(ToolbarResolver.moduleHandle.ResolveMethodHandle(methodToken), ToolbarResolver.moduleHandle.ResolveTypeHandle(returnTypeToken));
+					method = MethodBase.GetMethodFromHandle(ToolbarResolver.moduleHandle.ResolveMethodHandle(methodToken), ToolbarResolver.moduleHandle.ResolveTypeHandle(declaringTypeToken));
 				}
 				else
 				{
-					objectInstance = MethodBase.GetMethodFromHandle(ToolbarResolver.moduleHandle.ResolveMethodHandle(methodToken));
+					method = MethodBase.GetMethodFromHandle(ToolbarResolver.moduleHandle.ResolveMethodHandle(methodToken));
 				}
 				// Any resolution failure is rethrown unchanged, so a bad token stops the call
 				// before any field is touched.
-				constructorInfo = AspectService.InsertCommand(objectInstance);
+				constructorInfo = AspectService.InsertCommand(method);
 			}
 			catch (Exception)
 			{
@@ -82,38 +82,38 @@ namespace BaseLibNet2020
 				try
 				{
 					ParameterInfo[] parameters = constructorInfo.GetParameters();
-					int num = parameters.Length;
-					Type[] array = new Type[num];
-					for (int j = 0; j < num; j++)
+					int argumentCount = parameters.Length;
+					Type[] argumentTypes = new Type[argumentCount];
+					for (int j = 0; j < argumentCount; j++)
 					{
-						array[j] = parameters[j].ParameterType;
+						argumentTypes[j] = parameters[j].ParameterType;
 					}
 					// The dynamic method takes exactly the constructor's parameters and returns
 					// its declaring type, owned by the delegate type with visibility checks
 					// skipped.
-					DynamicMethod dynamicMethod = new DynamicMethod(string.Empty, constructorInfo.DeclaringType, array, type, true);
+					DynamicMethod dynamicMethod = new DynamicMethod(string.Empty, constructorInfo.DeclaringType, argumentTypes, type, true);
 					ILGenerator ilgenerator = dynamicMethod.GetILGenerator();
-					if (num > 0)
+					if (argumentCount > 0)
 					{
 						ilgenerator.Emit(OpCodes.Ldarg_0);
 					}
-					if (num > 1)
+					if (argumentCount > 1)
 					{
 						ilgenerator.Emit(OpCodes.Ldarg_1);
 					}
-					if (num > 2)
+					if (argumentCount > 2)
 					{
 						ilgenerator.Emit(OpCodes.Ldarg_2);
 					}
-					if (num > 3)
+					if (argumentCount > 3)
 					{
 						ilgenerator.Emit(OpCodes.Ldarg_3);
 					}
 					// Arguments past the fourth need the short form; the byte cast limits this to
 					// 255 parameters.
-					if (num > 4)
+					if (argumentCount > 4)
 					{
-						for (int k = 4; k < num; k++)
+						for (int k = 4; k < argumentCount; k++)
 						{
 							ilgenerator.Emit(OpCodes.Ldarg_S, (byte)k);
 						}
