@@ -34,7 +34,7 @@ namespace BaseLibNet2020
         static AspectStack()
         {
             // The module handle is only set when this type lookup returns a type.
-            if ((object)Type.GetTypeFromHandle(ResourceDesigner.InsertCommand()) != null)
+            if (Type.GetTypeFromHandle(ResourceDesigner.InsertCommand()) != null)
             {
                 AspectStack.moduleHandle = Assembly.GetExecutingAssembly().GetModules()[0].ModuleHandle;
             }

@@ -35,7 +35,7 @@ namespace BaseLibNet2020
         {
             // The module handle is only set when this type lookup returns a type; otherwise it
             // stays default and later token resolution fails.
-            if ((object)Type.GetTypeFromHandle(ResourceDesigner.InsertCommand()) != null)
+            if (Type.GetTypeFromHandle(ResourceDesigner.InsertCommand()) != null)
             {
                 ToolbarResolver.moduleHandle = Assembly.GetExecutingAssembly().GetModules()[0].ModuleHandle;
             }
