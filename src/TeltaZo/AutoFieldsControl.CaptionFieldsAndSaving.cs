@@ -20,7 +20,7 @@ namespace TeltaZo
         /// is filtered out, already placed, hidden or has no bound value source; the returned flag
         /// from the later steps is what the caller sees when it succeeds.
         /// </summary>
-        private Boolean InsertCommand(Stack<ClassDefinitionAttribute> classStack, Dictionary<String, WindowStack> groups, CaptionDefinitionAttribute attribute, String name, Boolean newLine, Int32 separatorSize, MemberInfo member, Object instance)
+        private Boolean BuildField(Stack<ClassDefinitionAttribute> classStack, Dictionary<String, WindowStack> groups, CaptionDefinitionAttribute attribute, String name, Boolean newLine, Int32 separatorSize, MemberInfo member, Object instance)
             {
             // When a non-empty name filter is set, only names it contains are built; with an empty
             // filter every name passes this step.
@@ -58,7 +58,7 @@ namespace TeltaZo
 
             // The lookup uses attribute.name after the override, so a replaced attribute can point
             // the value at another source.
-            if (!this.InsertCommand(instance, member, attribute.name))
+            if (!this.IsFieldVisible(instance, member, attribute.name))
                 return BaseLibNet2020.PathLayout.InsertCommand(5452) != 0; // Объект, который задает значение для этого поля, не определен.
 
             // Member group wins over class group; both null put the row into the group keyed by
@@ -176,7 +176,7 @@ namespace TeltaZo
             BaseLibNet2020.VectorHelper.InsertCommand(group.nu, position, item);
             //=============================================
 
-            item.InsertCommand(gp, BaseLibNet2020.PathLayout.InsertCommand(5548) != 0);
+            item.LoadValue(gp, BaseLibNet2020.PathLayout.InsertCommand(5548) != 0);
 
 
             return BaseLibNet2020.PathLayout.InsertCommand(5552) != 0;
@@ -186,7 +186,7 @@ namespace TeltaZo
         /// Same filtering and grouping as the caption overload, but the row is built from a control
         /// made by the label factory, which may return null.
         /// </summary>
-        private Boolean InsertCommand(Stack<ClassDefinitionAttribute> classStack, Dictionary<String, WindowStack> groups, LabelDefinitionAttribute attribute, String name, Boolean newLine, Int32 separatorSize, MemberInfo member, Object instance)
+        private Boolean BuildField(Stack<ClassDefinitionAttribute> classStack, Dictionary<String, WindowStack> groups, LabelDefinitionAttribute attribute, String name, Boolean newLine, Int32 separatorSize, MemberInfo member, Object instance)
             {
             if (BaseLibNet2020.PackageList.InsertCommand(gt) > BaseLibNet2020.PathLayout.InsertCommand(5556))
                 {
@@ -247,7 +247,7 @@ namespace TeltaZo
                 }
 
             // A null control is still added as a row item; only alignment is skipped.
-            var labelControl = this.InsertCommand((DataDefinitionAttribute)attribute);
+            var labelControl = this.CreateLabel((DataDefinitionAttribute)attribute);
 
             // Alignment values other than Near, Center and Far leave the control's default
             // alignment.
@@ -304,7 +304,7 @@ namespace TeltaZo
         /// Adds an empty panel row holding only a text, used as a placeholder in the layout. It
         /// follows the same filter, group and order rules as the caption row.
         /// </summary>
-        private Boolean InsertCommand(Stack<ClassDefinitionAttribute> classStack, Dictionary<String, WindowStack> groups, DummyDefinitionAttribute attribute, String name, Boolean newLine, Int32 separatorSize, MemberInfo member, Object instance)
+        private Boolean BuildField(Stack<ClassDefinitionAttribute> classStack, Dictionary<String, WindowStack> groups, DummyDefinitionAttribute attribute, String name, Boolean newLine, Int32 separatorSize, MemberInfo member, Object instance)
             {
             if (BaseLibNet2020.PackageList.InsertCommand(gt) > BaseLibNet2020.PathLayout.InsertCommand(5636))
                 {
@@ -416,7 +416,7 @@ namespace TeltaZo
         /// Adds a horizontal separator line. Unlike the other overloads it ignores the name filter
         /// and the footer list, so separators are always placed when visible.
         /// </summary>
-        private Boolean InsertCommand(Stack<ClassDefinitionAttribute> classStack, Dictionary<String, WindowStack> groups, SeparatorDefinitionAttribute attribute, String name, Boolean newLine, Int32 separatorSize, MemberInfo member, Object instance)
+        private Boolean BuildField(Stack<ClassDefinitionAttribute> classStack, Dictionary<String, WindowStack> groups, SeparatorDefinitionAttribute attribute, String name, Boolean newLine, Int32 separatorSize, MemberInfo member, Object instance)
             {
             var classAttribute = DaltaraUti.PeekSecure<ClassDefinitionAttribute>(classStack) ?? AutoFieldsControl.categoryAvailable;
             if (!attribute.visible)
@@ -523,7 +523,7 @@ namespace TeltaZo
         /// editor, or when the editor is not bound to a named row; in those cases e.value is left
         /// unchanged.
         /// </summary>
-        private void InsertCommand(object sender, EditDefault.DefaultValueArgs e)
+        private void EditorDefaultValue(object sender, EditDefault.DefaultValueArgs e)
             {
             if (ho == null) return;
             var editor = BaseLibNet2020.DomainContext.InsertCommand(sender);
@@ -543,7 +543,7 @@ namespace TeltaZo
         /// On the matching key, saves at once if the key came from the control currently being
         /// edited, so the typing pause is not waited for.
         /// </summary>
-        private void InsertCommand(object sender, KeyEventArgs e)
+        private void SaveOnKey(object sender, KeyEventArgs e)
             {
             Control control = BaseLibNet2020.PaneFactory.InsertCommand(sender);
             if (control == null)
@@ -573,7 +573,7 @@ namespace TeltaZo
         /// On the matching key, an image combo whose flag reads True has its value reset to the
         /// shared empty value.
         /// </summary>
-        private void FreeProject(object sender, KeyEventArgs e)
+        private void ClearComboOnKey(object sender, KeyEventArgs e)
             {
             ImageComboBoxEdit edit = BaseLibNet2020.WindowEventArgs.InsertCommand(sender);
 
@@ -591,7 +591,7 @@ namespace TeltaZo
         /// Changes made while a save is running are ignored, so writing values back does not start
         /// another save.
         /// </summary>
-        private void InsertCommand(object sender, ChangingEventArgs e)
+        private void EditorValueChanging(object sender, ChangingEventArgs e)
             {
             if (gs) return;
 
@@ -613,7 +613,7 @@ namespace TeltaZo
                     System.Windows.Forms.Timer timer = BaseLibNet2020.BuilderOptions.InsertCommand();
                     BaseLibNet2020.StreamManager.InsertCommand(timer, BaseLibNet2020.PathLayout.InsertCommand(5808));
                     hr = timer;
-                    BaseLibNet2020.PaneTree.InsertCommand(hr, new EventHandler(InsertCommand));
+                    BaseLibNet2020.PaneTree.InsertCommand(hr, new EventHandler(SaveTimerTick));
                     }
 
                 // Enables the timer only when it is not running, so a further key press does not
@@ -632,7 +632,7 @@ namespace TeltaZo
         /// Timer tick: saves only when the time since the last change is longer than the configured
         /// delay, so a tick during fast typing does nothing.
         /// </summary>
-        private void InsertCommand(object sender, EventArgs e)
+        private void SaveTimerTick(object sender, EventArgs e)
             {
             var lockTaken = BaseLibNet2020.PathLayout.InsertCommand(5816) != 0;
             try
@@ -656,7 +656,7 @@ namespace TeltaZo
         /// Saves when the control being left is the one with pending edits; leaving any other
         /// control changes nothing.
         /// </summary>
-        private void FreeProject(object sender, EventArgs e)
+        private void SaveIfPending(object sender, EventArgs e)
             {
             Control control = BaseLibNet2020.PaneFactory.InsertCommand(sender);
             if (control == null) return;
@@ -679,7 +679,7 @@ namespace TeltaZo
         /// Saves for this control straight away, then clears the edited control even when the save
         /// throws, so a failed save does not leave it pending.
         /// </summary>
-        private void ListReference(object sender, EventArgs e)
+        private void SaveNow(object sender, EventArgs e)
             {
             Control control = BaseLibNet2020.PaneFactory.InsertCommand(sender);
             if (control == null) return;
@@ -742,12 +742,12 @@ namespace TeltaZo
                         {
                         // The edited row writes its value first, then every row reloads, so rows
                         // that depend on the same object show the new state.
-                        current.InsertCommand(gp);
+                        current.SaveValue(gp);
                         var enumerator = BaseLibNet2020.SolutionDictionary.InsertCommand(gn);
                         try
                             {
                             while (BaseLibNet2020.MenuTree.InsertCommand(ref enumerator))
-                                BaseLibNet2020.ActivatorToken.InsertCommand(ref enumerator).InsertCommand(gp, BaseLibNet2020.PathLayout.InsertCommand(5836) != 0);
+                                BaseLibNet2020.ActivatorToken.InsertCommand(ref enumerator).LoadValue(gp, BaseLibNet2020.PathLayout.InsertCommand(5836) != 0);
                             }
                         finally
                             {

@@ -457,7 +457,7 @@ namespace TeltaZo
                 // heavier than a visibility pass. With no OnChangeField subscriber, only
                 // visibility is refreshed.
                 if (a.reset)
-                    this.InsertCommand(this.go, this.gp);
+                    this.BuildFields(this.go, this.gp);
                 else
                     UpdateVisibility();
             }
@@ -465,7 +465,7 @@ namespace TeltaZo
                 UpdateVisibility();
             // Runs after the rebuild or visibility pass, so the host's OnEnabled answer is applied
             // to the editors as they now exist.
-            ListReference();
+            RefreshEnabled();
         }
 
         /// <summary>
@@ -475,7 +475,7 @@ namespace TeltaZo
         private void UpdateVisibility()
         {
             if (hw != null)
-                this.InsertCommand(this.go, this.gp);
+                this.BuildFields(this.go, this.gp);
         }
 
         /// <summary>
@@ -556,13 +556,13 @@ namespace TeltaZo
         }
         #endregion
 
-        #region ListReference
+        #region RefreshEnabled
         /// <summary>
         /// Asks the host, through OnEnabled, for each editor's enabled and read-only state. The
         /// editor's current values are passed in as defaults, so with no subscriber nothing
         /// changes. The main label follows the editor's enabled state.
         /// </summary>
-        private void ListReference()
+        private void RefreshEnabled()
         {
             foreach (var t in gn.Where(x => x.of != null))
             {

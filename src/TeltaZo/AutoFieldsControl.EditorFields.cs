@@ -15,7 +15,7 @@ namespace TeltaZo
 		/// Builds one text or memo editor for a string field and files it into its group. Always
 		/// returns true, so a skipped field never stops the caller.
 		/// </summary>
-		private bool InsertCommand(Stack<ClassDefinitionAttribute> classStack, Dictionary<string, WindowStack> groups, StringDefinitionAttribute attribute, string name, bool newLine, int separator, MemberInfo member, object instance)
+		private bool BuildField(Stack<ClassDefinitionAttribute> classStack, Dictionary<string, WindowStack> groups, StringDefinitionAttribute attribute, string name, bool newLine, int separator, MemberInfo member, object instance)
 		{
 			// A non-empty gt acts as a whitelist of field names; an empty gt lets every name
 			// through.
@@ -105,7 +105,7 @@ namespace TeltaZo
 				else
 				{
 					var defaultEditor = new EditDefault();
-					defaultEditor.OnDefaultValue += this.InsertCommand;
+					defaultEditor.OnDefaultValue += this.EditorDefaultValue;
 					editor = defaultEditor;
 				}
 
@@ -128,9 +128,9 @@ namespace TeltaZo
 				editor.Enabled = attribute.enabled;
 				editor.Properties.ReadOnly |= attribute.readOnly;
 
-				editor.EditValueChanging += this.InsertCommand;
-				editor.EditValueChanged += FreeProject;
-				editor.KeyUp += this.InsertCommand;
+				editor.EditValueChanging += this.EditorValueChanging;
+				editor.EditValueChanged += SaveIfPending;
+				editor.KeyUp += this.SaveOnKey;
 
 				control.of = editor;
 			}
@@ -146,9 +146,9 @@ namespace TeltaZo
 				memo.Enabled = attribute.enabled;
 				memo.Properties.ReadOnly = attribute.readOnly;
 
-				memo.EditValueChanging += this.InsertCommand;
-				memo.EditValueChanged += FreeProject;
-				memo.KeyUp += this.InsertCommand;
+				memo.EditValueChanging += this.EditorValueChanging;
+				memo.EditValueChanged += SaveIfPending;
+				memo.KeyUp += this.SaveOnKey;
 
 				var property = member as PropertyInfo;
 				if (property != null && !property.CanWrite)
@@ -168,7 +168,7 @@ namespace TeltaZo
 			control.captionDisposed = separator;
 			control.queryList = attribute.leftOffsetSize;
 
-			control.oe = InsertCommand((DataDefinitionAttribute)attribute);
+			control.oe = CreateLabel((DataDefinitionAttribute)attribute);
 
 			// update order
 			int index = 0;
@@ -182,7 +182,7 @@ namespace TeltaZo
 			}
 
 			// Every created control is also added to gn, the flat list across all groups.
-			control.InsertCommand(this.gp, true);
+			control.LoadValue(this.gp, true);
 			this.gn.Add(control);
 			groupDescriptor.nu.Insert(index, control);
 			return true;
@@ -191,7 +191,7 @@ namespace TeltaZo
 		/// <summary>
 		/// Builds a spin editor for a numeric field, scaled and masked by decimals and unit.
 		/// </summary>
-		private bool InsertCommand(Stack<ClassDefinitionAttribute> classStack, Dictionary<string, WindowStack> groups, NumberDefinitionAttribute attribute, string name, bool newLine, int separator, MemberInfo member, object instance)
+		private bool BuildField(Stack<ClassDefinitionAttribute> classStack, Dictionary<string, WindowStack> groups, NumberDefinitionAttribute attribute, string name, bool newLine, int separator, MemberInfo member, object instance)
 		{
 			// do not even show it
 			if (this.gt.Count > 0)
@@ -281,9 +281,9 @@ namespace TeltaZo
 
 			editor.Properties.Mask.UseMaskAsDisplayFormat = true;
 			editor.Enabled = attribute.enabled;
-			editor.EditValueChanging += this.InsertCommand;
-			editor.EditValueChanged += FreeProject;
-			editor.KeyUp += this.InsertCommand;
+			editor.EditValueChanging += this.EditorValueChanging;
+			editor.EditValueChanged += SaveIfPending;
+			editor.KeyUp += this.SaveOnKey;
 
 			var property = member as PropertyInfo;
 			if (property != null && !property.CanWrite)
@@ -313,7 +313,7 @@ namespace TeltaZo
 			// The decimals count is kept on the element alongside its scale attribute.
 			control.queryPosition = decimals;
 
-			control.oe = InsertCommand((DataDefinitionAttribute)attribute);
+			control.oe = CreateLabel((DataDefinitionAttribute)attribute);
 
 			if (control.oe is LabelControl label)
 				label.Appearance.TextOptions.HAlignment = attribute.alignment == System.Drawing.StringAlignment.Near ? HorzAlignment.Near : (attribute.alignment == System.Drawing.StringAlignment.Center ? HorzAlignment.Center : HorzAlignment.Far);
@@ -327,7 +327,7 @@ namespace TeltaZo
 					break;
 			}
 
-			control.InsertCommand(this.gp, true);
+			control.LoadValue(this.gp, true);
 			this.gn.Add(control);
 			groupDescriptor.nu.Insert(index, control);
 			return true;
@@ -337,7 +337,7 @@ namespace TeltaZo
 		/// Builds a custom editor chosen by attribute.cc; unlike the other overloads, it takes no
 		/// overriding attribute from gq.
 		/// </summary>
-		private bool InsertCommand(Stack<ClassDefinitionAttribute> classStack, Dictionary<string, WindowStack> groups, CustomControlDefinitionAttribute attribute, string name, bool newLine, int separator, MemberInfo member, object instance)
+		private bool BuildField(Stack<ClassDefinitionAttribute> classStack, Dictionary<string, WindowStack> groups, CustomControlDefinitionAttribute attribute, string name, bool newLine, int separator, MemberInfo member, object instance)
 		{
 			// do not even show it
 			if (this.gt.Count > 0)
@@ -396,14 +396,14 @@ namespace TeltaZo
 			editor.AllowHtmlTextInToolTip = DefaultBoolean.True;
 
 			editor.Enabled = attribute.enabled;
-			editor.EditValueChanging += this.InsertCommand;
-			editor.EditValueChanged += FreeProject;
-			editor.KeyUp += this.InsertCommand;
+			editor.EditValueChanging += this.EditorValueChanging;
+			editor.EditValueChanged += SaveIfPending;
+			editor.KeyUp += this.SaveOnKey;
 
 			editor.Tag = control;
 			// List changes are only hooked for editors that expose a list source.
 			if (editor.HasListSource)
-				editor.ListChanged += ListReference;
+				editor.ListChanged += SaveNow;
 
 			control.of = editor;
 			control.od = attribute.index;
@@ -415,7 +415,7 @@ namespace TeltaZo
 
 			control.queryList = attribute.leftOffsetSize;
 
-			control.oe = InsertCommand((DataDefinitionAttribute)attribute);
+			control.oe = CreateLabel((DataDefinitionAttribute)attribute);
 
 			if (control.oe is LabelControl label)
 				label.Appearance.TextOptions.HAlignment = attribute.alignment == System.Drawing.StringAlignment.Near ? HorzAlignment.Near : (attribute.alignment == System.Drawing.StringAlignment.Center ? HorzAlignment.Center : HorzAlignment.Far);
@@ -429,7 +429,7 @@ namespace TeltaZo
 					break;
 			}
 
-			control.InsertCommand(this.gp, true);
+			control.LoadValue(this.gp, true);
 			this.gn.Add(control);
 			groupDescriptor.nu.Insert(index, control);
 			return true;

@@ -269,7 +269,7 @@ namespace TeltaZo
         this.owner = owner;
       }
 
-      internal void InsertCommand(Dictionary<object, double> unitFactors)
+      internal void SaveValue(Dictionary<object, double> unitFactors)
       {
         if (BaseLibNet2020.DriveInfo.InsertCommand(this.oc, BaseLibNet2020.ControlCollection.categoryAvailable))
           return;
@@ -391,10 +391,10 @@ namespace TeltaZo
       }
 
       /// <summary>
-      /// Fills the editor from the edited member, the reverse of the overload above. Numeric values
+      /// Fills the editor from the edited member, the reverse of SaveValue above. Numeric values
       /// are multiplied by the scale and then rounded when a decimal count applies.
       /// </summary>
-      internal void InsertCommand(Dictionary<object, double> unitFactors, bool compareCurrent = false)
+      internal void LoadValue(Dictionary<object, double> unitFactors, bool compareCurrent = false)
       {
         if (BaseLibNet2020.DriveInfo.InsertCommand(this.oc, BaseLibNet2020.ControlCollection.categoryAvailable))
           return;

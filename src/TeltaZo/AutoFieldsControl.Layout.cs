@@ -15,7 +15,7 @@ namespace TeltaZo
 		/// wrap when they run past totalWidth. The height returned is the group box's height when a
 		/// group box exists, otherwise the distance top moved from startTop.
 		/// </summary>
-		void InsertCommand(Control.ControlCollection controls, WindowStack group, int left, int startTop, out int height, bool flag)
+		void LayoutGroup(Control.ControlCollection controls, WindowStack group, int left, int startTop, out int height, bool flag)
 		{
 			RegistryContext context = new RegistryContext();
 			context.categoryAvailable = group;
@@ -346,7 +346,7 @@ namespace TeltaZo
 		/// or the field name is listed in childAddress. Null is also returned when a label
 		/// definition's dummyName is listed there. Callers must then treat the field as unlabelled.
 		/// </summary>
-		LabelControl InsertCommand(DataDefinitionAttribute definition)
+		LabelControl CreateLabel(DataDefinitionAttribute definition)
 		{
 			if (BaseLibNet2020.CommandToken.InsertCommand(definition.label))
 			{
@@ -401,7 +401,7 @@ namespace TeltaZo
 		/// the fixed default is returned. The handler may overwrite args.visible, and its final
 		/// value is returned.
 		/// </summary>
-		bool InsertCommand(object instance, System.Reflection.MemberInfo member, string name)
+		bool IsFieldVisible(object instance, System.Reflection.MemberInfo member, string name)
 		{
 			if (hw == null || BaseLibNet2020.CommandToken.InsertCommand(name))
 			{
@@ -422,7 +422,7 @@ namespace TeltaZo
 		/// lookup, which is required only when an instance is given. The result reports whether the
 		/// field was added.
 		/// </summary>
-		bool InsertCommand(Stack<ClassDefinitionAttribute> classStack, Dictionary<string, WindowStack> groups, CheckDefinitionAttribute definition, string name, bool newLine, int separatorSize, System.Reflection.MemberInfo member, object instance)
+		bool BuildField(Stack<ClassDefinitionAttribute> classStack, Dictionary<string, WindowStack> groups, CheckDefinitionAttribute definition, string name, bool newLine, int separatorSize, System.Reflection.MemberInfo member, object instance)
 		{
 			if (BaseLibNet2020.PackageList.InsertCommand(gt) > BaseLibNet2020.PathLayout.InsertCommand(4652))
 			{
@@ -493,9 +493,9 @@ namespace TeltaZo
 			BaseLibNet2020.XmlFileType.InsertCommand(newCheck, (DefaultBoolean)BaseLibNet2020.PathLayout.InsertCommand(4700));
 			BaseLibNet2020.XmlFileResolver.FreeProject(newCheck, definition.enabled);
 			CheckEdit checkEdit = newCheck;
-			BaseLibNet2020.OutlineSite.InsertCommand(checkEdit, new EventHandler(ListReference));
-			BaseLibNet2020.StoreResolver.InsertCommand(checkEdit, new EventHandler(FreeProject));
-			BaseLibNet2020.MenuSet.InsertCommand(checkEdit, new KeyEventHandler(this.InsertCommand));
+			BaseLibNet2020.OutlineSite.InsertCommand(checkEdit, new EventHandler(SaveNow));
+			BaseLibNet2020.StoreResolver.InsertCommand(checkEdit, new EventHandler(SaveIfPending));
+			BaseLibNet2020.MenuSet.InsertCommand(checkEdit, new KeyEventHandler(this.SaveOnKey));
 			// A native label puts the caption inside the check box itself, so no separate label is
 			// built below.
 			if (definition.nativeLabel)
@@ -522,7 +522,7 @@ namespace TeltaZo
 			separatorSize = BaseLibNet2020.PathLayout.InsertCommand(4752);
 			if (!definition.nativeLabel)
 			{
-				entry.oe = this.InsertCommand((DataDefinitionAttribute)definition);
+				entry.oe = this.CreateLabel((DataDefinitionAttribute)definition);
 			}
 			// The entry is inserted after every entry whose index is lower or equal. Fields with
 			// equal indexes therefore keep the order in which they were added.
@@ -536,7 +536,7 @@ namespace TeltaZo
 				}
 				position += BaseLibNet2020.PathLayout.InsertCommand(4764);
 			}
-			entry.InsertCommand(gp, BaseLibNet2020.PathLayout.InsertCommand(4768) != 0);
+			entry.LoadValue(gp, BaseLibNet2020.PathLayout.InsertCommand(4768) != 0);
 			BaseLibNet2020.StreamInvoker.InsertCommand(gn, entry);
 			BaseLibNet2020.VectorHelper.InsertCommand(windowGroup.nu, position, entry);
 			return BaseLibNet2020.PathLayout.InsertCommand(4772) != 0;

@@ -24,7 +24,7 @@ namespace TeltaZo
         /// childAddress, it is not in gq while an instance is given, or the resulting definition is
         /// hidden.
         /// </summary>
-        bool InsertCommand(Stack<ClassDefinitionAttribute> categories, Dictionary<string, WindowStack> groups, RadioDefinitionAttribute definition, string fieldName, bool hasTooltip, int separator, MemberInfo member, object instance)
+        bool BuildField(Stack<ClassDefinitionAttribute> categories, Dictionary<string, WindowStack> groups, RadioDefinitionAttribute definition, string fieldName, bool hasTooltip, int separator, MemberInfo member, object instance)
         {
             if (gt.Count > 0)
             {
@@ -124,11 +124,9 @@ namespace TeltaZo
             // Enabled
             checkedit.Enabled = definition.enabled;
             // Eventi di gestione
-            checkedit.EditValueChanged += ListReference;
-            checkedit.CheckedChanged += FreeProject;
-            // KeyDown and CheckedChanged share handler names with other overloads; they are told
-            // apart only by delegate signature.
-            checkedit.KeyDown += InsertCommand;
+            checkedit.EditValueChanged += SaveNow;
+            checkedit.CheckedChanged += SaveIfPending;
+            checkedit.KeyDown += SaveOnKey;
 
             add.of = checkedit;
             add.od = definition.index;
@@ -142,7 +140,7 @@ namespace TeltaZo
             {
                 // A separate key control is made only when the label is not drawn inside the
                 // radio.
-                add.oe = InsertCommand((DataDefinitionAttribute)definition);
+                add.oe = CreateLabel((DataDefinitionAttribute)definition);
             }
 
             // Posizione controllo nella visualizzazione in base al campo index
@@ -159,7 +157,7 @@ namespace TeltaZo
             }
 
             // Aggiunta alle liste
-            add.InsertCommand(gp, false);
+            add.LoadValue(gp, false);
             gn.Add(add);
             groupInfo.nu.Insert(i, add);
 
@@ -171,7 +169,7 @@ namespace TeltaZo
         /// the radio overload. An image combo is used when editing is off and a plain editable
         /// combo when it is on.
         /// </summary>
-        bool InsertCommand(Stack<ClassDefinitionAttribute> categories, Dictionary<string, WindowStack> groups, SelectDefinitionAttribute definition, string fieldName, bool hasTooltip, int separator, MemberInfo member, object instance)
+        bool BuildField(Stack<ClassDefinitionAttribute> categories, Dictionary<string, WindowStack> groups, SelectDefinitionAttribute definition, string fieldName, bool hasTooltip, int separator, MemberInfo member, object instance)
         {
             if (gt.Count > 0)
             {
@@ -252,7 +250,7 @@ namespace TeltaZo
             };
 
             // Crea controllo per chiave se richiesto
-            add.oe = InsertCommand((DataDefinitionAttribute)definition);
+            add.oe = CreateLabel((DataDefinitionAttribute)definition);
 
             // Etichetta in tabella
             ComboBoxEdit @base;
@@ -285,8 +283,8 @@ namespace TeltaZo
                 }
 
                 // Eventi di gestione
-                imagecomboboxedit.KeyDown += FreeProject;
-                imagecomboboxedit.EditValueChanged += ListReference;
+                imagecomboboxedit.KeyDown += ClearComboOnKey;
+                imagecomboboxedit.EditValueChanged += SaveNow;
                 imagecomboboxedit.Tag = add;
 
                 add.of = imagecomboboxedit;
@@ -311,8 +309,8 @@ namespace TeltaZo
                 comboboxedit.Properties.NullText = DaltaraUti.Translate(definition.emptyString, false, false, he);
 
                 // Eventi di gestione
-                comboboxedit.KeyDown += FreeProject;
-                comboboxedit.EditValueChanged += ListReference;
+                comboboxedit.KeyDown += ClearComboOnKey;
+                comboboxedit.EditValueChanged += SaveNow;
                 comboboxedit.Tag = add;
 
                 add.of = comboboxedit;
@@ -381,7 +379,7 @@ namespace TeltaZo
 
             // The control is registered with gp after its value is set and before the
             // empty item is added.
-            add.InsertCommand(gp, false);
+            add.LoadValue(gp, false);
 
             // The empty entry goes in at position 0 after the value is loaded, so it does
             // not shift earlier item positions; it carries DBNull so choosing it is

@@ -274,7 +274,7 @@ namespace TeltaZo
         /// and hb then prevents the snapshot from being taken again. The remaining steps reset the
         /// bound object, the scale map and the layout entries on every call.
         /// </summary>
-        private void InsertCommand()
+        private void ClearLayout()
         {
             if (this.hb)
             {
@@ -312,7 +312,7 @@ namespace TeltaZo
         {
             if (this.hj == null)
             {
-                this.InsertCommand();
+                this.ClearLayout();
                 return;
             }
             this.he = BaseLibNet2020.AspectInfo.categoryAvailable;
@@ -345,13 +345,13 @@ namespace TeltaZo
             // object only resets the control.
             if (args.obj != null)
             {
-                this.InsertCommand(args.obj, args.vScale);
+                this.BuildFields(args.obj, args.vScale);
                 EventHandler eventHandler = this.hk;
                 if (eventHandler != null)
                     BaseLibNet2020.ProcessDesigner.InsertCommand(eventHandler, this, EventArgs.Empty);
             }
             else
-                this.InsertCommand();
+                this.ClearLayout();
             // Restores the saved tab only if it is still within the new page count. After a
             // rebuild with fewer tabs, the default selection is kept instead.
             if (this.hd != null && num >= BaseLibNet2020.PathLayout.InsertCommand(3588))
@@ -364,7 +364,7 @@ namespace TeltaZo
         /// Rebuilds the pattern set from the reject entries. Entries starting with "/" are excluded
         /// here, so they never become patterns in gw.
         /// </summary>
-        private void FreeProject()
+        private void BuildRejectPatterns()
         {
             BaseLibNet2020.VectorEventArgs.InsertCommand(this.gw);
             IEnumerator<string> enumerator = BaseLibNet2020.XmlFileSettings.InsertCommand(System.Linq.Enumerable.Where<string>((IEnumerable<string>)this.childAddress, (Func<string, bool>)(entry => !entry.StartsWith("/"))));
@@ -391,18 +391,18 @@ namespace TeltaZo
         /// tab that has fields. obj and vScale are kept for the rebuilds on resize and on change;
         /// no resize rebuild starts while this runs.
         /// </summary>
-        private void InsertCommand(object obj, Dictionary<object, double> vScale)
+        private void BuildFields(object obj, Dictionary<object, double> vScale)
         {
             this.gy = true;
             try
             {
-                this.InsertCommand();
+                this.ClearLayout();
                 this.go = obj;
                 this.gp = vScale;
-                this.FreeProject();
+                this.BuildRejectPatterns();
                 this.gv.Clear();
                 this.hc = this.Width;
-                AutoFieldsControl.InsertCommand(ref this.hq, this.Width, this.widthBlock, this.hRow, this.Padding.Horizontal, this.e_ + 1, this.LabelPosition == LabelPositionType.Top, this.useAccordion);
+                AutoFieldsControl.BuildRowTops(ref this.hq, this.Width, this.widthBlock, this.hRow, this.Padding.Horizontal, this.e_ + 1, this.LabelPosition == LabelPositionType.Top, this.useAccordion);
                 ActivityProvider main = new ActivityProvider();
                 if (obj != null)
                 {
@@ -443,7 +443,7 @@ namespace TeltaZo
                     // headers and borders.
                     this.hd.Height = height + this.hd.Height - this.hd.DisplayRectangle.Height;
                 }
-                this.ListReference();
+                this.RefreshEnabled();
             }
             finally
             {
@@ -516,26 +516,26 @@ namespace TeltaZo
             string name = definition.name ?? member.Name;
             if (!definition.noPrefixName && prefix.Count > 0)
                 name = string.Join(".", prefix) + "." + name;
-            if (this.gw.Any(pattern => pattern.IsMatch(name)) || !this.InsertCommand(instance, member, name))
+            if (this.gw.Any(pattern => pattern.IsMatch(name)) || !this.IsFieldVisible(instance, member, name))
                 return;
             tab = this.Tab(this.gq != null && this.gq.ContainsKey(name) ? this.gq[name] : definition, tab);
             int count = this.gn.Count;
             switch (definition)
             {
-                case CheckDefinitionAttribute check: this.InsertCommand(tab.ny, tab.nx, check, name, newLine, separatorSize, member, instance); break;
-                case RadioDefinitionAttribute radio: this.InsertCommand(tab.ny, tab.nx, radio, name, newLine, separatorSize, member, instance); break;
-                case SelectDefinitionAttribute select: this.InsertCommand(tab.ny, tab.nx, select, name, newLine, separatorSize, member, instance); break;
-                case StringDefinitionAttribute text: this.InsertCommand(tab.ny, tab.nx, text, name, newLine, separatorSize, member, instance); break;
-                case NumberDefinitionAttribute number: this.InsertCommand(tab.ny, tab.nx, number, name, newLine, separatorSize, member, instance); break;
+                case CheckDefinitionAttribute check: this.BuildField(tab.ny, tab.nx, check, name, newLine, separatorSize, member, instance); break;
+                case RadioDefinitionAttribute radio: this.BuildField(tab.ny, tab.nx, radio, name, newLine, separatorSize, member, instance); break;
+                case SelectDefinitionAttribute select: this.BuildField(tab.ny, tab.nx, select, name, newLine, separatorSize, member, instance); break;
+                case StringDefinitionAttribute text: this.BuildField(tab.ny, tab.nx, text, name, newLine, separatorSize, member, instance); break;
+                case NumberDefinitionAttribute number: this.BuildField(tab.ny, tab.nx, number, name, newLine, separatorSize, member, instance); break;
                 case CustomControlDefinitionAttribute custom:
                     custom.cc = custom.cc ?? AutoFieldsControl.gl.FirstOrDefault(control => control.typeName == ReflectUti.FieldType(member).FullName);
                     if (custom.cc != null)
-                        this.InsertCommand(tab.ny, tab.nx, custom, name, newLine, separatorSize, member, instance);
+                        this.BuildField(tab.ny, tab.nx, custom, name, newLine, separatorSize, member, instance);
                     break;
-                case CaptionDefinitionAttribute caption: this.InsertCommand(tab.ny, tab.nx, caption, name, newLine, separatorSize, member, instance); break;
-                case LabelDefinitionAttribute label: this.InsertCommand(tab.ny, tab.nx, label, name, newLine, separatorSize, member, instance); break;
-                case DummyDefinitionAttribute dummy: this.InsertCommand(tab.ny, tab.nx, dummy, name, newLine, separatorSize, member, instance); break;
-                case SeparatorDefinitionAttribute separator: this.InsertCommand(tab.ny, tab.nx, separator, name, newLine, separatorSize, member, instance); break;
+                case CaptionDefinitionAttribute caption: this.BuildField(tab.ny, tab.nx, caption, name, newLine, separatorSize, member, instance); break;
+                case LabelDefinitionAttribute label: this.BuildField(tab.ny, tab.nx, label, name, newLine, separatorSize, member, instance); break;
+                case DummyDefinitionAttribute dummy: this.BuildField(tab.ny, tab.nx, dummy, name, newLine, separatorSize, member, instance); break;
+                case SeparatorDefinitionAttribute separator: this.BuildField(tab.ny, tab.nx, separator, name, newLine, separatorSize, member, instance); break;
             }
             if (this.gn.Count == count)
                 return;
@@ -570,7 +570,7 @@ namespace TeltaZo
         {
             foreach (WindowStack group in tab.nx.Values.OrderBy(group => group).ToList())
             {
-                this.InsertCommand(controls, group, 0, top, out int height, tab.nz != null);
+                this.LayoutGroup(controls, group, 0, top, out int height, tab.nz != null);
                 top += height;
             }
             return top;
@@ -591,7 +591,7 @@ namespace TeltaZo
             this.gz = args.ignoreMainClass;
             if (args.obj != null)
             {
-                this.InsertCommand(args.obj, args.vScale);
+                this.BuildFields(args.obj, args.vScale);
             }
         }
         public void Populate()
@@ -611,7 +611,7 @@ namespace TeltaZo
             try
             {
                 while (BaseLibNet2020.MenuTree.InsertCommand(ref enumerator))
-                    BaseLibNet2020.ActivatorToken.InsertCommand(ref enumerator).InsertCommand(this.gp, BaseLibNet2020.PathLayout.InsertCommand(3592) != 0);
+                    BaseLibNet2020.ActivatorToken.InsertCommand(ref enumerator).LoadValue(this.gp, BaseLibNet2020.PathLayout.InsertCommand(3592) != 0);
             }
             finally
             {
@@ -705,7 +705,7 @@ namespace TeltaZo
         /// position, then adds a fixed gap before the next row. The list therefore holds exactly
         /// one entry per row index the loop visits, below rowCount.
         /// </summary>
-        private static void InsertCommand(ref List<int> rowTops, int width, int rowHeight, int labelHeight, int margins, int rowCount, bool compact, bool grouped)
+        private static void BuildRowTops(ref List<int> rowTops, int width, int rowHeight, int labelHeight, int margins, int rowCount, bool compact, bool grouped)
         {
             if (rowTops != null)
                 return;
@@ -739,7 +739,7 @@ namespace TeltaZo
                         // Replacing the cached row positions forces the row-top builder to
                         // recompute them for the new width before the fields are laid out again.
                         this.hq = BaseLibNet2020.StreamTree.categoryAvailable;
-                        this.InsertCommand(this.go, this.gp);
+                        this.BuildFields(this.go, this.gp);
                         // OnAfterInit is raised after every resize rebuild, not only after the
                         // first initialisation, so handlers must tolerate being called repeatedly.
                         EventHandler eventHandler = this.hk;
