@@ -37,7 +37,7 @@ namespace TeltaZo
 
             // Falls back to the shared default class attribute when the stack is empty, so later
             // reads of groupLabel and size never see a null.
-            var classAttribute = DaltaraUti.PeekSecure<ClassDefinitionAttribute>(classStack) ?? AutoFieldsControl.categoryAvailable;
+            var classAttribute = DaltaraUti.PeekSecure<ClassDefinitionAttribute>(classStack) ?? AutoFieldsControl.defaultClass;
 
             if (!attribute.visible)
                 return BaseLibNet2020.PathLayout.InsertCommand(5444) != 0; // Элемент невидим.
@@ -75,13 +75,13 @@ namespace TeltaZo
             else
                 {
                 group = new WindowStack {
-                    nt = classAttribute,
-                    categoryAvailable = BaseLibNet2020.CommandToken.InsertCommand(groupLabel) ? BaseLibNet2020.PathLayout.InsertCommand(5456) : attribute.groupIndex,
+                    classDefinition = classAttribute,
+                    index = BaseLibNet2020.CommandToken.InsertCommand(groupLabel) ? BaseLibNet2020.PathLayout.InsertCommand(5456) : attribute.groupIndex,
                     ns = BaseLibNet2020.DiskSet.InsertCommand(groupLabel,
                                                      BaseLibNet2020.PathLayout.InsertCommand(5460) != 0,
                                                      BaseLibNet2020.PathLayout.InsertCommand(5464) != 0,
                                                      he),
-                    childAddress = classAttribute.size
+                    size = classAttribute.size
                     };
                 BaseLibNet2020.Deployment.InsertCommand(groups, groupLabel, group);
                 }
@@ -161,9 +161,9 @@ namespace TeltaZo
 
             // Scans to the first item with a larger index and inserts before it. Items with an
             // equal index stay in arrival order, because ties do not stop the scan.
-            while (position < BaseLibNet2020.DeviceInfo.InsertCommand(group.nu))
+            while (position < BaseLibNet2020.DeviceInfo.InsertCommand(group.entries))
                 {
-                var itemIndex = BaseLibNet2020.PathOptions.InsertCommand(group.nu, position).od;
+                var itemIndex = BaseLibNet2020.PathOptions.InsertCommand(group.entries, position).od;
                 if (attribute.index < itemIndex) 
                     break;
                  
@@ -173,7 +173,7 @@ namespace TeltaZo
             // The item goes both into the flat list of all rows and into its group's ordered list;
             // both must be kept in step.
             BaseLibNet2020.StreamInvoker.InsertCommand(gn, item);
-            BaseLibNet2020.VectorHelper.InsertCommand(group.nu, position, item);
+            BaseLibNet2020.VectorHelper.InsertCommand(group.entries, position, item);
             //=============================================
 
             item.LoadValue(gp, BaseLibNet2020.PathLayout.InsertCommand(5548) != 0);
@@ -198,7 +198,7 @@ namespace TeltaZo
             if (BaseLibNet2020.EmulatorSettings.InsertCommand(this.childAddress, name))
                 return BaseLibNet2020.PathLayout.InsertCommand(5564) != 0; // Подобный элемент уже есть в списке подвала.
 
-            var classAttribute = DaltaraUti.PeekSecure<ClassDefinitionAttribute>(classStack) ?? AutoFieldsControl.categoryAvailable;
+            var classAttribute = DaltaraUti.PeekSecure<ClassDefinitionAttribute>(classStack) ?? AutoFieldsControl.defaultClass;
 
 
             if (!attribute.visible)
@@ -225,13 +225,13 @@ namespace TeltaZo
             else
                 {
                 group = new WindowStack {
-                    nt = classAttribute,
-                    categoryAvailable = BaseLibNet2020.CommandToken.InsertCommand(groupLabel) ? BaseLibNet2020.PathLayout.InsertCommand(5576) : attribute.groupIndex,
+                    classDefinition = classAttribute,
+                    index = BaseLibNet2020.CommandToken.InsertCommand(groupLabel) ? BaseLibNet2020.PathLayout.InsertCommand(5576) : attribute.groupIndex,
                     ns = BaseLibNet2020.DiskSet.InsertCommand(groupLabel,
                                                      BaseLibNet2020.PathLayout.InsertCommand(5580) != 0,
                                                      BaseLibNet2020.PathLayout.InsertCommand(5584) != 0,
                                                      he),
-                    childAddress = classAttribute.size
+                    size = classAttribute.size
                     };
                 BaseLibNet2020.Deployment.InsertCommand(groups, groupLabel, group);
                 }
@@ -287,15 +287,15 @@ namespace TeltaZo
 
             position = BaseLibNet2020.PathLayout.InsertCommand(5624);
 
-            while (position < BaseLibNet2020.DeviceInfo.InsertCommand(group.nu))
+            while (position < BaseLibNet2020.DeviceInfo.InsertCommand(group.entries))
                 {
-                var itemIndex = BaseLibNet2020.PathOptions.InsertCommand(group.nu, position).od;
+                var itemIndex = BaseLibNet2020.PathOptions.InsertCommand(group.entries, position).od;
                 if (attribute.index < itemIndex) break;
                 position += BaseLibNet2020.PathLayout.InsertCommand(5628);
                 }
 
             BaseLibNet2020.StreamInvoker.InsertCommand(gn, item);
-            BaseLibNet2020.VectorHelper.InsertCommand(group.nu, position, item);
+            BaseLibNet2020.VectorHelper.InsertCommand(group.entries, position, item);
             //=============================================
             return BaseLibNet2020.PathLayout.InsertCommand(5632) != 0;
             }
@@ -316,7 +316,7 @@ namespace TeltaZo
             if (BaseLibNet2020.EmulatorSettings.InsertCommand(this.childAddress, name))
                 return BaseLibNet2020.PathLayout.InsertCommand(5644) != 0; // Подобный элемент уже есть в списке подвала.
 
-            var classAttribute = DaltaraUti.PeekSecure<ClassDefinitionAttribute>(classStack) ?? AutoFieldsControl.categoryAvailable;
+            var classAttribute = DaltaraUti.PeekSecure<ClassDefinitionAttribute>(classStack) ?? AutoFieldsControl.defaultClass;
 
             if (!attribute.visible)
                 return BaseLibNet2020.PathLayout.InsertCommand(5648) != 0; // Элемент невидим.
@@ -340,13 +340,13 @@ namespace TeltaZo
             else
                 {
                 group = new WindowStack {
-                    nt = classAttribute,
-                    categoryAvailable = BaseLibNet2020.CommandToken.InsertCommand(groupLabel) ? BaseLibNet2020.PathLayout.InsertCommand(5656) : attribute.groupIndex,
+                    classDefinition = classAttribute,
+                    index = BaseLibNet2020.CommandToken.InsertCommand(groupLabel) ? BaseLibNet2020.PathLayout.InsertCommand(5656) : attribute.groupIndex,
                     ns = BaseLibNet2020.DiskSet.InsertCommand(groupLabel,
                                                      BaseLibNet2020.PathLayout.InsertCommand(5660) != 0,
                                                      BaseLibNet2020.PathLayout.InsertCommand(5664) != 0,
                                                      he),
-                    childAddress = classAttribute.size
+                    size = classAttribute.size
                     };
                 BaseLibNet2020.Deployment.InsertCommand(groups, groupLabel, group);
                 }
@@ -399,15 +399,15 @@ namespace TeltaZo
 
             position = BaseLibNet2020.PathLayout.InsertCommand(5704);
 
-            while (position < BaseLibNet2020.DeviceInfo.InsertCommand(group.nu))
+            while (position < BaseLibNet2020.DeviceInfo.InsertCommand(group.entries))
                 {
-                var itemIndex = BaseLibNet2020.PathOptions.InsertCommand(group.nu, position).od;
+                var itemIndex = BaseLibNet2020.PathOptions.InsertCommand(group.entries, position).od;
                 if (attribute.index < itemIndex) break;
                 position += BaseLibNet2020.PathLayout.InsertCommand(5708);
                 }
 
             BaseLibNet2020.StreamInvoker.InsertCommand(gn, item);
-            BaseLibNet2020.VectorHelper.InsertCommand(group.nu, position, item);
+            BaseLibNet2020.VectorHelper.InsertCommand(group.entries, position, item);
             //=============================================
             return BaseLibNet2020.PathLayout.InsertCommand(5712) != 0;
             }
@@ -418,7 +418,7 @@ namespace TeltaZo
         /// </summary>
         private Boolean BuildField(Stack<ClassDefinitionAttribute> classStack, Dictionary<String, WindowStack> groups, SeparatorDefinitionAttribute attribute, String name, Boolean newLine, Int32 separatorSize, MemberInfo member, Object instance)
             {
-            var classAttribute = DaltaraUti.PeekSecure<ClassDefinitionAttribute>(classStack) ?? AutoFieldsControl.categoryAvailable;
+            var classAttribute = DaltaraUti.PeekSecure<ClassDefinitionAttribute>(classStack) ?? AutoFieldsControl.defaultClass;
             if (!attribute.visible)
                 return BaseLibNet2020.PathLayout.InsertCommand(5716) != 0; // Элемент невидим.
 
@@ -442,13 +442,13 @@ namespace TeltaZo
             else
                 {
                 group = new WindowStack {
-                    nt = classAttribute,
-                    categoryAvailable = BaseLibNet2020.CommandToken.InsertCommand(groupLabel) ? BaseLibNet2020.PathLayout.InsertCommand(5724) : attribute.groupIndex,
+                    classDefinition = classAttribute,
+                    index = BaseLibNet2020.CommandToken.InsertCommand(groupLabel) ? BaseLibNet2020.PathLayout.InsertCommand(5724) : attribute.groupIndex,
                     ns = BaseLibNet2020.DiskSet.InsertCommand(groupLabel,
                                                      BaseLibNet2020.PathLayout.InsertCommand(5728) != 0,
                                                      BaseLibNet2020.PathLayout.InsertCommand(5732) != 0,
                                                      he),
-                    childAddress = classAttribute.size
+                    size = classAttribute.size
                     };
                 BaseLibNet2020.Deployment.InsertCommand(groups, groupLabel, group);
                 }
@@ -505,15 +505,15 @@ namespace TeltaZo
 
             position = BaseLibNet2020.PathLayout.InsertCommand(5780);
 
-            while (position < BaseLibNet2020.DeviceInfo.InsertCommand(group.nu))
+            while (position < BaseLibNet2020.DeviceInfo.InsertCommand(group.entries))
                 {
-                var itemIndex = BaseLibNet2020.PathOptions.InsertCommand(group.nu, position).od;
+                var itemIndex = BaseLibNet2020.PathOptions.InsertCommand(group.entries, position).od;
                 if (attribute.index < itemIndex) break;
                 position += BaseLibNet2020.PathLayout.InsertCommand(5784);
                 }
 
             BaseLibNet2020.StreamInvoker.InsertCommand(gn, item);
-            BaseLibNet2020.VectorHelper.InsertCommand(group.nu, position, item);
+            BaseLibNet2020.VectorHelper.InsertCommand(group.entries, position, item);
             //=============================================
             return BaseLibNet2020.PathLayout.InsertCommand(5788) != 0;
             }

@@ -505,9 +505,9 @@ namespace TeltaZo
             if(gv.ContainsKey(fieldname))
             {
                 var amq = gv[fieldname];
-                if(amq.nz != null)
-                    if (amq.nz.Enabled != enable)
-                        amq.nz.Enabled = enable;
+                if(amq.page != null)
+                    if (amq.page.Enabled != enable)
+                        amq.page.Enabled = enable;
             }
             foreach (var q in gn)
             {

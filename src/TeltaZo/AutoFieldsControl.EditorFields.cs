@@ -44,7 +44,7 @@ namespace TeltaZo
 				}
 
 			// get class configuration
-			var category = DaltaraUti.PeekSecure(classStack) ?? AutoFieldsControl.categoryAvailable;
+			var category = DaltaraUti.PeekSecure(classStack) ?? AutoFieldsControl.defaultClass;
 
 			// Checked after the overwrite, so the gq attribute decides visibility.
 			if (attribute.visible is false)
@@ -57,11 +57,11 @@ namespace TeltaZo
 			if (groups.ContainsKey(groupLabel) is false)
 			{
 				var value = new WindowStack();
-				value.nt = category;
+				value.classDefinition = category;
 				// The unlabelled group always gets index 0.
-				value.categoryAvailable = string.IsNullOrEmpty(groupLabel) ? 0 : attribute.groupIndex;
+				value.index = string.IsNullOrEmpty(groupLabel) ? 0 : attribute.groupIndex;
 				value.ns = DaltaraUti.Translate(groupLabel, true, true, this.he);
-				value.childAddress = category.size;
+				value.size = category.size;
 				groups.Add(groupLabel, value);
 			}
 
@@ -174,9 +174,9 @@ namespace TeltaZo
 			int index = 0;
 			// Finds the first item with a greater index, so equal indexes keep insertion order.
 			// Example: indexes 1, 3, 3 and a new 3 go after both 3s, at position 3.
-			for (index = 0; index < groupDescriptor.nu.Count; index++)
+			for (index = 0; index < groupDescriptor.entries.Count; index++)
 			{
-				var item = groupDescriptor.nu[index];
+				var item = groupDescriptor.entries[index];
 				if (attribute.index < item.od)
 					break;
 			}
@@ -184,7 +184,7 @@ namespace TeltaZo
 			// Every created control is also added to gn, the flat list across all groups.
 			control.LoadValue(this.gp, true);
 			this.gn.Add(control);
-			groupDescriptor.nu.Insert(index, control);
+			groupDescriptor.entries.Insert(index, control);
 			return true;
 		}
 
@@ -202,7 +202,7 @@ namespace TeltaZo
 				return true;
 
 			// get class
-			var category = DaltaraUti.PeekSecure(classStack) ?? AutoFieldsControl.categoryAvailable;
+			var category = DaltaraUti.PeekSecure(classStack) ?? AutoFieldsControl.defaultClass;
 
 			// visible
 			if (attribute.visible is false)
@@ -228,10 +228,10 @@ namespace TeltaZo
 			if (groups.ContainsKey(groupLabel) is false)
 			{
 				var value = new WindowStack();
-				value.nt = category;
-				value.categoryAvailable = string.IsNullOrEmpty(groupLabel) ? 0 : attribute.groupIndex;
+				value.classDefinition = category;
+				value.index = string.IsNullOrEmpty(groupLabel) ? 0 : attribute.groupIndex;
 				value.ns = DaltaraUti.Translate(groupLabel, true, true, this.he);
-				value.childAddress = category.size;
+				value.size = category.size;
 				groups.Add(groupLabel, value);
 			}
 
@@ -320,16 +320,16 @@ namespace TeltaZo
 
 			// update order
 			int index = 0;
-			for (index = 0; index < groupDescriptor.nu.Count; index++)
+			for (index = 0; index < groupDescriptor.entries.Count; index++)
 			{
-				var item = groupDescriptor.nu[index];
+				var item = groupDescriptor.entries[index];
 				if (attribute.index < item.od)
 					break;
 			}
 
 			control.LoadValue(this.gp, true);
 			this.gn.Add(control);
-			groupDescriptor.nu.Insert(index, control);
+			groupDescriptor.entries.Insert(index, control);
 			return true;
 		}
 
@@ -348,7 +348,7 @@ namespace TeltaZo
 				return true;
 
 			// get class
-			var category = DaltaraUti.PeekSecure(classStack) ?? AutoFieldsControl.categoryAvailable;
+			var category = DaltaraUti.PeekSecure(classStack) ?? AutoFieldsControl.defaultClass;
 
 			// visible
 			if (attribute.visible is false)
@@ -368,10 +368,10 @@ namespace TeltaZo
 			if (groups.ContainsKey(groupLabel) is false)
 			{
 				var value = new WindowStack();
-				value.nt = category;
-				value.categoryAvailable = string.IsNullOrEmpty(groupLabel) ? 0 : attribute.groupIndex;
+				value.classDefinition = category;
+				value.index = string.IsNullOrEmpty(groupLabel) ? 0 : attribute.groupIndex;
 				value.ns = DaltaraUti.Translate(groupLabel, true, true, this.he);
-				value.childAddress = category.size;
+				value.size = category.size;
 				groups.Add(groupLabel, value);
 			}
 
@@ -422,16 +422,16 @@ namespace TeltaZo
 
 			// update order
 			int index = 0;
-			for (index = 0; index < groupDescriptor.nu.Count; index++)
+			for (index = 0; index < groupDescriptor.entries.Count; index++)
 			{
-				var item = groupDescriptor.nu[index];
+				var item = groupDescriptor.entries[index];
 				if (attribute.index < item.od)
 					break;
 			}
 
 			control.LoadValue(this.gp, true);
 			this.gn.Add(control);
-			groupDescriptor.nu.Insert(index, control);
+			groupDescriptor.entries.Insert(index, control);
 			return true;
 		}
 

@@ -187,17 +187,17 @@ namespace TeltaZo
     }
     internal class WindowStack : IComparable<AutoFieldsControl.WindowStack>
     {
-      internal int categoryAvailable;
+      internal int index;
       internal string ns;
-      internal int childAddress;
-      internal AutoFieldsControl.ClassDefinitionAttribute nt = null;
-      internal List<AutoFieldsControl.ProjectQueue> nu = new List<AutoFieldsControl.ProjectQueue>();
+      internal int size;
+      internal AutoFieldsControl.ClassDefinitionAttribute classDefinition = null;
+      internal List<AutoFieldsControl.ProjectQueue> entries = new List<AutoFieldsControl.ProjectQueue>();
 
       public WindowStack()
       {
       }
 
-      internal bool InsertCommand
+      internal bool HasCaptionLine
       {
         get
         {
@@ -211,24 +211,24 @@ namespace TeltaZo
 
       /// <summary>
       /// A null other, or an equal key, is settled before the keys are compared. Instances are
-      /// ordered by categoryAvailable only.
+      /// ordered by index only.
       /// </summary>
       public int CompareTo(AutoFieldsControl.WindowStack other)
       {
-        if (other == null || this.categoryAvailable == other.categoryAvailable)
+        if (other == null || this.index == other.index)
           return BaseLibNet2020.PathLayout.InsertCommand(12992);
-        return BaseLibNet2020.AssistantProvider.InsertCommand(ref this.categoryAvailable, other.categoryAvailable);
+        return BaseLibNet2020.AssistantProvider.InsertCommand(ref this.index, other.index);
       }
     }
     internal class ActivityProvider : IComparable<AutoFieldsControl.ActivityProvider>
     {
-      internal int categoryAvailable;
-      internal string nv;
-      internal string childAddress;
-      internal XtraTabPage nz;
-      internal List<AutoFieldsControl.ProjectQueue> nw = new List<AutoFieldsControl.ProjectQueue>();
-      internal Dictionary<string, AutoFieldsControl.WindowStack> nx = new Dictionary<string, AutoFieldsControl.WindowStack>();
-      internal Stack<AutoFieldsControl.ClassDefinitionAttribute> ny = new Stack<AutoFieldsControl.ClassDefinitionAttribute>();
+      internal int index;
+      internal string name;
+      internal string label;
+      internal XtraTabPage page;
+      internal List<AutoFieldsControl.ProjectQueue> entries = new List<AutoFieldsControl.ProjectQueue>();
+      internal Dictionary<string, AutoFieldsControl.WindowStack> groups = new Dictionary<string, AutoFieldsControl.WindowStack>();
+      internal Stack<AutoFieldsControl.ClassDefinitionAttribute> classStack = new Stack<AutoFieldsControl.ClassDefinitionAttribute>();
 
 
       public ActivityProvider()
@@ -236,14 +236,14 @@ namespace TeltaZo
       }
 
       /// <summary>
-      /// Ordered the same way as WindowStack: by categoryAvailable, with null and equal keys
+      /// Ordered the same way as WindowStack: by index, with null and equal keys
       /// settled first.
       /// </summary>
       public int CompareTo(AutoFieldsControl.ActivityProvider other)
       {
-        if (other == null || this.categoryAvailable == other.categoryAvailable)
+        if (other == null || this.index == other.index)
           return BaseLibNet2020.PathLayout.InsertCommand(12996);
-        return BaseLibNet2020.AssistantProvider.InsertCommand(ref this.categoryAvailable, other.categoryAvailable);
+        return BaseLibNet2020.AssistantProvider.InsertCommand(ref this.index, other.index);
       }
     }
     internal class ProjectQueue

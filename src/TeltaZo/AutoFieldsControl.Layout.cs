@@ -41,7 +41,7 @@ namespace TeltaZo
 			// When the group asks for it, a thin line panel is drawn above the fields. Its
 			// painting is done by the context's handler, and top moves past the panel so that the
 			// fields start below it.
-			if (context.categoryAvailable.InsertCommand)
+			if (context.categoryAvailable.HasCaptionLine)
 			{
 				top += BaseLibNet2020.PathLayout.InsertCommand(3656);
 				RegistryContext owner = context;
@@ -63,7 +63,7 @@ namespace TeltaZo
 			spaced = BaseLibNet2020.PathLayout.InsertCommand(3684) != 0;
 			// Fields are taken in the order of the group's list, which is sorted by each entry's
 			// index when the entry is inserted.
-			foreach (ProjectQueue field in context.categoryAvailable.nu)
+			foreach (ProjectQueue field in context.categoryAvailable.entries)
 			{
 				// A separator entry closes any open row first, so it never shares a line with
 				// fields. The next field then starts a fresh row at the left edge.
@@ -445,9 +445,9 @@ namespace TeltaZo
 			{
 				definition = known;
 			}
-			// Without an enclosing class definition, categoryAvailable supplies the group
+			// Without an enclosing class definition, defaultClass supplies the group
 			// defaults.
-			ClassDefinitionAttribute classDefinition = DaltaraUti.PeekSecure<ClassDefinitionAttribute>(classStack) ?? categoryAvailable;
+			ClassDefinitionAttribute classDefinition = DaltaraUti.PeekSecure<ClassDefinitionAttribute>(classStack) ?? defaultClass;
 			if (!definition.visible)
 			{
 				return BaseLibNet2020.PathLayout.InsertCommand(4668) != 0;
@@ -465,10 +465,10 @@ namespace TeltaZo
 				// Each group is created once, by the first field that names it. Its class
 				// definition, index and size come from that field and stay unchanged for later
 				// fields.
-				WindowStack newGroup = new WindowStack { nt = classDefinition };
-				newGroup.categoryAvailable = BaseLibNet2020.CommandToken.InsertCommand(groupName) ? BaseLibNet2020.PathLayout.InsertCommand(4672) : definition.groupIndex;
+				WindowStack newGroup = new WindowStack { classDefinition = classDefinition };
+				newGroup.index = BaseLibNet2020.CommandToken.InsertCommand(groupName) ? BaseLibNet2020.PathLayout.InsertCommand(4672) : definition.groupIndex;
 				newGroup.ns = BaseLibNet2020.DiskSet.InsertCommand(groupName, BaseLibNet2020.PathLayout.InsertCommand(4676) != 0, BaseLibNet2020.PathLayout.InsertCommand(4680) != 0, he);
-				newGroup.childAddress = classDefinition.size;
+				newGroup.size = classDefinition.size;
 				windowGroup = newGroup;
 				BaseLibNet2020.Deployment.InsertCommand(groups, groupName, windowGroup);
 			}
@@ -527,9 +527,9 @@ namespace TeltaZo
 			// The entry is inserted after every entry whose index is lower or equal. Fields with
 			// equal indexes therefore keep the order in which they were added.
 			int position = BaseLibNet2020.PathLayout.InsertCommand(4760);
-			while (position < BaseLibNet2020.DeviceInfo.InsertCommand(windowGroup.nu))
+			while (position < BaseLibNet2020.DeviceInfo.InsertCommand(windowGroup.entries))
 			{
-				int index = BaseLibNet2020.PathOptions.InsertCommand(windowGroup.nu, position).od;
+				int index = BaseLibNet2020.PathOptions.InsertCommand(windowGroup.entries, position).od;
 				if (definition.index < index)
 				{
 					break;
@@ -538,7 +538,7 @@ namespace TeltaZo
 			}
 			entry.LoadValue(gp, BaseLibNet2020.PathLayout.InsertCommand(4768) != 0);
 			BaseLibNet2020.StreamInvoker.InsertCommand(gn, entry);
-			BaseLibNet2020.VectorHelper.InsertCommand(windowGroup.nu, position, entry);
+			BaseLibNet2020.VectorHelper.InsertCommand(windowGroup.entries, position, entry);
 			return BaseLibNet2020.PathLayout.InsertCommand(4772) != 0;
 		}
 	}

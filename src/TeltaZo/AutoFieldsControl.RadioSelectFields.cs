@@ -52,7 +52,7 @@ namespace TeltaZo
             }
 
             // Gruppo
-            ClassDefinitionAttribute category = DaltaraUti.PeekSecure(categories) ?? AutoFieldsControl.categoryAvailable;
+            ClassDefinitionAttribute category = DaltaraUti.PeekSecure(categories) ?? AutoFieldsControl.defaultClass;
             // Visibility is tested after any replacement from gq, so an override can hide or
             // reveal a field.
             if (!definition.visible)
@@ -68,13 +68,13 @@ namespace TeltaZo
             else
             {
                 WindowStack newGroupInfo = new WindowStack {
-                    nt = category
+                    classDefinition = category
                 };
                 // The ungrouped bucket always gets order 0; a named group takes the group index of
                 // the first field that creates it, and later fields do not change it.
-                newGroupInfo.categoryAvailable = string.IsNullOrWhiteSpace(groupName) ? 0 : definition.groupIndex;
+                newGroupInfo.index = string.IsNullOrWhiteSpace(groupName) ? 0 : definition.groupIndex;
                 newGroupInfo.ns = DaltaraUti.Translate(groupName, false, false, he);
-                newGroupInfo.childAddress = category.size;
+                newGroupInfo.size = category.size;
                 groupInfo = newGroupInfo;
                 groups.Add(groupName, groupInfo);
             }
@@ -148,9 +148,9 @@ namespace TeltaZo
             // Linear scan for the first entry with a greater index, so equal indexes keep
             // insertion order. With existing indexes 1, 3, 3, 5 and a new index of 3, i ends at 3
             // and the field lands before the 5.
-            while (i < groupInfo.nu.Count)
+            while (i < groupInfo.entries.Count)
             {
-                int index = groupInfo.nu[i].od;
+                int index = groupInfo.entries[i].od;
                 if (definition.index < index)
                     break;
                 i = i + 1;
@@ -159,7 +159,7 @@ namespace TeltaZo
             // Aggiunta alle liste
             add.LoadValue(gp, false);
             gn.Add(add);
-            groupInfo.nu.Insert(i, add);
+            groupInfo.entries.Insert(i, add);
 
             return true;
         }
@@ -207,7 +207,7 @@ namespace TeltaZo
             }
 
             // Gruppo
-            ClassDefinitionAttribute category = DaltaraUti.PeekSecure(categories) ?? AutoFieldsControl.categoryAvailable;
+            ClassDefinitionAttribute category = DaltaraUti.PeekSecure(categories) ?? AutoFieldsControl.defaultClass;
             if (!definition.visible)
                 return false;
             string groupName = definition.groupLabel ?? category.groupLabel ?? string.Empty;
@@ -219,11 +219,11 @@ namespace TeltaZo
             else
             {
                 WindowStack newGroupInfo = new WindowStack {
-                    nt = category
+                    classDefinition = category
                 };
-                newGroupInfo.categoryAvailable = string.IsNullOrWhiteSpace(groupName) ? 0 : definition.groupIndex;
+                newGroupInfo.index = string.IsNullOrWhiteSpace(groupName) ? 0 : definition.groupIndex;
                 newGroupInfo.ns = DaltaraUti.Translate(groupName, false, false, he);
-                newGroupInfo.childAddress = category.size;
+                newGroupInfo.size = category.size;
                 groupInfo = newGroupInfo;
                 groups.Add(groupName, groupInfo);
             }
@@ -396,9 +396,9 @@ namespace TeltaZo
 
             // Posizione
             int j = 0;
-            while (j < groupInfo.nu.Count)
+            while (j < groupInfo.entries.Count)
             {
-                int index = groupInfo.nu[j].od;
+                int index = groupInfo.entries[j].od;
                 if (definition.index < index)
                     break;
                 j = j + 1;
@@ -423,7 +423,7 @@ namespace TeltaZo
 
             // Aggiunta alle liste
             gn.Add(add);
-            groupInfo.nu.Insert(j, add);
+            groupInfo.entries.Insert(j, add);
 
             return true;
         }

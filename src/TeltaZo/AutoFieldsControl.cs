@@ -38,7 +38,7 @@ namespace TeltaZo
         /// <summary>
         /// Shared placeholder category used for fields that have no category of their own.
         /// </summary>
-        private static readonly AutoFieldsControl.ClassDefinitionAttribute categoryAvailable = new AutoFieldsControl.ClassDefinitionAttribute(null, null, 0, true, 0, false, false, true, false, 0) { label = "[Non assegnato]" };
+        private static readonly AutoFieldsControl.ClassDefinitionAttribute defaultClass = new AutoFieldsControl.ClassDefinitionAttribute(null, null, 0, true, 0, false, false, true, false, 0) { label = "[Non assegnato]" };
         private static int gk = BaseLibNet2020.PathLayout.InsertCommand(5896);
         private static System.Reflection.BindingFlags gm = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public;
         private List<AutoFieldsControl.ProjectQueue> gn = new List<AutoFieldsControl.ProjectQueue>();
@@ -428,7 +428,7 @@ namespace TeltaZo
                     this.Controls.Add(control);
                     top += control.Height;
                 }
-                List<ActivityProvider> tabs = this.gv.Values.Where(tab => tab.nw.Count > 0).OrderBy(tab => tab).ToList();
+                List<ActivityProvider> tabs = this.gv.Values.Where(tab => tab.entries.Count > 0).OrderBy(tab => tab).ToList();
                 if (tabs.Count > 0)
                 {
                     this.hd = new XtraTabControl { Left = this.Padding.Left, Top = top, Width = this.Width - this.Padding.Horizontal };
@@ -436,8 +436,8 @@ namespace TeltaZo
                     int height = 0;
                     foreach (ActivityProvider tab in tabs)
                     {
-                        tab.nz = this.hd.TabPages.Add(DaltaraUti.Translate(tab.childAddress, true, true, this.he));
-                        height = Math.Max(height, this.LayoutGroups(tab.nz.Controls, tab, 0));
+                        tab.page = this.hd.TabPages.Add(DaltaraUti.Translate(tab.label, true, true, this.he));
+                        height = Math.Max(height, this.LayoutGroups(tab.page.Controls, tab, 0));
                     }
                     // The tab control is as high as its highest page's fields plus its own
                     // headers and borders.
@@ -462,12 +462,12 @@ namespace TeltaZo
             usePrefix = usePrefix && definition.useAsNamePrefix && !string.IsNullOrEmpty(name);
             if (usePrefix)
                 prefix.Add(name);
-            tab.ny.Push(definition);
+            tab.classStack.Push(definition);
             newLine |= definition.beginRow;
             if (definition.separator)
                 separatorSize = this.e_;
             this.AddMembers(value, tab, prefix, ref newLine, ref separatorSize);
-            tab.ny.Pop();
+            tab.classStack.Pop();
             if (usePrefix)
                 prefix.RemoveAt(prefix.Count - 1);
         }
@@ -522,24 +522,24 @@ namespace TeltaZo
             int count = this.gn.Count;
             switch (definition)
             {
-                case CheckDefinitionAttribute check: this.BuildField(tab.ny, tab.nx, check, name, newLine, separatorSize, member, instance); break;
-                case RadioDefinitionAttribute radio: this.BuildField(tab.ny, tab.nx, radio, name, newLine, separatorSize, member, instance); break;
-                case SelectDefinitionAttribute select: this.BuildField(tab.ny, tab.nx, select, name, newLine, separatorSize, member, instance); break;
-                case StringDefinitionAttribute text: this.BuildField(tab.ny, tab.nx, text, name, newLine, separatorSize, member, instance); break;
-                case NumberDefinitionAttribute number: this.BuildField(tab.ny, tab.nx, number, name, newLine, separatorSize, member, instance); break;
+                case CheckDefinitionAttribute check: this.BuildField(tab.classStack, tab.groups, check, name, newLine, separatorSize, member, instance); break;
+                case RadioDefinitionAttribute radio: this.BuildField(tab.classStack, tab.groups, radio, name, newLine, separatorSize, member, instance); break;
+                case SelectDefinitionAttribute select: this.BuildField(tab.classStack, tab.groups, select, name, newLine, separatorSize, member, instance); break;
+                case StringDefinitionAttribute text: this.BuildField(tab.classStack, tab.groups, text, name, newLine, separatorSize, member, instance); break;
+                case NumberDefinitionAttribute number: this.BuildField(tab.classStack, tab.groups, number, name, newLine, separatorSize, member, instance); break;
                 case CustomControlDefinitionAttribute custom:
                     custom.cc = custom.cc ?? AutoFieldsControl.gl.FirstOrDefault(control => control.typeName == ReflectUti.FieldType(member).FullName);
                     if (custom.cc != null)
-                        this.BuildField(tab.ny, tab.nx, custom, name, newLine, separatorSize, member, instance);
+                        this.BuildField(tab.classStack, tab.groups, custom, name, newLine, separatorSize, member, instance);
                     break;
-                case CaptionDefinitionAttribute caption: this.BuildField(tab.ny, tab.nx, caption, name, newLine, separatorSize, member, instance); break;
-                case LabelDefinitionAttribute label: this.BuildField(tab.ny, tab.nx, label, name, newLine, separatorSize, member, instance); break;
-                case DummyDefinitionAttribute dummy: this.BuildField(tab.ny, tab.nx, dummy, name, newLine, separatorSize, member, instance); break;
-                case SeparatorDefinitionAttribute separator: this.BuildField(tab.ny, tab.nx, separator, name, newLine, separatorSize, member, instance); break;
+                case CaptionDefinitionAttribute caption: this.BuildField(tab.classStack, tab.groups, caption, name, newLine, separatorSize, member, instance); break;
+                case LabelDefinitionAttribute label: this.BuildField(tab.classStack, tab.groups, label, name, newLine, separatorSize, member, instance); break;
+                case DummyDefinitionAttribute dummy: this.BuildField(tab.classStack, tab.groups, dummy, name, newLine, separatorSize, member, instance); break;
+                case SeparatorDefinitionAttribute separator: this.BuildField(tab.classStack, tab.groups, separator, name, newLine, separatorSize, member, instance); break;
             }
             if (this.gn.Count == count)
                 return;
-            tab.nw.AddRange(this.gn.GetRange(count, this.gn.Count - count));
+            tab.entries.AddRange(this.gn.GetRange(count, this.gn.Count - count));
             newLine = false;
             separatorSize = 0;
         }
@@ -552,12 +552,12 @@ namespace TeltaZo
         {
             string name = definition.tabName;
             if (string.IsNullOrEmpty(name) && this.useAccordion)
-                name = definition.groupLabel ?? DaltaraUti.PeekSecure(current.ny)?.groupLabel;
+                name = definition.groupLabel ?? DaltaraUti.PeekSecure(current.classStack)?.groupLabel;
             if (string.IsNullOrEmpty(name))
                 return current;
             if (!this.gv.TryGetValue(name, out ActivityProvider tab))
             {
-                tab = new ActivityProvider { categoryAvailable = definition.tabIndex, nv = name, childAddress = definition.tabLabel ?? name };
+                tab = new ActivityProvider { index = definition.tabIndex, name = name, label = definition.tabLabel ?? name };
                 this.gv.Add(name, tab);
             }
             return tab;
@@ -568,9 +568,9 @@ namespace TeltaZo
         /// </summary>
         private int LayoutGroups(Control.ControlCollection controls, ActivityProvider tab, int top)
         {
-            foreach (WindowStack group in tab.nx.Values.OrderBy(group => group).ToList())
+            foreach (WindowStack group in tab.groups.Values.OrderBy(group => group).ToList())
             {
-                this.LayoutGroup(controls, group, 0, top, out int height, tab.nz != null);
+                this.LayoutGroup(controls, group, 0, top, out int height, tab.page != null);
                 top += height;
             }
             return top;
