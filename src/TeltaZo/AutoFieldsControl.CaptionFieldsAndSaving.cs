@@ -77,7 +77,7 @@ namespace TeltaZo
                 group = new WindowStack {
                     classDefinition = classAttribute,
                     index = BaseLibNet2020.CommandToken.InsertCommand(groupLabel) ? BaseLibNet2020.PathLayout.InsertCommand(5456) : attribute.groupIndex,
-                    ns = BaseLibNet2020.DiskSet.InsertCommand(groupLabel,
+                    caption = BaseLibNet2020.DiskSet.InsertCommand(groupLabel,
                                                      BaseLibNet2020.PathLayout.InsertCommand(5460) != 0,
                                                      BaseLibNet2020.PathLayout.InsertCommand(5464) != 0,
                                                      he),
@@ -227,7 +227,7 @@ namespace TeltaZo
                 group = new WindowStack {
                     classDefinition = classAttribute,
                     index = BaseLibNet2020.CommandToken.InsertCommand(groupLabel) ? BaseLibNet2020.PathLayout.InsertCommand(5576) : attribute.groupIndex,
-                    ns = BaseLibNet2020.DiskSet.InsertCommand(groupLabel,
+                    caption = BaseLibNet2020.DiskSet.InsertCommand(groupLabel,
                                                      BaseLibNet2020.PathLayout.InsertCommand(5580) != 0,
                                                      BaseLibNet2020.PathLayout.InsertCommand(5584) != 0,
                                                      he),
@@ -342,7 +342,7 @@ namespace TeltaZo
                 group = new WindowStack {
                     classDefinition = classAttribute,
                     index = BaseLibNet2020.CommandToken.InsertCommand(groupLabel) ? BaseLibNet2020.PathLayout.InsertCommand(5656) : attribute.groupIndex,
-                    ns = BaseLibNet2020.DiskSet.InsertCommand(groupLabel,
+                    caption = BaseLibNet2020.DiskSet.InsertCommand(groupLabel,
                                                      BaseLibNet2020.PathLayout.InsertCommand(5660) != 0,
                                                      BaseLibNet2020.PathLayout.InsertCommand(5664) != 0,
                                                      he),
@@ -444,7 +444,7 @@ namespace TeltaZo
                 group = new WindowStack {
                     classDefinition = classAttribute,
                     index = BaseLibNet2020.CommandToken.InsertCommand(groupLabel) ? BaseLibNet2020.PathLayout.InsertCommand(5724) : attribute.groupIndex,
-                    ns = BaseLibNet2020.DiskSet.InsertCommand(groupLabel,
+                    caption = BaseLibNet2020.DiskSet.InsertCommand(groupLabel,
                                                      BaseLibNet2020.PathLayout.InsertCommand(5728) != 0,
                                                      BaseLibNet2020.PathLayout.InsertCommand(5732) != 0,
                                                      he),

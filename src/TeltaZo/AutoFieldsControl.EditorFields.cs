@@ -60,7 +60,7 @@ namespace TeltaZo
 				value.classDefinition = category;
 				// The unlabelled group always gets index 0.
 				value.index = string.IsNullOrEmpty(groupLabel) ? 0 : attribute.groupIndex;
-				value.ns = DaltaraUti.Translate(groupLabel, true, true, this.he);
+				value.caption = DaltaraUti.Translate(groupLabel, true, true, this.he);
 				value.size = category.size;
 				groups.Add(groupLabel, value);
 			}
@@ -230,7 +230,7 @@ namespace TeltaZo
 				var value = new WindowStack();
 				value.classDefinition = category;
 				value.index = string.IsNullOrEmpty(groupLabel) ? 0 : attribute.groupIndex;
-				value.ns = DaltaraUti.Translate(groupLabel, true, true, this.he);
+				value.caption = DaltaraUti.Translate(groupLabel, true, true, this.he);
 				value.size = category.size;
 				groups.Add(groupLabel, value);
 			}
@@ -370,7 +370,7 @@ namespace TeltaZo
 				var value = new WindowStack();
 				value.classDefinition = category;
 				value.index = string.IsNullOrEmpty(groupLabel) ? 0 : attribute.groupIndex;
-				value.ns = DaltaraUti.Translate(groupLabel, true, true, this.he);
+				value.caption = DaltaraUti.Translate(groupLabel, true, true, this.he);
 				value.size = category.size;
 				groups.Add(groupLabel, value);
 			}

@@ -188,7 +188,7 @@ namespace TeltaZo
     internal class WindowStack : IComparable<AutoFieldsControl.WindowStack>
     {
       internal int index;
-      internal string ns;
+      internal string caption;
       internal int size;
       internal AutoFieldsControl.ClassDefinitionAttribute classDefinition = null;
       internal List<AutoFieldsControl.ProjectQueue> entries = new List<AutoFieldsControl.ProjectQueue>();
@@ -201,9 +201,9 @@ namespace TeltaZo
       {
         get
         {
-          if (!BaseLibNet2020.CommandToken.InsertCommand(this.ns))
+          if (!BaseLibNet2020.CommandToken.InsertCommand(this.caption))
           {
-            return (BaseLibNet2020.ActivityEditor.InsertCommand(this.ns, BaseLibNet2020.SolutionCollection.InsertCommand(17694)) ? 1 : 0) == BaseLibNet2020.PathLayout.InsertCommand(12984);
+            return (BaseLibNet2020.ActivityEditor.InsertCommand(this.caption, BaseLibNet2020.SolutionCollection.InsertCommand(17694)) ? 1 : 0) == BaseLibNet2020.PathLayout.InsertCommand(12984);
           }
           return BaseLibNet2020.PathLayout.InsertCommand(12988) != 0;
         }

@@ -467,7 +467,7 @@ namespace TeltaZo
 				// fields.
 				WindowStack newGroup = new WindowStack { classDefinition = classDefinition };
 				newGroup.index = BaseLibNet2020.CommandToken.InsertCommand(groupName) ? BaseLibNet2020.PathLayout.InsertCommand(4672) : definition.groupIndex;
-				newGroup.ns = BaseLibNet2020.DiskSet.InsertCommand(groupName, BaseLibNet2020.PathLayout.InsertCommand(4676) != 0, BaseLibNet2020.PathLayout.InsertCommand(4680) != 0, he);
+				newGroup.caption = BaseLibNet2020.DiskSet.InsertCommand(groupName, BaseLibNet2020.PathLayout.InsertCommand(4676) != 0, BaseLibNet2020.PathLayout.InsertCommand(4680) != 0, he);
 				newGroup.size = classDefinition.size;
 				windowGroup = newGroup;
 				BaseLibNet2020.Deployment.InsertCommand(groups, groupName, windowGroup);

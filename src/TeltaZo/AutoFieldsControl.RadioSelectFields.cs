@@ -73,7 +73,7 @@ namespace TeltaZo
                 // The ungrouped bucket always gets order 0; a named group takes the group index of
                 // the first field that creates it, and later fields do not change it.
                 newGroupInfo.index = string.IsNullOrWhiteSpace(groupName) ? 0 : definition.groupIndex;
-                newGroupInfo.ns = DaltaraUti.Translate(groupName, false, false, he);
+                newGroupInfo.caption = DaltaraUti.Translate(groupName, false, false, he);
                 newGroupInfo.size = category.size;
                 groupInfo = newGroupInfo;
                 groups.Add(groupName, groupInfo);
@@ -222,7 +222,7 @@ namespace TeltaZo
                     classDefinition = category
                 };
                 newGroupInfo.index = string.IsNullOrWhiteSpace(groupName) ? 0 : definition.groupIndex;
-                newGroupInfo.ns = DaltaraUti.Translate(groupName, false, false, he);
+                newGroupInfo.caption = DaltaraUti.Translate(groupName, false, false, he);
                 newGroupInfo.size = category.size;
                 groupInfo = newGroupInfo;
                 groups.Add(groupName, groupInfo);

@@ -19,7 +19,7 @@ namespace TeltaZo
 		/// </summary>
 		internal void InsertCommand(object sender, PaintEventArgs e)
 		{
-			string caption = this.categoryAvailable.ns ?? string.Empty;
+			string caption = this.categoryAvailable.caption ?? string.Empty;
 			Size size = TextRenderer.MeasureText(e.Graphics, caption, this.oo.Font);
 			TextRenderer.DrawText(e.Graphics, caption, this.oo.Font, new Point(0, (this.oo.Height - size.Height) / 2), this.oo.ForeColor);
 			int y = this.oo.Height / 2;
