@@ -367,7 +367,7 @@ namespace TeltaZo
         private void BuildRejectPatterns()
         {
             BaseLibNet2020.VectorEventArgs.InsertCommand(this.gw);
-            IEnumerator<string> enumerator = BaseLibNet2020.XmlFileSettings.InsertCommand(System.Linq.Enumerable.Where<string>((IEnumerable<string>)this.childAddress, (Func<string, bool>)(entry => !entry.StartsWith("/"))));
+            IEnumerator<string> enumerator = BaseLibNet2020.XmlFileSettings.InsertCommand(System.Linq.Enumerable.Where<string>(this.childAddress, entry => !entry.StartsWith("/")));
             try
             {
                 while (BaseLibNet2020.MemoryCollection.InsertCommand(enumerator))
@@ -632,44 +632,44 @@ namespace TeltaZo
         {
             add
             {
-                this.hj = (AutoFieldsControl.OnInitEvent)Delegate.Combine((Delegate)this.hj, (Delegate)value);
+                this.hj = (AutoFieldsControl.OnInitEvent)Delegate.Combine(this.hj, value);
             }
             remove
             {
-                this.hj = (AutoFieldsControl.OnInitEvent)Delegate.Remove((Delegate)this.hj, (Delegate)value);
+                this.hj = (AutoFieldsControl.OnInitEvent)Delegate.Remove(this.hj, value);
             }
         }
         public event EventHandler OnAfterInit
         {
             add
             {
-                this.hk = (EventHandler)Delegate.Combine((Delegate)this.hk, (Delegate)value);
+                this.hk = (EventHandler)Delegate.Combine(this.hk, value);
             }
             remove
             {
-                this.hk = (EventHandler)Delegate.Remove((Delegate)this.hk, (Delegate)value);
+                this.hk = (EventHandler)Delegate.Remove(this.hk, value);
             }
         }
         public event AutoFieldsControl.OnButtonClickEvent OnButtonClick
         {
             add
             {
-                this.hl = (AutoFieldsControl.OnButtonClickEvent)Delegate.Combine((Delegate)this.hl, (Delegate)value);
+                this.hl = (AutoFieldsControl.OnButtonClickEvent)Delegate.Combine(this.hl, value);
             }
             remove
             {
-                this.hl = (AutoFieldsControl.OnButtonClickEvent)Delegate.Remove((Delegate)this.hl, (Delegate)value);
+                this.hl = (AutoFieldsControl.OnButtonClickEvent)Delegate.Remove(this.hl, value);
             }
         }
         public event AutoFieldsControl.OnPopulateSelectEvent OnPopulateSelect
         {
             add
             {
-                this.hm = (AutoFieldsControl.OnPopulateSelectEvent)Delegate.Combine((Delegate)this.hm, (Delegate)value);
+                this.hm = (AutoFieldsControl.OnPopulateSelectEvent)Delegate.Combine(this.hm, value);
             }
             remove
             {
-                this.hm = (AutoFieldsControl.OnPopulateSelectEvent)Delegate.Remove((Delegate)this.hm, (Delegate)value);
+                this.hm = (AutoFieldsControl.OnPopulateSelectEvent)Delegate.Remove(this.hm, value);
             }
         }
         /// <summary>
@@ -680,22 +680,22 @@ namespace TeltaZo
         {
             add
             {
-                AutoFieldsControl.hn = (AutoFieldsControl.OnPopulateSelectEvent)Delegate.Combine((Delegate)AutoFieldsControl.hn, (Delegate)value);
+                AutoFieldsControl.hn = (AutoFieldsControl.OnPopulateSelectEvent)Delegate.Combine(AutoFieldsControl.hn, value);
             }
             remove
             {
-                AutoFieldsControl.hn = (AutoFieldsControl.OnPopulateSelectEvent)Delegate.Remove((Delegate)AutoFieldsControl.hn, (Delegate)value);
+                AutoFieldsControl.hn = (AutoFieldsControl.OnPopulateSelectEvent)Delegate.Remove(AutoFieldsControl.hn, value);
             }
         }
         public event AutoFieldsControl.OnDefaultValueEvent OnDefaultValue
         {
             add
             {
-                this.ho = (AutoFieldsControl.OnDefaultValueEvent)Delegate.Combine((Delegate)this.ho, (Delegate)value);
+                this.ho = (AutoFieldsControl.OnDefaultValueEvent)Delegate.Combine(this.ho, value);
             }
             remove
             {
-                this.ho = (AutoFieldsControl.OnDefaultValueEvent)Delegate.Remove((Delegate)this.ho, (Delegate)value);
+                this.ho = (AutoFieldsControl.OnDefaultValueEvent)Delegate.Remove(this.ho, value);
             }
         }
         /// <summary>
