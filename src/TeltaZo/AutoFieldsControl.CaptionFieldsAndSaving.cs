@@ -32,7 +32,7 @@ namespace TeltaZo
                 }
             // Names already listed for the footer are never added here, so a member never appears
             // in both places.
-            if (BaseLibNet2020.EmulatorSettings.InsertCommand(this.childAddress, name))
+            if (BaseLibNet2020.EmulatorSettings.InsertCommand(this.rejectNames, name))
                 return BaseLibNet2020.PathLayout.InsertCommand(5440) != 0; // Подобный элемент уже есть в списке подвала.
 
             // Falls back to the shared default class attribute when the stack is empty, so later
@@ -80,7 +80,7 @@ namespace TeltaZo
                     caption = BaseLibNet2020.DiskSet.InsertCommand(groupLabel,
                                                      BaseLibNet2020.PathLayout.InsertCommand(5460) != 0,
                                                      BaseLibNet2020.PathLayout.InsertCommand(5464) != 0,
-                                                     he),
+                                                     localizationPrefix),
                     size = classAttribute.size
                     };
                 BaseLibNet2020.Deployment.InsertCommand(groups, groupLabel, group);
@@ -118,7 +118,7 @@ namespace TeltaZo
             BaseLibNet2020.PathInfo.InsertCommand(caption, BaseLibNet2020.DiskSet.InsertCommand(attribute.label,
                                   BaseLibNet2020.PathLayout.InsertCommand(5476) != 0,
                                   BaseLibNet2020.PathLayout.InsertCommand(5480) != 0,
-                                  he));
+                                  localizationPrefix));
 
             // Maps the attribute alignment to the caption's horizontal text alignment; zero and
             // one specific value get their own mapping and every other value shares a third.
@@ -176,7 +176,7 @@ namespace TeltaZo
             BaseLibNet2020.VectorHelper.InsertCommand(group.entries, position, item);
             //=============================================
 
-            item.LoadValue(gp, BaseLibNet2020.PathLayout.InsertCommand(5548) != 0);
+            item.LoadValue(unitFactors, BaseLibNet2020.PathLayout.InsertCommand(5548) != 0);
 
 
             return BaseLibNet2020.PathLayout.InsertCommand(5552) != 0;
@@ -195,7 +195,7 @@ namespace TeltaZo
 
                 }
 
-            if (BaseLibNet2020.EmulatorSettings.InsertCommand(this.childAddress, name))
+            if (BaseLibNet2020.EmulatorSettings.InsertCommand(this.rejectNames, name))
                 return BaseLibNet2020.PathLayout.InsertCommand(5564) != 0; // Подобный элемент уже есть в списке подвала.
 
             var classAttribute = DaltaraUti.PeekSecure<ClassDefinitionAttribute>(classStack) ?? AutoFieldsControl.defaultClass;
@@ -230,7 +230,7 @@ namespace TeltaZo
                     caption = BaseLibNet2020.DiskSet.InsertCommand(groupLabel,
                                                      BaseLibNet2020.PathLayout.InsertCommand(5580) != 0,
                                                      BaseLibNet2020.PathLayout.InsertCommand(5584) != 0,
-                                                     he),
+                                                     localizationPrefix),
                     size = classAttribute.size
                     };
                 BaseLibNet2020.Deployment.InsertCommand(groups, groupLabel, group);
@@ -313,7 +313,7 @@ namespace TeltaZo
 
                 }
             // The footer list excludes this row the same way as the caption and label rows.
-            if (BaseLibNet2020.EmulatorSettings.InsertCommand(this.childAddress, name))
+            if (BaseLibNet2020.EmulatorSettings.InsertCommand(this.rejectNames, name))
                 return BaseLibNet2020.PathLayout.InsertCommand(5644) != 0; // Подобный элемент уже есть в списке подвала.
 
             var classAttribute = DaltaraUti.PeekSecure<ClassDefinitionAttribute>(classStack) ?? AutoFieldsControl.defaultClass;
@@ -345,7 +345,7 @@ namespace TeltaZo
                     caption = BaseLibNet2020.DiskSet.InsertCommand(groupLabel,
                                                      BaseLibNet2020.PathLayout.InsertCommand(5660) != 0,
                                                      BaseLibNet2020.PathLayout.InsertCommand(5664) != 0,
-                                                     he),
+                                                     localizationPrefix),
                     size = classAttribute.size
                     };
                 BaseLibNet2020.Deployment.InsertCommand(groups, groupLabel, group);
@@ -380,7 +380,7 @@ namespace TeltaZo
             BaseLibNet2020.PathInfo.InsertCommand(panel, BaseLibNet2020.DiskSet.InsertCommand(attribute.label,
                                   BaseLibNet2020.PathLayout.InsertCommand(5680) != 0,
                                   BaseLibNet2020.PathLayout.InsertCommand(5684) != 0,
-                                  he));
+                                  localizationPrefix));
 
             item.oe = panel;
 
@@ -447,7 +447,7 @@ namespace TeltaZo
                     caption = BaseLibNet2020.DiskSet.InsertCommand(groupLabel,
                                                      BaseLibNet2020.PathLayout.InsertCommand(5728) != 0,
                                                      BaseLibNet2020.PathLayout.InsertCommand(5732) != 0,
-                                                     he),
+                                                     localizationPrefix),
                     size = classAttribute.size
                     };
                 BaseLibNet2020.Deployment.InsertCommand(groups, groupLabel, group);
@@ -525,7 +525,7 @@ namespace TeltaZo
         /// </summary>
         private void EditorDefaultValue(object sender, EditDefault.DefaultValueArgs e)
             {
-            if (ho == null) return;
+            if (onDefaultValue == null) return;
             var editor = BaseLibNet2020.DomainContext.InsertCommand(sender);
             if (editor == null) return;
             if (!(BaseLibNet2020.Template.InsertCommand(editor) is ProjectQueue item) || BaseLibNet2020.CommandToken.InsertCommand(item.oa)) return;
@@ -534,7 +534,7 @@ namespace TeltaZo
             args.name = item.oa;
 
             // The handler fills args.value, and that value is passed back to the editor.
-            BaseLibNet2020.AssemblyToken.InsertCommand(ho, this, args);
+            BaseLibNet2020.AssemblyToken.InsertCommand(onDefaultValue, this, args);
 
             e.value = args.value; // Присваиваем конечное значение переданному;
             }
@@ -558,7 +558,7 @@ namespace TeltaZo
                     // Every handler takes the same monitor on this control, so saving, the timer
                     // tick and change tracking never overlap.
                     BaseLibNet2020.PackageEditor.InsertCommand(this, ref lockTaken);
-                    if (control == ht)
+                    if (control == editedControl)
                         BaseLibNet2020.DiskScope.InsertCommand(this);
                     }
                 finally
@@ -593,33 +593,33 @@ namespace TeltaZo
         /// </summary>
         private void EditorValueChanging(object sender, ChangingEventArgs e)
             {
-            if (gs) return;
+            if (writingValues) return;
 
             Control control = BaseLibNet2020.PaneFactory.InsertCommand(sender);
             if (control == null) return;
 
-            ht = control;
+            editedControl = control;
 
             var lockTaken = BaseLibNet2020.PathLayout.InsertCommand(5804) != 0;
             try
                 {
                 BaseLibNet2020.PackageEditor.InsertCommand(this, ref lockTaken);
-                hs = BaseLibNet2020.AddinLayout.InsertCommand();
+                lastChange = BaseLibNet2020.AddinLayout.InsertCommand();
 
                 // The timer is made once and reused; its tick handler checks the real pause
                 // itself.
-                if (hr == null)
+                if (saveTimer == null)
                     {
                     System.Windows.Forms.Timer timer = BaseLibNet2020.BuilderOptions.InsertCommand();
                     BaseLibNet2020.StreamManager.InsertCommand(timer, BaseLibNet2020.PathLayout.InsertCommand(5808));
-                    hr = timer;
-                    BaseLibNet2020.PaneTree.InsertCommand(hr, new EventHandler(SaveTimerTick));
+                    saveTimer = timer;
+                    BaseLibNet2020.PaneTree.InsertCommand(saveTimer, new EventHandler(SaveTimerTick));
                     }
 
                 // Enables the timer only when it is not running, so a further key press does not
-                // restart it; the pause is measured from hs in the tick.
-                if (!BaseLibNet2020.Stream.InsertCommand(hr))
-                    BaseLibNet2020.DriveAttribute.InsertCommand(hr, BaseLibNet2020.PathLayout.InsertCommand(5812) != 0);
+                // restart it; the pause is measured from lastChange in the tick.
+                if (!BaseLibNet2020.Stream.InsertCommand(saveTimer))
+                    BaseLibNet2020.DriveAttribute.InsertCommand(saveTimer, BaseLibNet2020.PathLayout.InsertCommand(5812) != 0);
                 }
             finally
                 {
@@ -638,7 +638,7 @@ namespace TeltaZo
             try
                 {
                 BaseLibNet2020.PackageEditor.InsertCommand(this, ref lockTaken);
-                TimeSpan elapsed = BaseLibNet2020.Pane.InsertCommand(BaseLibNet2020.AddinLayout.InsertCommand(), hs);
+                TimeSpan elapsed = BaseLibNet2020.Pane.InsertCommand(BaseLibNet2020.AddinLayout.InsertCommand(), lastChange);
                 if (BaseLibNet2020.DriveLoader.InsertCommand(ref elapsed) > BaseLibNet2020.DeviceToken.InsertCommand(this))
                     {
                     BaseLibNet2020.DiskScope.InsertCommand(this);
@@ -665,7 +665,7 @@ namespace TeltaZo
             try
                 {
                 BaseLibNet2020.PackageEditor.InsertCommand(this, ref lockTaken);
-                if (ht == control)
+                if (editedControl == control)
                     BaseLibNet2020.DiskScope.InsertCommand(this);
                 }
             finally
@@ -685,14 +685,14 @@ namespace TeltaZo
             if (control == null) return;
 
             // Ignored during a running save, matching the change handler.
-            if (gs) return;
+            if (writingValues) return;
 
             var lockTaken = BaseLibNet2020.PathLayout.InsertCommand(5824) != 0;
             try
                 {
                 BaseLibNet2020.PackageEditor.InsertCommand(this, ref lockTaken);
 
-                ht = control;
+                editedControl = control;
 
                 try
                     {
@@ -700,7 +700,7 @@ namespace TeltaZo
                     }
                 finally
                     {
-                    ht = BaseLibNet2020.PageDesigner.categoryAvailable;
+                    editedControl = BaseLibNet2020.PageDesigner.categoryAvailable;
                     }
                 }
             finally
@@ -716,7 +716,7 @@ namespace TeltaZo
 
         /// <summary>
         /// Writes the pending edit back to the bound object and refreshes all rows. It does nothing
-        /// when no control has a pending change or when a save is already running; gs guards
+        /// when no control has a pending change or when a save is already running; writingValues guards
         /// against re-entry from the change events raised while values are written.
         /// </summary>
         public void SaveData()
@@ -726,28 +726,28 @@ namespace TeltaZo
                 {
                 BaseLibNet2020.PackageEditor.InsertCommand(this, ref lockTaken);
 
-                if (gs || ht == null) return;
+                if (writingValues || editedControl == null) return;
 
                 try
                     {
-                    gs = BaseLibNet2020.PathLayout.InsertCommand(5832) != 0;
+                    writingValues = BaseLibNet2020.PathLayout.InsertCommand(5832) != 0;
                     // A text editor first posts its editing text, so the value read below includes
                     // what the user just typed.
-                    TextEdit textEdit = BaseLibNet2020.TemplateList.InsertCommand(ht);
+                    TextEdit textEdit = BaseLibNet2020.TemplateList.InsertCommand(editedControl);
                     if (textEdit != null)
                         BaseLibNet2020.NetworkDesigner.InsertCommand(textEdit);
 
-                    var current = BaseLibNet2020.Template.InsertCommand(ht) as ProjectQueue;
+                    var current = BaseLibNet2020.Template.InsertCommand(editedControl) as ProjectQueue;
                     if (current != null)
                         {
                         // The edited row writes its value first, then every row reloads, so rows
                         // that depend on the same object show the new state.
-                        current.SaveValue(gp);
+                        current.SaveValue(unitFactors);
                         var enumerator = BaseLibNet2020.SolutionDictionary.InsertCommand(gn);
                         try
                             {
                             while (BaseLibNet2020.MenuTree.InsertCommand(ref enumerator))
-                                BaseLibNet2020.ActivatorToken.InsertCommand(ref enumerator).LoadValue(gp, BaseLibNet2020.PathLayout.InsertCommand(5836) != 0);
+                                BaseLibNet2020.ActivatorToken.InsertCommand(ref enumerator).LoadValue(unitFactors, BaseLibNet2020.PathLayout.InsertCommand(5836) != 0);
                             }
                         finally
                             {
@@ -757,10 +757,10 @@ namespace TeltaZo
 
                     // Stopping the timer here prevents a later tick from saving the same edit
                     // twice.
-                    if (hr != null)
-                        BaseLibNet2020.DriveAttribute.InsertCommand(hr, BaseLibNet2020.PathLayout.InsertCommand(5840) != 0);
+                    if (saveTimer != null)
+                        BaseLibNet2020.DriveAttribute.InsertCommand(saveTimer, BaseLibNet2020.PathLayout.InsertCommand(5840) != 0);
 
-                    ht = BaseLibNet2020.PageDesigner.categoryAvailable;
+                    editedControl = BaseLibNet2020.PageDesigner.categoryAvailable;
                     // A control that has no row item wrote nothing, so no change is raised for it.
                     if (current != null)
                         BaseLibNet2020.DiskAttribute.InsertCommand(this, current.oa, current.oc);
@@ -769,7 +769,7 @@ namespace TeltaZo
                     {
                     // The flag is cleared in finally so a failed write does not block all later
                     // saves.
-                    gs = BaseLibNet2020.PathLayout.InsertCommand(5844) != 0;
+                    writingValues = BaseLibNet2020.PathLayout.InsertCommand(5844) != 0;
                     }
                 }
             finally

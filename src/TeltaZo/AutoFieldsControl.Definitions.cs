@@ -444,20 +444,20 @@ namespace TeltaZo
         /// </summary>
         public void RaiseChanged(string name, MemberInfo fi)
         {
-            hv?.Invoke(this, EventArgs.Empty);
-            if (hu != null)
+            onChange?.Invoke(this, EventArgs.Empty);
+            if (onChangeField != null)
             {
                 var a = new OnChangeFieldArgs
                 {
                     fieldName = name,
                     fi = fi
                 };
-                hu(this, a);
+                onChangeField(this, a);
                 // A handler that sets reset asks for the whole content to be rebuilt, which is
                 // heavier than a visibility pass. With no OnChangeField subscriber, only
                 // visibility is refreshed.
                 if (a.reset)
-                    this.BuildFields(this.go, this.gp);
+                    this.BuildFields(this.boundObject, this.unitFactors);
                 else
                     UpdateVisibility();
             }
@@ -474,24 +474,24 @@ namespace TeltaZo
         /// </summary>
         private void UpdateVisibility()
         {
-            if (hw != null)
-                this.BuildFields(this.go, this.gp);
+            if (onVisible != null)
+                this.BuildFields(this.boundObject, this.unitFactors);
         }
 
         /// <summary>
-        /// Backed by the hu delegate field. Combine and Remove on null work, so subscribing first
+        /// Backed by the onChangeField delegate field. Combine and Remove on null work, so subscribing first
         /// and unsubscribing an unknown handler both succeed.
         /// </summary>
         public event OnChangeFieldEvent OnChangeField
         {
-            add { hu = (OnChangeFieldEvent)Delegate.Combine(hu, value); }
-            remove { hu = (OnChangeFieldEvent)Delegate.Remove(hu, value); }
+            add { onChangeField = (OnChangeFieldEvent)Delegate.Combine(onChangeField, value); }
+            remove { onChangeField = (OnChangeFieldEvent)Delegate.Remove(onChangeField, value); }
         }
 
         public event EventHandler OnChange
         {
-            add { hv = (EventHandler)Delegate.Combine(hv, value); }
-            remove { hv = (EventHandler)Delegate.Remove(hv, value); }
+            add { onChange = (EventHandler)Delegate.Combine(onChange, value); }
+            remove { onChange = (EventHandler)Delegate.Remove(onChange, value); }
         }
 
         #region Enable
@@ -502,9 +502,9 @@ namespace TeltaZo
         /// </summary>
         public void Enable(string fieldname, bool enable)
         {
-            if(gv.ContainsKey(fieldname))
+            if(tabsByName.ContainsKey(fieldname))
             {
-                var amq = gv[fieldname];
+                var amq = tabsByName[fieldname];
                 if(amq.page != null)
                     if (amq.page.Enabled != enable)
                         amq.page.Enabled = enable;
@@ -585,24 +585,24 @@ namespace TeltaZo
         /// </summary>
         private void RaiseEnabled(object info, MemberInfo def, string fieldname, ref bool enabled, ref bool readOnly)
         {
-            if (hx == null)
+            if (onEnabled == null)
                 return;
             OnEnabledArgs eventArgs = new OnEnabledArgs {o = info, fi = def, name = fieldname, enabled = enabled, readOnly = readOnly };
-            hx(this, eventArgs);
+            onEnabled(this, eventArgs);
             enabled = eventArgs.enabled;
             readOnly = eventArgs.readOnly;
         }
 
         public event OnVisibleEvent OnVisible
         {
-            add { hw = (OnVisibleEvent)Delegate.Combine(hw, value); }
-            remove { hw = (OnVisibleEvent)Delegate.Remove(hw, value); }
+            add { onVisible = (OnVisibleEvent)Delegate.Combine(onVisible, value); }
+            remove { onVisible = (OnVisibleEvent)Delegate.Remove(onVisible, value); }
         }
 
         public event OnEnabledEvent OnEnabled
         {
-            add { hx = (OnEnabledEvent)Delegate.Combine(hx, value); }
-            remove { hx = (OnEnabledEvent)Delegate.Remove(hx, value); }
+            add { onEnabled = (OnEnabledEvent)Delegate.Combine(onEnabled, value); }
+            remove { onEnabled = (OnEnabledEvent)Delegate.Remove(onEnabled, value); }
         }
         #endregion
     }

@@ -23,8 +23,8 @@ namespace TeltaZo
 				if (!this.gt.Contains(name))
 					return true;
 
-			// Names in childAddress are excluded even when gt lists them.
-			if (this.childAddress.Contains(name))
+			// Names in rejectNames are excluded even when gt lists them.
+			if (this.rejectNames.Contains(name))
 				return true;
 
 			// With an instance bound, only names present in gq are shown; with no instance, the
@@ -60,7 +60,7 @@ namespace TeltaZo
 				value.classDefinition = category;
 				// The unlabelled group always gets index 0.
 				value.index = string.IsNullOrEmpty(groupLabel) ? 0 : attribute.groupIndex;
-				value.caption = DaltaraUti.Translate(groupLabel, true, true, this.he);
+				value.caption = DaltaraUti.Translate(groupLabel, true, true, this.localizationPrefix);
 				value.size = category.size;
 				groups.Add(groupLabel, value);
 			}
@@ -111,7 +111,7 @@ namespace TeltaZo
 
 				editor.Tag = control;
 				editor.AllowHtmlTextInToolTip = DefaultBoolean.True;
-				editor.ToolTip = DaltaraUti.Translate(attribute.tooltip, true, true, this.he);
+				editor.ToolTip = DaltaraUti.Translate(attribute.tooltip, true, true, this.localizationPrefix);
 				var pi = member as PropertyInfo;
 				if (pi != null && !pi.CanWrite)
 				{
@@ -139,7 +139,7 @@ namespace TeltaZo
 				var memo = new MemoEdit();
 				memo.Tag = control;
 				memo.AllowHtmlTextInToolTip = DefaultBoolean.True;
-				memo.ToolTip = DaltaraUti.Translate(attribute.tooltip, true, true, this.he);
+				memo.ToolTip = DaltaraUti.Translate(attribute.tooltip, true, true, this.localizationPrefix);
 
 				if (attribute.maxLength > 0)
 					memo.Properties.MaxLength = attribute.maxLength;
@@ -182,7 +182,7 @@ namespace TeltaZo
 			}
 
 			// Every created control is also added to gn, the flat list across all groups.
-			control.LoadValue(this.gp, true);
+			control.LoadValue(this.unitFactors, true);
 			this.gn.Add(control);
 			groupDescriptor.entries.Insert(index, control);
 			return true;
@@ -198,7 +198,7 @@ namespace TeltaZo
 				if (!this.gt.Contains(name))
 					return true;
 
-			if (this.childAddress.Contains(name))
+			if (this.rejectNames.Contains(name))
 				return true;
 
 			// get class
@@ -230,7 +230,7 @@ namespace TeltaZo
 				var value = new WindowStack();
 				value.classDefinition = category;
 				value.index = string.IsNullOrEmpty(groupLabel) ? 0 : attribute.groupIndex;
-				value.caption = DaltaraUti.Translate(groupLabel, true, true, this.he);
+				value.caption = DaltaraUti.Translate(groupLabel, true, true, this.localizationPrefix);
 				value.size = category.size;
 				groups.Add(groupLabel, value);
 			}
@@ -249,13 +249,13 @@ namespace TeltaZo
 			control.oi = attribute;
 
 			// The factor the scale map holds for the unit type overrides the attribute's scale.
-			double scale = attribute.TryFactor(this.gp, out double factor) ? factor : attribute.scale;
+			double scale = attribute.TryFactor(this.unitFactors, out double factor) ? factor : attribute.scale;
 			// Undefined decimals count as 0 before scaling.
 			int decimals = DaltaraUti.ScaledDecimals(Defs.IsNull(attribute.decimals) ? 0 : attribute.decimals, scale, true);
 
 			var editor = new SpinEdit();
 
-			editor.ToolTip = DaltaraUti.Translate(attribute.tooltip, true, true, this.he);
+			editor.ToolTip = DaltaraUti.Translate(attribute.tooltip, true, true, this.localizationPrefix);
 			editor.AllowHtmlTextInToolTip = DefaultBoolean.True;
 			// The step is one unit of the last shown decimal. Example: 2 decimals give an
 			// increment of 0.01.
@@ -327,7 +327,7 @@ namespace TeltaZo
 					break;
 			}
 
-			control.LoadValue(this.gp, true);
+			control.LoadValue(this.unitFactors, true);
 			this.gn.Add(control);
 			groupDescriptor.entries.Insert(index, control);
 			return true;
@@ -344,7 +344,7 @@ namespace TeltaZo
 				if (!this.gt.Contains(name))
 					return true;
 
-			if (this.childAddress.Contains(name))
+			if (this.rejectNames.Contains(name))
 				return true;
 
 			// get class
@@ -370,7 +370,7 @@ namespace TeltaZo
 				var value = new WindowStack();
 				value.classDefinition = category;
 				value.index = string.IsNullOrEmpty(groupLabel) ? 0 : attribute.groupIndex;
-				value.caption = DaltaraUti.Translate(groupLabel, true, true, this.he);
+				value.caption = DaltaraUti.Translate(groupLabel, true, true, this.localizationPrefix);
 				value.size = category.size;
 				groups.Add(groupLabel, value);
 			}
@@ -388,11 +388,11 @@ namespace TeltaZo
 			control.oc = member;
 			control.oi = attribute;
 
-			var editor = attribute.cc.Create(instance, attribute.editSize, attribute.attributes, this.he);
+			var editor = attribute.cc.Create(instance, attribute.editSize, attribute.attributes, this.localizationPrefix);
 			editor.auto = this;
 			editor.name = name;
 			editor.fi = member;
-			editor.ToolTip = DaltaraUti.Translate(attribute.tooltip, true, true, this.he);
+			editor.ToolTip = DaltaraUti.Translate(attribute.tooltip, true, true, this.localizationPrefix);
 			editor.AllowHtmlTextInToolTip = DefaultBoolean.True;
 
 			editor.Enabled = attribute.enabled;
@@ -429,7 +429,7 @@ namespace TeltaZo
 					break;
 			}
 
-			control.LoadValue(this.gp, true);
+			control.LoadValue(this.unitFactors, true);
 			this.gn.Add(control);
 			groupDescriptor.entries.Insert(index, control);
 			return true;
@@ -441,8 +441,8 @@ namespace TeltaZo
 		/// </summary>
 		private void EditorButtonClick(object sender, ButtonPressedEventArgs e)
 		{
-			if (this.hl != null && ((Control)sender).Tag is ProjectQueue control)
-				this.hl(this, new OnButtonClickArgs { name = control.oa });
+			if (this.onButtonClick != null && ((Control)sender).Tag is ProjectQueue control)
+				this.onButtonClick(this, new OnButtonClickArgs { name = control.oa });
 		}
 	}
 }

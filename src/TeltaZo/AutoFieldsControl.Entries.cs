@@ -496,8 +496,8 @@ namespace TeltaZo
         {
           // The owner's flag is saved and set while the editor is written, and restored in the
           // finally block. This means the early return for compareCurrent still puts it back.
-          bool wasUpdating = this.owner.gs;
-          this.owner.gs = BaseLibNet2020.PathLayout.InsertCommand(13084) != 0;
+          bool wasUpdating = this.owner.writingValues;
+          this.owner.writingValues = BaseLibNet2020.PathLayout.InsertCommand(13084) != 0;
           try
           {
             if (value != null)
@@ -520,7 +520,7 @@ namespace TeltaZo
           }
           finally
           {
-            this.owner.gs = wasUpdating;
+            this.owner.writingValues = wasUpdating;
           }
         }
       }

@@ -32,7 +32,7 @@ namespace TeltaZo
 			posX = padLeft + left;
 			rowWidth = BaseLibNet2020.PathLayout.InsertCommand(3648);
 			target = controls;
-			sizes = hq;
+			sizes = rowTops;
 			totalWidth = e_;
 			rowHeight = BaseLibNet2020.PathLayout.InsertCommand(3652);
 			groupBox = BaseLibNet2020.PathSite.categoryAvailable;
@@ -300,7 +300,7 @@ namespace TeltaZo
 								{
 									// Custom editors share this control's size table, so their
 									// scaled widths match the rest of the form.
-									custom.sizes = hq;
+									custom.sizes = rowTops;
 								}
 								BaseLibNet2020.NetworkLayout.InsertCommand(field.of, new Point(posEdit, top));
 								BaseLibNet2020.DeviceQueue.FreeProject(field.of, controlWidth);
@@ -339,11 +339,11 @@ namespace TeltaZo
 			{
 				height = top - startTop;
 			}
-			hb = BaseLibNet2020.PathLayout.InsertCommand(3940) != 0;
+			snapshotPending = BaseLibNet2020.PathLayout.InsertCommand(3940) != 0;
 		}
 		/// <summary>
 		/// Builds the caption label for a definition. Null is returned when the label text is empty
-		/// or the field name is listed in childAddress. Null is also returned when a label
+		/// or the field name is listed in rejectNames. Null is also returned when a label
 		/// definition's dummyName is listed there. Callers must then treat the field as unlabelled.
 		/// </summary>
 		LabelControl CreateLabel(DataDefinitionAttribute definition)
@@ -352,7 +352,7 @@ namespace TeltaZo
 			{
 				return null;
 			}
-			if (BaseLibNet2020.EmulatorSettings.InsertCommand(childAddress, definition.name))
+			if (BaseLibNet2020.EmulatorSettings.InsertCommand(rejectNames, definition.name))
 			{
 				return null;
 			}
@@ -361,7 +361,7 @@ namespace TeltaZo
 			{
 				if (!BaseLibNet2020.CommandToken.InsertCommand(labelDefinition.dummyName))
 				{
-					if (BaseLibNet2020.EmulatorSettings.InsertCommand(childAddress, labelDefinition.dummyName))
+					if (BaseLibNet2020.EmulatorSettings.InsertCommand(rejectNames, labelDefinition.dummyName))
 					{
 						return null;
 					}
@@ -371,8 +371,8 @@ namespace TeltaZo
 			BaseLibNet2020.FormTable.InsertCommand(newLabel, BaseLibNet2020.PathLayout.InsertCommand(4128) != 0);
 			BaseLibNet2020.XmlFileType.InsertCommand(newLabel, (DefaultBoolean)BaseLibNet2020.PathLayout.InsertCommand(4132));
 			// The caption text goes through the same text lookup as tooltips and group names,
-			// using he.
-			BaseLibNet2020.PathInfo.InsertCommand(newLabel, BaseLibNet2020.DiskSet.InsertCommand(definition.label, BaseLibNet2020.PathLayout.InsertCommand(4136) != 0, BaseLibNet2020.PathLayout.InsertCommand(4140) != 0, he));
+			// using localizationPrefix.
+			BaseLibNet2020.PathInfo.InsertCommand(newLabel, BaseLibNet2020.DiskSet.InsertCommand(definition.label, BaseLibNet2020.PathLayout.InsertCommand(4136) != 0, BaseLibNet2020.PathLayout.InsertCommand(4140) != 0, localizationPrefix));
 			BaseLibNet2020.QueueHelper.InsertCommand(newLabel, BaseLibNet2020.PathLayout.InsertCommand(4144) != 0);
 			// The auto-size mode depends on whether the label text contains the looked-up marker
 			// string.
@@ -397,13 +397,13 @@ namespace TeltaZo
 			return label;
 		}
 		/// <summary>
-		/// Asks the hw handler whether a member is visible. Without a handler, or without a name,
+		/// Asks the onVisible handler whether a member is visible. Without a handler, or without a name,
 		/// the fixed default is returned. The handler may overwrite args.visible, and its final
 		/// value is returned.
 		/// </summary>
 		bool IsFieldVisible(object instance, System.Reflection.MemberInfo member, string name)
 		{
-			if (hw == null || BaseLibNet2020.CommandToken.InsertCommand(name))
+			if (onVisible == null || BaseLibNet2020.CommandToken.InsertCommand(name))
 			{
 				return BaseLibNet2020.PathLayout.InsertCommand(4168) != 0;
 			}
@@ -413,12 +413,12 @@ namespace TeltaZo
 			args.name = name;
 			args.visible = BaseLibNet2020.PathLayout.InsertCommand(4172) != 0;
 			OnVisibleArgs visibleArgs = args;
-			BaseLibNet2020.ConfigEventArgs.InsertCommand(hw, this, visibleArgs);
+			BaseLibNet2020.ConfigEventArgs.InsertCommand(onVisible, this, visibleArgs);
 			return visibleArgs.visible;
 		}
 		/// <summary>
 		/// Adds one check box field to its group. The filters run in order: the gt name list once
-		/// it holds more than the threshold count, then exclusion by childAddress, then the gq
+		/// it holds more than the threshold count, then exclusion by rejectNames, then the gq
 		/// lookup, which is required only when an instance is given. The result reports whether the
 		/// field was added.
 		/// </summary>
@@ -431,7 +431,7 @@ namespace TeltaZo
 					return BaseLibNet2020.PathLayout.InsertCommand(4656) != 0;
 				}
 			}
-			if (BaseLibNet2020.EmulatorSettings.InsertCommand(childAddress, name))
+			if (BaseLibNet2020.EmulatorSettings.InsertCommand(rejectNames, name))
 			{
 				return BaseLibNet2020.PathLayout.InsertCommand(4660) != 0;
 			}
@@ -467,7 +467,7 @@ namespace TeltaZo
 				// fields.
 				WindowStack newGroup = new WindowStack { classDefinition = classDefinition };
 				newGroup.index = BaseLibNet2020.CommandToken.InsertCommand(groupName) ? BaseLibNet2020.PathLayout.InsertCommand(4672) : definition.groupIndex;
-				newGroup.caption = BaseLibNet2020.DiskSet.InsertCommand(groupName, BaseLibNet2020.PathLayout.InsertCommand(4676) != 0, BaseLibNet2020.PathLayout.InsertCommand(4680) != 0, he);
+				newGroup.caption = BaseLibNet2020.DiskSet.InsertCommand(groupName, BaseLibNet2020.PathLayout.InsertCommand(4676) != 0, BaseLibNet2020.PathLayout.InsertCommand(4680) != 0, localizationPrefix);
 				newGroup.size = classDefinition.size;
 				windowGroup = newGroup;
 				BaseLibNet2020.Deployment.InsertCommand(groups, groupName, windowGroup);
@@ -489,7 +489,7 @@ namespace TeltaZo
 			CheckEdit newCheck = BaseLibNet2020.ImageFactory.InsertCommand();
 			BaseLibNet2020.PathInfo.InsertCommand(newCheck, string.Empty);
 			BaseLibNet2020.ComponentLoader.InsertCommand(newCheck, entry);
-			BaseLibNet2020.DatabaseQueue.InsertCommand(newCheck, BaseLibNet2020.DiskSet.InsertCommand(definition.tooltip, BaseLibNet2020.PathLayout.InsertCommand(4692) != 0, BaseLibNet2020.PathLayout.InsertCommand(4696) != 0, he));
+			BaseLibNet2020.DatabaseQueue.InsertCommand(newCheck, BaseLibNet2020.DiskSet.InsertCommand(definition.tooltip, BaseLibNet2020.PathLayout.InsertCommand(4692) != 0, BaseLibNet2020.PathLayout.InsertCommand(4696) != 0, localizationPrefix));
 			BaseLibNet2020.XmlFileType.InsertCommand(newCheck, (DefaultBoolean)BaseLibNet2020.PathLayout.InsertCommand(4700));
 			BaseLibNet2020.XmlFileResolver.FreeProject(newCheck, definition.enabled);
 			CheckEdit checkEdit = newCheck;
@@ -504,7 +504,7 @@ namespace TeltaZo
 				{
 					BaseLibNet2020.ViewEventArgs.InsertCommand(BaseLibNet2020.OutlineEditor.InsertCommand(checkEdit), (DefaultBoolean)BaseLibNet2020.PathLayout.InsertCommand(4704));
 					BaseLibNet2020.XmlFileType.InsertCommand(checkEdit, (DefaultBoolean)BaseLibNet2020.PathLayout.InsertCommand(4708));
-					BaseLibNet2020.PathInfo.InsertCommand(checkEdit, BaseLibNet2020.DiskSet.InsertCommand(definition.label, BaseLibNet2020.PathLayout.InsertCommand(4712) != 0, BaseLibNet2020.PathLayout.InsertCommand(4716) != 0, he));
+					BaseLibNet2020.PathInfo.InsertCommand(checkEdit, BaseLibNet2020.DiskSet.InsertCommand(definition.label, BaseLibNet2020.PathLayout.InsertCommand(4712) != 0, BaseLibNet2020.PathLayout.InsertCommand(4716) != 0, localizationPrefix));
 					BaseLibNet2020.WindowToken.InsertCommand(BaseLibNet2020.OutlineEditor.InsertCommand(checkEdit), (HorzAlignment)(!definition.textOnTheRight ? BaseLibNet2020.PathLayout.InsertCommand(4724) : BaseLibNet2020.PathLayout.InsertCommand(4720)));
 					BaseLibNet2020.ControlDictionary.InsertCommand(BaseLibNet2020.FunctionContext.InsertCommand(BaseLibNet2020.DeviceLoader.InsertCommand(BaseLibNet2020.OutlineEditor.InsertCommand(checkEdit))), (HorzAlignment)(definition.alignment == StringAlignment.Near ? BaseLibNet2020.PathLayout.InsertCommand(4740) : (int)definition.alignment == BaseLibNet2020.PathLayout.InsertCommand(4728) ? BaseLibNet2020.PathLayout.InsertCommand(4736) : BaseLibNet2020.PathLayout.InsertCommand(4732)));
 				}
@@ -536,7 +536,7 @@ namespace TeltaZo
 				}
 				position += BaseLibNet2020.PathLayout.InsertCommand(4764);
 			}
-			entry.LoadValue(gp, BaseLibNet2020.PathLayout.InsertCommand(4768) != 0);
+			entry.LoadValue(unitFactors, BaseLibNet2020.PathLayout.InsertCommand(4768) != 0);
 			BaseLibNet2020.StreamInvoker.InsertCommand(gn, entry);
 			BaseLibNet2020.VectorHelper.InsertCommand(windowGroup.entries, position, entry);
 			return BaseLibNet2020.PathLayout.InsertCommand(4772) != 0;

@@ -21,7 +21,7 @@ namespace TeltaZo
         /// <summary>
         /// Builds one radio option for a field and files it in its group, ordered by index. Returns
         /// false when the field is left out: it is not in a non-empty gt filter, it is listed in
-        /// childAddress, it is not in gq while an instance is given, or the resulting definition is
+        /// rejectNames, it is not in gq while an instance is given, or the resulting definition is
         /// hidden.
         /// </summary>
         bool BuildField(Stack<ClassDefinitionAttribute> categories, Dictionary<string, WindowStack> groups, RadioDefinitionAttribute definition, string fieldName, bool hasTooltip, int separator, MemberInfo member, object instance)
@@ -32,7 +32,7 @@ namespace TeltaZo
                     return false;
             }
 
-            if (this.childAddress.Contains(fieldName))
+            if (this.rejectNames.Contains(fieldName))
                 return false;
 
             // Without an instance any field may be shown; with an instance only fields present in
@@ -73,7 +73,7 @@ namespace TeltaZo
                 // The ungrouped bucket always gets order 0; a named group takes the group index of
                 // the first field that creates it, and later fields do not change it.
                 newGroupInfo.index = string.IsNullOrWhiteSpace(groupName) ? 0 : definition.groupIndex;
-                newGroupInfo.caption = DaltaraUti.Translate(groupName, false, false, he);
+                newGroupInfo.caption = DaltaraUti.Translate(groupName, false, false, localizationPrefix);
                 newGroupInfo.size = category.size;
                 groupInfo = newGroupInfo;
                 groups.Add(groupName, groupInfo);
@@ -98,7 +98,7 @@ namespace TeltaZo
             CheckEdit checkedit = new CheckEdit();
             checkedit.Text = string.Empty;
             checkedit.Tag = add;
-            checkedit.ToolTip = DaltaraUti.Translate(definition.tooltip, false, false, he);
+            checkedit.ToolTip = DaltaraUti.Translate(definition.tooltip, false, false, localizationPrefix);
             checkedit.Properties.CheckStyle = CheckStyles.Radio;
             // Radio exclusivity follows groupIndex, so options sharing that value uncheck each
             // other regardless of which layout group holds them.
@@ -112,7 +112,7 @@ namespace TeltaZo
                 {
                     checkedit.Properties.AllowHtmlDraw = DefaultBoolean.True;
                     checkedit.AllowHtmlTextInToolTip = DefaultBoolean.True;
-                    checkedit.Text = DaltaraUti.Translate(definition.label, false, false, he);
+                    checkedit.Text = DaltaraUti.Translate(definition.label, false, false, localizationPrefix);
                     // textOnTheRight places the glyph on the near side so the text follows it.
                     checkedit.Properties.GlyphAlignment = (definition.textOnTheRight) ? HorzAlignment.Near : HorzAlignment.Far;
                     checkedit.Properties.Appearance.TextOptions.HAlignment = (definition.alignment == System.Drawing.StringAlignment.Near) ? HorzAlignment.Near : (definition.alignment == System.Drawing.StringAlignment.Center) ? HorzAlignment.Center : HorzAlignment.Far;
@@ -157,7 +157,7 @@ namespace TeltaZo
             }
 
             // Aggiunta alle liste
-            add.LoadValue(gp, false);
+            add.LoadValue(unitFactors, false);
             gn.Add(add);
             groupInfo.entries.Insert(i, add);
 
@@ -177,7 +177,7 @@ namespace TeltaZo
                     return false;
             }
 
-            if (this.childAddress.Contains(fieldName))
+            if (this.rejectNames.Contains(fieldName))
                 return false;
 
             if (!gq.ContainsKey(fieldName))
@@ -222,7 +222,7 @@ namespace TeltaZo
                     classDefinition = category
                 };
                 newGroupInfo.index = string.IsNullOrWhiteSpace(groupName) ? 0 : definition.groupIndex;
-                newGroupInfo.caption = DaltaraUti.Translate(groupName, false, false, he);
+                newGroupInfo.caption = DaltaraUti.Translate(groupName, false, false, localizationPrefix);
                 newGroupInfo.size = category.size;
                 groupInfo = newGroupInfo;
                 groups.Add(groupName, groupInfo);
@@ -261,7 +261,7 @@ namespace TeltaZo
             {
                 // Controllo combobox immagine
                 ImageComboBoxEdit imagecomboboxedit = new ImageComboBoxEdit();
-                imagecomboboxedit.ToolTip = DaltaraUti.Translate(definition.tooltip, false, false, he);
+                imagecomboboxedit.ToolTip = DaltaraUti.Translate(definition.tooltip, false, false, localizationPrefix);
 
                 // Tooltip in HTML
                 imagecomboboxedit.AllowHtmlTextInToolTip = DefaultBoolean.True;
@@ -273,7 +273,7 @@ namespace TeltaZo
 
                 // AllowNullInput
                 imagecomboboxedit.Properties.AllowNullInput = (string.IsNullOrWhiteSpace(definition.emptyString)) ? DefaultBoolean.False : DefaultBoolean.True;
-                imagecomboboxedit.Properties.NullText = DaltaraUti.Translate(definition.emptyString, false, false, he);
+                imagecomboboxedit.Properties.NullText = DaltaraUti.Translate(definition.emptyString, false, false, localizationPrefix);
 
                 // EditEnabled
                 if (!definition.editEnable)
@@ -294,7 +294,7 @@ namespace TeltaZo
             {
                 // Controllo combobox editabile
                 ComboBoxEdit comboboxedit = new ComboBoxEdit();
-                comboboxedit.ToolTip = DaltaraUti.Translate(definition.tooltip, false, false, he);
+                comboboxedit.ToolTip = DaltaraUti.Translate(definition.tooltip, false, false, localizationPrefix);
 
                 // Tooltip in HTML
                 comboboxedit.AllowHtmlTextInToolTip = DefaultBoolean.True;
@@ -306,7 +306,7 @@ namespace TeltaZo
 
                 // AllowNullInput
                 comboboxedit.Properties.AllowNullInput = (string.IsNullOrWhiteSpace(definition.emptyString)) ? DefaultBoolean.False : DefaultBoolean.True;
-                comboboxedit.Properties.NullText = DaltaraUti.Translate(definition.emptyString, false, false, he);
+                comboboxedit.Properties.NullText = DaltaraUti.Translate(definition.emptyString, false, false, localizationPrefix);
 
                 // Eventi di gestione
                 comboboxedit.KeyDown += ClearComboOnKey;
@@ -318,7 +318,7 @@ namespace TeltaZo
             }
 
             // Caricamento dati
-            OnPopulateSelectEvent expectedargs = hm ?? hn;
+            OnPopulateSelectEvent expectedargs = onPopulateSelect ?? onPopulateSelectDefault;
             if (member != null)
             {
                 if (expectedargs != null && !string.IsNullOrWhiteSpace(definition.selectName))
@@ -349,13 +349,13 @@ namespace TeltaZo
                     }
                 }
 
-                // gs is raised while the stored value is written into the editor, so change
+                // writingValues is raised while the stored value is written into the editor, so change
                 // handlers can tell loading from user edits; the previous state is restored
                 // even if the assignment throws, which keeps nested loads correct.
                 if (DaltaraUti.GetMemberValue(member, instance) != null)
                 {
-                    bool previousState = this.gs;
-                    this.gs = true;
+                    bool previousState = this.writingValues;
+                    this.writingValues = true;
                     try
                     {
                         if (DaltaraUti.GetMemberType(member).IsEnum)
@@ -372,14 +372,14 @@ namespace TeltaZo
                     }
                     finally
                     {
-                        this.gs = previousState;
+                        this.writingValues = previousState;
                     }
                 }
             }
 
-            // The control is registered with gp after its value is set and before the
+            // The control is registered with unitFactors after its value is set and before the
             // empty item is added.
-            add.LoadValue(gp, false);
+            add.LoadValue(unitFactors, false);
 
             // The empty entry goes in at position 0 after the value is loaded, so it does
             // not shift earlier item positions; it carries DBNull so choosing it is
@@ -387,7 +387,7 @@ namespace TeltaZo
             if (!string.IsNullOrWhiteSpace(definition.emptyString))
             {
                 ImageComboBoxItem imagecomboboxitem2 = new ImageComboBoxItem();
-                imagecomboboxitem2.Description = DaltaraUti.Translate(definition.emptyString, false, false, he);
+                imagecomboboxitem2.Description = DaltaraUti.Translate(definition.emptyString, false, false, localizationPrefix);
                 imagecomboboxitem2.Value = DBNull.Value;
                 ImageComboBoxItem cell = imagecomboboxitem2;
 

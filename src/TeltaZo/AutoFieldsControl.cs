@@ -39,50 +39,50 @@ namespace TeltaZo
         /// Shared placeholder category used for fields that have no category of their own.
         /// </summary>
         private static readonly AutoFieldsControl.ClassDefinitionAttribute defaultClass = new AutoFieldsControl.ClassDefinitionAttribute(null, null, 0, true, 0, false, false, true, false, 0) { label = "[Non assegnato]" };
-        private static int gk = BaseLibNet2020.PathLayout.InsertCommand(5896);
-        private static System.Reflection.BindingFlags gm = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public;
+        private static int defaultModifiedTime = BaseLibNet2020.PathLayout.InsertCommand(5896);
+        private static System.Reflection.BindingFlags memberFlags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public;
         private List<AutoFieldsControl.ProjectQueue> gn = new List<AutoFieldsControl.ProjectQueue>();
-        private object go;
-        private Dictionary<object, double> gp;
+        private object boundObject;
+        private Dictionary<object, double> unitFactors;
         private Dictionary<string, AutoFieldsControl.DataDefinitionAttribute> gq;
-        private Dictionary<string, AutoFieldsControl.ClassDefinitionAttribute> gr;
-        private Dictionary<string, AutoFieldsControl.ActivityProvider> gv = new Dictionary<string, AutoFieldsControl.ActivityProvider>();
+        private Dictionary<string, AutoFieldsControl.ClassDefinitionAttribute> classDefinitions;
+        private Dictionary<string, AutoFieldsControl.ActivityProvider> tabsByName = new Dictionary<string, AutoFieldsControl.ActivityProvider>();
         private HashSet<string> captionDisposed = new HashSet<string>();
-        private HashSet<Regex> gw = new HashSet<Regex>();
-        private string gx;
-        private bool gy = false;
-        private bool gz = false;
-        private List<Control> ha = new List<Control>();
-        private bool hb = BaseLibNet2020.PathLayout.InsertCommand(5856) != 0;
-        private int hc = 0;
-        private XtraTabControl hd;
-        private string he;
+        private HashSet<Regex> rejectPatterns = new HashSet<Regex>();
+        private string namePrefix;
+        private bool building = false;
+        private bool ignoreMainClass = false;
+        private List<Control> initialControls = new List<Control>();
+        private bool snapshotPending = BaseLibNet2020.PathLayout.InsertCommand(5856) != 0;
+        private int builtWidth = 0;
+        private XtraTabControl tabControl;
+        private string localizationPrefix;
         private int hf;
-        private AutoFieldsControl.LabelPositionType hg;
+        private AutoFieldsControl.LabelPositionType labelPosition;
         private int hh;
-        internal bool gs;
+        internal bool writingValues;
         private int queryPosition = 0;
         private bool hi = false;
         private bool queryList = false;
-        private AutoFieldsControl.OnInitEvent hj;
-        private EventHandler hk;
-        private AutoFieldsControl.OnButtonClickEvent hl;
-        private AutoFieldsControl.OnPopulateSelectEvent hm;
+        private AutoFieldsControl.OnInitEvent onInit;
+        private EventHandler onAfterInit;
+        private AutoFieldsControl.OnButtonClickEvent onButtonClick;
+        private AutoFieldsControl.OnPopulateSelectEvent onPopulateSelect;
         private HashSet<string> gt;
-        internal List<int> hq;
-        private Timer hr;
-        private DateTime hs;
-        private List<string> gu;
-        private AutoFieldsControl.OnChangeFieldEvent hu;
-        private EventHandler hv;
-        private AutoFieldsControl.OnVisibleEvent hw;
-        private AutoFieldsControl.OnEnabledEvent hx;
-        private HashSet<string> childAddress;
-        private HashSet<string> logLength;
-        private Control ht;
-        internal static AutoFieldsControl.OnPopulateSelectEvent hn;
-        private AutoFieldsControl.OnDefaultValueEvent ho;
-        private static int hp;
+        internal List<int> rowTops;
+        private Timer saveTimer;
+        private DateTime lastChange;
+        private List<string> attributeKeys;
+        private AutoFieldsControl.OnChangeFieldEvent onChangeField;
+        private EventHandler onChange;
+        private AutoFieldsControl.OnVisibleEvent onVisible;
+        private AutoFieldsControl.OnEnabledEvent onEnabled;
+        private HashSet<string> rejectNames;
+        private HashSet<string> acceptClasses;
+        private Control editedControl;
+        internal static AutoFieldsControl.OnPopulateSelectEvent onPopulateSelectDefault;
+        private AutoFieldsControl.OnDefaultValueEvent onDefaultValue;
+        private static int tabPageInset;
         public AutoFieldsControl()
             : base()
         {
@@ -91,16 +91,16 @@ namespace TeltaZo
         }
         static AutoFieldsControl()
         {
-            AutoFieldsControl.hn = null;
-            AutoFieldsControl.hp = BaseLibNet2020.PathLayout.InsertCommand(5900);
+            AutoFieldsControl.onPopulateSelectDefault = null;
+            AutoFieldsControl.tabPageInset = BaseLibNet2020.PathLayout.InsertCommand(5900);
         }
         /// <summary>
         /// Static setting, so a change applies to every instance.
         /// </summary>
         public static int DefaultModifiedTime
         {
-            get { return AutoFieldsControl.gk; }
-            set { AutoFieldsControl.gk = value; }
+            get { return AutoFieldsControl.defaultModifiedTime; }
+            set { AutoFieldsControl.defaultModifiedTime = value; }
         }
         public int hRow { get { return BaseLibNet2020.ActivityStream.InsertCommand(BaseLibNet2020.PathLayout.uc(3532) * BaseLibNet2020.ContextEventArgs.InsertCommand()); } }
         public static int columnsCount;
@@ -117,11 +117,11 @@ namespace TeltaZo
         {
             get
             {
-                // Measured only once per process and cached in the static hp. A temporary form
+                // Measured only once per process and cached in the static tabPageInset. A temporary form
                 // holding a tab control is created to read the width difference between the tab
-                // control and one of its pages, and is then disposed. A value of zero in hp means
+                // control and one of its pages, and is then disposed. A value of zero in tabPageInset means
                 // "not measured yet", so a measured zero would be measured again on every call.
-                if (AutoFieldsControl.hp == 0)
+                if (AutoFieldsControl.tabPageInset == 0)
                 {
                     Form form = BaseLibNet2020.FunctionProvider.InsertCommand();
                     XtraTabControl xtraTabControl = BaseLibNet2020.EmulatorSet.InsertCommand();
@@ -135,13 +135,13 @@ namespace TeltaZo
                     BaseLibNet2020.BuilderStream.InsertCommand(xtraTabControl, BaseLibNet2020.PathLayout.InsertCommand(3620));
                     int tabWidth = BaseLibNet2020.ViewDictionary.FreeProject(xtraTabControl);
                     Size pageSize = BaseLibNet2020.DomainFactory.InsertCommand(BaseLibNet2020.TreeNodeAttribute.InsertCommand(BaseLibNet2020.FileSite.InsertCommand(xtraTabControl), BaseLibNet2020.PathLayout.InsertCommand(3624)));
-                    AutoFieldsControl.hp = tabWidth - BaseLibNet2020.StreamFactory.InsertCommand(ref pageSize);
+                    AutoFieldsControl.tabPageInset = tabWidth - BaseLibNet2020.StreamFactory.InsertCommand(ref pageSize);
                     BaseLibNet2020.DirectoryLoader.InsertCommand(form);
                 }
-                return AutoFieldsControl.hp;
+                return AutoFieldsControl.tabPageInset;
             }
         }
-        private static System.Collections.Generic.List<AutoFieldsControl.CustomControlDefinition> gl = BaseLibNet2020.PartitionSet.InsertCommand();
+        private static System.Collections.Generic.List<AutoFieldsControl.CustomControlDefinition> customControlDefinitions = BaseLibNet2020.PartitionSet.InsertCommand();
         /// <summary>
         /// Returns the shared static list itself, so changes made through it are visible to all
         /// instances.
@@ -150,7 +150,7 @@ namespace TeltaZo
         {
             get
             {
-                return gl;
+                return customControlDefinitions;
             }
         }
         /// <summary>
@@ -161,7 +161,7 @@ namespace TeltaZo
         {
             if (customControls == null)
                 return;
-            BaseLibNet2020.VectorLayout.InsertCommand(AutoFieldsControl.gl, customControls);
+            BaseLibNet2020.VectorLayout.InsertCommand(AutoFieldsControl.customControlDefinitions, customControls);
         }
         internal int widthBlock
         {
@@ -176,8 +176,8 @@ namespace TeltaZo
         }
         public AutoFieldsControl.LabelPositionType LabelPosition
         {
-            get { return this.hg; }
-            set { this.hg = value; }
+            get { return this.labelPosition; }
+            set { this.labelPosition = value; }
         }
         public int minModifiedTime
         {
@@ -270,22 +270,22 @@ namespace TeltaZo
         {
         }
         /// <summary>
-        /// The first call takes a one-time snapshot of the child controls already present into ha,
-        /// and hb then prevents the snapshot from being taken again. The remaining steps reset the
+        /// The first call takes a one-time snapshot of the child controls already present into initialControls,
+        /// and snapshotPending then prevents the snapshot from being taken again. The remaining steps reset the
         /// bound object, the scale map and the layout entries on every call.
         /// </summary>
         private void ClearLayout()
         {
-            if (this.hb)
+            if (this.snapshotPending)
             {
-                this.hb = BaseLibNet2020.PathLayout.InsertCommand(3580) != 0;
+                this.snapshotPending = BaseLibNet2020.PathLayout.InsertCommand(3580) != 0;
                 IEnumerator enumerator = BaseLibNet2020.ConfigFactory.InsertCommand(BaseLibNet2020.ToolboxList.FreeProject(this));
                 try
                 {
                     while (BaseLibNet2020.MemoryCollection.InsertCommand(enumerator))
                     {
                         Control control = BaseLibNet2020.VectorTable.InsertCommand(BaseLibNet2020.CommandHelper.InsertCommand(enumerator));
-                        BaseLibNet2020.ClientToken.InsertCommand(this.ha, control);
+                        BaseLibNet2020.ClientToken.InsertCommand(this.initialControls, control);
                     }
                 }
                 finally
@@ -295,8 +295,8 @@ namespace TeltaZo
                         BaseLibNet2020.PackageStack.InsertCommand(disposable);
                 }
             }
-            this.go = BaseLibNet2020.EditorResolver.categoryAvailable;
-            this.gp = BaseLibNet2020.DialogService.categoryAvailable;
+            this.boundObject = BaseLibNet2020.EditorResolver.categoryAvailable;
+            this.unitFactors = BaseLibNet2020.DialogService.categoryAvailable;
             BaseLibNet2020.Stub.InsertCommand(BaseLibNet2020.ToolboxList.FreeProject(this));
             BaseLibNet2020.ClientAttribute.InsertCommand(this.gn);
         }
@@ -310,43 +310,43 @@ namespace TeltaZo
         /// </summary>
         public void Reset()
         {
-            if (this.hj == null)
+            if (this.onInit == null)
             {
                 this.ClearLayout();
                 return;
             }
-            this.he = BaseLibNet2020.AspectInfo.categoryAvailable;
+            this.localizationPrefix = BaseLibNet2020.AspectInfo.categoryAvailable;
             Control control = BaseLibNet2020.PackageContext.FreeProject(this);
             // Walks up the parent chain and takes the prefix from the first ILocalizerPrefix
-            // found. Nearer parents win, and the walk stops as soon as he is set.
-            while (control != null && this.he == null)
+            // found. Nearer parents win, and the walk stops as soon as localizationPrefix is set.
+            while (control != null && this.localizationPrefix == null)
             {
                 ILocalizerPrefix localizerPrefix = BaseLibNet2020.ClientOptions.InsertCommand(control);
                 if (localizerPrefix != null)
-                    this.he = BaseLibNet2020.DomainTree.InsertCommand(localizerPrefix);
+                    this.localizationPrefix = BaseLibNet2020.DomainTree.InsertCommand(localizerPrefix);
                 control = BaseLibNet2020.PackageContext.InsertCommand(control);
             }
-            // Captures the current tab index before hd is replaced, so the same tab can be
+            // Captures the current tab index before tabControl is replaced, so the same tab can be
             // reselected once the fields have been rebuilt.
-            int num = this.hd != null ? BaseLibNet2020.MemoryFactory.InsertCommand(this.hd) : BaseLibNet2020.PathLayout.InsertCommand(3584);
-            this.hd = BaseLibNet2020.ConfigInfo.categoryAvailable;
+            int num = this.tabControl != null ? BaseLibNet2020.MemoryFactory.InsertCommand(this.tabControl) : BaseLibNet2020.PathLayout.InsertCommand(3584);
+            this.tabControl = BaseLibNet2020.ConfigInfo.categoryAvailable;
             AutoFieldsControl.OnInitArgs args = BaseLibNet2020.TreeNodeSet.InsertCommand();
-            BaseLibNet2020.EmulatorSerializer.InsertCommand(this.hj, this, args);
+            BaseLibNet2020.EmulatorSerializer.InsertCommand(this.onInit, this, args);
             this.gq = args.vFields;
-            this.gr = args.vClasses;
-            this.gu = args.vAttributeKeys;
+            this.classDefinitions = args.vClasses;
+            this.attributeKeys = args.vAttributeKeys;
             this.gt = args.vAccept;
-            this.childAddress = args.vReject;
-            this.logLength = args.vAcceptClasses;
-            this.gp = args.vScale;
-            this.gx = args.prefix;
-            this.gz = args.ignoreMainClass;
+            this.rejectNames = args.vReject;
+            this.acceptClasses = args.vAcceptClasses;
+            this.unitFactors = args.vScale;
+            this.namePrefix = args.prefix;
+            this.ignoreMainClass = args.ignoreMainClass;
             // OnAfterInit is raised only when the handler supplied an object. An init without an
             // object only resets the control.
             if (args.obj != null)
             {
                 this.BuildFields(args.obj, args.vScale);
-                EventHandler eventHandler = this.hk;
+                EventHandler eventHandler = this.onAfterInit;
                 if (eventHandler != null)
                     BaseLibNet2020.ProcessDesigner.InsertCommand(eventHandler, this, EventArgs.Empty);
             }
@@ -354,26 +354,26 @@ namespace TeltaZo
                 this.ClearLayout();
             // Restores the saved tab only if it is still within the new page count. After a
             // rebuild with fewer tabs, the default selection is kept instead.
-            if (this.hd != null && num >= BaseLibNet2020.PathLayout.InsertCommand(3588))
+            if (this.tabControl != null && num >= BaseLibNet2020.PathLayout.InsertCommand(3588))
             {
-                if (num < BaseLibNet2020.ServerToken.InsertCommand(BaseLibNet2020.FileSite.InsertCommand(this.hd)))
-                    BaseLibNet2020.BuilderStream.InsertCommand(this.hd, num);
+                if (num < BaseLibNet2020.ServerToken.InsertCommand(BaseLibNet2020.FileSite.InsertCommand(this.tabControl)))
+                    BaseLibNet2020.BuilderStream.InsertCommand(this.tabControl, num);
             }
         }
         /// <summary>
         /// Rebuilds the pattern set from the reject entries. Entries starting with "/" are excluded
-        /// here, so they never become patterns in gw.
+        /// here, so they never become patterns in rejectPatterns.
         /// </summary>
         private void BuildRejectPatterns()
         {
-            BaseLibNet2020.VectorEventArgs.InsertCommand(this.gw);
-            IEnumerator<string> enumerator = BaseLibNet2020.XmlFileSettings.InsertCommand(System.Linq.Enumerable.Where<string>(this.childAddress, entry => !entry.StartsWith("/")));
+            BaseLibNet2020.VectorEventArgs.InsertCommand(this.rejectPatterns);
+            IEnumerator<string> enumerator = BaseLibNet2020.XmlFileSettings.InsertCommand(System.Linq.Enumerable.Where<string>(this.rejectNames, entry => !entry.StartsWith("/")));
             try
             {
                 while (BaseLibNet2020.MemoryCollection.InsertCommand(enumerator))
                 {
                     string rejected = BaseLibNet2020.IconAttribute.InsertCommand(enumerator);
-                    BaseLibNet2020.BookmarkStream.InsertCommand(this.gw, BaseLibNet2020.ReferenceType.InsertCommand(BaseLibNet2020.ConfigScope.InsertCommand(rejected)));
+                    BaseLibNet2020.BookmarkStream.InsertCommand(this.rejectPatterns, BaseLibNet2020.ReferenceType.InsertCommand(BaseLibNet2020.ConfigScope.InsertCommand(rejected)));
                 }
             }
             finally
@@ -393,61 +393,61 @@ namespace TeltaZo
         /// </summary>
         private void BuildFields(object obj, Dictionary<object, double> vScale)
         {
-            this.gy = true;
+            this.building = true;
             try
             {
                 this.ClearLayout();
-                this.go = obj;
-                this.gp = vScale;
+                this.boundObject = obj;
+                this.unitFactors = vScale;
                 this.BuildRejectPatterns();
-                this.gv.Clear();
-                this.hc = this.Width;
-                AutoFieldsControl.BuildRowTops(ref this.hq, this.Width, this.widthBlock, this.hRow, this.Padding.Horizontal, this.e_ + 1, this.LabelPosition == LabelPositionType.Top, this.useAccordion);
+                this.tabsByName.Clear();
+                this.builtWidth = this.Width;
+                AutoFieldsControl.BuildRowTops(ref this.rowTops, this.Width, this.widthBlock, this.hRow, this.Padding.Horizontal, this.e_ + 1, this.LabelPosition == LabelPositionType.Top, this.useAccordion);
                 ActivityProvider main = new ActivityProvider();
                 if (obj != null)
                 {
                     List<string> prefix = new List<string>();
-                    if (!string.IsNullOrEmpty(this.gx))
-                        prefix.Add(this.gx);
+                    if (!string.IsNullOrEmpty(this.namePrefix))
+                        prefix.Add(this.namePrefix);
                     bool newLine = false;
                     int separatorSize = 0;
                     // The object's own class definition is walked like a nested class's, except
                     // that ignoreMainClass keeps its name out of the field names.
                     ClassDefinitionAttribute mainClass = ReflectUti.Attribute<ClassDefinitionAttribute>(obj.GetType());
-                    if (mainClass != null && mainClass.name != null && this.gr != null && this.gr.TryGetValue(mainClass.name, out ClassDefinitionAttribute knownMain))
+                    if (mainClass != null && mainClass.name != null && this.classDefinitions != null && this.classDefinitions.TryGetValue(mainClass.name, out ClassDefinitionAttribute knownMain))
                         mainClass = knownMain;
                     if (mainClass != null)
-                        this.AddClass(mainClass, mainClass.name, obj, main, prefix, !this.gz, ref newLine, ref separatorSize);
+                        this.AddClass(mainClass, mainClass.name, obj, main, prefix, !this.ignoreMainClass, ref newLine, ref separatorSize);
                     else
                         this.AddMembers(obj, main, prefix, ref newLine, ref separatorSize);
                 }
                 int top = this.LayoutGroups(this.Controls, main, this.Padding.Top);
-                foreach (Control control in this.ha)
+                foreach (Control control in this.initialControls)
                 {
                     control.Top = top;
                     this.Controls.Add(control);
                     top += control.Height;
                 }
-                List<ActivityProvider> tabs = this.gv.Values.Where(tab => tab.entries.Count > 0).OrderBy(tab => tab).ToList();
+                List<ActivityProvider> tabs = this.tabsByName.Values.Where(tab => tab.entries.Count > 0).OrderBy(tab => tab).ToList();
                 if (tabs.Count > 0)
                 {
-                    this.hd = new XtraTabControl { Left = this.Padding.Left, Top = top, Width = this.Width - this.Padding.Horizontal };
-                    this.Controls.Add(this.hd);
+                    this.tabControl = new XtraTabControl { Left = this.Padding.Left, Top = top, Width = this.Width - this.Padding.Horizontal };
+                    this.Controls.Add(this.tabControl);
                     int height = 0;
                     foreach (ActivityProvider tab in tabs)
                     {
-                        tab.page = this.hd.TabPages.Add(DaltaraUti.Translate(tab.label, true, true, this.he));
+                        tab.page = this.tabControl.TabPages.Add(DaltaraUti.Translate(tab.label, true, true, this.localizationPrefix));
                         height = Math.Max(height, this.LayoutGroups(tab.page.Controls, tab, 0));
                     }
                     // The tab control is as high as its highest page's fields plus its own
                     // headers and borders.
-                    this.hd.Height = height + this.hd.Height - this.hd.DisplayRectangle.Height;
+                    this.tabControl.Height = height + this.tabControl.Height - this.tabControl.DisplayRectangle.Height;
                 }
                 this.RefreshEnabled();
             }
             finally
             {
-                this.gy = false;
+                this.building = false;
             }
         }
         /// <summary>
@@ -472,7 +472,7 @@ namespace TeltaZo
                 prefix.RemoveAt(prefix.Count - 1);
         }
         /// <summary>
-        /// Files the members of instance (its fields and properties under gm) that have a
+        /// Files the members of instance (its fields and properties under memberFlags) that have a
         /// definition, or whose type has a class definition, in the order of their definitions'
         /// order, declaration order between equal ones. A class definition, or the one vClasses
         /// holds under the class's name, makes the member a nested class, walked when it is
@@ -481,7 +481,7 @@ namespace TeltaZo
         /// </summary>
         private void AddMembers(object instance, ActivityProvider tab, List<string> prefix, ref bool newLine, ref int separatorSize)
         {
-            var members = instance.GetType().GetMembers(AutoFieldsControl.gm, false)
+            var members = instance.GetType().GetMembers(AutoFieldsControl.memberFlags, false)
                 .Select(member => new { member, definition = ReflectUti.Attribute<DataDefinitionAttribute>(member) ?? ReflectUti.Attribute<ClassDefinitionAttribute>(ReflectUti.FieldType(member)) })
                 .Where(entry => entry.definition != null)
                 .OrderBy(entry => entry.definition.order)
@@ -495,10 +495,10 @@ namespace TeltaZo
                     continue;
                 }
                 string name = classDefinition.name ?? entry.member.Name;
-                if (this.gr != null && this.gr.TryGetValue(name, out ClassDefinitionAttribute known))
+                if (this.classDefinitions != null && this.classDefinitions.TryGetValue(name, out ClassDefinitionAttribute known))
                     classDefinition = known;
                 object value = entry.member.Value(instance);
-                if (classDefinition.visible && value != null && (this.logLength.Count == 0 || this.logLength.Contains(name)) && !this.childAddress.Contains(name) && !this.gw.Any(pattern => pattern.IsMatch(name)))
+                if (classDefinition.visible && value != null && (this.acceptClasses.Count == 0 || this.acceptClasses.Contains(name)) && !this.rejectNames.Contains(name) && !this.rejectPatterns.Any(pattern => pattern.IsMatch(name)))
                     this.AddClass(classDefinition, name, value, tab, prefix, true, ref newLine, ref separatorSize);
             }
         }
@@ -516,7 +516,7 @@ namespace TeltaZo
             string name = definition.name ?? member.Name;
             if (!definition.noPrefixName && prefix.Count > 0)
                 name = string.Join(".", prefix) + "." + name;
-            if (this.gw.Any(pattern => pattern.IsMatch(name)) || !this.IsFieldVisible(instance, member, name))
+            if (this.rejectPatterns.Any(pattern => pattern.IsMatch(name)) || !this.IsFieldVisible(instance, member, name))
                 return;
             tab = this.Tab(this.gq != null && this.gq.ContainsKey(name) ? this.gq[name] : definition, tab);
             int count = this.gn.Count;
@@ -528,7 +528,7 @@ namespace TeltaZo
                 case StringDefinitionAttribute text: this.BuildField(tab.classStack, tab.groups, text, name, newLine, separatorSize, member, instance); break;
                 case NumberDefinitionAttribute number: this.BuildField(tab.classStack, tab.groups, number, name, newLine, separatorSize, member, instance); break;
                 case CustomControlDefinitionAttribute custom:
-                    custom.cc = custom.cc ?? AutoFieldsControl.gl.FirstOrDefault(control => control.typeName == ReflectUti.FieldType(member).FullName);
+                    custom.cc = custom.cc ?? AutoFieldsControl.customControlDefinitions.FirstOrDefault(control => control.typeName == ReflectUti.FieldType(member).FullName);
                     if (custom.cc != null)
                         this.BuildField(tab.classStack, tab.groups, custom, name, newLine, separatorSize, member, instance);
                     break;
@@ -555,10 +555,10 @@ namespace TeltaZo
                 name = definition.groupLabel ?? DaltaraUti.PeekSecure(current.classStack)?.groupLabel;
             if (string.IsNullOrEmpty(name))
                 return current;
-            if (!this.gv.TryGetValue(name, out ActivityProvider tab))
+            if (!this.tabsByName.TryGetValue(name, out ActivityProvider tab))
             {
                 tab = new ActivityProvider { index = definition.tabIndex, name = name, label = definition.tabLabel ?? name };
-                this.gv.Add(name, tab);
+                this.tabsByName.Add(name, tab);
             }
             return tab;
         }
@@ -582,13 +582,13 @@ namespace TeltaZo
         public void Reset(AutoFieldsControl.OnInitArgs args)
         {
             this.gq = args.vFields;
-            this.gr = args.vClasses;
-            this.gu = args.vAttributeKeys;
+            this.classDefinitions = args.vClasses;
+            this.attributeKeys = args.vAttributeKeys;
             this.gt = args.vAccept;
-            this.childAddress = args.vReject;
-            this.logLength = args.vAcceptClasses;
-            this.gx = args.prefix;
-            this.gz = args.ignoreMainClass;
+            this.rejectNames = args.vReject;
+            this.acceptClasses = args.vAcceptClasses;
+            this.namePrefix = args.prefix;
+            this.ignoreMainClass = args.ignoreMainClass;
             if (args.obj != null)
             {
                 this.BuildFields(args.obj, args.vScale);
@@ -611,7 +611,7 @@ namespace TeltaZo
             try
             {
                 while (BaseLibNet2020.MenuTree.InsertCommand(ref enumerator))
-                    BaseLibNet2020.ActivatorToken.InsertCommand(ref enumerator).LoadValue(this.gp, BaseLibNet2020.PathLayout.InsertCommand(3592) != 0);
+                    BaseLibNet2020.ActivatorToken.InsertCommand(ref enumerator).LoadValue(this.unitFactors, BaseLibNet2020.PathLayout.InsertCommand(3592) != 0);
             }
             finally
             {
@@ -632,44 +632,44 @@ namespace TeltaZo
         {
             add
             {
-                this.hj = (AutoFieldsControl.OnInitEvent)Delegate.Combine(this.hj, value);
+                this.onInit = (AutoFieldsControl.OnInitEvent)Delegate.Combine(this.onInit, value);
             }
             remove
             {
-                this.hj = (AutoFieldsControl.OnInitEvent)Delegate.Remove(this.hj, value);
+                this.onInit = (AutoFieldsControl.OnInitEvent)Delegate.Remove(this.onInit, value);
             }
         }
         public event EventHandler OnAfterInit
         {
             add
             {
-                this.hk = (EventHandler)Delegate.Combine(this.hk, value);
+                this.onAfterInit = (EventHandler)Delegate.Combine(this.onAfterInit, value);
             }
             remove
             {
-                this.hk = (EventHandler)Delegate.Remove(this.hk, value);
+                this.onAfterInit = (EventHandler)Delegate.Remove(this.onAfterInit, value);
             }
         }
         public event AutoFieldsControl.OnButtonClickEvent OnButtonClick
         {
             add
             {
-                this.hl = (AutoFieldsControl.OnButtonClickEvent)Delegate.Combine(this.hl, value);
+                this.onButtonClick = (AutoFieldsControl.OnButtonClickEvent)Delegate.Combine(this.onButtonClick, value);
             }
             remove
             {
-                this.hl = (AutoFieldsControl.OnButtonClickEvent)Delegate.Remove(this.hl, value);
+                this.onButtonClick = (AutoFieldsControl.OnButtonClickEvent)Delegate.Remove(this.onButtonClick, value);
             }
         }
         public event AutoFieldsControl.OnPopulateSelectEvent OnPopulateSelect
         {
             add
             {
-                this.hm = (AutoFieldsControl.OnPopulateSelectEvent)Delegate.Combine(this.hm, value);
+                this.onPopulateSelect = (AutoFieldsControl.OnPopulateSelectEvent)Delegate.Combine(this.onPopulateSelect, value);
             }
             remove
             {
-                this.hm = (AutoFieldsControl.OnPopulateSelectEvent)Delegate.Remove(this.hm, value);
+                this.onPopulateSelect = (AutoFieldsControl.OnPopulateSelectEvent)Delegate.Remove(this.onPopulateSelect, value);
             }
         }
         /// <summary>
@@ -680,22 +680,22 @@ namespace TeltaZo
         {
             add
             {
-                AutoFieldsControl.hn = (AutoFieldsControl.OnPopulateSelectEvent)Delegate.Combine(AutoFieldsControl.hn, value);
+                AutoFieldsControl.onPopulateSelectDefault = (AutoFieldsControl.OnPopulateSelectEvent)Delegate.Combine(AutoFieldsControl.onPopulateSelectDefault, value);
             }
             remove
             {
-                AutoFieldsControl.hn = (AutoFieldsControl.OnPopulateSelectEvent)Delegate.Remove(AutoFieldsControl.hn, value);
+                AutoFieldsControl.onPopulateSelectDefault = (AutoFieldsControl.OnPopulateSelectEvent)Delegate.Remove(AutoFieldsControl.onPopulateSelectDefault, value);
             }
         }
         public event AutoFieldsControl.OnDefaultValueEvent OnDefaultValue
         {
             add
             {
-                this.ho = (AutoFieldsControl.OnDefaultValueEvent)Delegate.Combine(this.ho, value);
+                this.onDefaultValue = (AutoFieldsControl.OnDefaultValueEvent)Delegate.Combine(this.onDefaultValue, value);
             }
             remove
             {
-                this.ho = (AutoFieldsControl.OnDefaultValueEvent)Delegate.Remove(this.ho, value);
+                this.onDefaultValue = (AutoFieldsControl.OnDefaultValueEvent)Delegate.Remove(this.onDefaultValue, value);
             }
         }
         /// <summary>
@@ -720,29 +720,29 @@ namespace TeltaZo
             }
         }
         /// <summary>
-        /// Rebuilds the layout on resize only when the width differs from the one stored in hc and
+        /// Rebuilds the layout on resize only when the width differs from the one stored in builtWidth and
         /// is non-zero. This keeps height-only changes and collapsed states from triggering a full
-        /// rebuild. It does nothing while gy is set, or under the first check on this.
+        /// rebuild. It does nothing while building is set, or under the first check on this.
         /// </summary>
         protected override void OnResize(EventArgs e)
         {
             base.OnResize(e);
-            if (BaseLibNet2020.FormManager.InsertCommand(this) || this.gy)
+            if (BaseLibNet2020.FormManager.InsertCommand(this) || this.building)
                 return;
-            if (!BaseLibNet2020.MenuCollection.InsertCommand(this) || this.hq != null)
+            if (!BaseLibNet2020.MenuCollection.InsertCommand(this) || this.rowTops != null)
             {
-                if (this.hc != BaseLibNet2020.ViewDictionary.InsertCommand(this))
+                if (this.builtWidth != BaseLibNet2020.ViewDictionary.InsertCommand(this))
                 {
                     Size size = BaseLibNet2020.DomainFactory.FreeProject(this);
                     if (BaseLibNet2020.StreamFactory.InsertCommand(ref size) != 0)
                     {
                         // Replacing the cached row positions forces the row-top builder to
                         // recompute them for the new width before the fields are laid out again.
-                        this.hq = BaseLibNet2020.StreamTree.categoryAvailable;
-                        this.BuildFields(this.go, this.gp);
+                        this.rowTops = BaseLibNet2020.StreamTree.categoryAvailable;
+                        this.BuildFields(this.boundObject, this.unitFactors);
                         // OnAfterInit is raised after every resize rebuild, not only after the
                         // first initialisation, so handlers must tolerate being called repeatedly.
-                        EventHandler eventHandler = this.hk;
+                        EventHandler eventHandler = this.onAfterInit;
                         if (eventHandler == null)
                             return;
                         BaseLibNet2020.ProcessDesigner.InsertCommand(eventHandler, this, EventArgs.Empty);

@@ -695,7 +695,7 @@ namespace TeltaZo
 			}
 			AutoFieldsControl.SelectDefinitionAttribute sda2 = definition ?? ReflectUti.Attribute<AutoFieldsControl.SelectDefinitionAttribute>(member);
 			// Falls back to the shared default populator when no handler is subscribed.
-			AutoFieldsControl.OnPopulateSelectEvent pse = OnPopulateSelect ?? AutoFieldsControl.hn;
+			AutoFieldsControl.OnPopulateSelectEvent pse = OnPopulateSelect ?? AutoFieldsControl.onPopulateSelectDefault;
 			if (pse != null)
 			{
 				AutoFieldsControl.OnPopulateSelectArgs pseArgs = new AutoFieldsControl.OnPopulateSelectArgs();
