@@ -32,8 +32,8 @@ namespace TeltaZo
 			posX = padLeft + left;
 			rowWidth = BaseLibNet2020.PathLayout.InsertCommand(3648);
 			target = controls;
-			sizes = rowTops;
-			totalWidth = e_;
+			sizes = blockWidths;
+			totalWidth = blockCount;
 			rowHeight = BaseLibNet2020.PathLayout.InsertCommand(3652);
 			groupBox = BaseLibNet2020.PathSite.categoryAvailable;
 			groupPanel = BaseLibNet2020.MenuItemDesigner.categoryAvailable;
@@ -300,7 +300,7 @@ namespace TeltaZo
 								{
 									// Custom editors share this control's size table, so their
 									// scaled widths match the rest of the form.
-									custom.sizes = rowTops;
+									custom.sizes = blockWidths;
 								}
 								BaseLibNet2020.NetworkLayout.InsertCommand(field.of, new Point(posEdit, top));
 								BaseLibNet2020.DeviceQueue.FreeProject(field.of, controlWidth);

@@ -23,7 +23,7 @@ namespace TeltaZo
 {
 	public partial class AutoFieldsControl : PanelControl, ISupportInitialize
 	{
-        private int e_
+        private int blockCount
         {
             get
             {
@@ -69,7 +69,7 @@ namespace TeltaZo
         private AutoFieldsControl.OnButtonClickEvent onButtonClick;
         private AutoFieldsControl.OnPopulateSelectEvent onPopulateSelect;
         private HashSet<string> gt;
-        internal List<int> rowTops;
+        internal List<int> blockWidths;
         private Timer saveTimer;
         private DateTime lastChange;
         private List<string> attributeKeys;
@@ -402,7 +402,7 @@ namespace TeltaZo
                 this.BuildRejectPatterns();
                 this.tabsByName.Clear();
                 this.builtWidth = this.Width;
-                AutoFieldsControl.BuildRowTops(ref this.rowTops, this.Width, this.widthBlock, this.hRow, this.Padding.Horizontal, this.e_ + 1, this.LabelPosition == LabelPositionType.Top, this.useAccordion);
+                AutoFieldsControl.BuildBlockWidths(ref this.blockWidths, this.Width, this.widthBlock, this.hRow, this.Padding.Horizontal, this.blockCount + 1, this.LabelPosition == LabelPositionType.Top, this.useAccordion);
                 ActivityProvider main = new ActivityProvider();
                 if (obj != null)
                 {
@@ -465,7 +465,7 @@ namespace TeltaZo
             tab.classStack.Push(definition);
             newLine |= definition.beginRow;
             if (definition.separator)
-                separatorSize = this.e_;
+                separatorSize = this.blockCount;
             this.AddMembers(value, tab, prefix, ref newLine, ref separatorSize);
             tab.classStack.Pop();
             if (usePrefix)
@@ -699,24 +699,24 @@ namespace TeltaZo
             }
         }
         /// <summary>
-        /// Builds the row top positions only when none are cached, so a non-null rowTops list is
-        /// returned unchanged. Clearing the list to null is the only way to get the positions
-        /// recomputed. Each pass advances by rowHeight minus a fixed amount and records the
-        /// position, then adds a fixed gap before the next row. The list therefore holds exactly
-        /// one entry per row index the loop visits, below rowCount.
+        /// Builds the width in pixels of each count of blocks only when none are cached, so a
+        /// non-null blockWidths list is returned unchanged. Clearing the list to null is the only way
+        /// to get the widths recomputed. Each pass advances by blockWidth minus a fixed amount and
+        /// records the width, then adds a fixed gap before the next block. The list therefore holds
+        /// exactly one entry per block count the loop visits, below blockCount.
         /// </summary>
-        private static void BuildRowTops(ref List<int> rowTops, int width, int rowHeight, int labelHeight, int margins, int rowCount, bool compact, bool grouped)
+        private static void BuildBlockWidths(ref List<int> blockWidths, int width, int blockWidth, int rowHeight, int margins, int blockCount, bool compact, bool grouped)
         {
-            if (rowTops != null)
+            if (blockWidths != null)
                 return;
-            rowTops = BaseLibNet2020.DockingPaneType.InsertCommand();
-            int num = rowHeight - BaseLibNet2020.PathLayout.InsertCommand(3628);
-            int num2 = BaseLibNet2020.PathLayout.InsertCommand(3632);
-            for (int num3 = BaseLibNet2020.PathLayout.InsertCommand(3636); num3 < rowCount; num3 += BaseLibNet2020.PathLayout.InsertCommand(3644))
+            blockWidths = BaseLibNet2020.DockingPaneType.InsertCommand();
+            int step = blockWidth - BaseLibNet2020.PathLayout.InsertCommand(3628);
+            int total = BaseLibNet2020.PathLayout.InsertCommand(3632);
+            for (int count = BaseLibNet2020.PathLayout.InsertCommand(3636); count < blockCount; count += BaseLibNet2020.PathLayout.InsertCommand(3644))
             {
-                num2 += num;
-                BaseLibNet2020.EditorList.InsertCommand(rowTops, num2);
-                num2 += BaseLibNet2020.PathLayout.InsertCommand(3640);
+                total += step;
+                BaseLibNet2020.EditorList.InsertCommand(blockWidths, total);
+                total += BaseLibNet2020.PathLayout.InsertCommand(3640);
             }
         }
         /// <summary>
@@ -729,16 +729,16 @@ namespace TeltaZo
             base.OnResize(e);
             if (BaseLibNet2020.FormManager.InsertCommand(this) || this.building)
                 return;
-            if (!BaseLibNet2020.MenuCollection.InsertCommand(this) || this.rowTops != null)
+            if (!BaseLibNet2020.MenuCollection.InsertCommand(this) || this.blockWidths != null)
             {
                 if (this.builtWidth != BaseLibNet2020.ViewDictionary.InsertCommand(this))
                 {
                     Size size = BaseLibNet2020.DomainFactory.FreeProject(this);
                     if (BaseLibNet2020.StreamFactory.InsertCommand(ref size) != 0)
                     {
-                        // Replacing the cached row positions forces the row-top builder to
+                        // Replacing the cached block widths forces the width builder to
                         // recompute them for the new width before the fields are laid out again.
-                        this.rowTops = BaseLibNet2020.StreamTree.categoryAvailable;
+                        this.blockWidths = BaseLibNet2020.StreamTree.categoryAvailable;
                         this.BuildFields(this.boundObject, this.unitFactors);
                         // OnAfterInit is raised after every resize rebuild, not only after the
                         // first initialisation, so handlers must tolerate being called repeatedly.
