@@ -141,11 +141,11 @@ namespace TeltaZo
 
             // od is the sort key used by the insert loop below.
             item.od = attribute.index;
-            item.childAddress = attribute.labelSize;
-            item.logLength = BaseLibNet2020.PathLayout.InsertCommand(5524);
+            item.labelSize = attribute.labelSize;
+            item.editSize = BaseLibNet2020.PathLayout.InsertCommand(5524);
             item.og = newLine;
-            item.captionDisposed = separatorSize;
-            item.queryList = attribute.leftOffsetSize;
+            item.separatorSize = separatorSize;
+            item.leftOffsetSize = attribute.leftOffsetSize;
             // Resets the local line-break and spacing values after they were copied into the item,
             // so these copies are not reused by code further down.
             newLine = BaseLibNet2020.PathLayout.InsertCommand(5528) != 0;
@@ -268,11 +268,11 @@ namespace TeltaZo
                 oi = attribute,
                 oe = labelControl,
                 od = attribute.index,
-                childAddress = attribute.labelSize,
-                logLength = BaseLibNet2020.PathLayout.InsertCommand(5608),
+                labelSize = attribute.labelSize,
+                editSize = BaseLibNet2020.PathLayout.InsertCommand(5608),
                 og = newLine,
-                captionDisposed = separatorSize,
-                queryList = attribute.leftOffsetSize
+                separatorSize = separatorSize,
+                leftOffsetSize = attribute.leftOffsetSize
                 };
 
 
@@ -385,11 +385,11 @@ namespace TeltaZo
             item.oe = panel;
 
             item.od = attribute.index;
-            item.childAddress = attribute.labelSize;
-            item.logLength = BaseLibNet2020.PathLayout.InsertCommand(5688);
+            item.labelSize = attribute.labelSize;
+            item.editSize = BaseLibNet2020.PathLayout.InsertCommand(5688);
             item.og = newLine;
-            item.captionDisposed = separatorSize;
-            item.queryList = attribute.leftOffsetSize;
+            item.separatorSize = separatorSize;
+            item.leftOffsetSize = attribute.leftOffsetSize;
             newLine = BaseLibNet2020.PathLayout.InsertCommand(5692) != 0;
             separatorSize = BaseLibNet2020.PathLayout.InsertCommand(5696);
             //=============================================
@@ -492,10 +492,10 @@ namespace TeltaZo
 
 
             item.od = attribute.index;
-            item.childAddress = attribute.labelSize;
-            item.logLength = BaseLibNet2020.PathLayout.InsertCommand(5764);
+            item.labelSize = attribute.labelSize;
+            item.editSize = BaseLibNet2020.PathLayout.InsertCommand(5764);
             item.og = newLine;
-            item.queryList = attribute.leftOffsetSize;
+            item.leftOffsetSize = attribute.leftOffsetSize;
             newLine = BaseLibNet2020.PathLayout.InsertCommand(5768) != 0;
             separatorSize = BaseLibNet2020.PathLayout.InsertCommand(5772);
             //=============================================

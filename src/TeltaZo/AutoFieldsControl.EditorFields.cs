@@ -162,11 +162,11 @@ namespace TeltaZo
 			if (attribute.readOnly)
 				control.of.Properties.ReadOnly = attribute.readOnly;
 			control.od = attribute.index;
-			control.childAddress = attribute.labelSize;
-			control.logLength = attribute.editSize;
+			control.labelSize = attribute.labelSize;
+			control.editSize = attribute.editSize;
 			control.og = newLine;
-			control.captionDisposed = separator;
-			control.queryList = attribute.leftOffsetSize;
+			control.separatorSize = separator;
+			control.leftOffsetSize = attribute.leftOffsetSize;
 
 			control.oe = CreateLabel((DataDefinitionAttribute)attribute);
 
@@ -303,15 +303,15 @@ namespace TeltaZo
 			control.of = editor;
 
 			control.od = attribute.index;
-			control.childAddress = attribute.labelSize;
-			control.logLength = attribute.editSize;
+			control.labelSize = attribute.labelSize;
+			control.editSize = attribute.editSize;
 			control.og = newLine;
-			control.captionDisposed = separator;
+			control.separatorSize = separator;
 
 			control.oh = attribute;
-			control.queryList = attribute.leftOffsetSize;
+			control.leftOffsetSize = attribute.leftOffsetSize;
 			// The decimals count is kept on the element alongside its scale attribute.
-			control.queryPosition = decimals;
+			control.decimals = decimals;
 
 			control.oe = CreateLabel((DataDefinitionAttribute)attribute);
 
@@ -407,13 +407,13 @@ namespace TeltaZo
 
 			control.of = editor;
 			control.od = attribute.index;
-			control.childAddress = attribute.labelSize;
+			control.labelSize = attribute.labelSize;
 			// Width comes from the created editor, not from attribute.editSize.
-			control.logLength = editor.size;
+			control.editSize = editor.size;
 			control.og = newLine;
-			control.captionDisposed = separator;
+			control.separatorSize = separator;
 
-			control.queryList = attribute.leftOffsetSize;
+			control.leftOffsetSize = attribute.leftOffsetSize;
 
 			control.oe = CreateLabel((DataDefinitionAttribute)attribute);
 

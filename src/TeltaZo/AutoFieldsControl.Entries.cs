@@ -255,13 +255,13 @@ namespace TeltaZo
       internal int od;
       internal Control oe;
       internal BaseEdit of;
-      internal int childAddress;
-      internal int queryPosition = BaseLibNet2020.PathLayout.InsertCommand(13088);
-      internal int logLength;
+      internal int labelSize;
+      internal int decimals = BaseLibNet2020.PathLayout.InsertCommand(13088);
+      internal int editSize;
       internal bool og;
-      internal int captionDisposed;
+      internal int separatorSize;
       internal object oh;
-      internal int queryList;
+      internal int leftOffsetSize;
       internal AutoFieldsControl.DataDefinitionAttribute oi;
 
       internal ProjectQueue(AutoFieldsControl owner)
@@ -406,8 +406,8 @@ namespace TeltaZo
           BaseLibNet2020.DatabaseContext.InsertCommand(ref scale, BaseLibNet2020.XmlFileLoader.InsertCommand(BaseLibNet2020.BuilderSite.InsertCommand((object) BaseLibNet2020.PathLayout.uc(13056), this.oh, unitFactors, BaseLibNet2020.PathLayout.InsertCommand(13064) != 0)));
         // A decimal count on this field replaces the one read above, so it is applied after the
         // unit factor has been chosen.
-        if (!BaseLibNet2020.OutlineDictionary.InsertCommand(this.queryPosition))
-          BaseLibNet2020.DriveEditor.InsertCommand(ref decimals, this.queryPosition);
+        if (!BaseLibNet2020.OutlineDictionary.InsertCommand(this.decimals))
+          BaseLibNet2020.DriveEditor.InsertCommand(ref decimals, this.decimals);
         object value = BaseLibNet2020.EditorResolver.categoryAvailable;
         Type valueType = BaseLibNet2020.FormConverter.InsertCommand(this.oc);
         BarCaption caption;

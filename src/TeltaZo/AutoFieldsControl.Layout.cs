@@ -87,7 +87,7 @@ namespace TeltaZo
 					// A separator size above the threshold draws a horizontal line label. Its
 					// width is derived from that size and totalWidth, and any open row is closed
 					// before the line is placed.
-					if (field.captionDisposed > BaseLibNet2020.PathLayout.InsertCommand(3712))
+					if (field.separatorSize > BaseLibNet2020.PathLayout.InsertCommand(3712))
 					{
 						if (!spaced)
 						{
@@ -105,7 +105,7 @@ namespace TeltaZo
 						BaseLibNet2020.PathInfo.InsertCommand(lineLabel, string.Empty);
 						BaseLibNet2020.ConnectionResolver.InsertCommand(lineLabel, (LabelAutoSizeMode)BaseLibNet2020.PathLayout.InsertCommand(3740));
 						BaseLibNet2020.NetworkLayout.InsertCommand(lineLabel, new Point(posX, top));
-						BaseLibNet2020.DeviceQueue.FreeProject(lineLabel, BaseLibNet2020.WindowSet.InsertCommand(sizes, BaseLibNet2020.FileSettings.InsertCommand(field.captionDisposed, totalWidth) - BaseLibNet2020.PathLayout.InsertCommand(3744)));
+						BaseLibNet2020.DeviceQueue.FreeProject(lineLabel, BaseLibNet2020.WindowSet.InsertCommand(sizes, BaseLibNet2020.FileSettings.InsertCommand(field.separatorSize, totalWidth) - BaseLibNet2020.PathLayout.InsertCommand(3744)));
 						BaseLibNet2020.DiskSite.InsertCommand(lineLabel, BaseLibNet2020.PathLayout.InsertCommand(3748));
 						BaseLibNet2020.FormStack.InsertCommand(lineLabel, (LineLocation)BaseLibNet2020.PathLayout.InsertCommand(3752));
 						BaseLibNet2020.DeploymentScope.InsertCommand(lineLabel, (LabelLineOrientation)BaseLibNet2020.PathLayout.InsertCommand(3756));
@@ -123,7 +123,7 @@ namespace TeltaZo
 						// which case the fixed width is used.
 						if ((int)BaseLibNet2020.ConditionScope.InsertCommand(this) != BaseLibNet2020.PathLayout.InsertCommand(3772) || BaseLibNet2020.DockingPaneSite.InsertCommand(field.oe) == null)
 						{
-							initialLabelWidth = BaseLibNet2020.FileSettings.InsertCommand(totalWidth, field.childAddress);
+							initialLabelWidth = BaseLibNet2020.FileSettings.InsertCommand(totalWidth, field.labelSize);
 						}
 						else
 						{
@@ -135,7 +135,7 @@ namespace TeltaZo
 						initialLabelWidth = BaseLibNet2020.PathLayout.InsertCommand(3780);
 					}
 					int labelWidth = initialLabelWidth;
-					int editWidth = BaseLibNet2020.FileSettings.InsertCommand(totalWidth, field.logLength);
+					int editWidth = BaseLibNet2020.FileSettings.InsertCommand(totalWidth, field.editSize);
 					// Shrinks the pair until it fits totalWidth. The edit width gives way first,
 					// and the label width is reduced alongside it while the pair is still too
 					// wide. Once the edit width reaches its floor, only the label shrinks. When
@@ -162,7 +162,7 @@ namespace TeltaZo
 					}
 					// The left offset is computed from whatever width is left after the label and
 					// the edit.
-					int offsetWidth = BaseLibNet2020.FileSettings.InsertCommand(field.queryList, totalWidth - labelWidth - editWidth);
+					int offsetWidth = BaseLibNet2020.FileSettings.InsertCommand(field.leftOffsetSize, totalWidth - labelWidth - editWidth);
 					int offsetX = offsetWidth > BaseLibNet2020.PathLayout.InsertCommand(3808) ? BaseLibNet2020.WindowSet.InsertCommand(sizes, offsetWidth) + BaseLibNet2020.PathLayout.InsertCommand(3816) : BaseLibNet2020.PathLayout.InsertCommand(3812);
 					int fieldWidth = labelWidth + editWidth;
 					// A new row starts when the field would overflow the row. It also starts when
@@ -513,11 +513,11 @@ namespace TeltaZo
 			entry.od = definition.index;
 			// A native label reserves the fixed label width, because the caption sits inside the
 			// editor.
-			entry.childAddress = definition.nativeLabel ? BaseLibNet2020.PathLayout.InsertCommand(4744) : definition.labelSize;
-			entry.logLength = definition.editSize;
+			entry.labelSize = definition.nativeLabel ? BaseLibNet2020.PathLayout.InsertCommand(4744) : definition.labelSize;
+			entry.editSize = definition.editSize;
 			entry.og = newLine;
-			entry.captionDisposed = separatorSize;
-			entry.queryList = definition.leftOffsetSize;
+			entry.separatorSize = separatorSize;
+			entry.leftOffsetSize = definition.leftOffsetSize;
 			newLine = BaseLibNet2020.PathLayout.InsertCommand(4748) != 0;
 			separatorSize = BaseLibNet2020.PathLayout.InsertCommand(4752);
 			if (!definition.nativeLabel)

@@ -130,11 +130,11 @@ namespace TeltaZo
 
             add.of = checkedit;
             add.od = definition.index;
-            add.childAddress = definition.nativeLabel ? 0 : definition.labelSize;
-            add.logLength = definition.editSize;
+            add.labelSize = definition.nativeLabel ? 0 : definition.labelSize;
+            add.editSize = definition.editSize;
             add.og = hasTooltip;
-            add.captionDisposed = separator;
-            add.queryList = definition.leftOffsetSize;
+            add.separatorSize = separator;
+            add.leftOffsetSize = definition.leftOffsetSize;
             // Crea controllo per chiave se richiesto
             if (!definition.nativeLabel)
             {
@@ -242,11 +242,11 @@ namespace TeltaZo
                 oi = definition,
                 oa = fieldName,
                 od = definition.index,
-                childAddress = definition.labelSize,
-                logLength = definition.editSize,
+                labelSize = definition.labelSize,
+                editSize = definition.editSize,
                 og = hasTooltip,
-                captionDisposed = separator,
-                queryList = definition.leftOffsetSize
+                separatorSize = separator,
+                leftOffsetSize = definition.leftOffsetSize
             };
 
             // Crea controllo per chiave se richiesto
