@@ -61,9 +61,9 @@ namespace TeltaZo
         private AutoFieldsControl.LabelPositionType labelPosition;
         private int hh;
         internal bool writingValues;
-        private int queryPosition = 0;
+        private int maxSizeValue = 0;
         private bool hi = false;
-        private bool queryList = false;
+        private bool useAccordionValue = false;
         private AutoFieldsControl.OnInitEvent onInit;
         private EventHandler onAfterInit;
         private AutoFieldsControl.OnButtonClickEvent onButtonClick;
@@ -249,7 +249,7 @@ namespace TeltaZo
             BaseLibNet2020.DatabaseService.InsertCommand(graphics3, hairlinePen3, num7, num8, num10, num11 - BaseLibNet2020.DomainQueue.InsertCommand(ref padding));
         }
         [DefaultValue(0)]
-        public int maxSize { get { return this.queryPosition; } set { this.queryPosition = value; } }
+        public int maxSize { get { return this.maxSizeValue; } set { this.maxSizeValue = value; } }
         [DefaultValue(false)]
         public bool delayInit
         {
@@ -262,7 +262,7 @@ namespace TeltaZo
                 this.hi = value;
             }
         }
-        public bool useAccordion { get { return this.queryList; } set { this.queryList = value; } }
+        public bool useAccordion { get { return this.useAccordionValue; } set { this.useAccordionValue = value; } }
         /// <summary>
         /// Nothing is deferred here. Initialisation happens in EndInit.
         /// </summary>
