@@ -57,12 +57,12 @@ namespace TeltaZo
         private int builtWidth = 0;
         private XtraTabControl tabControl;
         private string localizationPrefix;
-        private int hf;
+        private int widthBlockValue;
         private AutoFieldsControl.LabelPositionType labelPosition;
-        private int hh;
+        private int minModifiedTimeValue;
         internal bool writingValues;
         private int maxSizeValue = 0;
-        private bool hi = false;
+        private bool delayInitValue = false;
         private bool useAccordionValue = false;
         private AutoFieldsControl.OnInitEvent onInit;
         private EventHandler onAfterInit;
@@ -86,7 +86,7 @@ namespace TeltaZo
         public AutoFieldsControl()
             : base()
         {
-            this.hh = BaseLibNet2020.FormSite.InsertCommand();
+            this.minModifiedTimeValue = BaseLibNet2020.FormSite.InsertCommand();
             BaseLibNet2020.SelectionTree.InsertCommand(this, BaseLibNet2020.PathLayout.InsertCommand(5860));
         }
         static AutoFieldsControl()
@@ -167,11 +167,11 @@ namespace TeltaZo
         {
             get
             {
-                return hf;
+                return widthBlockValue;
             }
             set
             {
-                hf = value;
+                widthBlockValue = value;
             }
         }
         public AutoFieldsControl.LabelPositionType LabelPosition
@@ -183,11 +183,11 @@ namespace TeltaZo
         {
             get
             {
-                return hh;
+                return minModifiedTimeValue;
             }
             set
             {
-                hh = value;
+                minModifiedTimeValue = value;
             }
         }
         protected override BorderStyles DefaultBorderStyle
@@ -255,11 +255,11 @@ namespace TeltaZo
         {
             get
             {
-                return this.hi;
+                return this.delayInitValue;
             }
             set
             {
-                this.hi = value;
+                this.delayInitValue = value;
             }
         }
         public bool useAccordion { get { return this.useAccordionValue; } set { this.useAccordionValue = value; } }
