@@ -23,7 +23,7 @@ namespace TeltaZo
 {
 	public partial class AutoFieldsControl : PanelControl, ISupportInitialize
 	{
-        private int e_
+        private int blockCount
         {
             get
             {
@@ -38,69 +38,69 @@ namespace TeltaZo
         /// <summary>
         /// Shared placeholder category used for fields that have no category of their own.
         /// </summary>
-        private static readonly AutoFieldsControl.ClassDefinitionAttribute categoryAvailable = new AutoFieldsControl.ClassDefinitionAttribute(null, null, 0, true, 0, false, false, true, false, 0) { label = "[Non assegnato]" };
-        private static int gk = BaseLibNet2020.PathLayout.InsertCommand(5896);
-        private static System.Reflection.BindingFlags gm = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public;
+        private static readonly AutoFieldsControl.ClassDefinitionAttribute defaultClass = new AutoFieldsControl.ClassDefinitionAttribute(null, null, 0, true, 0, false, false, true, false, 0) { label = "[Non assegnato]" };
+        private static int defaultModifiedTime = BaseLibNet2020.PathLayout.InsertCommand(5896);
+        private static System.Reflection.BindingFlags memberFlags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public;
         private List<AutoFieldsControl.ProjectQueue> gn = new List<AutoFieldsControl.ProjectQueue>();
-        private object go;
-        private Dictionary<object, double> gp;
+        private object boundObject;
+        private Dictionary<object, double> unitFactors;
         private Dictionary<string, AutoFieldsControl.DataDefinitionAttribute> gq;
-        private Dictionary<string, AutoFieldsControl.ClassDefinitionAttribute> gr;
-        private Dictionary<string, AutoFieldsControl.ActivityProvider> gv = new Dictionary<string, AutoFieldsControl.ActivityProvider>();
+        private Dictionary<string, AutoFieldsControl.ClassDefinitionAttribute> classDefinitions;
+        private Dictionary<string, AutoFieldsControl.ActivityProvider> tabsByName = new Dictionary<string, AutoFieldsControl.ActivityProvider>();
         private HashSet<string> captionDisposed = new HashSet<string>();
-        private HashSet<Regex> gw = new HashSet<Regex>();
-        private string gx;
-        private bool gy = false;
-        private bool gz = false;
-        private List<Control> ha = new List<Control>();
-        private bool hb = BaseLibNet2020.PathLayout.InsertCommand(5856) != 0;
-        private int hc = 0;
-        private XtraTabControl hd;
-        private string he;
-        private int hf;
-        private AutoFieldsControl.LabelPositionType hg;
-        private int hh;
-        internal bool gs;
-        private int queryPosition = 0;
-        private bool hi = false;
-        private bool queryList = false;
-        private AutoFieldsControl.OnInitEvent hj;
-        private EventHandler hk;
-        private AutoFieldsControl.OnButtonClickEvent hl;
-        private AutoFieldsControl.OnPopulateSelectEvent hm;
+        private HashSet<Regex> rejectPatterns = new HashSet<Regex>();
+        private string namePrefix;
+        private bool building = false;
+        private bool ignoreMainClass = false;
+        private List<Control> initialControls = new List<Control>();
+        private bool snapshotPending = BaseLibNet2020.PathLayout.InsertCommand(5856) != 0;
+        private int builtWidth = 0;
+        private XtraTabControl tabControl;
+        private string localizationPrefix;
+        private int widthBlockValue;
+        private AutoFieldsControl.LabelPositionType labelPosition;
+        private int minModifiedTimeValue;
+        internal bool writingValues;
+        private int maxSizeValue = 0;
+        private bool delayInitValue = false;
+        private bool useAccordionValue = false;
+        private AutoFieldsControl.OnInitEvent onInit;
+        private EventHandler onAfterInit;
+        private AutoFieldsControl.OnButtonClickEvent onButtonClick;
+        private AutoFieldsControl.OnPopulateSelectEvent onPopulateSelect;
         private HashSet<string> gt;
-        internal List<int> hq;
-        private Timer hr;
-        private DateTime hs;
-        private List<string> gu;
-        private AutoFieldsControl.OnChangeFieldEvent hu;
-        private EventHandler hv;
-        private AutoFieldsControl.OnVisibleEvent hw;
-        private AutoFieldsControl.OnEnabledEvent hx;
-        private HashSet<string> childAddress;
-        private HashSet<string> logLength;
-        private Control ht;
-        internal static AutoFieldsControl.OnPopulateSelectEvent hn;
-        private AutoFieldsControl.OnDefaultValueEvent ho;
-        private static int hp;
+        internal List<int> blockWidths;
+        private Timer saveTimer;
+        private DateTime lastChange;
+        private List<string> attributeKeys;
+        private AutoFieldsControl.OnChangeFieldEvent onChangeField;
+        private EventHandler onChange;
+        private AutoFieldsControl.OnVisibleEvent onVisible;
+        private AutoFieldsControl.OnEnabledEvent onEnabled;
+        private HashSet<string> rejectNames;
+        private HashSet<string> acceptClasses;
+        private Control editedControl;
+        internal static AutoFieldsControl.OnPopulateSelectEvent onPopulateSelectDefault;
+        private AutoFieldsControl.OnDefaultValueEvent onDefaultValue;
+        private static int tabPageInset;
         public AutoFieldsControl()
             : base()
         {
-            this.hh = BaseLibNet2020.FormSite.InsertCommand();
+            this.minModifiedTimeValue = BaseLibNet2020.FormSite.InsertCommand();
             BaseLibNet2020.SelectionTree.InsertCommand(this, BaseLibNet2020.PathLayout.InsertCommand(5860));
         }
         static AutoFieldsControl()
         {
-            AutoFieldsControl.hn = null;
-            AutoFieldsControl.hp = BaseLibNet2020.PathLayout.InsertCommand(5900);
+            AutoFieldsControl.onPopulateSelectDefault = null;
+            AutoFieldsControl.tabPageInset = BaseLibNet2020.PathLayout.InsertCommand(5900);
         }
         /// <summary>
         /// Static setting, so a change applies to every instance.
         /// </summary>
         public static int DefaultModifiedTime
         {
-            get { return AutoFieldsControl.gk; }
-            set { AutoFieldsControl.gk = value; }
+            get { return AutoFieldsControl.defaultModifiedTime; }
+            set { AutoFieldsControl.defaultModifiedTime = value; }
         }
         public int hRow { get { return BaseLibNet2020.ActivityStream.InsertCommand(BaseLibNet2020.PathLayout.uc(3532) * BaseLibNet2020.ContextEventArgs.InsertCommand()); } }
         public static int columnsCount;
@@ -117,11 +117,11 @@ namespace TeltaZo
         {
             get
             {
-                // Measured only once per process and cached in the static hp. A temporary form
+                // Measured only once per process and cached in the static tabPageInset. A temporary form
                 // holding a tab control is created to read the width difference between the tab
-                // control and one of its pages, and is then disposed. A value of zero in hp means
+                // control and one of its pages, and is then disposed. A value of zero in tabPageInset means
                 // "not measured yet", so a measured zero would be measured again on every call.
-                if (AutoFieldsControl.hp == 0)
+                if (AutoFieldsControl.tabPageInset == 0)
                 {
                     Form form = BaseLibNet2020.FunctionProvider.InsertCommand();
                     XtraTabControl xtraTabControl = BaseLibNet2020.EmulatorSet.InsertCommand();
@@ -135,13 +135,13 @@ namespace TeltaZo
                     BaseLibNet2020.BuilderStream.InsertCommand(xtraTabControl, BaseLibNet2020.PathLayout.InsertCommand(3620));
                     int tabWidth = BaseLibNet2020.ViewDictionary.FreeProject(xtraTabControl);
                     Size pageSize = BaseLibNet2020.DomainFactory.InsertCommand(BaseLibNet2020.TreeNodeAttribute.InsertCommand(BaseLibNet2020.FileSite.InsertCommand(xtraTabControl), BaseLibNet2020.PathLayout.InsertCommand(3624)));
-                    AutoFieldsControl.hp = tabWidth - BaseLibNet2020.StreamFactory.InsertCommand(ref pageSize);
+                    AutoFieldsControl.tabPageInset = tabWidth - BaseLibNet2020.StreamFactory.InsertCommand(ref pageSize);
                     BaseLibNet2020.DirectoryLoader.InsertCommand(form);
                 }
-                return AutoFieldsControl.hp;
+                return AutoFieldsControl.tabPageInset;
             }
         }
-        private static System.Collections.Generic.List<AutoFieldsControl.CustomControlDefinition> gl = BaseLibNet2020.PartitionSet.InsertCommand();
+        private static System.Collections.Generic.List<AutoFieldsControl.CustomControlDefinition> customControlDefinitions = BaseLibNet2020.PartitionSet.InsertCommand();
         /// <summary>
         /// Returns the shared static list itself, so changes made through it are visible to all
         /// instances.
@@ -150,7 +150,7 @@ namespace TeltaZo
         {
             get
             {
-                return gl;
+                return customControlDefinitions;
             }
         }
         /// <summary>
@@ -161,33 +161,33 @@ namespace TeltaZo
         {
             if (customControls == null)
                 return;
-            BaseLibNet2020.VectorLayout.InsertCommand(AutoFieldsControl.gl, customControls);
+            BaseLibNet2020.VectorLayout.InsertCommand(AutoFieldsControl.customControlDefinitions, customControls);
         }
         internal int widthBlock
         {
             get
             {
-                return hf;
+                return widthBlockValue;
             }
             set
             {
-                hf = value;
+                widthBlockValue = value;
             }
         }
         public AutoFieldsControl.LabelPositionType LabelPosition
         {
-            get { return this.hg; }
-            set { this.hg = value; }
+            get { return this.labelPosition; }
+            set { this.labelPosition = value; }
         }
         public int minModifiedTime
         {
             get
             {
-                return hh;
+                return minModifiedTimeValue;
             }
             set
             {
-                hh = value;
+                minModifiedTimeValue = value;
             }
         }
         protected override BorderStyles DefaultBorderStyle
@@ -249,20 +249,20 @@ namespace TeltaZo
             BaseLibNet2020.DatabaseService.InsertCommand(graphics3, hairlinePen3, num7, num8, num10, num11 - BaseLibNet2020.DomainQueue.InsertCommand(ref padding));
         }
         [DefaultValue(0)]
-        public int maxSize { get { return this.queryPosition; } set { this.queryPosition = value; } }
+        public int maxSize { get { return this.maxSizeValue; } set { this.maxSizeValue = value; } }
         [DefaultValue(false)]
         public bool delayInit
         {
             get
             {
-                return this.hi;
+                return this.delayInitValue;
             }
             set
             {
-                this.hi = value;
+                this.delayInitValue = value;
             }
         }
-        public bool useAccordion { get { return this.queryList; } set { this.queryList = value; } }
+        public bool useAccordion { get { return this.useAccordionValue; } set { this.useAccordionValue = value; } }
         /// <summary>
         /// Nothing is deferred here. Initialisation happens in EndInit.
         /// </summary>
@@ -270,22 +270,22 @@ namespace TeltaZo
         {
         }
         /// <summary>
-        /// The first call takes a one-time snapshot of the child controls already present into ha,
-        /// and hb then prevents the snapshot from being taken again. The remaining steps reset the
+        /// The first call takes a one-time snapshot of the child controls already present into initialControls,
+        /// and snapshotPending then prevents the snapshot from being taken again. The remaining steps reset the
         /// bound object, the scale map and the layout entries on every call.
         /// </summary>
-        private void InsertCommand()
+        private void ClearLayout()
         {
-            if (this.hb)
+            if (this.snapshotPending)
             {
-                this.hb = BaseLibNet2020.PathLayout.InsertCommand(3580) != 0;
+                this.snapshotPending = BaseLibNet2020.PathLayout.InsertCommand(3580) != 0;
                 IEnumerator enumerator = BaseLibNet2020.ConfigFactory.InsertCommand(BaseLibNet2020.ToolboxList.FreeProject(this));
                 try
                 {
                     while (BaseLibNet2020.MemoryCollection.InsertCommand(enumerator))
                     {
                         Control control = BaseLibNet2020.VectorTable.InsertCommand(BaseLibNet2020.CommandHelper.InsertCommand(enumerator));
-                        BaseLibNet2020.ClientToken.InsertCommand(this.ha, control);
+                        BaseLibNet2020.ClientToken.InsertCommand(this.initialControls, control);
                     }
                 }
                 finally
@@ -295,8 +295,8 @@ namespace TeltaZo
                         BaseLibNet2020.PackageStack.InsertCommand(disposable);
                 }
             }
-            this.go = BaseLibNet2020.EditorResolver.categoryAvailable;
-            this.gp = BaseLibNet2020.DialogService.categoryAvailable;
+            this.boundObject = BaseLibNet2020.EditorResolver.categoryAvailable;
+            this.unitFactors = BaseLibNet2020.DialogService.categoryAvailable;
             BaseLibNet2020.Stub.InsertCommand(BaseLibNet2020.ToolboxList.FreeProject(this));
             BaseLibNet2020.ClientAttribute.InsertCommand(this.gn);
         }
@@ -310,70 +310,70 @@ namespace TeltaZo
         /// </summary>
         public void Reset()
         {
-            if (this.hj == null)
+            if (this.onInit == null)
             {
-                this.InsertCommand();
+                this.ClearLayout();
                 return;
             }
-            this.he = BaseLibNet2020.AspectInfo.categoryAvailable;
+            this.localizationPrefix = BaseLibNet2020.AspectInfo.categoryAvailable;
             Control control = BaseLibNet2020.PackageContext.FreeProject(this);
             // Walks up the parent chain and takes the prefix from the first ILocalizerPrefix
-            // found. Nearer parents win, and the walk stops as soon as he is set.
-            while (control != null && this.he == null)
+            // found. Nearer parents win, and the walk stops as soon as localizationPrefix is set.
+            while (control != null && this.localizationPrefix == null)
             {
                 ILocalizerPrefix localizerPrefix = BaseLibNet2020.ClientOptions.InsertCommand(control);
                 if (localizerPrefix != null)
-                    this.he = BaseLibNet2020.DomainTree.InsertCommand(localizerPrefix);
+                    this.localizationPrefix = BaseLibNet2020.DomainTree.InsertCommand(localizerPrefix);
                 control = BaseLibNet2020.PackageContext.InsertCommand(control);
             }
-            // Captures the current tab index before hd is replaced, so the same tab can be
+            // Captures the current tab index before tabControl is replaced, so the same tab can be
             // reselected once the fields have been rebuilt.
-            int num = this.hd != null ? BaseLibNet2020.MemoryFactory.InsertCommand(this.hd) : BaseLibNet2020.PathLayout.InsertCommand(3584);
-            this.hd = BaseLibNet2020.ConfigInfo.categoryAvailable;
+            int num = this.tabControl != null ? BaseLibNet2020.MemoryFactory.InsertCommand(this.tabControl) : BaseLibNet2020.PathLayout.InsertCommand(3584);
+            this.tabControl = BaseLibNet2020.ConfigInfo.categoryAvailable;
             AutoFieldsControl.OnInitArgs args = BaseLibNet2020.TreeNodeSet.InsertCommand();
-            BaseLibNet2020.EmulatorSerializer.InsertCommand(this.hj, this, args);
+            BaseLibNet2020.EmulatorSerializer.InsertCommand(this.onInit, this, args);
             this.gq = args.vFields;
-            this.gr = args.vClasses;
-            this.gu = args.vAttributeKeys;
+            this.classDefinitions = args.vClasses;
+            this.attributeKeys = args.vAttributeKeys;
             this.gt = args.vAccept;
-            this.childAddress = args.vReject;
-            this.logLength = args.vAcceptClasses;
-            this.gp = args.vScale;
-            this.gx = args.prefix;
-            this.gz = args.ignoreMainClass;
+            this.rejectNames = args.vReject;
+            this.acceptClasses = args.vAcceptClasses;
+            this.unitFactors = args.vScale;
+            this.namePrefix = args.prefix;
+            this.ignoreMainClass = args.ignoreMainClass;
             // OnAfterInit is raised only when the handler supplied an object. An init without an
             // object only resets the control.
             if (args.obj != null)
             {
-                this.InsertCommand(args.obj, args.vScale);
-                EventHandler eventHandler = this.hk;
+                this.BuildFields(args.obj, args.vScale);
+                EventHandler eventHandler = this.onAfterInit;
                 if (eventHandler != null)
                     BaseLibNet2020.ProcessDesigner.InsertCommand(eventHandler, this, EventArgs.Empty);
             }
             else
-                this.InsertCommand();
+                this.ClearLayout();
             // Restores the saved tab only if it is still within the new page count. After a
             // rebuild with fewer tabs, the default selection is kept instead.
-            if (this.hd != null && num >= BaseLibNet2020.PathLayout.InsertCommand(3588))
+            if (this.tabControl != null && num >= BaseLibNet2020.PathLayout.InsertCommand(3588))
             {
-                if (num < BaseLibNet2020.ServerToken.InsertCommand(BaseLibNet2020.FileSite.InsertCommand(this.hd)))
-                    BaseLibNet2020.BuilderStream.InsertCommand(this.hd, num);
+                if (num < BaseLibNet2020.ServerToken.InsertCommand(BaseLibNet2020.FileSite.InsertCommand(this.tabControl)))
+                    BaseLibNet2020.BuilderStream.InsertCommand(this.tabControl, num);
             }
         }
         /// <summary>
         /// Rebuilds the pattern set from the reject entries. Entries starting with "/" are excluded
-        /// here, so they never become patterns in gw.
+        /// here, so they never become patterns in rejectPatterns.
         /// </summary>
-        private void FreeProject()
+        private void BuildRejectPatterns()
         {
-            BaseLibNet2020.VectorEventArgs.InsertCommand(this.gw);
-            IEnumerator<string> enumerator = BaseLibNet2020.XmlFileSettings.InsertCommand(System.Linq.Enumerable.Where<string>((IEnumerable<string>)this.childAddress, (Func<string, bool>)(entry => !entry.StartsWith("/"))));
+            BaseLibNet2020.VectorEventArgs.InsertCommand(this.rejectPatterns);
+            IEnumerator<string> enumerator = BaseLibNet2020.XmlFileSettings.InsertCommand(System.Linq.Enumerable.Where<string>(this.rejectNames, entry => !entry.StartsWith("/")));
             try
             {
                 while (BaseLibNet2020.MemoryCollection.InsertCommand(enumerator))
                 {
                     string rejected = BaseLibNet2020.IconAttribute.InsertCommand(enumerator);
-                    BaseLibNet2020.BookmarkStream.InsertCommand(this.gw, BaseLibNet2020.ReferenceType.InsertCommand(BaseLibNet2020.ConfigScope.InsertCommand(rejected)));
+                    BaseLibNet2020.BookmarkStream.InsertCommand(this.rejectPatterns, BaseLibNet2020.ReferenceType.InsertCommand(BaseLibNet2020.ConfigScope.InsertCommand(rejected)));
                 }
             }
             finally
@@ -391,63 +391,63 @@ namespace TeltaZo
         /// tab that has fields. obj and vScale are kept for the rebuilds on resize and on change;
         /// no resize rebuild starts while this runs.
         /// </summary>
-        private void InsertCommand(object obj, Dictionary<object, double> vScale)
+        private void BuildFields(object obj, Dictionary<object, double> vScale)
         {
-            this.gy = true;
+            this.building = true;
             try
             {
-                this.InsertCommand();
-                this.go = obj;
-                this.gp = vScale;
-                this.FreeProject();
-                this.gv.Clear();
-                this.hc = this.Width;
-                AutoFieldsControl.InsertCommand(ref this.hq, this.Width, this.widthBlock, this.hRow, this.Padding.Horizontal, this.e_ + 1, this.LabelPosition == LabelPositionType.Top, this.useAccordion);
+                this.ClearLayout();
+                this.boundObject = obj;
+                this.unitFactors = vScale;
+                this.BuildRejectPatterns();
+                this.tabsByName.Clear();
+                this.builtWidth = this.Width;
+                AutoFieldsControl.BuildBlockWidths(ref this.blockWidths, this.Width, this.widthBlock, this.hRow, this.Padding.Horizontal, this.blockCount + 1, this.LabelPosition == LabelPositionType.Top, this.useAccordion);
                 ActivityProvider main = new ActivityProvider();
                 if (obj != null)
                 {
                     List<string> prefix = new List<string>();
-                    if (!string.IsNullOrEmpty(this.gx))
-                        prefix.Add(this.gx);
+                    if (!string.IsNullOrEmpty(this.namePrefix))
+                        prefix.Add(this.namePrefix);
                     bool newLine = false;
                     int separatorSize = 0;
                     // The object's own class definition is walked like a nested class's, except
                     // that ignoreMainClass keeps its name out of the field names.
                     ClassDefinitionAttribute mainClass = ReflectUti.Attribute<ClassDefinitionAttribute>(obj.GetType());
-                    if (mainClass != null && mainClass.name != null && this.gr != null && this.gr.TryGetValue(mainClass.name, out ClassDefinitionAttribute knownMain))
+                    if (mainClass != null && mainClass.name != null && this.classDefinitions != null && this.classDefinitions.TryGetValue(mainClass.name, out ClassDefinitionAttribute knownMain))
                         mainClass = knownMain;
                     if (mainClass != null)
-                        this.AddClass(mainClass, mainClass.name, obj, main, prefix, !this.gz, ref newLine, ref separatorSize);
+                        this.AddClass(mainClass, mainClass.name, obj, main, prefix, !this.ignoreMainClass, ref newLine, ref separatorSize);
                     else
                         this.AddMembers(obj, main, prefix, ref newLine, ref separatorSize);
                 }
                 int top = this.LayoutGroups(this.Controls, main, this.Padding.Top);
-                foreach (Control control in this.ha)
+                foreach (Control control in this.initialControls)
                 {
                     control.Top = top;
                     this.Controls.Add(control);
                     top += control.Height;
                 }
-                List<ActivityProvider> tabs = this.gv.Values.Where(tab => tab.nw.Count > 0).OrderBy(tab => tab).ToList();
+                List<ActivityProvider> tabs = this.tabsByName.Values.Where(tab => tab.entries.Count > 0).OrderBy(tab => tab).ToList();
                 if (tabs.Count > 0)
                 {
-                    this.hd = new XtraTabControl { Left = this.Padding.Left, Top = top, Width = this.Width - this.Padding.Horizontal };
-                    this.Controls.Add(this.hd);
+                    this.tabControl = new XtraTabControl { Left = this.Padding.Left, Top = top, Width = this.Width - this.Padding.Horizontal };
+                    this.Controls.Add(this.tabControl);
                     int height = 0;
                     foreach (ActivityProvider tab in tabs)
                     {
-                        tab.nz = this.hd.TabPages.Add(DaltaraUti.Translate(tab.childAddress, true, true, this.he));
-                        height = Math.Max(height, this.LayoutGroups(tab.nz.Controls, tab, 0));
+                        tab.page = this.tabControl.TabPages.Add(DaltaraUti.Translate(tab.label, true, true, this.localizationPrefix));
+                        height = Math.Max(height, this.LayoutGroups(tab.page.Controls, tab, 0));
                     }
                     // The tab control is as high as its highest page's fields plus its own
                     // headers and borders.
-                    this.hd.Height = height + this.hd.Height - this.hd.DisplayRectangle.Height;
+                    this.tabControl.Height = height + this.tabControl.Height - this.tabControl.DisplayRectangle.Height;
                 }
-                this.ListReference();
+                this.RefreshEnabled();
             }
             finally
             {
-                this.gy = false;
+                this.building = false;
             }
         }
         /// <summary>
@@ -462,17 +462,17 @@ namespace TeltaZo
             usePrefix = usePrefix && definition.useAsNamePrefix && !string.IsNullOrEmpty(name);
             if (usePrefix)
                 prefix.Add(name);
-            tab.ny.Push(definition);
+            tab.classStack.Push(definition);
             newLine |= definition.beginRow;
             if (definition.separator)
-                separatorSize = this.e_;
+                separatorSize = this.blockCount;
             this.AddMembers(value, tab, prefix, ref newLine, ref separatorSize);
-            tab.ny.Pop();
+            tab.classStack.Pop();
             if (usePrefix)
                 prefix.RemoveAt(prefix.Count - 1);
         }
         /// <summary>
-        /// Files the members of instance (its fields and properties under gm) that have a
+        /// Files the members of instance (its fields and properties under memberFlags) that have a
         /// definition, or whose type has a class definition, in the order of their definitions'
         /// order, declaration order between equal ones. A class definition, or the one vClasses
         /// holds under the class's name, makes the member a nested class, walked when it is
@@ -481,7 +481,7 @@ namespace TeltaZo
         /// </summary>
         private void AddMembers(object instance, ActivityProvider tab, List<string> prefix, ref bool newLine, ref int separatorSize)
         {
-            var members = instance.GetType().GetMembers(AutoFieldsControl.gm, false)
+            var members = instance.GetType().GetMembers(AutoFieldsControl.memberFlags, false)
                 .Select(member => new { member, definition = ReflectUti.Attribute<DataDefinitionAttribute>(member) ?? ReflectUti.Attribute<ClassDefinitionAttribute>(ReflectUti.FieldType(member)) })
                 .Where(entry => entry.definition != null)
                 .OrderBy(entry => entry.definition.order)
@@ -495,10 +495,10 @@ namespace TeltaZo
                     continue;
                 }
                 string name = classDefinition.name ?? entry.member.Name;
-                if (this.gr != null && this.gr.TryGetValue(name, out ClassDefinitionAttribute known))
+                if (this.classDefinitions != null && this.classDefinitions.TryGetValue(name, out ClassDefinitionAttribute known))
                     classDefinition = known;
                 object value = entry.member.Value(instance);
-                if (classDefinition.visible && value != null && (this.logLength.Count == 0 || this.logLength.Contains(name)) && !this.childAddress.Contains(name) && !this.gw.Any(pattern => pattern.IsMatch(name)))
+                if (classDefinition.visible && value != null && (this.acceptClasses.Count == 0 || this.acceptClasses.Contains(name)) && !this.rejectNames.Contains(name) && !this.rejectPatterns.Any(pattern => pattern.IsMatch(name)))
                     this.AddClass(classDefinition, name, value, tab, prefix, true, ref newLine, ref separatorSize);
             }
         }
@@ -516,30 +516,30 @@ namespace TeltaZo
             string name = definition.name ?? member.Name;
             if (!definition.noPrefixName && prefix.Count > 0)
                 name = string.Join(".", prefix) + "." + name;
-            if (this.gw.Any(pattern => pattern.IsMatch(name)) || !this.InsertCommand(instance, member, name))
+            if (this.rejectPatterns.Any(pattern => pattern.IsMatch(name)) || !this.IsFieldVisible(instance, member, name))
                 return;
             tab = this.Tab(this.gq != null && this.gq.ContainsKey(name) ? this.gq[name] : definition, tab);
             int count = this.gn.Count;
             switch (definition)
             {
-                case CheckDefinitionAttribute check: this.InsertCommand(tab.ny, tab.nx, check, name, newLine, separatorSize, member, instance); break;
-                case RadioDefinitionAttribute radio: this.InsertCommand(tab.ny, tab.nx, radio, name, newLine, separatorSize, member, instance); break;
-                case SelectDefinitionAttribute select: this.InsertCommand(tab.ny, tab.nx, select, name, newLine, separatorSize, member, instance); break;
-                case StringDefinitionAttribute text: this.InsertCommand(tab.ny, tab.nx, text, name, newLine, separatorSize, member, instance); break;
-                case NumberDefinitionAttribute number: this.InsertCommand(tab.ny, tab.nx, number, name, newLine, separatorSize, member, instance); break;
+                case CheckDefinitionAttribute check: this.BuildField(tab.classStack, tab.groups, check, name, newLine, separatorSize, member, instance); break;
+                case RadioDefinitionAttribute radio: this.BuildField(tab.classStack, tab.groups, radio, name, newLine, separatorSize, member, instance); break;
+                case SelectDefinitionAttribute select: this.BuildField(tab.classStack, tab.groups, select, name, newLine, separatorSize, member, instance); break;
+                case StringDefinitionAttribute text: this.BuildField(tab.classStack, tab.groups, text, name, newLine, separatorSize, member, instance); break;
+                case NumberDefinitionAttribute number: this.BuildField(tab.classStack, tab.groups, number, name, newLine, separatorSize, member, instance); break;
                 case CustomControlDefinitionAttribute custom:
-                    custom.cc = custom.cc ?? AutoFieldsControl.gl.FirstOrDefault(control => control.typeName == ReflectUti.FieldType(member).FullName);
+                    custom.cc = custom.cc ?? AutoFieldsControl.customControlDefinitions.FirstOrDefault(control => control.typeName == ReflectUti.FieldType(member).FullName);
                     if (custom.cc != null)
-                        this.InsertCommand(tab.ny, tab.nx, custom, name, newLine, separatorSize, member, instance);
+                        this.BuildField(tab.classStack, tab.groups, custom, name, newLine, separatorSize, member, instance);
                     break;
-                case CaptionDefinitionAttribute caption: this.InsertCommand(tab.ny, tab.nx, caption, name, newLine, separatorSize, member, instance); break;
-                case LabelDefinitionAttribute label: this.InsertCommand(tab.ny, tab.nx, label, name, newLine, separatorSize, member, instance); break;
-                case DummyDefinitionAttribute dummy: this.InsertCommand(tab.ny, tab.nx, dummy, name, newLine, separatorSize, member, instance); break;
-                case SeparatorDefinitionAttribute separator: this.InsertCommand(tab.ny, tab.nx, separator, name, newLine, separatorSize, member, instance); break;
+                case CaptionDefinitionAttribute caption: this.BuildField(tab.classStack, tab.groups, caption, name, newLine, separatorSize, member, instance); break;
+                case LabelDefinitionAttribute label: this.BuildField(tab.classStack, tab.groups, label, name, newLine, separatorSize, member, instance); break;
+                case DummyDefinitionAttribute dummy: this.BuildField(tab.classStack, tab.groups, dummy, name, newLine, separatorSize, member, instance); break;
+                case SeparatorDefinitionAttribute separator: this.BuildField(tab.classStack, tab.groups, separator, name, newLine, separatorSize, member, instance); break;
             }
             if (this.gn.Count == count)
                 return;
-            tab.nw.AddRange(this.gn.GetRange(count, this.gn.Count - count));
+            tab.entries.AddRange(this.gn.GetRange(count, this.gn.Count - count));
             newLine = false;
             separatorSize = 0;
         }
@@ -552,13 +552,13 @@ namespace TeltaZo
         {
             string name = definition.tabName;
             if (string.IsNullOrEmpty(name) && this.useAccordion)
-                name = definition.groupLabel ?? DaltaraUti.PeekSecure(current.ny)?.groupLabel;
+                name = definition.groupLabel ?? DaltaraUti.PeekSecure(current.classStack)?.groupLabel;
             if (string.IsNullOrEmpty(name))
                 return current;
-            if (!this.gv.TryGetValue(name, out ActivityProvider tab))
+            if (!this.tabsByName.TryGetValue(name, out ActivityProvider tab))
             {
-                tab = new ActivityProvider { categoryAvailable = definition.tabIndex, nv = name, childAddress = definition.tabLabel ?? name };
-                this.gv.Add(name, tab);
+                tab = new ActivityProvider { index = definition.tabIndex, name = name, label = definition.tabLabel ?? name };
+                this.tabsByName.Add(name, tab);
             }
             return tab;
         }
@@ -568,9 +568,9 @@ namespace TeltaZo
         /// </summary>
         private int LayoutGroups(Control.ControlCollection controls, ActivityProvider tab, int top)
         {
-            foreach (WindowStack group in tab.nx.Values.OrderBy(group => group).ToList())
+            foreach (WindowStack group in tab.groups.Values.OrderBy(group => group).ToList())
             {
-                this.InsertCommand(controls, group, 0, top, out int height, tab.nz != null);
+                this.LayoutGroup(controls, group, 0, top, out int height, tab.page != null);
                 top += height;
             }
             return top;
@@ -582,16 +582,16 @@ namespace TeltaZo
         public void Reset(AutoFieldsControl.OnInitArgs args)
         {
             this.gq = args.vFields;
-            this.gr = args.vClasses;
-            this.gu = args.vAttributeKeys;
+            this.classDefinitions = args.vClasses;
+            this.attributeKeys = args.vAttributeKeys;
             this.gt = args.vAccept;
-            this.childAddress = args.vReject;
-            this.logLength = args.vAcceptClasses;
-            this.gx = args.prefix;
-            this.gz = args.ignoreMainClass;
+            this.rejectNames = args.vReject;
+            this.acceptClasses = args.vAcceptClasses;
+            this.namePrefix = args.prefix;
+            this.ignoreMainClass = args.ignoreMainClass;
             if (args.obj != null)
             {
-                this.InsertCommand(args.obj, args.vScale);
+                this.BuildFields(args.obj, args.vScale);
             }
         }
         public void Populate()
@@ -611,7 +611,7 @@ namespace TeltaZo
             try
             {
                 while (BaseLibNet2020.MenuTree.InsertCommand(ref enumerator))
-                    BaseLibNet2020.ActivatorToken.InsertCommand(ref enumerator).InsertCommand(this.gp, BaseLibNet2020.PathLayout.InsertCommand(3592) != 0);
+                    BaseLibNet2020.ActivatorToken.InsertCommand(ref enumerator).LoadValue(this.unitFactors, BaseLibNet2020.PathLayout.InsertCommand(3592) != 0);
             }
             finally
             {
@@ -632,44 +632,44 @@ namespace TeltaZo
         {
             add
             {
-                this.hj = (AutoFieldsControl.OnInitEvent)Delegate.Combine((Delegate)this.hj, (Delegate)value);
+                this.onInit = (AutoFieldsControl.OnInitEvent)Delegate.Combine(this.onInit, value);
             }
             remove
             {
-                this.hj = (AutoFieldsControl.OnInitEvent)Delegate.Remove((Delegate)this.hj, (Delegate)value);
+                this.onInit = (AutoFieldsControl.OnInitEvent)Delegate.Remove(this.onInit, value);
             }
         }
         public event EventHandler OnAfterInit
         {
             add
             {
-                this.hk = (EventHandler)Delegate.Combine((Delegate)this.hk, (Delegate)value);
+                this.onAfterInit = (EventHandler)Delegate.Combine(this.onAfterInit, value);
             }
             remove
             {
-                this.hk = (EventHandler)Delegate.Remove((Delegate)this.hk, (Delegate)value);
+                this.onAfterInit = (EventHandler)Delegate.Remove(this.onAfterInit, value);
             }
         }
         public event AutoFieldsControl.OnButtonClickEvent OnButtonClick
         {
             add
             {
-                this.hl = (AutoFieldsControl.OnButtonClickEvent)Delegate.Combine((Delegate)this.hl, (Delegate)value);
+                this.onButtonClick = (AutoFieldsControl.OnButtonClickEvent)Delegate.Combine(this.onButtonClick, value);
             }
             remove
             {
-                this.hl = (AutoFieldsControl.OnButtonClickEvent)Delegate.Remove((Delegate)this.hl, (Delegate)value);
+                this.onButtonClick = (AutoFieldsControl.OnButtonClickEvent)Delegate.Remove(this.onButtonClick, value);
             }
         }
         public event AutoFieldsControl.OnPopulateSelectEvent OnPopulateSelect
         {
             add
             {
-                this.hm = (AutoFieldsControl.OnPopulateSelectEvent)Delegate.Combine((Delegate)this.hm, (Delegate)value);
+                this.onPopulateSelect = (AutoFieldsControl.OnPopulateSelectEvent)Delegate.Combine(this.onPopulateSelect, value);
             }
             remove
             {
-                this.hm = (AutoFieldsControl.OnPopulateSelectEvent)Delegate.Remove((Delegate)this.hm, (Delegate)value);
+                this.onPopulateSelect = (AutoFieldsControl.OnPopulateSelectEvent)Delegate.Remove(this.onPopulateSelect, value);
             }
         }
         /// <summary>
@@ -680,69 +680,69 @@ namespace TeltaZo
         {
             add
             {
-                AutoFieldsControl.hn = (AutoFieldsControl.OnPopulateSelectEvent)Delegate.Combine((Delegate)AutoFieldsControl.hn, (Delegate)value);
+                AutoFieldsControl.onPopulateSelectDefault = (AutoFieldsControl.OnPopulateSelectEvent)Delegate.Combine(AutoFieldsControl.onPopulateSelectDefault, value);
             }
             remove
             {
-                AutoFieldsControl.hn = (AutoFieldsControl.OnPopulateSelectEvent)Delegate.Remove((Delegate)AutoFieldsControl.hn, (Delegate)value);
+                AutoFieldsControl.onPopulateSelectDefault = (AutoFieldsControl.OnPopulateSelectEvent)Delegate.Remove(AutoFieldsControl.onPopulateSelectDefault, value);
             }
         }
         public event AutoFieldsControl.OnDefaultValueEvent OnDefaultValue
         {
             add
             {
-                this.ho = (AutoFieldsControl.OnDefaultValueEvent)Delegate.Combine((Delegate)this.ho, (Delegate)value);
+                this.onDefaultValue = (AutoFieldsControl.OnDefaultValueEvent)Delegate.Combine(this.onDefaultValue, value);
             }
             remove
             {
-                this.ho = (AutoFieldsControl.OnDefaultValueEvent)Delegate.Remove((Delegate)this.ho, (Delegate)value);
+                this.onDefaultValue = (AutoFieldsControl.OnDefaultValueEvent)Delegate.Remove(this.onDefaultValue, value);
             }
         }
         /// <summary>
-        /// Builds the row top positions only when none are cached, so a non-null rowTops list is
-        /// returned unchanged. Clearing the list to null is the only way to get the positions
-        /// recomputed. Each pass advances by rowHeight minus a fixed amount and records the
-        /// position, then adds a fixed gap before the next row. The list therefore holds exactly
-        /// one entry per row index the loop visits, below rowCount.
+        /// Builds the width in pixels of each count of blocks only when none are cached, so a
+        /// non-null blockWidths list is returned unchanged. Clearing the list to null is the only way
+        /// to get the widths recomputed. Each pass advances by blockWidth minus a fixed amount and
+        /// records the width, then adds a fixed gap before the next block. The list therefore holds
+        /// exactly one entry per block count the loop visits, below blockCount.
         /// </summary>
-        private static void InsertCommand(ref List<int> rowTops, int width, int rowHeight, int labelHeight, int margins, int rowCount, bool compact, bool grouped)
+        private static void BuildBlockWidths(ref List<int> blockWidths, int width, int blockWidth, int rowHeight, int margins, int blockCount, bool compact, bool grouped)
         {
-            if (rowTops != null)
+            if (blockWidths != null)
                 return;
-            rowTops = BaseLibNet2020.DockingPaneType.InsertCommand();
-            int num = rowHeight - BaseLibNet2020.PathLayout.InsertCommand(3628);
-            int num2 = BaseLibNet2020.PathLayout.InsertCommand(3632);
-            for (int num3 = BaseLibNet2020.PathLayout.InsertCommand(3636); num3 < rowCount; num3 += BaseLibNet2020.PathLayout.InsertCommand(3644))
+            blockWidths = BaseLibNet2020.DockingPaneType.InsertCommand();
+            int step = blockWidth - BaseLibNet2020.PathLayout.InsertCommand(3628);
+            int total = BaseLibNet2020.PathLayout.InsertCommand(3632);
+            for (int count = BaseLibNet2020.PathLayout.InsertCommand(3636); count < blockCount; count += BaseLibNet2020.PathLayout.InsertCommand(3644))
             {
-                num2 += num;
-                BaseLibNet2020.EditorList.InsertCommand(rowTops, num2);
-                num2 += BaseLibNet2020.PathLayout.InsertCommand(3640);
+                total += step;
+                BaseLibNet2020.EditorList.InsertCommand(blockWidths, total);
+                total += BaseLibNet2020.PathLayout.InsertCommand(3640);
             }
         }
         /// <summary>
-        /// Rebuilds the layout on resize only when the width differs from the one stored in hc and
+        /// Rebuilds the layout on resize only when the width differs from the one stored in builtWidth and
         /// is non-zero. This keeps height-only changes and collapsed states from triggering a full
-        /// rebuild. It does nothing while gy is set, or under the first check on this.
+        /// rebuild. It does nothing while building is set, or under the first check on this.
         /// </summary>
         protected override void OnResize(EventArgs e)
         {
             base.OnResize(e);
-            if (BaseLibNet2020.FormManager.InsertCommand(this) || this.gy)
+            if (BaseLibNet2020.FormManager.InsertCommand(this) || this.building)
                 return;
-            if (!BaseLibNet2020.MenuCollection.InsertCommand(this) || this.hq != null)
+            if (!BaseLibNet2020.MenuCollection.InsertCommand(this) || this.blockWidths != null)
             {
-                if (this.hc != BaseLibNet2020.ViewDictionary.InsertCommand(this))
+                if (this.builtWidth != BaseLibNet2020.ViewDictionary.InsertCommand(this))
                 {
                     Size size = BaseLibNet2020.DomainFactory.FreeProject(this);
                     if (BaseLibNet2020.StreamFactory.InsertCommand(ref size) != 0)
                     {
-                        // Replacing the cached row positions forces the row-top builder to
+                        // Replacing the cached block widths forces the width builder to
                         // recompute them for the new width before the fields are laid out again.
-                        this.hq = BaseLibNet2020.StreamTree.categoryAvailable;
-                        this.InsertCommand(this.go, this.gp);
+                        this.blockWidths = BaseLibNet2020.StreamTree.categoryAvailable;
+                        this.BuildFields(this.boundObject, this.unitFactors);
                         // OnAfterInit is raised after every resize rebuild, not only after the
                         // first initialisation, so handlers must tolerate being called repeatedly.
-                        EventHandler eventHandler = this.hk;
+                        EventHandler eventHandler = this.onAfterInit;
                         if (eventHandler == null)
                             return;
                         BaseLibNet2020.ProcessDesigner.InsertCommand(eventHandler, this, EventArgs.Empty);

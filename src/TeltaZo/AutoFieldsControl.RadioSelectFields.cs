@@ -21,10 +21,10 @@ namespace TeltaZo
         /// <summary>
         /// Builds one radio option for a field and files it in its group, ordered by index. Returns
         /// false when the field is left out: it is not in a non-empty gt filter, it is listed in
-        /// childAddress, it is not in gq while an instance is given, or the resulting definition is
+        /// rejectNames, it is not in gq while an instance is given, or the resulting definition is
         /// hidden.
         /// </summary>
-        bool InsertCommand(Stack<ClassDefinitionAttribute> categories, Dictionary<string, WindowStack> groups, RadioDefinitionAttribute definition, string fieldName, bool hasTooltip, int separator, MemberInfo member, object instance)
+        bool BuildField(Stack<ClassDefinitionAttribute> categories, Dictionary<string, WindowStack> groups, RadioDefinitionAttribute definition, string fieldName, bool hasTooltip, int separator, MemberInfo member, object instance)
         {
             if (gt.Count > 0)
             {
@@ -32,7 +32,7 @@ namespace TeltaZo
                     return false;
             }
 
-            if (this.childAddress.Contains(fieldName))
+            if (this.rejectNames.Contains(fieldName))
                 return false;
 
             // Without an instance any field may be shown; with an instance only fields present in
@@ -52,7 +52,7 @@ namespace TeltaZo
             }
 
             // Gruppo
-            ClassDefinitionAttribute category = DaltaraUti.PeekSecure(categories) ?? AutoFieldsControl.categoryAvailable;
+            ClassDefinitionAttribute category = DaltaraUti.PeekSecure(categories) ?? AutoFieldsControl.defaultClass;
             // Visibility is tested after any replacement from gq, so an override can hide or
             // reveal a field.
             if (!definition.visible)
@@ -68,13 +68,13 @@ namespace TeltaZo
             else
             {
                 WindowStack newGroupInfo = new WindowStack {
-                    nt = category
+                    classDefinition = category
                 };
                 // The ungrouped bucket always gets order 0; a named group takes the group index of
                 // the first field that creates it, and later fields do not change it.
-                newGroupInfo.categoryAvailable = string.IsNullOrWhiteSpace(groupName) ? 0 : definition.groupIndex;
-                newGroupInfo.ns = DaltaraUti.Translate(groupName, false, false, he);
-                newGroupInfo.childAddress = category.size;
+                newGroupInfo.index = string.IsNullOrWhiteSpace(groupName) ? 0 : definition.groupIndex;
+                newGroupInfo.caption = DaltaraUti.Translate(groupName, false, false, localizationPrefix);
+                newGroupInfo.size = category.size;
                 groupInfo = newGroupInfo;
                 groups.Add(groupName, groupInfo);
             }
@@ -98,7 +98,7 @@ namespace TeltaZo
             CheckEdit checkedit = new CheckEdit();
             checkedit.Text = string.Empty;
             checkedit.Tag = add;
-            checkedit.ToolTip = DaltaraUti.Translate(definition.tooltip, false, false, he);
+            checkedit.ToolTip = DaltaraUti.Translate(definition.tooltip, false, false, localizationPrefix);
             checkedit.Properties.CheckStyle = CheckStyles.Radio;
             // Radio exclusivity follows groupIndex, so options sharing that value uncheck each
             // other regardless of which layout group holds them.
@@ -112,7 +112,7 @@ namespace TeltaZo
                 {
                     checkedit.Properties.AllowHtmlDraw = DefaultBoolean.True;
                     checkedit.AllowHtmlTextInToolTip = DefaultBoolean.True;
-                    checkedit.Text = DaltaraUti.Translate(definition.label, false, false, he);
+                    checkedit.Text = DaltaraUti.Translate(definition.label, false, false, localizationPrefix);
                     // textOnTheRight places the glyph on the near side so the text follows it.
                     checkedit.Properties.GlyphAlignment = (definition.textOnTheRight) ? HorzAlignment.Near : HorzAlignment.Far;
                     checkedit.Properties.Appearance.TextOptions.HAlignment = (definition.alignment == System.Drawing.StringAlignment.Near) ? HorzAlignment.Near : (definition.alignment == System.Drawing.StringAlignment.Center) ? HorzAlignment.Center : HorzAlignment.Far;
@@ -124,25 +124,23 @@ namespace TeltaZo
             // Enabled
             checkedit.Enabled = definition.enabled;
             // Eventi di gestione
-            checkedit.EditValueChanged += ListReference;
-            checkedit.CheckedChanged += FreeProject;
-            // KeyDown and CheckedChanged share handler names with other overloads; they are told
-            // apart only by delegate signature.
-            checkedit.KeyDown += InsertCommand;
+            checkedit.EditValueChanged += SaveNow;
+            checkedit.CheckedChanged += SaveIfPending;
+            checkedit.KeyDown += SaveOnKey;
 
             add.of = checkedit;
             add.od = definition.index;
-            add.childAddress = definition.nativeLabel ? 0 : definition.labelSize;
-            add.logLength = definition.editSize;
+            add.labelSize = definition.nativeLabel ? 0 : definition.labelSize;
+            add.editSize = definition.editSize;
             add.og = hasTooltip;
-            add.captionDisposed = separator;
-            add.queryList = definition.leftOffsetSize;
+            add.separatorSize = separator;
+            add.leftOffsetSize = definition.leftOffsetSize;
             // Crea controllo per chiave se richiesto
             if (!definition.nativeLabel)
             {
                 // A separate key control is made only when the label is not drawn inside the
                 // radio.
-                add.oe = InsertCommand((DataDefinitionAttribute)definition);
+                add.oe = CreateLabel((DataDefinitionAttribute)definition);
             }
 
             // Posizione controllo nella visualizzazione in base al campo index
@@ -150,18 +148,18 @@ namespace TeltaZo
             // Linear scan for the first entry with a greater index, so equal indexes keep
             // insertion order. With existing indexes 1, 3, 3, 5 and a new index of 3, i ends at 3
             // and the field lands before the 5.
-            while (i < groupInfo.nu.Count)
+            while (i < groupInfo.entries.Count)
             {
-                int index = groupInfo.nu[i].od;
+                int index = groupInfo.entries[i].od;
                 if (definition.index < index)
                     break;
                 i = i + 1;
             }
 
             // Aggiunta alle liste
-            add.InsertCommand(gp, false);
+            add.LoadValue(unitFactors, false);
             gn.Add(add);
-            groupInfo.nu.Insert(i, add);
+            groupInfo.entries.Insert(i, add);
 
             return true;
         }
@@ -171,7 +169,7 @@ namespace TeltaZo
         /// the radio overload. An image combo is used when editing is off and a plain editable
         /// combo when it is on.
         /// </summary>
-        bool InsertCommand(Stack<ClassDefinitionAttribute> categories, Dictionary<string, WindowStack> groups, SelectDefinitionAttribute definition, string fieldName, bool hasTooltip, int separator, MemberInfo member, object instance)
+        bool BuildField(Stack<ClassDefinitionAttribute> categories, Dictionary<string, WindowStack> groups, SelectDefinitionAttribute definition, string fieldName, bool hasTooltip, int separator, MemberInfo member, object instance)
         {
             if (gt.Count > 0)
             {
@@ -179,7 +177,7 @@ namespace TeltaZo
                     return false;
             }
 
-            if (this.childAddress.Contains(fieldName))
+            if (this.rejectNames.Contains(fieldName))
                 return false;
 
             if (!gq.ContainsKey(fieldName))
@@ -209,7 +207,7 @@ namespace TeltaZo
             }
 
             // Gruppo
-            ClassDefinitionAttribute category = DaltaraUti.PeekSecure(categories) ?? AutoFieldsControl.categoryAvailable;
+            ClassDefinitionAttribute category = DaltaraUti.PeekSecure(categories) ?? AutoFieldsControl.defaultClass;
             if (!definition.visible)
                 return false;
             string groupName = definition.groupLabel ?? category.groupLabel ?? string.Empty;
@@ -221,11 +219,11 @@ namespace TeltaZo
             else
             {
                 WindowStack newGroupInfo = new WindowStack {
-                    nt = category
+                    classDefinition = category
                 };
-                newGroupInfo.categoryAvailable = string.IsNullOrWhiteSpace(groupName) ? 0 : definition.groupIndex;
-                newGroupInfo.ns = DaltaraUti.Translate(groupName, false, false, he);
-                newGroupInfo.childAddress = category.size;
+                newGroupInfo.index = string.IsNullOrWhiteSpace(groupName) ? 0 : definition.groupIndex;
+                newGroupInfo.caption = DaltaraUti.Translate(groupName, false, false, localizationPrefix);
+                newGroupInfo.size = category.size;
                 groupInfo = newGroupInfo;
                 groups.Add(groupName, groupInfo);
             }
@@ -244,15 +242,15 @@ namespace TeltaZo
                 oi = definition,
                 oa = fieldName,
                 od = definition.index,
-                childAddress = definition.labelSize,
-                logLength = definition.editSize,
+                labelSize = definition.labelSize,
+                editSize = definition.editSize,
                 og = hasTooltip,
-                captionDisposed = separator,
-                queryList = definition.leftOffsetSize
+                separatorSize = separator,
+                leftOffsetSize = definition.leftOffsetSize
             };
 
             // Crea controllo per chiave se richiesto
-            add.oe = InsertCommand((DataDefinitionAttribute)definition);
+            add.oe = CreateLabel((DataDefinitionAttribute)definition);
 
             // Etichetta in tabella
             ComboBoxEdit @base;
@@ -263,7 +261,7 @@ namespace TeltaZo
             {
                 // Controllo combobox immagine
                 ImageComboBoxEdit imagecomboboxedit = new ImageComboBoxEdit();
-                imagecomboboxedit.ToolTip = DaltaraUti.Translate(definition.tooltip, false, false, he);
+                imagecomboboxedit.ToolTip = DaltaraUti.Translate(definition.tooltip, false, false, localizationPrefix);
 
                 // Tooltip in HTML
                 imagecomboboxedit.AllowHtmlTextInToolTip = DefaultBoolean.True;
@@ -275,7 +273,7 @@ namespace TeltaZo
 
                 // AllowNullInput
                 imagecomboboxedit.Properties.AllowNullInput = (string.IsNullOrWhiteSpace(definition.emptyString)) ? DefaultBoolean.False : DefaultBoolean.True;
-                imagecomboboxedit.Properties.NullText = DaltaraUti.Translate(definition.emptyString, false, false, he);
+                imagecomboboxedit.Properties.NullText = DaltaraUti.Translate(definition.emptyString, false, false, localizationPrefix);
 
                 // EditEnabled
                 if (!definition.editEnable)
@@ -285,8 +283,8 @@ namespace TeltaZo
                 }
 
                 // Eventi di gestione
-                imagecomboboxedit.KeyDown += FreeProject;
-                imagecomboboxedit.EditValueChanged += ListReference;
+                imagecomboboxedit.KeyDown += ClearComboOnKey;
+                imagecomboboxedit.EditValueChanged += SaveNow;
                 imagecomboboxedit.Tag = add;
 
                 add.of = imagecomboboxedit;
@@ -296,7 +294,7 @@ namespace TeltaZo
             {
                 // Controllo combobox editabile
                 ComboBoxEdit comboboxedit = new ComboBoxEdit();
-                comboboxedit.ToolTip = DaltaraUti.Translate(definition.tooltip, false, false, he);
+                comboboxedit.ToolTip = DaltaraUti.Translate(definition.tooltip, false, false, localizationPrefix);
 
                 // Tooltip in HTML
                 comboboxedit.AllowHtmlTextInToolTip = DefaultBoolean.True;
@@ -308,11 +306,11 @@ namespace TeltaZo
 
                 // AllowNullInput
                 comboboxedit.Properties.AllowNullInput = (string.IsNullOrWhiteSpace(definition.emptyString)) ? DefaultBoolean.False : DefaultBoolean.True;
-                comboboxedit.Properties.NullText = DaltaraUti.Translate(definition.emptyString, false, false, he);
+                comboboxedit.Properties.NullText = DaltaraUti.Translate(definition.emptyString, false, false, localizationPrefix);
 
                 // Eventi di gestione
-                comboboxedit.KeyDown += FreeProject;
-                comboboxedit.EditValueChanged += ListReference;
+                comboboxedit.KeyDown += ClearComboOnKey;
+                comboboxedit.EditValueChanged += SaveNow;
                 comboboxedit.Tag = add;
 
                 add.of = comboboxedit;
@@ -320,7 +318,7 @@ namespace TeltaZo
             }
 
             // Caricamento dati
-            OnPopulateSelectEvent expectedargs = hm ?? hn;
+            OnPopulateSelectEvent expectedargs = onPopulateSelect ?? onPopulateSelectDefault;
             if (member != null)
             {
                 if (expectedargs != null && !string.IsNullOrWhiteSpace(definition.selectName))
@@ -351,13 +349,13 @@ namespace TeltaZo
                     }
                 }
 
-                // gs is raised while the stored value is written into the editor, so change
+                // writingValues is raised while the stored value is written into the editor, so change
                 // handlers can tell loading from user edits; the previous state is restored
                 // even if the assignment throws, which keeps nested loads correct.
                 if (DaltaraUti.GetMemberValue(member, instance) != null)
                 {
-                    bool previousState = this.gs;
-                    this.gs = true;
+                    bool previousState = this.writingValues;
+                    this.writingValues = true;
                     try
                     {
                         if (DaltaraUti.GetMemberType(member).IsEnum)
@@ -374,14 +372,14 @@ namespace TeltaZo
                     }
                     finally
                     {
-                        this.gs = previousState;
+                        this.writingValues = previousState;
                     }
                 }
             }
 
-            // The control is registered with gp after its value is set and before the
+            // The control is registered with unitFactors after its value is set and before the
             // empty item is added.
-            add.InsertCommand(gp, false);
+            add.LoadValue(unitFactors, false);
 
             // The empty entry goes in at position 0 after the value is loaded, so it does
             // not shift earlier item positions; it carries DBNull so choosing it is
@@ -389,7 +387,7 @@ namespace TeltaZo
             if (!string.IsNullOrWhiteSpace(definition.emptyString))
             {
                 ImageComboBoxItem imagecomboboxitem2 = new ImageComboBoxItem();
-                imagecomboboxitem2.Description = DaltaraUti.Translate(definition.emptyString, false, false, he);
+                imagecomboboxitem2.Description = DaltaraUti.Translate(definition.emptyString, false, false, localizationPrefix);
                 imagecomboboxitem2.Value = DBNull.Value;
                 ImageComboBoxItem cell = imagecomboboxitem2;
 
@@ -398,9 +396,9 @@ namespace TeltaZo
 
             // Posizione
             int j = 0;
-            while (j < groupInfo.nu.Count)
+            while (j < groupInfo.entries.Count)
             {
-                int index = groupInfo.nu[j].od;
+                int index = groupInfo.entries[j].od;
                 if (definition.index < index)
                     break;
                 j = j + 1;
@@ -425,7 +423,7 @@ namespace TeltaZo
 
             // Aggiunta alle liste
             gn.Add(add);
-            groupInfo.nu.Insert(j, add);
+            groupInfo.entries.Insert(j, add);
 
             return true;
         }

@@ -20,7 +20,7 @@ namespace TeltaZo
         /// is filtered out, already placed, hidden or has no bound value source; the returned flag
         /// from the later steps is what the caller sees when it succeeds.
         /// </summary>
-        private Boolean InsertCommand(Stack<ClassDefinitionAttribute> classStack, Dictionary<String, WindowStack> groups, CaptionDefinitionAttribute attribute, String name, Boolean newLine, Int32 separatorSize, MemberInfo member, Object instance)
+        private Boolean BuildField(Stack<ClassDefinitionAttribute> classStack, Dictionary<String, WindowStack> groups, CaptionDefinitionAttribute attribute, String name, Boolean newLine, Int32 separatorSize, MemberInfo member, Object instance)
             {
             // When a non-empty name filter is set, only names it contains are built; with an empty
             // filter every name passes this step.
@@ -32,12 +32,12 @@ namespace TeltaZo
                 }
             // Names already listed for the footer are never added here, so a member never appears
             // in both places.
-            if (BaseLibNet2020.EmulatorSettings.InsertCommand(this.childAddress, name))
+            if (BaseLibNet2020.EmulatorSettings.InsertCommand(this.rejectNames, name))
                 return BaseLibNet2020.PathLayout.InsertCommand(5440) != 0; // Подобный элемент уже есть в списке подвала.
 
             // Falls back to the shared default class attribute when the stack is empty, so later
             // reads of groupLabel and size never see a null.
-            var classAttribute = DaltaraUti.PeekSecure<ClassDefinitionAttribute>(classStack) ?? AutoFieldsControl.categoryAvailable;
+            var classAttribute = DaltaraUti.PeekSecure<ClassDefinitionAttribute>(classStack) ?? AutoFieldsControl.defaultClass;
 
             if (!attribute.visible)
                 return BaseLibNet2020.PathLayout.InsertCommand(5444) != 0; // Элемент невидим.
@@ -58,7 +58,7 @@ namespace TeltaZo
 
             // The lookup uses attribute.name after the override, so a replaced attribute can point
             // the value at another source.
-            if (!this.InsertCommand(instance, member, attribute.name))
+            if (!this.IsFieldVisible(instance, member, attribute.name))
                 return BaseLibNet2020.PathLayout.InsertCommand(5452) != 0; // Объект, который задает значение для этого поля, не определен.
 
             // Member group wins over class group; both null put the row into the group keyed by
@@ -75,13 +75,13 @@ namespace TeltaZo
             else
                 {
                 group = new WindowStack {
-                    nt = classAttribute,
-                    categoryAvailable = BaseLibNet2020.CommandToken.InsertCommand(groupLabel) ? BaseLibNet2020.PathLayout.InsertCommand(5456) : attribute.groupIndex,
-                    ns = BaseLibNet2020.DiskSet.InsertCommand(groupLabel,
+                    classDefinition = classAttribute,
+                    index = BaseLibNet2020.CommandToken.InsertCommand(groupLabel) ? BaseLibNet2020.PathLayout.InsertCommand(5456) : attribute.groupIndex,
+                    caption = BaseLibNet2020.DiskSet.InsertCommand(groupLabel,
                                                      BaseLibNet2020.PathLayout.InsertCommand(5460) != 0,
                                                      BaseLibNet2020.PathLayout.InsertCommand(5464) != 0,
-                                                     he),
-                    childAddress = classAttribute.size
+                                                     localizationPrefix),
+                    size = classAttribute.size
                     };
                 BaseLibNet2020.Deployment.InsertCommand(groups, groupLabel, group);
                 }
@@ -118,7 +118,7 @@ namespace TeltaZo
             BaseLibNet2020.PathInfo.InsertCommand(caption, BaseLibNet2020.DiskSet.InsertCommand(attribute.label,
                                   BaseLibNet2020.PathLayout.InsertCommand(5476) != 0,
                                   BaseLibNet2020.PathLayout.InsertCommand(5480) != 0,
-                                  he));
+                                  localizationPrefix));
 
             // Maps the attribute alignment to the caption's horizontal text alignment; zero and
             // one specific value get their own mapping and every other value shares a third.
@@ -141,11 +141,11 @@ namespace TeltaZo
 
             // od is the sort key used by the insert loop below.
             item.od = attribute.index;
-            item.childAddress = attribute.labelSize;
-            item.logLength = BaseLibNet2020.PathLayout.InsertCommand(5524);
+            item.labelSize = attribute.labelSize;
+            item.editSize = BaseLibNet2020.PathLayout.InsertCommand(5524);
             item.og = newLine;
-            item.captionDisposed = separatorSize;
-            item.queryList = attribute.leftOffsetSize;
+            item.separatorSize = separatorSize;
+            item.leftOffsetSize = attribute.leftOffsetSize;
             // Resets the local line-break and spacing values after they were copied into the item,
             // so these copies are not reused by code further down.
             newLine = BaseLibNet2020.PathLayout.InsertCommand(5528) != 0;
@@ -161,9 +161,9 @@ namespace TeltaZo
 
             // Scans to the first item with a larger index and inserts before it. Items with an
             // equal index stay in arrival order, because ties do not stop the scan.
-            while (position < BaseLibNet2020.DeviceInfo.InsertCommand(group.nu))
+            while (position < BaseLibNet2020.DeviceInfo.InsertCommand(group.entries))
                 {
-                var itemIndex = BaseLibNet2020.PathOptions.InsertCommand(group.nu, position).od;
+                var itemIndex = BaseLibNet2020.PathOptions.InsertCommand(group.entries, position).od;
                 if (attribute.index < itemIndex) 
                     break;
                  
@@ -173,10 +173,10 @@ namespace TeltaZo
             // The item goes both into the flat list of all rows and into its group's ordered list;
             // both must be kept in step.
             BaseLibNet2020.StreamInvoker.InsertCommand(gn, item);
-            BaseLibNet2020.VectorHelper.InsertCommand(group.nu, position, item);
+            BaseLibNet2020.VectorHelper.InsertCommand(group.entries, position, item);
             //=============================================
 
-            item.InsertCommand(gp, BaseLibNet2020.PathLayout.InsertCommand(5548) != 0);
+            item.LoadValue(unitFactors, BaseLibNet2020.PathLayout.InsertCommand(5548) != 0);
 
 
             return BaseLibNet2020.PathLayout.InsertCommand(5552) != 0;
@@ -186,7 +186,7 @@ namespace TeltaZo
         /// Same filtering and grouping as the caption overload, but the row is built from a control
         /// made by the label factory, which may return null.
         /// </summary>
-        private Boolean InsertCommand(Stack<ClassDefinitionAttribute> classStack, Dictionary<String, WindowStack> groups, LabelDefinitionAttribute attribute, String name, Boolean newLine, Int32 separatorSize, MemberInfo member, Object instance)
+        private Boolean BuildField(Stack<ClassDefinitionAttribute> classStack, Dictionary<String, WindowStack> groups, LabelDefinitionAttribute attribute, String name, Boolean newLine, Int32 separatorSize, MemberInfo member, Object instance)
             {
             if (BaseLibNet2020.PackageList.InsertCommand(gt) > BaseLibNet2020.PathLayout.InsertCommand(5556))
                 {
@@ -195,10 +195,10 @@ namespace TeltaZo
 
                 }
 
-            if (BaseLibNet2020.EmulatorSettings.InsertCommand(this.childAddress, name))
+            if (BaseLibNet2020.EmulatorSettings.InsertCommand(this.rejectNames, name))
                 return BaseLibNet2020.PathLayout.InsertCommand(5564) != 0; // Подобный элемент уже есть в списке подвала.
 
-            var classAttribute = DaltaraUti.PeekSecure<ClassDefinitionAttribute>(classStack) ?? AutoFieldsControl.categoryAvailable;
+            var classAttribute = DaltaraUti.PeekSecure<ClassDefinitionAttribute>(classStack) ?? AutoFieldsControl.defaultClass;
 
 
             if (!attribute.visible)
@@ -225,13 +225,13 @@ namespace TeltaZo
             else
                 {
                 group = new WindowStack {
-                    nt = classAttribute,
-                    categoryAvailable = BaseLibNet2020.CommandToken.InsertCommand(groupLabel) ? BaseLibNet2020.PathLayout.InsertCommand(5576) : attribute.groupIndex,
-                    ns = BaseLibNet2020.DiskSet.InsertCommand(groupLabel,
+                    classDefinition = classAttribute,
+                    index = BaseLibNet2020.CommandToken.InsertCommand(groupLabel) ? BaseLibNet2020.PathLayout.InsertCommand(5576) : attribute.groupIndex,
+                    caption = BaseLibNet2020.DiskSet.InsertCommand(groupLabel,
                                                      BaseLibNet2020.PathLayout.InsertCommand(5580) != 0,
                                                      BaseLibNet2020.PathLayout.InsertCommand(5584) != 0,
-                                                     he),
-                    childAddress = classAttribute.size
+                                                     localizationPrefix),
+                    size = classAttribute.size
                     };
                 BaseLibNet2020.Deployment.InsertCommand(groups, groupLabel, group);
                 }
@@ -247,7 +247,7 @@ namespace TeltaZo
                 }
 
             // A null control is still added as a row item; only alignment is skipped.
-            var labelControl = this.InsertCommand((DataDefinitionAttribute)attribute);
+            var labelControl = this.CreateLabel((DataDefinitionAttribute)attribute);
 
             // Alignment values other than Near, Center and Far leave the control's default
             // alignment.
@@ -268,11 +268,11 @@ namespace TeltaZo
                 oi = attribute,
                 oe = labelControl,
                 od = attribute.index,
-                childAddress = attribute.labelSize,
-                logLength = BaseLibNet2020.PathLayout.InsertCommand(5608),
+                labelSize = attribute.labelSize,
+                editSize = BaseLibNet2020.PathLayout.InsertCommand(5608),
                 og = newLine,
-                captionDisposed = separatorSize,
-                queryList = attribute.leftOffsetSize
+                separatorSize = separatorSize,
+                leftOffsetSize = attribute.leftOffsetSize
                 };
 
 
@@ -287,15 +287,15 @@ namespace TeltaZo
 
             position = BaseLibNet2020.PathLayout.InsertCommand(5624);
 
-            while (position < BaseLibNet2020.DeviceInfo.InsertCommand(group.nu))
+            while (position < BaseLibNet2020.DeviceInfo.InsertCommand(group.entries))
                 {
-                var itemIndex = BaseLibNet2020.PathOptions.InsertCommand(group.nu, position).od;
+                var itemIndex = BaseLibNet2020.PathOptions.InsertCommand(group.entries, position).od;
                 if (attribute.index < itemIndex) break;
                 position += BaseLibNet2020.PathLayout.InsertCommand(5628);
                 }
 
             BaseLibNet2020.StreamInvoker.InsertCommand(gn, item);
-            BaseLibNet2020.VectorHelper.InsertCommand(group.nu, position, item);
+            BaseLibNet2020.VectorHelper.InsertCommand(group.entries, position, item);
             //=============================================
             return BaseLibNet2020.PathLayout.InsertCommand(5632) != 0;
             }
@@ -304,7 +304,7 @@ namespace TeltaZo
         /// Adds an empty panel row holding only a text, used as a placeholder in the layout. It
         /// follows the same filter, group and order rules as the caption row.
         /// </summary>
-        private Boolean InsertCommand(Stack<ClassDefinitionAttribute> classStack, Dictionary<String, WindowStack> groups, DummyDefinitionAttribute attribute, String name, Boolean newLine, Int32 separatorSize, MemberInfo member, Object instance)
+        private Boolean BuildField(Stack<ClassDefinitionAttribute> classStack, Dictionary<String, WindowStack> groups, DummyDefinitionAttribute attribute, String name, Boolean newLine, Int32 separatorSize, MemberInfo member, Object instance)
             {
             if (BaseLibNet2020.PackageList.InsertCommand(gt) > BaseLibNet2020.PathLayout.InsertCommand(5636))
                 {
@@ -313,10 +313,10 @@ namespace TeltaZo
 
                 }
             // The footer list excludes this row the same way as the caption and label rows.
-            if (BaseLibNet2020.EmulatorSettings.InsertCommand(this.childAddress, name))
+            if (BaseLibNet2020.EmulatorSettings.InsertCommand(this.rejectNames, name))
                 return BaseLibNet2020.PathLayout.InsertCommand(5644) != 0; // Подобный элемент уже есть в списке подвала.
 
-            var classAttribute = DaltaraUti.PeekSecure<ClassDefinitionAttribute>(classStack) ?? AutoFieldsControl.categoryAvailable;
+            var classAttribute = DaltaraUti.PeekSecure<ClassDefinitionAttribute>(classStack) ?? AutoFieldsControl.defaultClass;
 
             if (!attribute.visible)
                 return BaseLibNet2020.PathLayout.InsertCommand(5648) != 0; // Элемент невидим.
@@ -340,13 +340,13 @@ namespace TeltaZo
             else
                 {
                 group = new WindowStack {
-                    nt = classAttribute,
-                    categoryAvailable = BaseLibNet2020.CommandToken.InsertCommand(groupLabel) ? BaseLibNet2020.PathLayout.InsertCommand(5656) : attribute.groupIndex,
-                    ns = BaseLibNet2020.DiskSet.InsertCommand(groupLabel,
+                    classDefinition = classAttribute,
+                    index = BaseLibNet2020.CommandToken.InsertCommand(groupLabel) ? BaseLibNet2020.PathLayout.InsertCommand(5656) : attribute.groupIndex,
+                    caption = BaseLibNet2020.DiskSet.InsertCommand(groupLabel,
                                                      BaseLibNet2020.PathLayout.InsertCommand(5660) != 0,
                                                      BaseLibNet2020.PathLayout.InsertCommand(5664) != 0,
-                                                     he),
-                    childAddress = classAttribute.size
+                                                     localizationPrefix),
+                    size = classAttribute.size
                     };
                 BaseLibNet2020.Deployment.InsertCommand(groups, groupLabel, group);
                 }
@@ -380,16 +380,16 @@ namespace TeltaZo
             BaseLibNet2020.PathInfo.InsertCommand(panel, BaseLibNet2020.DiskSet.InsertCommand(attribute.label,
                                   BaseLibNet2020.PathLayout.InsertCommand(5680) != 0,
                                   BaseLibNet2020.PathLayout.InsertCommand(5684) != 0,
-                                  he));
+                                  localizationPrefix));
 
             item.oe = panel;
 
             item.od = attribute.index;
-            item.childAddress = attribute.labelSize;
-            item.logLength = BaseLibNet2020.PathLayout.InsertCommand(5688);
+            item.labelSize = attribute.labelSize;
+            item.editSize = BaseLibNet2020.PathLayout.InsertCommand(5688);
             item.og = newLine;
-            item.captionDisposed = separatorSize;
-            item.queryList = attribute.leftOffsetSize;
+            item.separatorSize = separatorSize;
+            item.leftOffsetSize = attribute.leftOffsetSize;
             newLine = BaseLibNet2020.PathLayout.InsertCommand(5692) != 0;
             separatorSize = BaseLibNet2020.PathLayout.InsertCommand(5696);
             //=============================================
@@ -399,15 +399,15 @@ namespace TeltaZo
 
             position = BaseLibNet2020.PathLayout.InsertCommand(5704);
 
-            while (position < BaseLibNet2020.DeviceInfo.InsertCommand(group.nu))
+            while (position < BaseLibNet2020.DeviceInfo.InsertCommand(group.entries))
                 {
-                var itemIndex = BaseLibNet2020.PathOptions.InsertCommand(group.nu, position).od;
+                var itemIndex = BaseLibNet2020.PathOptions.InsertCommand(group.entries, position).od;
                 if (attribute.index < itemIndex) break;
                 position += BaseLibNet2020.PathLayout.InsertCommand(5708);
                 }
 
             BaseLibNet2020.StreamInvoker.InsertCommand(gn, item);
-            BaseLibNet2020.VectorHelper.InsertCommand(group.nu, position, item);
+            BaseLibNet2020.VectorHelper.InsertCommand(group.entries, position, item);
             //=============================================
             return BaseLibNet2020.PathLayout.InsertCommand(5712) != 0;
             }
@@ -416,9 +416,9 @@ namespace TeltaZo
         /// Adds a horizontal separator line. Unlike the other overloads it ignores the name filter
         /// and the footer list, so separators are always placed when visible.
         /// </summary>
-        private Boolean InsertCommand(Stack<ClassDefinitionAttribute> classStack, Dictionary<String, WindowStack> groups, SeparatorDefinitionAttribute attribute, String name, Boolean newLine, Int32 separatorSize, MemberInfo member, Object instance)
+        private Boolean BuildField(Stack<ClassDefinitionAttribute> classStack, Dictionary<String, WindowStack> groups, SeparatorDefinitionAttribute attribute, String name, Boolean newLine, Int32 separatorSize, MemberInfo member, Object instance)
             {
-            var classAttribute = DaltaraUti.PeekSecure<ClassDefinitionAttribute>(classStack) ?? AutoFieldsControl.categoryAvailable;
+            var classAttribute = DaltaraUti.PeekSecure<ClassDefinitionAttribute>(classStack) ?? AutoFieldsControl.defaultClass;
             if (!attribute.visible)
                 return BaseLibNet2020.PathLayout.InsertCommand(5716) != 0; // Элемент невидим.
 
@@ -442,13 +442,13 @@ namespace TeltaZo
             else
                 {
                 group = new WindowStack {
-                    nt = classAttribute,
-                    categoryAvailable = BaseLibNet2020.CommandToken.InsertCommand(groupLabel) ? BaseLibNet2020.PathLayout.InsertCommand(5724) : attribute.groupIndex,
-                    ns = BaseLibNet2020.DiskSet.InsertCommand(groupLabel,
+                    classDefinition = classAttribute,
+                    index = BaseLibNet2020.CommandToken.InsertCommand(groupLabel) ? BaseLibNet2020.PathLayout.InsertCommand(5724) : attribute.groupIndex,
+                    caption = BaseLibNet2020.DiskSet.InsertCommand(groupLabel,
                                                      BaseLibNet2020.PathLayout.InsertCommand(5728) != 0,
                                                      BaseLibNet2020.PathLayout.InsertCommand(5732) != 0,
-                                                     he),
-                    childAddress = classAttribute.size
+                                                     localizationPrefix),
+                    size = classAttribute.size
                     };
                 BaseLibNet2020.Deployment.InsertCommand(groups, groupLabel, group);
                 }
@@ -492,10 +492,10 @@ namespace TeltaZo
 
 
             item.od = attribute.index;
-            item.childAddress = attribute.labelSize;
-            item.logLength = BaseLibNet2020.PathLayout.InsertCommand(5764);
+            item.labelSize = attribute.labelSize;
+            item.editSize = BaseLibNet2020.PathLayout.InsertCommand(5764);
             item.og = newLine;
-            item.queryList = attribute.leftOffsetSize;
+            item.leftOffsetSize = attribute.leftOffsetSize;
             newLine = BaseLibNet2020.PathLayout.InsertCommand(5768) != 0;
             separatorSize = BaseLibNet2020.PathLayout.InsertCommand(5772);
             //=============================================
@@ -505,15 +505,15 @@ namespace TeltaZo
 
             position = BaseLibNet2020.PathLayout.InsertCommand(5780);
 
-            while (position < BaseLibNet2020.DeviceInfo.InsertCommand(group.nu))
+            while (position < BaseLibNet2020.DeviceInfo.InsertCommand(group.entries))
                 {
-                var itemIndex = BaseLibNet2020.PathOptions.InsertCommand(group.nu, position).od;
+                var itemIndex = BaseLibNet2020.PathOptions.InsertCommand(group.entries, position).od;
                 if (attribute.index < itemIndex) break;
                 position += BaseLibNet2020.PathLayout.InsertCommand(5784);
                 }
 
             BaseLibNet2020.StreamInvoker.InsertCommand(gn, item);
-            BaseLibNet2020.VectorHelper.InsertCommand(group.nu, position, item);
+            BaseLibNet2020.VectorHelper.InsertCommand(group.entries, position, item);
             //=============================================
             return BaseLibNet2020.PathLayout.InsertCommand(5788) != 0;
             }
@@ -523,9 +523,9 @@ namespace TeltaZo
         /// editor, or when the editor is not bound to a named row; in those cases e.value is left
         /// unchanged.
         /// </summary>
-        private void InsertCommand(object sender, EditDefault.DefaultValueArgs e)
+        private void EditorDefaultValue(object sender, EditDefault.DefaultValueArgs e)
             {
-            if (ho == null) return;
+            if (onDefaultValue == null) return;
             var editor = BaseLibNet2020.DomainContext.InsertCommand(sender);
             if (editor == null) return;
             if (!(BaseLibNet2020.Template.InsertCommand(editor) is ProjectQueue item) || BaseLibNet2020.CommandToken.InsertCommand(item.oa)) return;
@@ -534,7 +534,7 @@ namespace TeltaZo
             args.name = item.oa;
 
             // The handler fills args.value, and that value is passed back to the editor.
-            BaseLibNet2020.AssemblyToken.InsertCommand(ho, this, args);
+            BaseLibNet2020.AssemblyToken.InsertCommand(onDefaultValue, this, args);
 
             e.value = args.value; // Присваиваем конечное значение переданному;
             }
@@ -543,7 +543,7 @@ namespace TeltaZo
         /// On the matching key, saves at once if the key came from the control currently being
         /// edited, so the typing pause is not waited for.
         /// </summary>
-        private void InsertCommand(object sender, KeyEventArgs e)
+        private void SaveOnKey(object sender, KeyEventArgs e)
             {
             Control control = BaseLibNet2020.PaneFactory.InsertCommand(sender);
             if (control == null)
@@ -558,7 +558,7 @@ namespace TeltaZo
                     // Every handler takes the same monitor on this control, so saving, the timer
                     // tick and change tracking never overlap.
                     BaseLibNet2020.PackageEditor.InsertCommand(this, ref lockTaken);
-                    if (control == ht)
+                    if (control == editedControl)
                         BaseLibNet2020.DiskScope.InsertCommand(this);
                     }
                 finally
@@ -573,7 +573,7 @@ namespace TeltaZo
         /// On the matching key, an image combo whose flag reads True has its value reset to the
         /// shared empty value.
         /// </summary>
-        private void FreeProject(object sender, KeyEventArgs e)
+        private void ClearComboOnKey(object sender, KeyEventArgs e)
             {
             ImageComboBoxEdit edit = BaseLibNet2020.WindowEventArgs.InsertCommand(sender);
 
@@ -591,35 +591,35 @@ namespace TeltaZo
         /// Changes made while a save is running are ignored, so writing values back does not start
         /// another save.
         /// </summary>
-        private void InsertCommand(object sender, ChangingEventArgs e)
+        private void EditorValueChanging(object sender, ChangingEventArgs e)
             {
-            if (gs) return;
+            if (writingValues) return;
 
             Control control = BaseLibNet2020.PaneFactory.InsertCommand(sender);
             if (control == null) return;
 
-            ht = control;
+            editedControl = control;
 
             var lockTaken = BaseLibNet2020.PathLayout.InsertCommand(5804) != 0;
             try
                 {
                 BaseLibNet2020.PackageEditor.InsertCommand(this, ref lockTaken);
-                hs = BaseLibNet2020.AddinLayout.InsertCommand();
+                lastChange = BaseLibNet2020.AddinLayout.InsertCommand();
 
                 // The timer is made once and reused; its tick handler checks the real pause
                 // itself.
-                if (hr == null)
+                if (saveTimer == null)
                     {
                     System.Windows.Forms.Timer timer = BaseLibNet2020.BuilderOptions.InsertCommand();
                     BaseLibNet2020.StreamManager.InsertCommand(timer, BaseLibNet2020.PathLayout.InsertCommand(5808));
-                    hr = timer;
-                    BaseLibNet2020.PaneTree.InsertCommand(hr, new EventHandler(InsertCommand));
+                    saveTimer = timer;
+                    BaseLibNet2020.PaneTree.InsertCommand(saveTimer, new EventHandler(SaveTimerTick));
                     }
 
                 // Enables the timer only when it is not running, so a further key press does not
-                // restart it; the pause is measured from hs in the tick.
-                if (!BaseLibNet2020.Stream.InsertCommand(hr))
-                    BaseLibNet2020.DriveAttribute.InsertCommand(hr, BaseLibNet2020.PathLayout.InsertCommand(5812) != 0);
+                // restart it; the pause is measured from lastChange in the tick.
+                if (!BaseLibNet2020.Stream.InsertCommand(saveTimer))
+                    BaseLibNet2020.DriveAttribute.InsertCommand(saveTimer, BaseLibNet2020.PathLayout.InsertCommand(5812) != 0);
                 }
             finally
                 {
@@ -632,13 +632,13 @@ namespace TeltaZo
         /// Timer tick: saves only when the time since the last change is longer than the configured
         /// delay, so a tick during fast typing does nothing.
         /// </summary>
-        private void InsertCommand(object sender, EventArgs e)
+        private void SaveTimerTick(object sender, EventArgs e)
             {
             var lockTaken = BaseLibNet2020.PathLayout.InsertCommand(5816) != 0;
             try
                 {
                 BaseLibNet2020.PackageEditor.InsertCommand(this, ref lockTaken);
-                TimeSpan elapsed = BaseLibNet2020.Pane.InsertCommand(BaseLibNet2020.AddinLayout.InsertCommand(), hs);
+                TimeSpan elapsed = BaseLibNet2020.Pane.InsertCommand(BaseLibNet2020.AddinLayout.InsertCommand(), lastChange);
                 if (BaseLibNet2020.DriveLoader.InsertCommand(ref elapsed) > BaseLibNet2020.DeviceToken.InsertCommand(this))
                     {
                     BaseLibNet2020.DiskScope.InsertCommand(this);
@@ -656,7 +656,7 @@ namespace TeltaZo
         /// Saves when the control being left is the one with pending edits; leaving any other
         /// control changes nothing.
         /// </summary>
-        private void FreeProject(object sender, EventArgs e)
+        private void SaveIfPending(object sender, EventArgs e)
             {
             Control control = BaseLibNet2020.PaneFactory.InsertCommand(sender);
             if (control == null) return;
@@ -665,7 +665,7 @@ namespace TeltaZo
             try
                 {
                 BaseLibNet2020.PackageEditor.InsertCommand(this, ref lockTaken);
-                if (ht == control)
+                if (editedControl == control)
                     BaseLibNet2020.DiskScope.InsertCommand(this);
                 }
             finally
@@ -679,20 +679,20 @@ namespace TeltaZo
         /// Saves for this control straight away, then clears the edited control even when the save
         /// throws, so a failed save does not leave it pending.
         /// </summary>
-        private void ListReference(object sender, EventArgs e)
+        private void SaveNow(object sender, EventArgs e)
             {
             Control control = BaseLibNet2020.PaneFactory.InsertCommand(sender);
             if (control == null) return;
 
             // Ignored during a running save, matching the change handler.
-            if (gs) return;
+            if (writingValues) return;
 
             var lockTaken = BaseLibNet2020.PathLayout.InsertCommand(5824) != 0;
             try
                 {
                 BaseLibNet2020.PackageEditor.InsertCommand(this, ref lockTaken);
 
-                ht = control;
+                editedControl = control;
 
                 try
                     {
@@ -700,7 +700,7 @@ namespace TeltaZo
                     }
                 finally
                     {
-                    ht = BaseLibNet2020.PageDesigner.categoryAvailable;
+                    editedControl = BaseLibNet2020.PageDesigner.categoryAvailable;
                     }
                 }
             finally
@@ -716,7 +716,7 @@ namespace TeltaZo
 
         /// <summary>
         /// Writes the pending edit back to the bound object and refreshes all rows. It does nothing
-        /// when no control has a pending change or when a save is already running; gs guards
+        /// when no control has a pending change or when a save is already running; writingValues guards
         /// against re-entry from the change events raised while values are written.
         /// </summary>
         public void SaveData()
@@ -726,28 +726,28 @@ namespace TeltaZo
                 {
                 BaseLibNet2020.PackageEditor.InsertCommand(this, ref lockTaken);
 
-                if (gs || ht == null) return;
+                if (writingValues || editedControl == null) return;
 
                 try
                     {
-                    gs = BaseLibNet2020.PathLayout.InsertCommand(5832) != 0;
+                    writingValues = BaseLibNet2020.PathLayout.InsertCommand(5832) != 0;
                     // A text editor first posts its editing text, so the value read below includes
                     // what the user just typed.
-                    TextEdit textEdit = BaseLibNet2020.TemplateList.InsertCommand(ht);
+                    TextEdit textEdit = BaseLibNet2020.TemplateList.InsertCommand(editedControl);
                     if (textEdit != null)
                         BaseLibNet2020.NetworkDesigner.InsertCommand(textEdit);
 
-                    var current = BaseLibNet2020.Template.InsertCommand(ht) as ProjectQueue;
+                    var current = BaseLibNet2020.Template.InsertCommand(editedControl) as ProjectQueue;
                     if (current != null)
                         {
                         // The edited row writes its value first, then every row reloads, so rows
                         // that depend on the same object show the new state.
-                        current.InsertCommand(gp);
+                        current.SaveValue(unitFactors);
                         var enumerator = BaseLibNet2020.SolutionDictionary.InsertCommand(gn);
                         try
                             {
                             while (BaseLibNet2020.MenuTree.InsertCommand(ref enumerator))
-                                BaseLibNet2020.ActivatorToken.InsertCommand(ref enumerator).InsertCommand(gp, BaseLibNet2020.PathLayout.InsertCommand(5836) != 0);
+                                BaseLibNet2020.ActivatorToken.InsertCommand(ref enumerator).LoadValue(unitFactors, BaseLibNet2020.PathLayout.InsertCommand(5836) != 0);
                             }
                         finally
                             {
@@ -757,10 +757,10 @@ namespace TeltaZo
 
                     // Stopping the timer here prevents a later tick from saving the same edit
                     // twice.
-                    if (hr != null)
-                        BaseLibNet2020.DriveAttribute.InsertCommand(hr, BaseLibNet2020.PathLayout.InsertCommand(5840) != 0);
+                    if (saveTimer != null)
+                        BaseLibNet2020.DriveAttribute.InsertCommand(saveTimer, BaseLibNet2020.PathLayout.InsertCommand(5840) != 0);
 
-                    ht = BaseLibNet2020.PageDesigner.categoryAvailable;
+                    editedControl = BaseLibNet2020.PageDesigner.categoryAvailable;
                     // A control that has no row item wrote nothing, so no change is raised for it.
                     if (current != null)
                         BaseLibNet2020.DiskAttribute.InsertCommand(this, current.oa, current.oc);
@@ -769,7 +769,7 @@ namespace TeltaZo
                     {
                     // The flag is cleared in finally so a failed write does not block all later
                     // saves.
-                    gs = BaseLibNet2020.PathLayout.InsertCommand(5844) != 0;
+                    writingValues = BaseLibNet2020.PathLayout.InsertCommand(5844) != 0;
                     }
                 }
             finally

@@ -15,7 +15,7 @@ namespace TeltaZo
 		/// Builds one text or memo editor for a string field and files it into its group. Always
 		/// returns true, so a skipped field never stops the caller.
 		/// </summary>
-		private bool InsertCommand(Stack<ClassDefinitionAttribute> classStack, Dictionary<string, WindowStack> groups, StringDefinitionAttribute attribute, string name, bool newLine, int separator, MemberInfo member, object instance)
+		private bool BuildField(Stack<ClassDefinitionAttribute> classStack, Dictionary<string, WindowStack> groups, StringDefinitionAttribute attribute, string name, bool newLine, int separator, MemberInfo member, object instance)
 		{
 			// A non-empty gt acts as a whitelist of field names; an empty gt lets every name
 			// through.
@@ -23,8 +23,8 @@ namespace TeltaZo
 				if (!this.gt.Contains(name))
 					return true;
 
-			// Names in childAddress are excluded even when gt lists them.
-			if (this.childAddress.Contains(name))
+			// Names in rejectNames are excluded even when gt lists them.
+			if (this.rejectNames.Contains(name))
 				return true;
 
 			// With an instance bound, only names present in gq are shown; with no instance, the
@@ -44,7 +44,7 @@ namespace TeltaZo
 				}
 
 			// get class configuration
-			var category = DaltaraUti.PeekSecure(classStack) ?? AutoFieldsControl.categoryAvailable;
+			var category = DaltaraUti.PeekSecure(classStack) ?? AutoFieldsControl.defaultClass;
 
 			// Checked after the overwrite, so the gq attribute decides visibility.
 			if (attribute.visible is false)
@@ -57,11 +57,11 @@ namespace TeltaZo
 			if (groups.ContainsKey(groupLabel) is false)
 			{
 				var value = new WindowStack();
-				value.nt = category;
+				value.classDefinition = category;
 				// The unlabelled group always gets index 0.
-				value.categoryAvailable = string.IsNullOrEmpty(groupLabel) ? 0 : attribute.groupIndex;
-				value.ns = DaltaraUti.Translate(groupLabel, true, true, this.he);
-				value.childAddress = category.size;
+				value.index = string.IsNullOrEmpty(groupLabel) ? 0 : attribute.groupIndex;
+				value.caption = DaltaraUti.Translate(groupLabel, true, true, this.localizationPrefix);
+				value.size = category.size;
 				groups.Add(groupLabel, value);
 			}
 
@@ -105,13 +105,13 @@ namespace TeltaZo
 				else
 				{
 					var defaultEditor = new EditDefault();
-					defaultEditor.OnDefaultValue += this.InsertCommand;
+					defaultEditor.OnDefaultValue += this.EditorDefaultValue;
 					editor = defaultEditor;
 				}
 
 				editor.Tag = control;
 				editor.AllowHtmlTextInToolTip = DefaultBoolean.True;
-				editor.ToolTip = DaltaraUti.Translate(attribute.tooltip, true, true, this.he);
+				editor.ToolTip = DaltaraUti.Translate(attribute.tooltip, true, true, this.localizationPrefix);
 				var pi = member as PropertyInfo;
 				if (pi != null && !pi.CanWrite)
 				{
@@ -128,9 +128,9 @@ namespace TeltaZo
 				editor.Enabled = attribute.enabled;
 				editor.Properties.ReadOnly |= attribute.readOnly;
 
-				editor.EditValueChanging += this.InsertCommand;
-				editor.EditValueChanged += FreeProject;
-				editor.KeyUp += this.InsertCommand;
+				editor.EditValueChanging += this.EditorValueChanging;
+				editor.EditValueChanged += SaveIfPending;
+				editor.KeyUp += this.SaveOnKey;
 
 				control.of = editor;
 			}
@@ -139,16 +139,16 @@ namespace TeltaZo
 				var memo = new MemoEdit();
 				memo.Tag = control;
 				memo.AllowHtmlTextInToolTip = DefaultBoolean.True;
-				memo.ToolTip = DaltaraUti.Translate(attribute.tooltip, true, true, this.he);
+				memo.ToolTip = DaltaraUti.Translate(attribute.tooltip, true, true, this.localizationPrefix);
 
 				if (attribute.maxLength > 0)
 					memo.Properties.MaxLength = attribute.maxLength;
 				memo.Enabled = attribute.enabled;
 				memo.Properties.ReadOnly = attribute.readOnly;
 
-				memo.EditValueChanging += this.InsertCommand;
-				memo.EditValueChanged += FreeProject;
-				memo.KeyUp += this.InsertCommand;
+				memo.EditValueChanging += this.EditorValueChanging;
+				memo.EditValueChanged += SaveIfPending;
+				memo.KeyUp += this.SaveOnKey;
 
 				var property = member as PropertyInfo;
 				if (property != null && !property.CanWrite)
@@ -162,47 +162,47 @@ namespace TeltaZo
 			if (attribute.readOnly)
 				control.of.Properties.ReadOnly = attribute.readOnly;
 			control.od = attribute.index;
-			control.childAddress = attribute.labelSize;
-			control.logLength = attribute.editSize;
+			control.labelSize = attribute.labelSize;
+			control.editSize = attribute.editSize;
 			control.og = newLine;
-			control.captionDisposed = separator;
-			control.queryList = attribute.leftOffsetSize;
+			control.separatorSize = separator;
+			control.leftOffsetSize = attribute.leftOffsetSize;
 
-			control.oe = InsertCommand((DataDefinitionAttribute)attribute);
+			control.oe = CreateLabel((DataDefinitionAttribute)attribute);
 
 			// update order
 			int index = 0;
 			// Finds the first item with a greater index, so equal indexes keep insertion order.
 			// Example: indexes 1, 3, 3 and a new 3 go after both 3s, at position 3.
-			for (index = 0; index < groupDescriptor.nu.Count; index++)
+			for (index = 0; index < groupDescriptor.entries.Count; index++)
 			{
-				var item = groupDescriptor.nu[index];
+				var item = groupDescriptor.entries[index];
 				if (attribute.index < item.od)
 					break;
 			}
 
 			// Every created control is also added to gn, the flat list across all groups.
-			control.InsertCommand(this.gp, true);
+			control.LoadValue(this.unitFactors, true);
 			this.gn.Add(control);
-			groupDescriptor.nu.Insert(index, control);
+			groupDescriptor.entries.Insert(index, control);
 			return true;
 		}
 
 		/// <summary>
 		/// Builds a spin editor for a numeric field, scaled and masked by decimals and unit.
 		/// </summary>
-		private bool InsertCommand(Stack<ClassDefinitionAttribute> classStack, Dictionary<string, WindowStack> groups, NumberDefinitionAttribute attribute, string name, bool newLine, int separator, MemberInfo member, object instance)
+		private bool BuildField(Stack<ClassDefinitionAttribute> classStack, Dictionary<string, WindowStack> groups, NumberDefinitionAttribute attribute, string name, bool newLine, int separator, MemberInfo member, object instance)
 		{
 			// do not even show it
 			if (this.gt.Count > 0)
 				if (!this.gt.Contains(name))
 					return true;
 
-			if (this.childAddress.Contains(name))
+			if (this.rejectNames.Contains(name))
 				return true;
 
 			// get class
-			var category = DaltaraUti.PeekSecure(classStack) ?? AutoFieldsControl.categoryAvailable;
+			var category = DaltaraUti.PeekSecure(classStack) ?? AutoFieldsControl.defaultClass;
 
 			// visible
 			if (attribute.visible is false)
@@ -228,10 +228,10 @@ namespace TeltaZo
 			if (groups.ContainsKey(groupLabel) is false)
 			{
 				var value = new WindowStack();
-				value.nt = category;
-				value.categoryAvailable = string.IsNullOrEmpty(groupLabel) ? 0 : attribute.groupIndex;
-				value.ns = DaltaraUti.Translate(groupLabel, true, true, this.he);
-				value.childAddress = category.size;
+				value.classDefinition = category;
+				value.index = string.IsNullOrEmpty(groupLabel) ? 0 : attribute.groupIndex;
+				value.caption = DaltaraUti.Translate(groupLabel, true, true, this.localizationPrefix);
+				value.size = category.size;
 				groups.Add(groupLabel, value);
 			}
 
@@ -249,13 +249,13 @@ namespace TeltaZo
 			control.oi = attribute;
 
 			// The factor the scale map holds for the unit type overrides the attribute's scale.
-			double scale = attribute.TryFactor(this.gp, out double factor) ? factor : attribute.scale;
+			double scale = attribute.TryFactor(this.unitFactors, out double factor) ? factor : attribute.scale;
 			// Undefined decimals count as 0 before scaling.
 			int decimals = DaltaraUti.ScaledDecimals(Defs.IsNull(attribute.decimals) ? 0 : attribute.decimals, scale, true);
 
 			var editor = new SpinEdit();
 
-			editor.ToolTip = DaltaraUti.Translate(attribute.tooltip, true, true, this.he);
+			editor.ToolTip = DaltaraUti.Translate(attribute.tooltip, true, true, this.localizationPrefix);
 			editor.AllowHtmlTextInToolTip = DefaultBoolean.True;
 			// The step is one unit of the last shown decimal. Example: 2 decimals give an
 			// increment of 0.01.
@@ -281,9 +281,9 @@ namespace TeltaZo
 
 			editor.Properties.Mask.UseMaskAsDisplayFormat = true;
 			editor.Enabled = attribute.enabled;
-			editor.EditValueChanging += this.InsertCommand;
-			editor.EditValueChanged += FreeProject;
-			editor.KeyUp += this.InsertCommand;
+			editor.EditValueChanging += this.EditorValueChanging;
+			editor.EditValueChanged += SaveIfPending;
+			editor.KeyUp += this.SaveOnKey;
 
 			var property = member as PropertyInfo;
 			if (property != null && !property.CanWrite)
@@ -303,33 +303,33 @@ namespace TeltaZo
 			control.of = editor;
 
 			control.od = attribute.index;
-			control.childAddress = attribute.labelSize;
-			control.logLength = attribute.editSize;
+			control.labelSize = attribute.labelSize;
+			control.editSize = attribute.editSize;
 			control.og = newLine;
-			control.captionDisposed = separator;
+			control.separatorSize = separator;
 
 			control.oh = attribute;
-			control.queryList = attribute.leftOffsetSize;
+			control.leftOffsetSize = attribute.leftOffsetSize;
 			// The decimals count is kept on the element alongside its scale attribute.
-			control.queryPosition = decimals;
+			control.decimals = decimals;
 
-			control.oe = InsertCommand((DataDefinitionAttribute)attribute);
+			control.oe = CreateLabel((DataDefinitionAttribute)attribute);
 
 			if (control.oe is LabelControl label)
 				label.Appearance.TextOptions.HAlignment = attribute.alignment == System.Drawing.StringAlignment.Near ? HorzAlignment.Near : (attribute.alignment == System.Drawing.StringAlignment.Center ? HorzAlignment.Center : HorzAlignment.Far);
 
 			// update order
 			int index = 0;
-			for (index = 0; index < groupDescriptor.nu.Count; index++)
+			for (index = 0; index < groupDescriptor.entries.Count; index++)
 			{
-				var item = groupDescriptor.nu[index];
+				var item = groupDescriptor.entries[index];
 				if (attribute.index < item.od)
 					break;
 			}
 
-			control.InsertCommand(this.gp, true);
+			control.LoadValue(this.unitFactors, true);
 			this.gn.Add(control);
-			groupDescriptor.nu.Insert(index, control);
+			groupDescriptor.entries.Insert(index, control);
 			return true;
 		}
 
@@ -337,18 +337,18 @@ namespace TeltaZo
 		/// Builds a custom editor chosen by attribute.cc; unlike the other overloads, it takes no
 		/// overriding attribute from gq.
 		/// </summary>
-		private bool InsertCommand(Stack<ClassDefinitionAttribute> classStack, Dictionary<string, WindowStack> groups, CustomControlDefinitionAttribute attribute, string name, bool newLine, int separator, MemberInfo member, object instance)
+		private bool BuildField(Stack<ClassDefinitionAttribute> classStack, Dictionary<string, WindowStack> groups, CustomControlDefinitionAttribute attribute, string name, bool newLine, int separator, MemberInfo member, object instance)
 		{
 			// do not even show it
 			if (this.gt.Count > 0)
 				if (!this.gt.Contains(name))
 					return true;
 
-			if (this.childAddress.Contains(name))
+			if (this.rejectNames.Contains(name))
 				return true;
 
 			// get class
-			var category = DaltaraUti.PeekSecure(classStack) ?? AutoFieldsControl.categoryAvailable;
+			var category = DaltaraUti.PeekSecure(classStack) ?? AutoFieldsControl.defaultClass;
 
 			// visible
 			if (attribute.visible is false)
@@ -368,10 +368,10 @@ namespace TeltaZo
 			if (groups.ContainsKey(groupLabel) is false)
 			{
 				var value = new WindowStack();
-				value.nt = category;
-				value.categoryAvailable = string.IsNullOrEmpty(groupLabel) ? 0 : attribute.groupIndex;
-				value.ns = DaltaraUti.Translate(groupLabel, true, true, this.he);
-				value.childAddress = category.size;
+				value.classDefinition = category;
+				value.index = string.IsNullOrEmpty(groupLabel) ? 0 : attribute.groupIndex;
+				value.caption = DaltaraUti.Translate(groupLabel, true, true, this.localizationPrefix);
+				value.size = category.size;
 				groups.Add(groupLabel, value);
 			}
 
@@ -388,50 +388,50 @@ namespace TeltaZo
 			control.oc = member;
 			control.oi = attribute;
 
-			var editor = attribute.cc.Create(instance, attribute.editSize, attribute.attributes, this.he);
+			var editor = attribute.cc.Create(instance, attribute.editSize, attribute.attributes, this.localizationPrefix);
 			editor.auto = this;
 			editor.name = name;
 			editor.fi = member;
-			editor.ToolTip = DaltaraUti.Translate(attribute.tooltip, true, true, this.he);
+			editor.ToolTip = DaltaraUti.Translate(attribute.tooltip, true, true, this.localizationPrefix);
 			editor.AllowHtmlTextInToolTip = DefaultBoolean.True;
 
 			editor.Enabled = attribute.enabled;
-			editor.EditValueChanging += this.InsertCommand;
-			editor.EditValueChanged += FreeProject;
-			editor.KeyUp += this.InsertCommand;
+			editor.EditValueChanging += this.EditorValueChanging;
+			editor.EditValueChanged += SaveIfPending;
+			editor.KeyUp += this.SaveOnKey;
 
 			editor.Tag = control;
 			// List changes are only hooked for editors that expose a list source.
 			if (editor.HasListSource)
-				editor.ListChanged += ListReference;
+				editor.ListChanged += SaveNow;
 
 			control.of = editor;
 			control.od = attribute.index;
-			control.childAddress = attribute.labelSize;
+			control.labelSize = attribute.labelSize;
 			// Width comes from the created editor, not from attribute.editSize.
-			control.logLength = editor.size;
+			control.editSize = editor.size;
 			control.og = newLine;
-			control.captionDisposed = separator;
+			control.separatorSize = separator;
 
-			control.queryList = attribute.leftOffsetSize;
+			control.leftOffsetSize = attribute.leftOffsetSize;
 
-			control.oe = InsertCommand((DataDefinitionAttribute)attribute);
+			control.oe = CreateLabel((DataDefinitionAttribute)attribute);
 
 			if (control.oe is LabelControl label)
 				label.Appearance.TextOptions.HAlignment = attribute.alignment == System.Drawing.StringAlignment.Near ? HorzAlignment.Near : (attribute.alignment == System.Drawing.StringAlignment.Center ? HorzAlignment.Center : HorzAlignment.Far);
 
 			// update order
 			int index = 0;
-			for (index = 0; index < groupDescriptor.nu.Count; index++)
+			for (index = 0; index < groupDescriptor.entries.Count; index++)
 			{
-				var item = groupDescriptor.nu[index];
+				var item = groupDescriptor.entries[index];
 				if (attribute.index < item.od)
 					break;
 			}
 
-			control.InsertCommand(this.gp, true);
+			control.LoadValue(this.unitFactors, true);
 			this.gn.Add(control);
-			groupDescriptor.nu.Insert(index, control);
+			groupDescriptor.entries.Insert(index, control);
 			return true;
 		}
 
@@ -441,8 +441,8 @@ namespace TeltaZo
 		/// </summary>
 		private void EditorButtonClick(object sender, ButtonPressedEventArgs e)
 		{
-			if (this.hl != null && ((Control)sender).Tag is ProjectQueue control)
-				this.hl(this, new OnButtonClickArgs { name = control.oa });
+			if (this.onButtonClick != null && ((Control)sender).Tag is ProjectQueue control)
+				this.onButtonClick(this, new OnButtonClickArgs { name = control.oa });
 		}
 	}
 }

@@ -15,7 +15,7 @@ namespace TeltaZo
 		/// wrap when they run past totalWidth. The height returned is the group box's height when a
 		/// group box exists, otherwise the distance top moved from startTop.
 		/// </summary>
-		void InsertCommand(Control.ControlCollection controls, WindowStack group, int left, int startTop, out int height, bool flag)
+		void LayoutGroup(Control.ControlCollection controls, WindowStack group, int left, int startTop, out int height, bool flag)
 		{
 			RegistryContext context = new RegistryContext();
 			context.categoryAvailable = group;
@@ -32,8 +32,8 @@ namespace TeltaZo
 			posX = padLeft + left;
 			rowWidth = BaseLibNet2020.PathLayout.InsertCommand(3648);
 			target = controls;
-			sizes = hq;
-			totalWidth = e_;
+			sizes = blockWidths;
+			totalWidth = blockCount;
 			rowHeight = BaseLibNet2020.PathLayout.InsertCommand(3652);
 			groupBox = BaseLibNet2020.PathSite.categoryAvailable;
 			groupPanel = BaseLibNet2020.MenuItemDesigner.categoryAvailable;
@@ -41,7 +41,7 @@ namespace TeltaZo
 			// When the group asks for it, a thin line panel is drawn above the fields. Its
 			// painting is done by the context's handler, and top moves past the panel so that the
 			// fields start below it.
-			if (context.categoryAvailable.InsertCommand)
+			if (context.categoryAvailable.HasCaptionLine)
 			{
 				top += BaseLibNet2020.PathLayout.InsertCommand(3656);
 				RegistryContext owner = context;
@@ -63,7 +63,7 @@ namespace TeltaZo
 			spaced = BaseLibNet2020.PathLayout.InsertCommand(3684) != 0;
 			// Fields are taken in the order of the group's list, which is sorted by each entry's
 			// index when the entry is inserted.
-			foreach (ProjectQueue field in context.categoryAvailable.nu)
+			foreach (ProjectQueue field in context.categoryAvailable.entries)
 			{
 				// A separator entry closes any open row first, so it never shares a line with
 				// fields. The next field then starts a fresh row at the left edge.
@@ -87,7 +87,7 @@ namespace TeltaZo
 					// A separator size above the threshold draws a horizontal line label. Its
 					// width is derived from that size and totalWidth, and any open row is closed
 					// before the line is placed.
-					if (field.captionDisposed > BaseLibNet2020.PathLayout.InsertCommand(3712))
+					if (field.separatorSize > BaseLibNet2020.PathLayout.InsertCommand(3712))
 					{
 						if (!spaced)
 						{
@@ -105,7 +105,7 @@ namespace TeltaZo
 						BaseLibNet2020.PathInfo.InsertCommand(lineLabel, string.Empty);
 						BaseLibNet2020.ConnectionResolver.InsertCommand(lineLabel, (LabelAutoSizeMode)BaseLibNet2020.PathLayout.InsertCommand(3740));
 						BaseLibNet2020.NetworkLayout.InsertCommand(lineLabel, new Point(posX, top));
-						BaseLibNet2020.DeviceQueue.FreeProject(lineLabel, BaseLibNet2020.WindowSet.InsertCommand(sizes, BaseLibNet2020.FileSettings.InsertCommand(field.captionDisposed, totalWidth) - BaseLibNet2020.PathLayout.InsertCommand(3744)));
+						BaseLibNet2020.DeviceQueue.FreeProject(lineLabel, BaseLibNet2020.WindowSet.InsertCommand(sizes, BaseLibNet2020.FileSettings.InsertCommand(field.separatorSize, totalWidth) - BaseLibNet2020.PathLayout.InsertCommand(3744)));
 						BaseLibNet2020.DiskSite.InsertCommand(lineLabel, BaseLibNet2020.PathLayout.InsertCommand(3748));
 						BaseLibNet2020.FormStack.InsertCommand(lineLabel, (LineLocation)BaseLibNet2020.PathLayout.InsertCommand(3752));
 						BaseLibNet2020.DeploymentScope.InsertCommand(lineLabel, (LabelLineOrientation)BaseLibNet2020.PathLayout.InsertCommand(3756));
@@ -123,7 +123,7 @@ namespace TeltaZo
 						// which case the fixed width is used.
 						if ((int)BaseLibNet2020.ConditionScope.InsertCommand(this) != BaseLibNet2020.PathLayout.InsertCommand(3772) || BaseLibNet2020.DockingPaneSite.InsertCommand(field.oe) == null)
 						{
-							initialLabelWidth = BaseLibNet2020.FileSettings.InsertCommand(totalWidth, field.childAddress);
+							initialLabelWidth = BaseLibNet2020.FileSettings.InsertCommand(totalWidth, field.labelSize);
 						}
 						else
 						{
@@ -135,7 +135,7 @@ namespace TeltaZo
 						initialLabelWidth = BaseLibNet2020.PathLayout.InsertCommand(3780);
 					}
 					int labelWidth = initialLabelWidth;
-					int editWidth = BaseLibNet2020.FileSettings.InsertCommand(totalWidth, field.logLength);
+					int editWidth = BaseLibNet2020.FileSettings.InsertCommand(totalWidth, field.editSize);
 					// Shrinks the pair until it fits totalWidth. The edit width gives way first,
 					// and the label width is reduced alongside it while the pair is still too
 					// wide. Once the edit width reaches its floor, only the label shrinks. When
@@ -162,7 +162,7 @@ namespace TeltaZo
 					}
 					// The left offset is computed from whatever width is left after the label and
 					// the edit.
-					int offsetWidth = BaseLibNet2020.FileSettings.InsertCommand(field.queryList, totalWidth - labelWidth - editWidth);
+					int offsetWidth = BaseLibNet2020.FileSettings.InsertCommand(field.leftOffsetSize, totalWidth - labelWidth - editWidth);
 					int offsetX = offsetWidth > BaseLibNet2020.PathLayout.InsertCommand(3808) ? BaseLibNet2020.WindowSet.InsertCommand(sizes, offsetWidth) + BaseLibNet2020.PathLayout.InsertCommand(3816) : BaseLibNet2020.PathLayout.InsertCommand(3812);
 					int fieldWidth = labelWidth + editWidth;
 					// A new row starts when the field would overflow the row. It also starts when
@@ -300,7 +300,7 @@ namespace TeltaZo
 								{
 									// Custom editors share this control's size table, so their
 									// scaled widths match the rest of the form.
-									custom.sizes = hq;
+									custom.sizes = blockWidths;
 								}
 								BaseLibNet2020.NetworkLayout.InsertCommand(field.of, new Point(posEdit, top));
 								BaseLibNet2020.DeviceQueue.FreeProject(field.of, controlWidth);
@@ -339,20 +339,20 @@ namespace TeltaZo
 			{
 				height = top - startTop;
 			}
-			hb = BaseLibNet2020.PathLayout.InsertCommand(3940) != 0;
+			snapshotPending = BaseLibNet2020.PathLayout.InsertCommand(3940) != 0;
 		}
 		/// <summary>
 		/// Builds the caption label for a definition. Null is returned when the label text is empty
-		/// or the field name is listed in childAddress. Null is also returned when a label
+		/// or the field name is listed in rejectNames. Null is also returned when a label
 		/// definition's dummyName is listed there. Callers must then treat the field as unlabelled.
 		/// </summary>
-		LabelControl InsertCommand(DataDefinitionAttribute definition)
+		LabelControl CreateLabel(DataDefinitionAttribute definition)
 		{
 			if (BaseLibNet2020.CommandToken.InsertCommand(definition.label))
 			{
 				return null;
 			}
-			if (BaseLibNet2020.EmulatorSettings.InsertCommand(childAddress, definition.name))
+			if (BaseLibNet2020.EmulatorSettings.InsertCommand(rejectNames, definition.name))
 			{
 				return null;
 			}
@@ -361,7 +361,7 @@ namespace TeltaZo
 			{
 				if (!BaseLibNet2020.CommandToken.InsertCommand(labelDefinition.dummyName))
 				{
-					if (BaseLibNet2020.EmulatorSettings.InsertCommand(childAddress, labelDefinition.dummyName))
+					if (BaseLibNet2020.EmulatorSettings.InsertCommand(rejectNames, labelDefinition.dummyName))
 					{
 						return null;
 					}
@@ -371,8 +371,8 @@ namespace TeltaZo
 			BaseLibNet2020.FormTable.InsertCommand(newLabel, BaseLibNet2020.PathLayout.InsertCommand(4128) != 0);
 			BaseLibNet2020.XmlFileType.InsertCommand(newLabel, (DefaultBoolean)BaseLibNet2020.PathLayout.InsertCommand(4132));
 			// The caption text goes through the same text lookup as tooltips and group names,
-			// using he.
-			BaseLibNet2020.PathInfo.InsertCommand(newLabel, BaseLibNet2020.DiskSet.InsertCommand(definition.label, BaseLibNet2020.PathLayout.InsertCommand(4136) != 0, BaseLibNet2020.PathLayout.InsertCommand(4140) != 0, he));
+			// using localizationPrefix.
+			BaseLibNet2020.PathInfo.InsertCommand(newLabel, BaseLibNet2020.DiskSet.InsertCommand(definition.label, BaseLibNet2020.PathLayout.InsertCommand(4136) != 0, BaseLibNet2020.PathLayout.InsertCommand(4140) != 0, localizationPrefix));
 			BaseLibNet2020.QueueHelper.InsertCommand(newLabel, BaseLibNet2020.PathLayout.InsertCommand(4144) != 0);
 			// The auto-size mode depends on whether the label text contains the looked-up marker
 			// string.
@@ -397,13 +397,13 @@ namespace TeltaZo
 			return label;
 		}
 		/// <summary>
-		/// Asks the hw handler whether a member is visible. Without a handler, or without a name,
+		/// Asks the onVisible handler whether a member is visible. Without a handler, or without a name,
 		/// the fixed default is returned. The handler may overwrite args.visible, and its final
 		/// value is returned.
 		/// </summary>
-		bool InsertCommand(object instance, System.Reflection.MemberInfo member, string name)
+		bool IsFieldVisible(object instance, System.Reflection.MemberInfo member, string name)
 		{
-			if (hw == null || BaseLibNet2020.CommandToken.InsertCommand(name))
+			if (onVisible == null || BaseLibNet2020.CommandToken.InsertCommand(name))
 			{
 				return BaseLibNet2020.PathLayout.InsertCommand(4168) != 0;
 			}
@@ -413,16 +413,16 @@ namespace TeltaZo
 			args.name = name;
 			args.visible = BaseLibNet2020.PathLayout.InsertCommand(4172) != 0;
 			OnVisibleArgs visibleArgs = args;
-			BaseLibNet2020.ConfigEventArgs.InsertCommand(hw, this, visibleArgs);
+			BaseLibNet2020.ConfigEventArgs.InsertCommand(onVisible, this, visibleArgs);
 			return visibleArgs.visible;
 		}
 		/// <summary>
 		/// Adds one check box field to its group. The filters run in order: the gt name list once
-		/// it holds more than the threshold count, then exclusion by childAddress, then the gq
+		/// it holds more than the threshold count, then exclusion by rejectNames, then the gq
 		/// lookup, which is required only when an instance is given. The result reports whether the
 		/// field was added.
 		/// </summary>
-		bool InsertCommand(Stack<ClassDefinitionAttribute> classStack, Dictionary<string, WindowStack> groups, CheckDefinitionAttribute definition, string name, bool newLine, int separatorSize, System.Reflection.MemberInfo member, object instance)
+		bool BuildField(Stack<ClassDefinitionAttribute> classStack, Dictionary<string, WindowStack> groups, CheckDefinitionAttribute definition, string name, bool newLine, int separatorSize, System.Reflection.MemberInfo member, object instance)
 		{
 			if (BaseLibNet2020.PackageList.InsertCommand(gt) > BaseLibNet2020.PathLayout.InsertCommand(4652))
 			{
@@ -431,7 +431,7 @@ namespace TeltaZo
 					return BaseLibNet2020.PathLayout.InsertCommand(4656) != 0;
 				}
 			}
-			if (BaseLibNet2020.EmulatorSettings.InsertCommand(childAddress, name))
+			if (BaseLibNet2020.EmulatorSettings.InsertCommand(rejectNames, name))
 			{
 				return BaseLibNet2020.PathLayout.InsertCommand(4660) != 0;
 			}
@@ -445,9 +445,9 @@ namespace TeltaZo
 			{
 				definition = known;
 			}
-			// Without an enclosing class definition, categoryAvailable supplies the group
+			// Without an enclosing class definition, defaultClass supplies the group
 			// defaults.
-			ClassDefinitionAttribute classDefinition = DaltaraUti.PeekSecure<ClassDefinitionAttribute>(classStack) ?? categoryAvailable;
+			ClassDefinitionAttribute classDefinition = DaltaraUti.PeekSecure<ClassDefinitionAttribute>(classStack) ?? defaultClass;
 			if (!definition.visible)
 			{
 				return BaseLibNet2020.PathLayout.InsertCommand(4668) != 0;
@@ -465,10 +465,10 @@ namespace TeltaZo
 				// Each group is created once, by the first field that names it. Its class
 				// definition, index and size come from that field and stay unchanged for later
 				// fields.
-				WindowStack newGroup = new WindowStack { nt = classDefinition };
-				newGroup.categoryAvailable = BaseLibNet2020.CommandToken.InsertCommand(groupName) ? BaseLibNet2020.PathLayout.InsertCommand(4672) : definition.groupIndex;
-				newGroup.ns = BaseLibNet2020.DiskSet.InsertCommand(groupName, BaseLibNet2020.PathLayout.InsertCommand(4676) != 0, BaseLibNet2020.PathLayout.InsertCommand(4680) != 0, he);
-				newGroup.childAddress = classDefinition.size;
+				WindowStack newGroup = new WindowStack { classDefinition = classDefinition };
+				newGroup.index = BaseLibNet2020.CommandToken.InsertCommand(groupName) ? BaseLibNet2020.PathLayout.InsertCommand(4672) : definition.groupIndex;
+				newGroup.caption = BaseLibNet2020.DiskSet.InsertCommand(groupName, BaseLibNet2020.PathLayout.InsertCommand(4676) != 0, BaseLibNet2020.PathLayout.InsertCommand(4680) != 0, localizationPrefix);
+				newGroup.size = classDefinition.size;
 				windowGroup = newGroup;
 				BaseLibNet2020.Deployment.InsertCommand(groups, groupName, windowGroup);
 			}
@@ -489,13 +489,13 @@ namespace TeltaZo
 			CheckEdit newCheck = BaseLibNet2020.ImageFactory.InsertCommand();
 			BaseLibNet2020.PathInfo.InsertCommand(newCheck, string.Empty);
 			BaseLibNet2020.ComponentLoader.InsertCommand(newCheck, entry);
-			BaseLibNet2020.DatabaseQueue.InsertCommand(newCheck, BaseLibNet2020.DiskSet.InsertCommand(definition.tooltip, BaseLibNet2020.PathLayout.InsertCommand(4692) != 0, BaseLibNet2020.PathLayout.InsertCommand(4696) != 0, he));
+			BaseLibNet2020.DatabaseQueue.InsertCommand(newCheck, BaseLibNet2020.DiskSet.InsertCommand(definition.tooltip, BaseLibNet2020.PathLayout.InsertCommand(4692) != 0, BaseLibNet2020.PathLayout.InsertCommand(4696) != 0, localizationPrefix));
 			BaseLibNet2020.XmlFileType.InsertCommand(newCheck, (DefaultBoolean)BaseLibNet2020.PathLayout.InsertCommand(4700));
 			BaseLibNet2020.XmlFileResolver.FreeProject(newCheck, definition.enabled);
 			CheckEdit checkEdit = newCheck;
-			BaseLibNet2020.OutlineSite.InsertCommand(checkEdit, new EventHandler(ListReference));
-			BaseLibNet2020.StoreResolver.InsertCommand(checkEdit, new EventHandler(FreeProject));
-			BaseLibNet2020.MenuSet.InsertCommand(checkEdit, new KeyEventHandler(this.InsertCommand));
+			BaseLibNet2020.OutlineSite.InsertCommand(checkEdit, new EventHandler(SaveNow));
+			BaseLibNet2020.StoreResolver.InsertCommand(checkEdit, new EventHandler(SaveIfPending));
+			BaseLibNet2020.MenuSet.InsertCommand(checkEdit, new KeyEventHandler(this.SaveOnKey));
 			// A native label puts the caption inside the check box itself, so no separate label is
 			// built below.
 			if (definition.nativeLabel)
@@ -504,7 +504,7 @@ namespace TeltaZo
 				{
 					BaseLibNet2020.ViewEventArgs.InsertCommand(BaseLibNet2020.OutlineEditor.InsertCommand(checkEdit), (DefaultBoolean)BaseLibNet2020.PathLayout.InsertCommand(4704));
 					BaseLibNet2020.XmlFileType.InsertCommand(checkEdit, (DefaultBoolean)BaseLibNet2020.PathLayout.InsertCommand(4708));
-					BaseLibNet2020.PathInfo.InsertCommand(checkEdit, BaseLibNet2020.DiskSet.InsertCommand(definition.label, BaseLibNet2020.PathLayout.InsertCommand(4712) != 0, BaseLibNet2020.PathLayout.InsertCommand(4716) != 0, he));
+					BaseLibNet2020.PathInfo.InsertCommand(checkEdit, BaseLibNet2020.DiskSet.InsertCommand(definition.label, BaseLibNet2020.PathLayout.InsertCommand(4712) != 0, BaseLibNet2020.PathLayout.InsertCommand(4716) != 0, localizationPrefix));
 					BaseLibNet2020.WindowToken.InsertCommand(BaseLibNet2020.OutlineEditor.InsertCommand(checkEdit), (HorzAlignment)(!definition.textOnTheRight ? BaseLibNet2020.PathLayout.InsertCommand(4724) : BaseLibNet2020.PathLayout.InsertCommand(4720)));
 					BaseLibNet2020.ControlDictionary.InsertCommand(BaseLibNet2020.FunctionContext.InsertCommand(BaseLibNet2020.DeviceLoader.InsertCommand(BaseLibNet2020.OutlineEditor.InsertCommand(checkEdit))), (HorzAlignment)(definition.alignment == StringAlignment.Near ? BaseLibNet2020.PathLayout.InsertCommand(4740) : (int)definition.alignment == BaseLibNet2020.PathLayout.InsertCommand(4728) ? BaseLibNet2020.PathLayout.InsertCommand(4736) : BaseLibNet2020.PathLayout.InsertCommand(4732)));
 				}
@@ -513,32 +513,32 @@ namespace TeltaZo
 			entry.od = definition.index;
 			// A native label reserves the fixed label width, because the caption sits inside the
 			// editor.
-			entry.childAddress = definition.nativeLabel ? BaseLibNet2020.PathLayout.InsertCommand(4744) : definition.labelSize;
-			entry.logLength = definition.editSize;
+			entry.labelSize = definition.nativeLabel ? BaseLibNet2020.PathLayout.InsertCommand(4744) : definition.labelSize;
+			entry.editSize = definition.editSize;
 			entry.og = newLine;
-			entry.captionDisposed = separatorSize;
-			entry.queryList = definition.leftOffsetSize;
+			entry.separatorSize = separatorSize;
+			entry.leftOffsetSize = definition.leftOffsetSize;
 			newLine = BaseLibNet2020.PathLayout.InsertCommand(4748) != 0;
 			separatorSize = BaseLibNet2020.PathLayout.InsertCommand(4752);
 			if (!definition.nativeLabel)
 			{
-				entry.oe = this.InsertCommand((DataDefinitionAttribute)definition);
+				entry.oe = this.CreateLabel((DataDefinitionAttribute)definition);
 			}
 			// The entry is inserted after every entry whose index is lower or equal. Fields with
 			// equal indexes therefore keep the order in which they were added.
 			int position = BaseLibNet2020.PathLayout.InsertCommand(4760);
-			while (position < BaseLibNet2020.DeviceInfo.InsertCommand(windowGroup.nu))
+			while (position < BaseLibNet2020.DeviceInfo.InsertCommand(windowGroup.entries))
 			{
-				int index = BaseLibNet2020.PathOptions.InsertCommand(windowGroup.nu, position).od;
+				int index = BaseLibNet2020.PathOptions.InsertCommand(windowGroup.entries, position).od;
 				if (definition.index < index)
 				{
 					break;
 				}
 				position += BaseLibNet2020.PathLayout.InsertCommand(4764);
 			}
-			entry.InsertCommand(gp, BaseLibNet2020.PathLayout.InsertCommand(4768) != 0);
+			entry.LoadValue(unitFactors, BaseLibNet2020.PathLayout.InsertCommand(4768) != 0);
 			BaseLibNet2020.StreamInvoker.InsertCommand(gn, entry);
-			BaseLibNet2020.VectorHelper.InsertCommand(windowGroup.nu, position, entry);
+			BaseLibNet2020.VectorHelper.InsertCommand(windowGroup.entries, position, entry);
 			return BaseLibNet2020.PathLayout.InsertCommand(4772) != 0;
 		}
 	}

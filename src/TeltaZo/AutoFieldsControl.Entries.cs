@@ -187,23 +187,23 @@ namespace TeltaZo
     }
     internal class WindowStack : IComparable<AutoFieldsControl.WindowStack>
     {
-      internal int categoryAvailable;
-      internal string ns;
-      internal int childAddress;
-      internal AutoFieldsControl.ClassDefinitionAttribute nt = null;
-      internal List<AutoFieldsControl.ProjectQueue> nu = new List<AutoFieldsControl.ProjectQueue>();
+      internal int index;
+      internal string caption;
+      internal int size;
+      internal AutoFieldsControl.ClassDefinitionAttribute classDefinition = null;
+      internal List<AutoFieldsControl.ProjectQueue> entries = new List<AutoFieldsControl.ProjectQueue>();
 
       public WindowStack()
       {
       }
 
-      internal bool InsertCommand
+      internal bool HasCaptionLine
       {
         get
         {
-          if (!BaseLibNet2020.CommandToken.InsertCommand(this.ns))
+          if (!BaseLibNet2020.CommandToken.InsertCommand(this.caption))
           {
-            return (BaseLibNet2020.ActivityEditor.InsertCommand(this.ns, BaseLibNet2020.SolutionCollection.InsertCommand(17694)) ? 1 : 0) == BaseLibNet2020.PathLayout.InsertCommand(12984);
+            return (BaseLibNet2020.ActivityEditor.InsertCommand(this.caption, BaseLibNet2020.SolutionCollection.InsertCommand(17694)) ? 1 : 0) == BaseLibNet2020.PathLayout.InsertCommand(12984);
           }
           return BaseLibNet2020.PathLayout.InsertCommand(12988) != 0;
         }
@@ -211,24 +211,24 @@ namespace TeltaZo
 
       /// <summary>
       /// A null other, or an equal key, is settled before the keys are compared. Instances are
-      /// ordered by categoryAvailable only.
+      /// ordered by index only.
       /// </summary>
       public int CompareTo(AutoFieldsControl.WindowStack other)
       {
-        if (other == null || this.categoryAvailable == other.categoryAvailable)
+        if (other == null || this.index == other.index)
           return BaseLibNet2020.PathLayout.InsertCommand(12992);
-        return BaseLibNet2020.AssistantProvider.InsertCommand(ref this.categoryAvailable, other.categoryAvailable);
+        return BaseLibNet2020.AssistantProvider.InsertCommand(ref this.index, other.index);
       }
     }
     internal class ActivityProvider : IComparable<AutoFieldsControl.ActivityProvider>
     {
-      internal int categoryAvailable;
-      internal string nv;
-      internal string childAddress;
-      internal XtraTabPage nz;
-      internal List<AutoFieldsControl.ProjectQueue> nw = new List<AutoFieldsControl.ProjectQueue>();
-      internal Dictionary<string, AutoFieldsControl.WindowStack> nx = new Dictionary<string, AutoFieldsControl.WindowStack>();
-      internal Stack<AutoFieldsControl.ClassDefinitionAttribute> ny = new Stack<AutoFieldsControl.ClassDefinitionAttribute>();
+      internal int index;
+      internal string name;
+      internal string label;
+      internal XtraTabPage page;
+      internal List<AutoFieldsControl.ProjectQueue> entries = new List<AutoFieldsControl.ProjectQueue>();
+      internal Dictionary<string, AutoFieldsControl.WindowStack> groups = new Dictionary<string, AutoFieldsControl.WindowStack>();
+      internal Stack<AutoFieldsControl.ClassDefinitionAttribute> classStack = new Stack<AutoFieldsControl.ClassDefinitionAttribute>();
 
 
       public ActivityProvider()
@@ -236,14 +236,14 @@ namespace TeltaZo
       }
 
       /// <summary>
-      /// Ordered the same way as WindowStack: by categoryAvailable, with null and equal keys
+      /// Ordered the same way as WindowStack: by index, with null and equal keys
       /// settled first.
       /// </summary>
       public int CompareTo(AutoFieldsControl.ActivityProvider other)
       {
-        if (other == null || this.categoryAvailable == other.categoryAvailable)
+        if (other == null || this.index == other.index)
           return BaseLibNet2020.PathLayout.InsertCommand(12996);
-        return BaseLibNet2020.AssistantProvider.InsertCommand(ref this.categoryAvailable, other.categoryAvailable);
+        return BaseLibNet2020.AssistantProvider.InsertCommand(ref this.index, other.index);
       }
     }
     internal class ProjectQueue
@@ -255,13 +255,13 @@ namespace TeltaZo
       internal int od;
       internal Control oe;
       internal BaseEdit of;
-      internal int childAddress;
-      internal int queryPosition = BaseLibNet2020.PathLayout.InsertCommand(13088);
-      internal int logLength;
+      internal int labelSize;
+      internal int decimals = BaseLibNet2020.PathLayout.InsertCommand(13088);
+      internal int editSize;
       internal bool og;
-      internal int captionDisposed;
+      internal int separatorSize;
       internal object oh;
-      internal int queryList;
+      internal int leftOffsetSize;
       internal AutoFieldsControl.DataDefinitionAttribute oi;
 
       internal ProjectQueue(AutoFieldsControl owner)
@@ -269,7 +269,7 @@ namespace TeltaZo
         this.owner = owner;
       }
 
-      internal void InsertCommand(Dictionary<object, double> unitFactors)
+      internal void SaveValue(Dictionary<object, double> unitFactors)
       {
         if (BaseLibNet2020.DriveInfo.InsertCommand(this.oc, BaseLibNet2020.ControlCollection.categoryAvailable))
           return;
@@ -391,10 +391,10 @@ namespace TeltaZo
       }
 
       /// <summary>
-      /// Fills the editor from the edited member, the reverse of the overload above. Numeric values
+      /// Fills the editor from the edited member, the reverse of SaveValue above. Numeric values
       /// are multiplied by the scale and then rounded when a decimal count applies.
       /// </summary>
-      internal void InsertCommand(Dictionary<object, double> unitFactors, bool compareCurrent = false)
+      internal void LoadValue(Dictionary<object, double> unitFactors, bool compareCurrent = false)
       {
         if (BaseLibNet2020.DriveInfo.InsertCommand(this.oc, BaseLibNet2020.ControlCollection.categoryAvailable))
           return;
@@ -406,8 +406,8 @@ namespace TeltaZo
           BaseLibNet2020.DatabaseContext.InsertCommand(ref scale, BaseLibNet2020.XmlFileLoader.InsertCommand(BaseLibNet2020.BuilderSite.InsertCommand((object) BaseLibNet2020.PathLayout.uc(13056), this.oh, unitFactors, BaseLibNet2020.PathLayout.InsertCommand(13064) != 0)));
         // A decimal count on this field replaces the one read above, so it is applied after the
         // unit factor has been chosen.
-        if (!BaseLibNet2020.OutlineDictionary.InsertCommand(this.queryPosition))
-          BaseLibNet2020.DriveEditor.InsertCommand(ref decimals, this.queryPosition);
+        if (!BaseLibNet2020.OutlineDictionary.InsertCommand(this.decimals))
+          BaseLibNet2020.DriveEditor.InsertCommand(ref decimals, this.decimals);
         object value = BaseLibNet2020.EditorResolver.categoryAvailable;
         Type valueType = BaseLibNet2020.FormConverter.InsertCommand(this.oc);
         BarCaption caption;
@@ -496,8 +496,8 @@ namespace TeltaZo
         {
           // The owner's flag is saved and set while the editor is written, and restored in the
           // finally block. This means the early return for compareCurrent still puts it back.
-          bool wasUpdating = this.owner.gs;
-          this.owner.gs = BaseLibNet2020.PathLayout.InsertCommand(13084) != 0;
+          bool wasUpdating = this.owner.writingValues;
+          this.owner.writingValues = BaseLibNet2020.PathLayout.InsertCommand(13084) != 0;
           try
           {
             if (value != null)
@@ -520,7 +520,7 @@ namespace TeltaZo
           }
           finally
           {
-            this.owner.gs = wasUpdating;
+            this.owner.writingValues = wasUpdating;
           }
         }
       }
