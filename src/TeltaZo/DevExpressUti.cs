@@ -349,7 +349,7 @@ namespace TeltaZo
         public static void Config(this DockManager dockManager, string value)
             {
             AssemblyAttribute assemblyAttribute = new AssemblyAttribute();
-            assemblyAttribute.categoryAvailable = dockManager;
+            assemblyAttribute.dockManager = dockManager;
             if(CommandToken.InsertCommand(value))
                 {
                 return;
@@ -369,16 +369,16 @@ namespace TeltaZo
                         TreeNodeProvider.InsertCommand(stream, PathLayout.InsertCommand(2384));
                         try
                             {
-                            ActivityContext.InsertCommand(VectorProvider.InsertCommand(assemblyAttribute.categoryAvailable), PathLayout.InsertCommand(2388) != 0);
+                            ActivityContext.InsertCommand(VectorProvider.InsertCommand(assemblyAttribute.dockManager), PathLayout.InsertCommand(2388) != 0);
                             // The handler object holds the target dock manager, so the event
                             // callback can reach it without a closure.
-                            BitmapEditor.InsertCommand(assemblyAttribute.categoryAvailable, new LayoutAllowEventHandler(assemblyAttribute.InsertCommand));
-                            BuilderQueue.InsertCommand(assemblyAttribute.categoryAvailable, stream);
+                            BitmapEditor.InsertCommand(assemblyAttribute.dockManager, new LayoutAllowEventHandler(assemblyAttribute.AllowSameVersion));
+                            BuilderQueue.InsertCommand(assemblyAttribute.dockManager, stream);
                             }
                         catch
                             {
                             }
-                        assemblyAttribute.categoryAvailable.BeforeLoadLayout -= new LayoutAllowEventHandler(assemblyAttribute.InsertCommand);
+                        assemblyAttribute.dockManager.BeforeLoadLayout -= new LayoutAllowEventHandler(assemblyAttribute.AllowSameVersion);
                         }
                     }
                 }
@@ -405,7 +405,7 @@ namespace TeltaZo
         public static void Config(this PropertyGridControl grid, string value)
             {
             PathAttribute pathAttribute = new PathAttribute();
-            pathAttribute.categoryAvailable = grid;
+            pathAttribute.grid = grid;
             if(CommandToken.InsertCommand(value))
                 {
                 return;
@@ -421,13 +421,13 @@ namespace TeltaZo
                         TreeNodeProvider.InsertCommand(stream, PathLayout.InsertCommand(2396));
                         try
                             {
-                            SelectionEventArgs.InsertCommand(pathAttribute.categoryAvailable, new LayoutAllowEventHandler(pathAttribute.InsertCommand));
-                            BitmapStack.InsertCommand(pathAttribute.categoryAvailable, stream);
+                            SelectionEventArgs.InsertCommand(pathAttribute.grid, new LayoutAllowEventHandler(pathAttribute.AllowSameVersion));
+                            BitmapStack.InsertCommand(pathAttribute.grid, stream);
                             }
                         catch
                             {
                             }
-                        pathAttribute.categoryAvailable.BeforeLoadLayout -= new LayoutAllowEventHandler(pathAttribute.InsertCommand);
+                        pathAttribute.grid.BeforeLoadLayout -= new LayoutAllowEventHandler(pathAttribute.AllowSameVersion);
                         }
                     }
                 }
@@ -686,25 +686,25 @@ namespace TeltaZo
 
 		private sealed partial class AssemblyAttribute
 			{
-            public DockManager categoryAvailable;
+            public DockManager dockManager;
 
         public AssemblyAttribute()
             {
             }
 
             /// <summary>Lets the layout load only when it was saved under the dock manager's own version.</summary>
-            internal void InsertCommand(object sender, LayoutAllowEventArgs e) => e.Allow = e.PreviousVersion == categoryAvailable.LayoutVersion;
+            internal void AllowSameVersion(object sender, LayoutAllowEventArgs e) => e.Allow = e.PreviousVersion == dockManager.LayoutVersion;
         }
 		private sealed partial class PathAttribute
 			{
-            public PropertyGridControl categoryAvailable;
+            public PropertyGridControl grid;
 
             public PathAttribute()
 				{
 				}
 
             /// <summary>Lets the layout load only when it was saved under the grid's own version.</summary>
-            internal void InsertCommand(object sender, LayoutAllowEventArgs e) => e.Allow = e.PreviousVersion == categoryAvailable.LayoutVersion;
+            internal void AllowSameVersion(object sender, LayoutAllowEventArgs e) => e.Allow = e.PreviousVersion == grid.LayoutVersion;
 			}
 		}
 	}
