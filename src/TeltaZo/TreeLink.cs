@@ -16,7 +16,7 @@ namespace TeltaZo
 		//Properties and Events
 
 		// variabili per cambio categoria
-		internal Stack<TreeListNode> categoryAvailable = null;
+		internal Stack<TreeListNode> categoryStack = null;
 
 		// repository
 		RepositoryItem repository = new RepositoryItem();
@@ -109,7 +109,7 @@ namespace TeltaZo
 		}
 		
 		/// <summary>
-		/// New nodes go under the category on top of categoryAvailable. With no stack they go at
+		/// New nodes go under the category on top of categoryStack. With no stack they go at
 		/// root level (parent id -1).
 		/// </summary>
 		public TreeListNode AddNode(string title,
@@ -120,8 +120,8 @@ namespace TeltaZo
 			data[0] = title;
 
 			int parentId;
-			if (categoryAvailable != null)
-				parentId = categoryAvailable.Peek().Id;
+			if (categoryStack != null)
+				parentId = categoryStack.Peek().Id;
 			else
 				parentId = -1;
 
@@ -327,9 +327,9 @@ namespace TeltaZo
 		/// </summary>
 		public void Push(TreeListNode category)
 		{
-			if (categoryAvailable == null)
-				categoryAvailable = new Stack<TreeListNode>();
-			categoryAvailable.Push(category);
+			if (categoryStack == null)
+				categoryStack = new Stack<TreeListNode>();
+			categoryStack.Push(category);
 		}
 
 		/// <summary>
@@ -338,10 +338,10 @@ namespace TeltaZo
 		/// </summary>
 		public void Pop()
 		{
-			categoryAvailable.Pop();
+			categoryStack.Pop();
 
-			if (categoryAvailable.Count == 0)
-				categoryAvailable = null;
+			if (categoryStack.Count == 0)
+				categoryStack = null;
 		}
 
 		/// <summary>
