@@ -94,13 +94,13 @@ namespace TeltaZo
             }
         }
 
-        bool ReadOnlyFlag = false;
+        bool changeSuspended = false;
         /// <summary>
         /// While suspended, EditValue still changes; only the notification is dropped.
         /// </summary>
         protected override void RaiseEditValueChanged() 
         {
-            if (ReadOnlyFlag == true) return; 
+            if (changeSuspended == true) return; 
                 base.RaiseEditValueChanged();
         }
         /// <summary>
@@ -108,11 +108,11 @@ namespace TeltaZo
         /// </summary>
         public void SuspendChangedEvent()
         { 
-            ReadOnlyFlag = true;
+            changeSuspended = true;
         }
         public void ResumeChangedEvent()
         {
-            ReadOnlyFlag = false;
+            changeSuspended = false;
         }
         bool IRWField.Enabled
         {

@@ -136,7 +136,7 @@ namespace TeltaZo {
 							// Events are suppressed while the limits are applied, because changing
 							// MinValue or MaxValue can clamp the current value and raise a change.
 							// Any Suspend made before load is cleared by the reset below.
-							this._allowChange = true;
+							this._changeSuspended = true;
 							if (!double.IsNaN(child.min)) {
 								// The cast to decimal throws OverflowException for an infinite
 								// value or one outside the decimal range.
@@ -145,7 +145,7 @@ namespace TeltaZo {
 							if (!double.IsNaN(child.max)) {
 								this.Properties.MaxValue = (decimal)child.max;
 							}
-							this._allowChange = false;
+							this._changeSuspended = false;
 						}
 					}
 				}
@@ -153,22 +153,21 @@ namespace TeltaZo {
 		}
 		
 		public void SuspendChangedEvent() {
-			this._allowChange = true;
+			this._changeSuspended = true;
 		}
 		
 		public void ResumeChangedEvent() {
-			this._allowChange = false;
+			this._changeSuspended = false;
 		}
-		private bool _allowChange = false;
+		private bool _changeSuspended = false;
 		
 		/// <summary>
-		/// While _allowChange is true both the base EditValueChanged event and OnChange are
-		/// skipped, so the flag means "changes suppressed" despite its name. Suspend and Resume
-		/// only set it, so they do not nest: one Resume re-enables events after any number of
-		/// Suspends.
+		/// While _changeSuspended is true both the base EditValueChanged event and OnChange are
+		/// skipped. Suspend and Resume only set it, so they do not nest: one Resume re-enables
+		/// events after any number of Suspends.
 		/// </summary>
 		protected override void RaiseEditValueChanged() {
-			if (this._allowChange) {
+			if (this._changeSuspended) {
 				return;
 			}
 			base.RaiseEditValueChanged();
@@ -451,7 +450,7 @@ namespace TeltaZo {
 		/// all.
 		/// </summary>
 		protected override void RaiseEditValueChanged() {
-			if (this._allowChange) {
+			if (this._changeSuspended) {
 				return;
 			}
 			base.RaiseEditValueChanged();
@@ -460,14 +459,14 @@ namespace TeltaZo {
 			}
 		}
 		private System.EventHandler _onChange;
-		private bool _allowChange = false;
+		private bool _changeSuspended = false;
 		
 		public void SuspendChangedEvent() {
-			this._allowChange = true;
+			this._changeSuspended = true;
 		}
 		
 		public void ResumeChangedEvent() {
-			this._allowChange = false;
+			this._changeSuspended = false;
 		}
 		
 		public event System.EventHandler OnChange {
