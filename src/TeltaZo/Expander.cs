@@ -20,7 +20,7 @@ namespace TeltaZo
 {
     /// <summary>
     /// Collapsible panel. The header button hides or shows innerPanel, and the control height
-    /// switches between SavedHeight (open) and _expandedHeight (closed).
+    /// switches between SavedHeight (open) and _collapsedHeight (closed).
     /// </summary>
     [Designer(typeof(Expander.ExpanderControlDesigner))]
 
@@ -137,7 +137,7 @@ namespace TeltaZo
         //============================================================
 
         #endregion
-        private int _expandedHeight = 0;
+        private int _collapsedHeight = 0;
         private int _savedHeight; 
         private bool _open = true;
         private ExpanderButton _buttonHeader;
@@ -161,7 +161,7 @@ namespace TeltaZo
             // the two heights is the header-only height applied while the panel is hidden.
             int a = this.Height;
             Size s =  this.innerPanel.Size;
-            this._expandedHeight = a - s.Height;
+            this._collapsedHeight = a - s.Height;
         }
 
         #region Public Properties
@@ -244,7 +244,7 @@ namespace TeltaZo
             _imgOpt.Image = _imgToUse;
             // Setting Height raises OnResize. That handler reads the open state, so collapsing
             // never overwrites SavedHeight.
-            this.Height = _open ? SavedHeight : _expandedHeight;
+            this.Height = _open ? SavedHeight : _collapsedHeight;
         }
 
         protected override void OnResize(System.EventArgs e)
