@@ -33,8 +33,8 @@ namespace TeltaZo
         private Color backCol = DevExpress.LookAndFeel.UserLookAndFeel.Default.SkinMaskColor;
         private Angle rtOld;
         private Angle rtyOld;
-        private Angle rBan;
-        private Angle rBynY;
+        private Angle rotationX;
+        private Angle rotationY;
         private bool fastMove_;
         public bool fastMove
         {
@@ -109,8 +109,8 @@ namespace TeltaZo
                     // the next mouse move cannot overwrite the angles set here.
                     rtOld = null;
                     rtyOld = null;
-                    rBan = rt;
-                    rBynY = rty;
+                    rotationX = rt;
+                    rotationY = rty;
                 }
                 Refresh();
             }
@@ -164,8 +164,8 @@ namespace TeltaZo
             transf_ = new Transform2d();
             _tag = new Dictionary<string, ShapeInfo>();
             _selected = new List<ShapeInfo>();
-            rBan = new Angle(0, Angle.Deg);
-            rBynY = new Angle(0, Angle.Deg);
+            rotationX = new Angle(0, Angle.Deg);
+            rotationY = new Angle(0, Angle.Deg);
             smoothingMode_ = System.Drawing.Drawing2D.SmoothingMode.None;
             zMin = -1000;
             zMax = 1000;
@@ -200,8 +200,8 @@ namespace TeltaZo
 
                 // Moves the pivot to the origin, rotates about Y and X by the offset from the view
                 // point's angles, then moves it back, so the model turns about its own centre.
-                var tr = Transform3d.ByTranslation(-pvtCenter) * Transform3d.ByRotationY(rBynY - rty) *
-                    Transform3d.ByRotationX(rBan - rt) * Transform3d.ByTranslation(pvtCenter);
+                var tr = Transform3d.ByTranslation(-pvtCenter) * Transform3d.ByRotationY(rotationY - rty) *
+                    Transform3d.ByRotationX(rotationX - rt) * Transform3d.ByTranslation(pvtCenter);
 
                 return tr;
             }
@@ -461,8 +461,8 @@ namespace TeltaZo
                         args.plot = plot;
                         Draw(this, args);
                         pvtCenter = (plot.min + plot.max) * 0.5;
-                        rtOld = rBan;
-                        rtyOld = rBynY;
+                        rtOld = rotationX;
+                        rtyOld = rotationY;
                         userInteracting = true;
                         if (BeginUserInteracting != null)
                             BeginUserInteracting(this, EventArgs.Empty);
@@ -519,8 +519,8 @@ namespace TeltaZo
                     // pixels gives 0.5, which is 90 degrees.
                     double dx = 2.0 * (e.X - mouseDownPoint.Value.X) / this.Width;
                     double dy = 2.0 * (e.Y - mouseDownPoint.Value.Y) / this.Width;
-                    rBan = rtOld - new Angle(180, Angle.Deg) * dy;
-                    rBynY = rtyOld - new Angle(180, Angle.Deg) * dx;
+                    rotationX = rtOld - new Angle(180, Angle.Deg) * dy;
+                    rotationY = rtyOld - new Angle(180, Angle.Deg) * dx;
                     this.panelControl1.Invalidate();
                     return;
                 }
@@ -597,7 +597,7 @@ namespace TeltaZo
             foreach (ShapeInfo info in _tag.Values.Where(x => x.shape != null && x.shape.selectable && x.dim.Contains(pt)))
             {
                 double z = Defs.Null;
-                foreach (PolygonInfo item in info.mi.Where(m => m.dim.Contains(pt) && m.points.IsInside(pt)))
+                foreach (PolygonInfo item in info.polygons.Where(m => m.dim.Contains(pt) && m.points.IsInside(pt)))
                 {
                     Point3d p3 = item.plane.PointAt(pt);
                     if (!p3.isInfinite)
@@ -626,7 +626,7 @@ namespace TeltaZo
             foreach (ShapeInfo info in _tag.Values.Where(x => x.shape != null && x.shape.selectable && x.dim.Intersects(rect)))
             {
                 bool inside = allInside;
-                foreach (PolygonInfo item in info.mi)
+                foreach (PolygonInfo item in info.polygons)
                 {
                     if (allInside)
                     {
@@ -721,7 +721,7 @@ namespace TeltaZo
             internal Plot.IShape shape;
             internal DRect dim;
             private DrawArgs pInfo;
-            internal List<PolygonInfo> mi = new List<PolygonInfo>();
+            internal List<PolygonInfo> polygons = new List<PolygonInfo>();
 
             internal bool highlighted
             {
@@ -737,7 +737,7 @@ namespace TeltaZo
                 // The polygon list is rebuilt on every draw, because it holds screen coordinates
                 // that change with the view.
                 this.pInfo = pInfo;
-                mi.Clear();
+                polygons.Clear();
                 IShapeCollector collector = pInfo.plot as IShapeCollector;
                 // During pan or rotation no hit polygons are collected, so the shape stays
                 // unpickable until the next draw after release.
@@ -754,7 +754,7 @@ namespace TeltaZo
                 if (collector != null) collector.SetCollector(null);
             }
 
-            private bool visible
+            private bool selected
             {
                 get
                 {
@@ -769,7 +769,7 @@ namespace TeltaZo
                 get
                 {
                     Plot.ShapeState typeOfDraw = Plot.ShapeState.Normal;
-                    if (visible)
+                    if (selected)
                     {
                         typeOfDraw |= Plot.ShapeState.Selected;
                     }
@@ -793,7 +793,7 @@ namespace TeltaZo
                 item.points = sido;
                 item.plane = plane;
                 item.dim = dim;
-                mi.Add(item);
+                polygons.Add(item);
                 this.dim = DRect.Union(this.dim, dim);
             }
         }
