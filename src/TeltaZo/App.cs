@@ -21,7 +21,7 @@ namespace TeltaZo
         {
             debugging = System.Diagnostics.Debugger.IsAttached;
             // Only created here; the thread is not started by this constructor.
-            T = new Thread(delegate () { WaitInfo(); });
+            waitInfoThread = new Thread(delegate () { WaitInfo(); });
             // Every App member triggers this constructor first, so ApplicationManager always gets
             // the WinForms-backed wait cursor and message box before App is used.
             ApplicationManager.Application = new ViewSite();
@@ -50,10 +50,10 @@ namespace TeltaZo
         {
         }
 
-        static Thread T;
+        static Thread waitInfoThread;
 
         /// <summary>
-        /// Body of T: takes the application's wait indication and ends it at once.
+        /// Body of waitInfoThread: takes the application's wait indication and ends it at once.
         /// </summary>
         static void WaitInfo()
         {
