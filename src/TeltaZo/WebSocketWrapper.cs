@@ -309,11 +309,11 @@ namespace TeltaZo
         {
             if (this.onConnect != null)
             {
-                HandleVoidHandlers(this.EnumOnConnect);
+                HandleVoidHandlers(this.CallOnConnect);
             }
         }
 
-        private void EnumOnConnect()
+        private void CallOnConnect()
         {
             this.onConnect(this);  // Handle the OnConnect event.
         }
@@ -322,7 +322,7 @@ namespace TeltaZo
         {
             if (this.onDisconnect != null)
             {
-                HandleVoidHandlers(this.EnumOnDisconnect);
+                HandleVoidHandlers(this.CallOnDisconnect);
             }
         }
 
@@ -378,7 +378,7 @@ namespace TeltaZo
             this.ws = null;
         }
 
-        private void EnumOnDisconnect()
+        private void CallOnDisconnect()
         {
             this.onDisconnect(this);  // Handle the OnDisconnect event.
         }
