@@ -34,7 +34,7 @@ namespace TeltaZo
 			cursor = newCursor;
 		}
 
-		public CursorWait() : this(Cursors.WaitCursor, new TimeSpan(0, 0, 0, 0, 500), true)
+		public CursorWait() : this(Cursors.WaitCursor, DEFAULT_DELAY, true)
 		{
 		}
 
