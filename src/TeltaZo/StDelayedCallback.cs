@@ -86,12 +86,12 @@ namespace TeltaZo
 			// A timeout is the only path to Start, and only while Enabled. A Reset within delay
 			// restarts the wait. The event is cleared only when it woke the wait, so a Reset or
 			// Dispose arriving just after a timeout stays set for PerformWork.
-			bool flag = resetEvent.WaitOne(delay, false);
-			if (flag)
+			bool signalled = resetEvent.WaitOne(delay, false);
+			if (signalled)
 			{
-				bool flag2 = resetEvent.Reset();
+				resetEvent.Reset();
 			}
-			if (!flag && enabled)
+			if (!signalled && enabled)
 			{
 				try
 				{
@@ -108,14 +108,14 @@ namespace TeltaZo
 		{
 			// Waits with no timeout until the next Reset or Dispose, so each Start is paired with
 			// one Finish.
-			bool flag = resetEvent.WaitOne();
-			bool flag2 = resetEvent.Reset();
+			resetEvent.WaitOne();
+			resetEvent.Reset();
 			handler.Finish();
 		}
 
 		public void Reset()
 		{
-			bool flag = resetEvent.Set();
+			resetEvent.Set();
 		}
 
 		public void Dispose()
@@ -126,7 +126,7 @@ namespace TeltaZo
 			}
 			// Signalling the event wakes the waiting thread, which exits after its current pass.
 			finalized = true;
-			bool flag = resetEvent.Set();
+			resetEvent.Set();
 		}
 	}
 }

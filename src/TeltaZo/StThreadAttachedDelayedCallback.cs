@@ -33,13 +33,13 @@ namespace TeltaZo
 		public virtual void Start()
 		{
 			callbackThread = StThreadAttachedDelayedCallback.GetCurrentThreadId();
-			uint num = StThreadAttachedDelayedCallback.AttachThreadInput(callbackThread, mainThread, true);
+			StThreadAttachedDelayedCallback.AttachThreadInput(callbackThread, mainThread, true);
 		}
 
 		public virtual void Finish()
 		{
 			// Detaches the input pairing made in Start.
-			uint num = StThreadAttachedDelayedCallback.AttachThreadInput(callbackThread, mainThread, false);
+			StThreadAttachedDelayedCallback.AttachThreadInput(callbackThread, mainThread, false);
 		}
 	}
 }
