@@ -111,9 +111,8 @@ namespace TeltaZo
 			{
 				foreach (BaseLibNet2020.UrlItem item in urls)
 				{
-					BaseLibNet2020.UrlItem res = item;
-					if (res.text == curr)
-						return res;
+					if (item.text == curr)
+						return item;
 				}
 			}
 			return null;
@@ -191,16 +190,8 @@ namespace TeltaZo
 			}
 			ViewInfo.UpdatePaintAppearance();
 			Size size = ViewInfo.CalcSizeByTextSize(ViewInfo.CalcTextSize(ViewInfo.DisplayText, true, auto, proposedSize.Width));
-			int k = size.Width;
-			Padding padding = Padding;
-			int f = padding.Left;
-			padding = Padding;
-			size.Width = k + (f + padding.Right);
-			int h = size.Height;
-			padding = Padding;
-			int f1 = padding.Top;
-			padding = Padding;
-			size.Height = h + (f1 + padding.Bottom);
+			size.Width = size.Width + (Padding.Left + Padding.Right);
+			size.Height = size.Height + (Padding.Top + Padding.Bottom);
 			size = Compact(size);
 			if (auto == LabelAutoSizeMode.Vertical)
 			{
@@ -219,22 +210,16 @@ namespace TeltaZo
 
 		Size Compact(Size s)
 		{
-			Size textSize = MaximumSize;
-			if (textSize.Width > 0)
+			if (MaximumSize.Width > 0)
 			{
-				textSize = MaximumSize;
-				s.Width = Math.Min(textSize.Width, s.Width);
+				s.Width = Math.Min(MaximumSize.Width, s.Width);
 			}
-			textSize = MaximumSize;
-			if (textSize.Height > 0)
+			if (MaximumSize.Height > 0)
 			{
-				textSize = MaximumSize;
-				s.Height = Math.Min(textSize.Height, s.Height);
+				s.Height = Math.Min(MaximumSize.Height, s.Height);
 			}
-			textSize = MinimumSize;
-			s.Width = Math.Max(textSize.Width, s.Width);
-			textSize = MinimumSize;
-			s.Height = Math.Max(textSize.Height, s.Height);
+			s.Width = Math.Max(MinimumSize.Width, s.Width);
+			s.Height = Math.Max(MinimumSize.Height, s.Height);
 			return s;
 		}
 		#endregion
