@@ -131,23 +131,19 @@ namespace TeltaZo
             {
                 sFont = c.Font;
             }
-            string text2 = text;
             int x = BaseLibNet2020.PathLayout.GetInt32(880);
             int y = BaseLibNet2020.PathLayout.GetInt32(884);
-            System.Drawing.Size clientSize = c.ClientSize;
-            int width = clientSize.Width;
-            System.Drawing.Size clientSize2 = c.ClientSize;
             BaseLibNet2020.ActivatorEventArgs.InsertCommand
             (
                 element,
                 sFont,
-                text2,
+                text,
                 new System.Drawing.Rectangle
                 (
                     x,
                     y,
-                    width,
-                    clientSize2.Height
+                    c.ClientSize.Width,
+                    c.ClientSize.Height
                 ),
                 alignment,
                 padding,
