@@ -54,7 +54,7 @@ namespace TeltaZo
 			Point point;
 			// The result of GetCursorPos is not checked; on failure the point is whatever the call
 			// left.
-			bool flag = DynamicPopup.GetCursorPos(out point);
+			DynamicPopup.GetCursorPos(out point);
 			MethodToken.InsertCommand(this, point);
 		}
 
@@ -75,9 +75,8 @@ namespace TeltaZo
 			BarButtonItem barButtonItem = ServerTable.InsertCommand();
 			EditorSet.InsertCommand(barButtonItem, caption);
 			DeploymentType.InsertCommand(barButtonItem, nodeInfo.userData);
-			BarButtonItem barButtonItem2 = barButtonItem;
-			Device.InsertCommand(barButtonItem2, new ItemClickEventHandler(nodeInfo.OnItemClick));
-			BarItemLink barItemLink = ReferenceDictionary.InsertCommand(RegistryDesigner.InsertCommand(this.popupMenu), barButtonItem2);
+			Device.InsertCommand(barButtonItem, new ItemClickEventHandler(nodeInfo.OnItemClick));
+			ReferenceDictionary.InsertCommand(RegistryDesigner.InsertCommand(this.popupMenu), barButtonItem);
 		}
 
 		private sealed class NodeInfo
