@@ -325,8 +325,7 @@ namespace TeltaZo
                     DevExpress.XtraEditors.Controls.ImageComboBoxItem cItem = BaseLibNet2020.ComponentSettings.InsertCommand();
                     BaseLibNet2020.ServerSettings.InsertCommand(cItem, BaseLibNet2020.IconConverter.InsertCommand(currValue));
                     BaseLibNet2020.PageManager.InsertCommand(cItem, BaseLibNet2020.ToolboxProvider.InsertCommand(currValue, (BaseLibNet2020.PathLayout.InsertCommand(1716) != 0)));
-                    DevExpress.XtraEditors.Controls.ImageComboBoxItem item = cItem;
-                    int index = BaseLibNet2020.PaneScope.InsertCommand(BaseLibNet2020.AddinList.InsertCommand(BaseLibNet2020.PaneManager.InsertCommand(this)), item);
+                    BaseLibNet2020.PaneScope.InsertCommand(BaseLibNet2020.AddinList.InsertCommand(BaseLibNet2020.PaneManager.InsertCommand(this)), cItem);
                 }
             }
             finally
@@ -379,7 +378,6 @@ namespace TeltaZo
                 {
                     T obj = enumerator.Current;
                     DevExpress.XtraEditors.Controls.ImageComboBoxItem newItem = BaseLibNet2020.ComponentSettings.InsertCommand();
-                    DevExpress.XtraEditors.Controls.ImageComboBoxItem descriptionTarget = newItem;
                     object nameValue = BaseLibNet2020.Icon.InsertCommand(nameMember, obj);
                     string description;
                     // A null name value falls back to a fixed description instead of failing.
@@ -392,10 +390,9 @@ namespace TeltaZo
                         description = BaseLibNet2020.SymbolStream.InsertCommand(nameValue);
                     }
 
-                    BaseLibNet2020.ServerSettings.InsertCommand(descriptionTarget, description);
+                    BaseLibNet2020.ServerSettings.InsertCommand(newItem, description);
                     BaseLibNet2020.PageManager.InsertCommand(newItem, BaseLibNet2020.Icon.InsertCommand(idMember, obj));
-                    DevExpress.XtraEditors.Controls.ImageComboBoxItem addedItem = newItem;
-                    int index = BaseLibNet2020.PaneScope.InsertCommand(BaseLibNet2020.AddinList.InsertCommand(BaseLibNet2020.PaneManager.InsertCommand(this)), addedItem);
+                    BaseLibNet2020.PaneScope.InsertCommand(BaseLibNet2020.AddinList.InsertCommand(BaseLibNet2020.PaneManager.InsertCommand(this)), newItem);
                 }
             }
             finally
@@ -420,8 +417,7 @@ namespace TeltaZo
             DevExpress.XtraEditors.Controls.ImageComboBoxItem newItem = BaseLibNet2020.ComponentSettings.InsertCommand();
             BaseLibNet2020.ServerSettings.InsertCommand(newItem, text);
             BaseLibNet2020.PageManager.InsertCommand(newItem, value);
-            DevExpress.XtraEditors.Controls.ImageComboBoxItem addedItem = newItem;
-            int index = BaseLibNet2020.PaneScope.InsertCommand(BaseLibNet2020.AddinList.InsertCommand(BaseLibNet2020.PaneManager.InsertCommand(this)), addedItem);
+            BaseLibNet2020.PaneScope.InsertCommand(BaseLibNet2020.AddinList.InsertCommand(BaseLibNet2020.PaneManager.InsertCommand(this)), newItem);
         }
 
         /// <summary>
