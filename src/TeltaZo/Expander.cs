@@ -93,7 +93,7 @@ namespace TeltaZo
                 
                 if (ba.DropZone != null)
                 {
-                    bool b = EnableDesignMode(ba.innerPanel, "");
+                    EnableDesignMode(ba.innerPanel, "");
                 }
 
             }
@@ -123,10 +123,9 @@ namespace TeltaZo
             {
                 base.PreFilterProperties(properties);
 
-                string[] x = _propertyName;
-                for (int i = 0; i < x.Length; ++i)
+                for (int i = 0; i < _propertyName.Length; ++i)
                 {
-                    string _propName = x[i];
+                    string _propName = _propertyName[i];
                     if (properties.Contains(_propName))
                         properties.Remove(_propName);
                 }
@@ -159,9 +158,7 @@ namespace TeltaZo
            
             // Must run after InitializeComponent, which creates innerPanel. The difference between
             // the two heights is the header-only height applied while the panel is hidden.
-            int a = this.Height;
-            Size s =  this.innerPanel.Size;
-            this._collapsedHeight = a - s.Height;
+            this._collapsedHeight = this.Height - this.innerPanel.Size.Height;
         }
 
         #region Public Properties
@@ -239,9 +236,7 @@ namespace TeltaZo
 
         private void SettingButtonHeaderImages()
         {
-            DevExpress.XtraEditors.SimpleButtonImageOptions _imgOpt =  _buttonHeader.ImageOptions;
-            System.Drawing.Bitmap _imgToUse = (_open) ? Properties.Resources.minus :  Properties.Resources.plus;
-            _imgOpt.Image = _imgToUse;
+            _buttonHeader.ImageOptions.Image = _open ? Properties.Resources.minus : Properties.Resources.plus;
             // Setting Height raises OnResize. That handler reads the open state, so collapsing
             // never overwrites SavedHeight.
             this.Height = _open ? SavedHeight : _collapsedHeight;
