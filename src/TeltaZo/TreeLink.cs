@@ -81,14 +81,12 @@ namespace TeltaZo
 			{
 				TreeListColumnCollection collezione = this.Columns;
 				TreeListColumn[] TabelColonne = new TreeListColumn[1];
-				TreeListColumn[] c = TabelColonne;
-				int index = 0;
 
 				TreeListColumn column = new TreeListColumn();
 				column.Visible = true;
 				column.Width = this.Width;
 				column.VisibleIndex = 0;
-				c[index] = column;
+				TabelColonne[0] = column;
 
 				collezione.AddRange(TabelColonne);
 			}
@@ -256,10 +254,9 @@ namespace TeltaZo
 
 			Color clrBack;
 			Color clrFore;
-			TreeList tl = this;
 
 			//colore backcolor e fore color anche con focus
-			if (e.Node == tl.FocusedNode && e.Column == tl.FocusedColumn)
+			if (e.Node == this.FocusedNode && e.Column == this.FocusedColumn)
 			{
 				Skin skin = CommonSkins.GetSkin(UserLookAndFeel.Default);
 				clrBack = skin.Colors.GetColor(CommonColors.Highlight);
