@@ -145,7 +145,7 @@ namespace TeltaZo
 			// later recursive calls reuse the same set.
 			if (ids == null)
             {	ids = new HashSet<string>();
-                bool is_control=ids.Add(MeGlobals.ControlDaltara);
+                ids.Add(MeGlobals.ControlDaltara);
             }
 			ILocalizerPrefix lp = c as ILocalizerPrefix;
 			prefix = lp == null ? prefix : lp.Localizer.Prefix;
@@ -205,7 +205,7 @@ namespace TeltaZo
 				// The component is added to delocalized before its fields are walked, so cycles
 				// between fields that point back to it end at the guard at the top of the method.
 				if (!delocalized.Contains(c))  // recursive = true
-				{	bool fieldsAdhensive = delocalized.Add(c);
+				{	delocalized.Add(c);
 					// Non-public fields are included so that designer-generated private component
 					// fields are reached; NonSerialized fields are skipped.
 					FieldInfo[] fields = dType.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
