@@ -781,10 +781,9 @@ namespace TeltaZo
                 }
             }
 
-            internal void DoPolyg(Polyg3d sidoe)
+            internal void DoPolyg(Polyg3d pol)
             {
-                if (!sidoe.isValid) return;
-                Polyg3d pol = sidoe;
+                if (!pol.isValid) return;
                 Plane plane = pol.plane;
                 if (!plane.isValid) return;
                 Polyg2d sido = pol.ToPolyg2d();
