@@ -18,7 +18,7 @@ namespace TeltaZo
 		void InsertCommand(Control.ControlCollection controls, WindowStack group, int left, int startTop, out int height, bool flag)
 		{
 			RegistryContext context = new RegistryContext();
-			context.categoryAvailable = group;
+			context.group = group;
 			int padLeft, top, posX, rowWidth;
 			Control.ControlCollection target;
 			List<int> sizes;
@@ -41,7 +41,7 @@ namespace TeltaZo
 			// When the group asks for it, a thin line panel is drawn above the fields. Its
 			// painting is done by the context's handler, and top moves past the panel so that the
 			// fields start below it.
-			if (context.categoryAvailable.InsertCommand)
+			if (context.group.InsertCommand)
 			{
 				top += BaseLibNet2020.PathLayout.InsertCommand(3656);
 				RegistryContext owner = context;
@@ -54,16 +54,16 @@ namespace TeltaZo
 				clientSize = BaseLibNet2020.DomainFactory.FreeProject(this);
 				// The line panel stretches to the control's client width, less a margin.
 				BaseLibNet2020.DeviceQueue.FreeProject(panel, BaseLibNet2020.StreamFactory.InsertCommand(ref clientSize) - BaseLibNet2020.PathLayout.InsertCommand(3672));
-				owner.oo = linePanel;
-				BaseLibNet2020.DeploymentOptions.InsertCommand(context.oo, new PaintEventHandler(context.InsertCommand));
-				BaseLibNet2020.AddinDesigner.InsertCommand(controls, context.oo);
-				top += BaseLibNet2020.DockingPaneOptions.InsertCommand(context.oo) + BaseLibNet2020.PathLayout.InsertCommand(3676);
+				owner.linePanel = linePanel;
+				BaseLibNet2020.DeploymentOptions.InsertCommand(context.linePanel, new PaintEventHandler(context.PaintCaptionLine));
+				BaseLibNet2020.AddinDesigner.InsertCommand(controls, context.linePanel);
+				top += BaseLibNet2020.DockingPaneOptions.InsertCommand(context.linePanel) + BaseLibNet2020.PathLayout.InsertCommand(3676);
 			}
 			captionPlaced = BaseLibNet2020.PathLayout.InsertCommand(3680) != 0;
 			spaced = BaseLibNet2020.PathLayout.InsertCommand(3684) != 0;
 			// Fields are taken in the order of the group's list, which is sorted by each entry's
 			// index when the entry is inserted.
-			foreach (ProjectQueue field in context.categoryAvailable.nu)
+			foreach (ProjectQueue field in context.group.nu)
 			{
 				// A separator entry closes any open row first, so it never shares a line with
 				// fields. The next field then starts a fresh row at the left edge.

@@ -10,20 +10,20 @@ namespace TeltaZo
 	/// </summary>
 	internal sealed class RegistryContext
 	{
-		internal AutoFieldsControl.WindowStack categoryAvailable;
-		internal PanelControl oo;
+		internal AutoFieldsControl.WindowStack group;
+		internal PanelControl linePanel;
 
 		/// <summary>
 		/// Paints the group's caption at the left of the panel, vertically centred, and a line from
 		/// the end of the caption to the right edge at half height.
 		/// </summary>
-		internal void InsertCommand(object sender, PaintEventArgs e)
+		internal void PaintCaptionLine(object sender, PaintEventArgs e)
 		{
-			string caption = this.categoryAvailable.ns ?? string.Empty;
-			Size size = TextRenderer.MeasureText(e.Graphics, caption, this.oo.Font);
-			TextRenderer.DrawText(e.Graphics, caption, this.oo.Font, new Point(0, (this.oo.Height - size.Height) / 2), this.oo.ForeColor);
-			int y = this.oo.Height / 2;
-			e.Graphics.DrawLine(SystemPens.ControlDark, size.Width, y, this.oo.Width, y);
+			string caption = this.group.ns ?? string.Empty;
+			Size size = TextRenderer.MeasureText(e.Graphics, caption, this.linePanel.Font);
+			TextRenderer.DrawText(e.Graphics, caption, this.linePanel.Font, new Point(0, (this.linePanel.Height - size.Height) / 2), this.linePanel.ForeColor);
+			int y = this.linePanel.Height / 2;
+			e.Graphics.DrawLine(SystemPens.ControlDark, size.Width, y, this.linePanel.Width, y);
 		}
 	}
 }
