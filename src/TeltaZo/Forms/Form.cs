@@ -178,7 +178,7 @@ namespace TeltaZo.Forms
                         BaseLibNet2020.DatabaseType.InsertCommand(writer, BaseLibNet2020.SolutionCollection.InsertCommand(8811), BaseLibNet2020.AspectType.InsertCommand(ref value));
                     }
                     // Closes the inner element. It is only reached when the inner element was
-                    // opened, so keep it paired with the open at line 131.
+                    // opened, so keep it paired with the open at the top of this block.
                     BaseLibNet2020.ViewStream.InsertCommand(writer);
 				}
                 // Closes the root element.
