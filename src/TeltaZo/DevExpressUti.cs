@@ -524,11 +524,10 @@ namespace TeltaZo
                 // The element is placed at a fixed origin, with its size taken from the target
                 // bounds.
                 MenuItemContext.InsertCommand(info, new Rectangle(new Point(PathLayout.InsertCommand(2428), PathLayout.InsertCommand(2432)), new Size(PluginService.InsertCommand(ref bounds), FileContext.InsertCommand(ref bounds))));
-                SkinElementInfo elementInfo = info;
-                MethodList.InsertCommand(ClientDesigner.InsertCommand(e), SymbolAttribute.InsertCommand(), elementInfo, bounds);
-                Rectangle imageBounds = FunctionList.InsertCommand(elementInfo);
+                MethodList.InsertCommand(ClientDesigner.InsertCommand(e), SymbolAttribute.InsertCommand(), info, bounds);
+                Rectangle imageBounds = FunctionList.InsertCommand(info);
                 int width = PluginService.InsertCommand(ref imageBounds);
-                imageBounds = FunctionList.InsertCommand(elementInfo);
+                imageBounds = FunctionList.InsertCommand(info);
                 Bitmap bitmap = BaseLibNet2020.Window.InsertCommand(width, FileContext.InsertCommand(ref imageBounds));
                 try
                     {
@@ -538,7 +537,7 @@ namespace TeltaZo
                         DevExpress.Utils.Drawing.GraphicsCache cache = ImageSerializer.InsertCommand(graphics);
                         try
                             {
-                            GroupAttribute.InsertCommand(cache, SymbolAttribute.InsertCommand(), elementInfo);
+                            GroupAttribute.InsertCommand(cache, SymbolAttribute.InsertCommand(), info);
                             }
                         finally
                             {
