@@ -325,7 +325,7 @@ namespace TeltaZo
 						try
 						{
 							using (System.Drawing.Font font = new System.Drawing.Font(BaseLibNet2020.SolutionCollection.InsertCommand(2385), 8.25f, System.Drawing.FontStyle.Regular))
-								TextRenderer.DrawText(graph, string.Format(text, (object)(valuePerc * 100.0)), font, new System.Drawing.Rectangle(0, 0, Width, Height), System.Drawing.Color.Black, flags);
+								TextRenderer.DrawText(graph, string.Format(text, valuePerc * 100.0), font, new System.Drawing.Rectangle(0, 0, Width, Height), System.Drawing.Color.Black, flags);
 						}
 						finally
 						{

@@ -169,7 +169,7 @@ namespace TeltaZo
                     BaseLibNet2020.ClientEditor.InsertCommand(mi, BaseLibNet2020.AssistantDesigner.InsertCommand(m));
                     // The item id is stored on the desktop menu item so a click can be mapped back
                     // to its element.
-                    BaseLibNet2020.ActivityDesigner.InsertCommand(mi, (object)BaseLibNet2020.RegistryEditor.InsertCommand(m));
+                    BaseLibNet2020.ActivityDesigner.InsertCommand(mi, BaseLibNet2020.RegistryEditor.InsertCommand(m));
 
                     BaseLibNet2020.CommandStream.InsertCommand(BaseLibNet2020.LineSet.InsertCommand(cm), mi);
                 }
