@@ -47,13 +47,7 @@ namespace TeltaZo
             string allImages = string.Empty;
             foreach (ImageCodecInfo ici in encoders)
             {
-                string[] data = new string[5];
-                data[0] = filter;
-                data[1] = separator;
-                data[2] = string.Format(strings.FormUti.ImageFileFormat, ici.FilenameExtension);
-                data[3] = "|";
-                data[4] = ici.FilenameExtension;
-                filter = string.Concat(data);
+                filter = filter + separator + string.Format(strings.FormUti.ImageFileFormat, ici.FilenameExtension) + "|" + ici.FilenameExtension;
                 if (allImages.Length > 0)
                     allImages += ";";
                 allImages += ici.FilenameExtension;
