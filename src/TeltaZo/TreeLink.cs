@@ -218,7 +218,6 @@ namespace TeltaZo
 				// its width. For a 16 px box that is x+2 to x+12 at y+8.
 				start.Offset(2, bounds.Height / 2);
 
-				bounds = e.Bounds;
 				Point end = bounds.Location;
 				int dx = 3 * bounds.Width / 4;
 				end.Offset(dx, bounds.Height / 2);
