@@ -16,7 +16,7 @@ namespace TeltaZo
 		//Properties and Events
 
 		// variabili per cambio categoria
-		internal Stack<TreeListNode> categoryAvailable = null;
+		internal Stack<TreeListNode> categoryStack = null;
 
 		// repository
 		RepositoryItem repository = new RepositoryItem();
@@ -81,14 +81,12 @@ namespace TeltaZo
 			{
 				TreeListColumnCollection collezione = this.Columns;
 				TreeListColumn[] TabelColonne = new TreeListColumn[1];
-				TreeListColumn[] c = TabelColonne;
-				int index = 0;
 
 				TreeListColumn column = new TreeListColumn();
 				column.Visible = true;
 				column.Width = this.Width;
 				column.VisibleIndex = 0;
-				c[index] = column;
+				TabelColonne[0] = column;
 
 				collezione.AddRange(TabelColonne);
 			}
@@ -109,7 +107,7 @@ namespace TeltaZo
 		}
 		
 		/// <summary>
-		/// New nodes go under the category on top of categoryAvailable. With no stack they go at
+		/// New nodes go under the category on top of categoryStack. With no stack they go at
 		/// root level (parent id -1).
 		/// </summary>
 		public TreeListNode AddNode(string title,
@@ -120,8 +118,8 @@ namespace TeltaZo
 			data[0] = title;
 
 			int parentId;
-			if (categoryAvailable != null)
-				parentId = categoryAvailable.Peek().Id;
+			if (categoryStack != null)
+				parentId = categoryStack.Peek().Id;
 			else
 				parentId = -1;
 
@@ -220,7 +218,6 @@ namespace TeltaZo
 				// its width. For a 16 px box that is x+2 to x+12 at y+8.
 				start.Offset(2, bounds.Height / 2);
 
-				bounds = e.Bounds;
 				Point end = bounds.Location;
 				int dx = 3 * bounds.Width / 4;
 				end.Offset(dx, bounds.Height / 2);
@@ -256,10 +253,9 @@ namespace TeltaZo
 
 			Color clrBack;
 			Color clrFore;
-			TreeList tl = this;
 
 			//colore backcolor e fore color anche con focus
-			if (e.Node == tl.FocusedNode && e.Column == tl.FocusedColumn)
+			if (e.Node == this.FocusedNode && e.Column == this.FocusedColumn)
 			{
 				Skin skin = CommonSkins.GetSkin(UserLookAndFeel.Default);
 				clrBack = skin.Colors.GetColor(CommonColors.Highlight);
@@ -327,9 +323,9 @@ namespace TeltaZo
 		/// </summary>
 		public void Push(TreeListNode category)
 		{
-			if (categoryAvailable == null)
-				categoryAvailable = new Stack<TreeListNode>();
-			categoryAvailable.Push(category);
+			if (categoryStack == null)
+				categoryStack = new Stack<TreeListNode>();
+			categoryStack.Push(category);
 		}
 
 		/// <summary>
@@ -338,10 +334,10 @@ namespace TeltaZo
 		/// </summary>
 		public void Pop()
 		{
-			categoryAvailable.Pop();
+			categoryStack.Pop();
 
-			if (categoryAvailable.Count == 0)
-				categoryAvailable = null;
+			if (categoryStack.Count == 0)
+				categoryStack = null;
 		}
 
 		/// <summary>
