@@ -101,10 +101,10 @@ namespace TeltaZo
                 }
 
             var item = new ProjectQueue(this) {
-                oa = name,
-                ob = instance,
-                oc = member,
-                oi = attribute
+                name = name,
+                instance = instance,
+                member = member,
+                definition = attribute
                 };
 
 
@@ -137,13 +137,13 @@ namespace TeltaZo
 
             BaseLibNet2020.BuilderStack.FreeProject(caption, new Padding(BaseLibNet2020.PathLayout.InsertCommand(5508), BaseLibNet2020.PathLayout.InsertCommand(5512), BaseLibNet2020.PathLayout.InsertCommand(5516), BaseLibNet2020.PathLayout.InsertCommand(5520)));
 
-            item.oe = caption;
+            item.label = caption;
 
-            // od is the sort key used by the insert loop below.
-            item.od = attribute.index;
+            // index is the sort key used by the insert loop below.
+            item.index = attribute.index;
             item.labelSize = attribute.labelSize;
             item.editSize = BaseLibNet2020.PathLayout.InsertCommand(5524);
-            item.og = newLine;
+            item.newLine = newLine;
             item.separatorSize = separatorSize;
             item.leftOffsetSize = attribute.leftOffsetSize;
             // Resets the local line-break and spacing values after they were copied into the item,
@@ -163,7 +163,7 @@ namespace TeltaZo
             // equal index stay in arrival order, because ties do not stop the scan.
             while (position < BaseLibNet2020.DeviceInfo.InsertCommand(group.entries))
                 {
-                var itemIndex = BaseLibNet2020.PathOptions.InsertCommand(group.entries, position).od;
+                var itemIndex = BaseLibNet2020.PathOptions.InsertCommand(group.entries, position).index;
                 if (attribute.index < itemIndex) 
                     break;
                  
@@ -262,15 +262,15 @@ namespace TeltaZo
             // All layout values are set in the initializer here, before the locals are reset
             // below.
             var item = new ProjectQueue(this) {
-                oa = name,
-                ob = instance,
-                oc = member,
-                oi = attribute,
-                oe = labelControl,
-                od = attribute.index,
+                name = name,
+                instance = instance,
+                member = member,
+                definition = attribute,
+                label = labelControl,
+                index = attribute.index,
                 labelSize = attribute.labelSize,
                 editSize = BaseLibNet2020.PathLayout.InsertCommand(5608),
-                og = newLine,
+                newLine = newLine,
                 separatorSize = separatorSize,
                 leftOffsetSize = attribute.leftOffsetSize
                 };
@@ -289,7 +289,7 @@ namespace TeltaZo
 
             while (position < BaseLibNet2020.DeviceInfo.InsertCommand(group.entries))
                 {
-                var itemIndex = BaseLibNet2020.PathOptions.InsertCommand(group.entries, position).od;
+                var itemIndex = BaseLibNet2020.PathOptions.InsertCommand(group.entries, position).index;
                 if (attribute.index < itemIndex) break;
                 position += BaseLibNet2020.PathLayout.InsertCommand(5628);
                 }
@@ -362,10 +362,10 @@ namespace TeltaZo
                 }
 
             var item = new ProjectQueue(this) {
-                oa = name,
-                ob = instance,
-                oc = member,
-                oi = attribute
+                name = name,
+                instance = instance,
+                member = member,
+                definition = attribute
                 };
 
 
@@ -382,12 +382,12 @@ namespace TeltaZo
                                   BaseLibNet2020.PathLayout.InsertCommand(5684) != 0,
                                   localizationPrefix));
 
-            item.oe = panel;
+            item.label = panel;
 
-            item.od = attribute.index;
+            item.index = attribute.index;
             item.labelSize = attribute.labelSize;
             item.editSize = BaseLibNet2020.PathLayout.InsertCommand(5688);
-            item.og = newLine;
+            item.newLine = newLine;
             item.separatorSize = separatorSize;
             item.leftOffsetSize = attribute.leftOffsetSize;
             newLine = BaseLibNet2020.PathLayout.InsertCommand(5692) != 0;
@@ -401,7 +401,7 @@ namespace TeltaZo
 
             while (position < BaseLibNet2020.DeviceInfo.InsertCommand(group.entries))
                 {
-                var itemIndex = BaseLibNet2020.PathOptions.InsertCommand(group.entries, position).od;
+                var itemIndex = BaseLibNet2020.PathOptions.InsertCommand(group.entries, position).index;
                 if (attribute.index < itemIndex) break;
                 position += BaseLibNet2020.PathLayout.InsertCommand(5708);
                 }
@@ -460,14 +460,14 @@ namespace TeltaZo
                 newLine = BaseLibNet2020.PathLayout.InsertCommand(5736) != 0;
                 }
 
-            // og is first set to a fixed value here and then overwritten with newLine further
-            // down.
+            // The item's newLine is first set to a fixed value here and then overwritten with the
+            // local newLine further down.
             var item = new ProjectQueue(this) {
-                oa = name,
-                ob = instance,
-                oc = member,
-                oi = attribute,
-                og = BaseLibNet2020.PathLayout.InsertCommand(5740) != 0
+                name = name,
+                instance = instance,
+                member = member,
+                definition = attribute,
+                newLine = BaseLibNet2020.PathLayout.InsertCommand(5740) != 0
                 };
 
 
@@ -488,13 +488,13 @@ namespace TeltaZo
 
 
 
-            item.oe = separator;
+            item.label = separator;
 
 
-            item.od = attribute.index;
+            item.index = attribute.index;
             item.labelSize = attribute.labelSize;
             item.editSize = BaseLibNet2020.PathLayout.InsertCommand(5764);
-            item.og = newLine;
+            item.newLine = newLine;
             item.leftOffsetSize = attribute.leftOffsetSize;
             newLine = BaseLibNet2020.PathLayout.InsertCommand(5768) != 0;
             separatorSize = BaseLibNet2020.PathLayout.InsertCommand(5772);
@@ -507,7 +507,7 @@ namespace TeltaZo
 
             while (position < BaseLibNet2020.DeviceInfo.InsertCommand(group.entries))
                 {
-                var itemIndex = BaseLibNet2020.PathOptions.InsertCommand(group.entries, position).od;
+                var itemIndex = BaseLibNet2020.PathOptions.InsertCommand(group.entries, position).index;
                 if (attribute.index < itemIndex) break;
                 position += BaseLibNet2020.PathLayout.InsertCommand(5784);
                 }
@@ -528,10 +528,10 @@ namespace TeltaZo
             if (onDefaultValue == null) return;
             var editor = BaseLibNet2020.DomainContext.InsertCommand(sender);
             if (editor == null) return;
-            if (!(BaseLibNet2020.Template.InsertCommand(editor) is ProjectQueue item) || BaseLibNet2020.CommandToken.InsertCommand(item.oa)) return;
+            if (!(BaseLibNet2020.Template.InsertCommand(editor) is ProjectQueue item) || BaseLibNet2020.CommandToken.InsertCommand(item.name)) return;
 
             var args = BaseLibNet2020.BookmarkInfo.InsertCommand();
-            args.name = item.oa;
+            args.name = item.name;
 
             // The handler fills args.value, and that value is passed back to the editor.
             BaseLibNet2020.AssemblyToken.InsertCommand(onDefaultValue, this, args);
@@ -763,7 +763,7 @@ namespace TeltaZo
                     editedControl = BaseLibNet2020.PageDesigner.categoryAvailable;
                     // A control that has no row item wrote nothing, so no change is raised for it.
                     if (current != null)
-                        BaseLibNet2020.DiskAttribute.InsertCommand(this, current.oa, current.oc);
+                        BaseLibNet2020.DiskAttribute.InsertCommand(this, current.name, current.member);
                     }
                 finally
                     {

@@ -511,17 +511,17 @@ namespace TeltaZo
             }
             foreach (var q in gn)
             {
-                if (q.oa == fieldname)
+                if (q.name == fieldname)
                 {
                     // The break ends the whole search, so only the first entry in gn that holds
                     // this field is handled. An entry with no main editor, or one already in the
                     // wanted state, stops the search without touching later entries.
-                    if (q.of == null || q.of.Enabled == enable)
+                    if (q.editor == null || q.editor.Enabled == enable)
                         break;
-                    q.of.Enabled = enable;
-                    if (q.oe == null)
+                    q.editor.Enabled = enable;
+                    if (q.label == null)
                         break;
-                    q.oe.Enabled = enable;
+                    q.label.Enabled = enable;
                     // Returns only after both the editor and its main label have been updated.
                     // Every other path falls through to the final return.
                     return;
@@ -540,13 +540,13 @@ namespace TeltaZo
         {
             foreach (var q in gn)
             {
-                if (q.oa == fieldname)
+                if (q.name == fieldname)
                 {
-                    if (q.of != null)
+                    if (q.editor != null)
                     {
                         // The return value of Focus is discarded. Whether the control actually
                         // took focus is not reported to the caller.
-                        var _= q.of.Focus();
+                        var _= q.editor.Focus();
                         return;
                     }
                     return;
@@ -564,15 +564,15 @@ namespace TeltaZo
         /// </summary>
         private void RefreshEnabled()
         {
-            foreach (var t in gn.Where(x => x.of != null))
+            foreach (var t in gn.Where(x => x.editor != null))
             {
-                var enabled = t.of.Enabled;
-                var readOnly = t.of.Properties.ReadOnly;
-                RaiseEnabled(t.ob, t.oc, t.oa, ref enabled, ref readOnly);
-                if(t.oe != null)
-                    t.oe.Enabled = enabled;
-                t.of.Enabled = enabled;
-                t.of.Properties.ReadOnly = readOnly;
+                var enabled = t.editor.Enabled;
+                var readOnly = t.editor.Properties.ReadOnly;
+                RaiseEnabled(t.instance, t.member, t.name, ref enabled, ref readOnly);
+                if(t.label != null)
+                    t.label.Enabled = enabled;
+                t.editor.Enabled = enabled;
+                t.editor.Properties.ReadOnly = readOnly;
             }
         }
         #endregion

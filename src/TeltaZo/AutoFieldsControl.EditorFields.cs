@@ -76,10 +76,10 @@ namespace TeltaZo
 
 			// create element
 			var control = new ProjectQueue(this);
-			control.ob = instance;
-			control.oc = member;
-			control.oi = attribute;
-			control.oa = name;
+			control.instance = instance;
+			control.member = member;
+			control.definition = attribute;
+			control.name = name;
 
 			if (!attribute.isMemo)
 			{
@@ -132,7 +132,7 @@ namespace TeltaZo
 				editor.EditValueChanged += SaveIfPending;
 				editor.KeyUp += this.SaveOnKey;
 
-				control.of = editor;
+				control.editor = editor;
 			}
 			else
 			{
@@ -154,21 +154,21 @@ namespace TeltaZo
 				if (property != null && !property.CanWrite)
 					memo.Properties.ReadOnly = true;
 
-				control.of = memo;
+				control.editor = memo;
 			}
 
 			// Only ever sets ReadOnly to true; a false attribute value leaves the editor's current
 			// state.
 			if (attribute.readOnly)
-				control.of.Properties.ReadOnly = attribute.readOnly;
-			control.od = attribute.index;
+				control.editor.Properties.ReadOnly = attribute.readOnly;
+			control.index = attribute.index;
 			control.labelSize = attribute.labelSize;
 			control.editSize = attribute.editSize;
-			control.og = newLine;
+			control.newLine = newLine;
 			control.separatorSize = separator;
 			control.leftOffsetSize = attribute.leftOffsetSize;
 
-			control.oe = CreateLabel((DataDefinitionAttribute)attribute);
+			control.label = CreateLabel((DataDefinitionAttribute)attribute);
 
 			// update order
 			int index = 0;
@@ -177,7 +177,7 @@ namespace TeltaZo
 			for (index = 0; index < groupDescriptor.entries.Count; index++)
 			{
 				var item = groupDescriptor.entries[index];
-				if (attribute.index < item.od)
+				if (attribute.index < item.index)
 					break;
 			}
 
@@ -243,10 +243,10 @@ namespace TeltaZo
 
 			// create element
 			var control = new ProjectQueue(this);
-			control.oa = name;
-			control.ob = instance;
-			control.oc = member;
-			control.oi = attribute;
+			control.name = name;
+			control.instance = instance;
+			control.member = member;
+			control.definition = attribute;
 
 			// The factor the scale map holds for the unit type overrides the attribute's scale.
 			double scale = attribute.TryFactor(this.unitFactors, out double factor) ? factor : attribute.scale;
@@ -300,22 +300,22 @@ namespace TeltaZo
 			// The attribute's read-only flag adds to the one set for setter-less properties and
 			// cannot clear it.
 			editor.Properties.ReadOnly |= attribute.readOnly;
-			control.of = editor;
+			control.editor = editor;
 
-			control.od = attribute.index;
+			control.index = attribute.index;
 			control.labelSize = attribute.labelSize;
 			control.editSize = attribute.editSize;
-			control.og = newLine;
+			control.newLine = newLine;
 			control.separatorSize = separator;
 
-			control.oh = attribute;
+			control.scaleAttribute = attribute;
 			control.leftOffsetSize = attribute.leftOffsetSize;
 			// The decimals count is kept on the element alongside its scale attribute.
 			control.decimals = decimals;
 
-			control.oe = CreateLabel((DataDefinitionAttribute)attribute);
+			control.label = CreateLabel((DataDefinitionAttribute)attribute);
 
-			if (control.oe is LabelControl label)
+			if (control.label is LabelControl label)
 				label.Appearance.TextOptions.HAlignment = attribute.alignment == System.Drawing.StringAlignment.Near ? HorzAlignment.Near : (attribute.alignment == System.Drawing.StringAlignment.Center ? HorzAlignment.Center : HorzAlignment.Far);
 
 			// update order
@@ -323,7 +323,7 @@ namespace TeltaZo
 			for (index = 0; index < groupDescriptor.entries.Count; index++)
 			{
 				var item = groupDescriptor.entries[index];
-				if (attribute.index < item.od)
+				if (attribute.index < item.index)
 					break;
 			}
 
@@ -383,10 +383,10 @@ namespace TeltaZo
 
 			// create element
 			var control = new ProjectQueue(this);
-			control.oa = name;
-			control.ob = instance;
-			control.oc = member;
-			control.oi = attribute;
+			control.name = name;
+			control.instance = instance;
+			control.member = member;
+			control.definition = attribute;
 
 			var editor = attribute.cc.Create(instance, attribute.editSize, attribute.attributes, this.localizationPrefix);
 			editor.auto = this;
@@ -405,19 +405,19 @@ namespace TeltaZo
 			if (editor.HasListSource)
 				editor.ListChanged += SaveNow;
 
-			control.of = editor;
-			control.od = attribute.index;
+			control.editor = editor;
+			control.index = attribute.index;
 			control.labelSize = attribute.labelSize;
 			// Width comes from the created editor, not from attribute.editSize.
 			control.editSize = editor.size;
-			control.og = newLine;
+			control.newLine = newLine;
 			control.separatorSize = separator;
 
 			control.leftOffsetSize = attribute.leftOffsetSize;
 
-			control.oe = CreateLabel((DataDefinitionAttribute)attribute);
+			control.label = CreateLabel((DataDefinitionAttribute)attribute);
 
-			if (control.oe is LabelControl label)
+			if (control.label is LabelControl label)
 				label.Appearance.TextOptions.HAlignment = attribute.alignment == System.Drawing.StringAlignment.Near ? HorzAlignment.Near : (attribute.alignment == System.Drawing.StringAlignment.Center ? HorzAlignment.Center : HorzAlignment.Far);
 
 			// update order
@@ -425,7 +425,7 @@ namespace TeltaZo
 			for (index = 0; index < groupDescriptor.entries.Count; index++)
 			{
 				var item = groupDescriptor.entries[index];
-				if (attribute.index < item.od)
+				if (attribute.index < item.index)
 					break;
 			}
 
@@ -442,7 +442,7 @@ namespace TeltaZo
 		private void EditorButtonClick(object sender, ButtonPressedEventArgs e)
 		{
 			if (this.onButtonClick != null && ((Control)sender).Tag is ProjectQueue control)
-				this.onButtonClick(this, new OnButtonClickArgs { name = control.oa });
+				this.onButtonClick(this, new OnButtonClickArgs { name = control.name });
 		}
 	}
 }

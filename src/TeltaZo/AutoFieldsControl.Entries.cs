@@ -249,20 +249,20 @@ namespace TeltaZo
     internal class ProjectQueue
     {
       private AutoFieldsControl owner;
-      internal string oa;
-      internal object ob;
-      internal MemberInfo oc;
-      internal int od;
-      internal Control oe;
-      internal BaseEdit of;
+      internal string name;
+      internal object instance;
+      internal MemberInfo member;
+      internal int index;
+      internal Control label;
+      internal BaseEdit editor;
       internal int labelSize;
       internal int decimals = BaseLibNet2020.PathLayout.InsertCommand(13088);
       internal int editSize;
-      internal bool og;
+      internal bool newLine;
       internal int separatorSize;
-      internal object oh;
+      internal object scaleAttribute;
       internal int leftOffsetSize;
-      internal AutoFieldsControl.DataDefinitionAttribute oi;
+      internal AutoFieldsControl.DataDefinitionAttribute definition;
 
       internal ProjectQueue(AutoFieldsControl owner)
       {
@@ -271,7 +271,7 @@ namespace TeltaZo
 
       internal void SaveValue(Dictionary<object, double> unitFactors)
       {
-        if (BaseLibNet2020.DriveInfo.InsertCommand(this.oc, BaseLibNet2020.ControlCollection.categoryAvailable))
+        if (BaseLibNet2020.DriveInfo.InsertCommand(this.member, BaseLibNet2020.ControlCollection.categoryAvailable))
           return;
         // Copies the editor's value back onto the edited member. Numeric values are divided by the
         // scale, the inverse of the multiplication done when the editor is filled, so a round trip
@@ -281,47 +281,47 @@ namespace TeltaZo
         // The scale starts from a fixed default and is replaced below only when both this field's
         // unit key and the unit-factor table are present.
         BaseLibNet2020.DatabaseContext.InsertCommand(ref scale, BaseLibNet2020.PathLayout.uc(13000));
-        if (this.oh != null && unitFactors != null)
-          BaseLibNet2020.DatabaseContext.InsertCommand(ref scale, BaseLibNet2020.XmlFileLoader.InsertCommand(BaseLibNet2020.BuilderSite.InsertCommand((object) BaseLibNet2020.PathLayout.uc(13008), this.oh, unitFactors, BaseLibNet2020.PathLayout.InsertCommand(13016) != 0)));
-        if (this.of != null)
+        if (this.scaleAttribute != null && unitFactors != null)
+          BaseLibNet2020.DatabaseContext.InsertCommand(ref scale, BaseLibNet2020.XmlFileLoader.InsertCommand(BaseLibNet2020.BuilderSite.InsertCommand((object) BaseLibNet2020.PathLayout.uc(13008), this.scaleAttribute, unitFactors, BaseLibNet2020.PathLayout.InsertCommand(13016) != 0)));
+        if (this.editor != null)
         {
-          bool validated = BaseLibNet2020.NetworkDesigner.InsertCommand(this.of);
+          bool validated = BaseLibNet2020.NetworkDesigner.InsertCommand(this.editor);
         }
-        Type valueType = BaseLibNet2020.FormConverter.InsertCommand(this.oc);
+        Type valueType = BaseLibNet2020.FormConverter.InsertCommand(this.member);
         if (BaseLibNet2020.BookmarkAttribute.InsertCommand(valueType, BaseLibNet2020.NetworkCollection.InsertCommand(BaseLibNet2020.IconStream.InsertCommand())))
         {
-          BaseLibNet2020.PageType.InsertCommand(this.oc, this.ob, (object) BaseLibNet2020.PluginSerializer.InsertCommand(BaseLibNet2020.AspectConverter.InsertCommand(this.of), BaseLibNet2020.PathLayout.InsertCommand(13020)));
+          BaseLibNet2020.PageType.InsertCommand(this.member, this.instance, (object) BaseLibNet2020.PluginSerializer.InsertCommand(BaseLibNet2020.AspectConverter.InsertCommand(this.editor), BaseLibNet2020.PathLayout.InsertCommand(13020)));
         }
         else
         {
           if (BaseLibNet2020.BookmarkAttribute.InsertCommand(valueType, BaseLibNet2020.NetworkCollection.InsertCommand(BaseLibNet2020.BuilderConverter.InsertCommand())))
           {
-            double doubleValue = BaseLibNet2020.EditorToken.InsertCommand(BaseLibNet2020.AspectConverter.InsertCommand(this.of), BaseLibNet2020.PathLayout.uc(13024));
+            double doubleValue = BaseLibNet2020.EditorToken.InsertCommand(BaseLibNet2020.AspectConverter.InsertCommand(this.editor), BaseLibNet2020.PathLayout.uc(13024));
             // Dividing only when a scale is present keeps unscaled fields from being divided by an
             // absent factor.
             if (BaseLibNet2020.CommandDesigner.InsertCommand(ref scale))
               doubleValue /= BaseLibNet2020.PageFactory.InsertCommand(ref scale);
-            BaseLibNet2020.PageType.InsertCommand(this.oc, this.ob, (object) doubleValue);
+            BaseLibNet2020.PageType.InsertCommand(this.member, this.instance, (object) doubleValue);
             return;
           }
           if (BaseLibNet2020.BookmarkAttribute.InsertCommand(valueType, BaseLibNet2020.NetworkCollection.InsertCommand(BaseLibNet2020.OutlineService.InsertCommand())))
           {
-            Decimal decimalValue = BaseLibNet2020.OutlineLayout.InsertCommand(BaseLibNet2020.AspectConverter.InsertCommand(this.of));
+            Decimal decimalValue = BaseLibNet2020.OutlineLayout.InsertCommand(BaseLibNet2020.AspectConverter.InsertCommand(this.editor));
             // Decimal values are scaled through a conversion of the factor rather than by dividing
             // by the double directly.
             if (BaseLibNet2020.CommandDesigner.InsertCommand(ref scale))
               decimalValue = BaseLibNet2020.SymbolResolver.InsertCommand(decimalValue, BaseLibNet2020.PageLayout.InsertCommand(BaseLibNet2020.PageFactory.InsertCommand(ref scale)));
-            BaseLibNet2020.PageType.InsertCommand(this.oc, this.ob, (object) decimalValue);
+            BaseLibNet2020.PageType.InsertCommand(this.member, this.instance, (object) decimalValue);
             return;
           }
           if (BaseLibNet2020.BookmarkAttribute.InsertCommand(valueType, BaseLibNet2020.NetworkCollection.InsertCommand(BaseLibNet2020.FormSettings.InsertCommand())))
           {
-            double singleValue = BaseLibNet2020.EditorToken.InsertCommand(BaseLibNet2020.AspectConverter.InsertCommand(this.of), BaseLibNet2020.PathLayout.uc(13032));
+            double singleValue = BaseLibNet2020.EditorToken.InsertCommand(BaseLibNet2020.AspectConverter.InsertCommand(this.editor), BaseLibNet2020.PathLayout.uc(13032));
             if (BaseLibNet2020.CommandDesigner.InsertCommand(ref scale))
               singleValue /= BaseLibNet2020.PageFactory.InsertCommand(ref scale);
             // Single-precision values are written through a separate path from the other numeric
             // kinds, after the same division by the scale.
-            BaseLibNet2020.StoreDictionary.InsertCommand(BaseLibNet2020.ConfigQueue.InsertCommand(BaseLibNet2020.Icon.InsertCommand(this.oc, this.ob)), singleValue);
+            BaseLibNet2020.StoreDictionary.InsertCommand(BaseLibNet2020.ConfigQueue.InsertCommand(BaseLibNet2020.Icon.InsertCommand(this.member, this.instance)), singleValue);
             return;
           }
           if (BaseLibNet2020.FunctionHelper.InsertCommand(valueType))
@@ -329,20 +329,20 @@ namespace TeltaZo
             // Tries the editor's text first and falls back to its edit value. If both are null,
             // nothing is written and the member keeps its current value.
             object enumValue = BaseLibNet2020.EditorResolver.categoryAvailable;
-            string text = BaseLibNet2020.ServerEventArgs.InsertCommand(BaseLibNet2020.AspectConverter.InsertCommand(this.of));
+            string text = BaseLibNet2020.ServerEventArgs.InsertCommand(BaseLibNet2020.AspectConverter.InsertCommand(this.editor));
             if (text != null)
             {
               enumValue = BaseLibNet2020.DeviceConverter.InsertCommand(valueType, text, BaseLibNet2020.PathLayout.InsertCommand(13040) != 0, BaseLibNet2020.PathLayout.InsertCommand(13044) != 0);
             }
             else
             {
-              Enum editValue = BaseLibNet2020.NetworkStack.InsertCommand(BaseLibNet2020.AspectConverter.InsertCommand(this.of));
+              Enum editValue = BaseLibNet2020.NetworkStack.InsertCommand(BaseLibNet2020.AspectConverter.InsertCommand(this.editor));
               if (editValue != null)
                 enumValue = (object) editValue;
             }
             if (enumValue != null)
             {
-              BaseLibNet2020.PageType.InsertCommand(this.oc, this.ob, enumValue);
+              BaseLibNet2020.PageType.InsertCommand(this.member, this.instance, enumValue);
               return;
             }
           }
@@ -353,7 +353,7 @@ namespace TeltaZo
               // A default text on the editor, when present, takes precedence over the editor's own
               // value. An empty or missing text gives the fallback string instead of null.
               string stringValue = BaseLibNet2020.AspectInfo.categoryAvailable;
-              EditDefault editDefault = BaseLibNet2020.DomainContext.InsertCommand(this.of);
+              EditDefault editDefault = BaseLibNet2020.DomainContext.InsertCommand(this.editor);
               if (editDefault != null)
               {
                 string defaultText;
@@ -366,25 +366,25 @@ namespace TeltaZo
               else
               {
                 string editText;
-                if (BaseLibNet2020.AspectConverter.InsertCommand(this.of) == null || BaseLibNet2020.CommandToken.InsertCommand(BaseLibNet2020.SymbolStream.InsertCommand(BaseLibNet2020.AspectConverter.InsertCommand(this.of))))
+                if (BaseLibNet2020.AspectConverter.InsertCommand(this.editor) == null || BaseLibNet2020.CommandToken.InsertCommand(BaseLibNet2020.SymbolStream.InsertCommand(BaseLibNet2020.AspectConverter.InsertCommand(this.editor))))
                   editText = BaseLibNet2020.AspectInfo.categoryAvailable;
                 else
-                  editText = BaseLibNet2020.SymbolStream.InsertCommand(BaseLibNet2020.AspectConverter.InsertCommand(this.of));
+                  editText = BaseLibNet2020.SymbolStream.InsertCommand(BaseLibNet2020.AspectConverter.InsertCommand(this.editor));
                 stringValue = editText;
               }
-              BaseLibNet2020.PageType.InsertCommand(this.oc, this.ob, (object) stringValue);
+              BaseLibNet2020.PageType.InsertCommand(this.member, this.instance, (object) stringValue);
               return;
             }
             if (BaseLibNet2020.BookmarkAttribute.InsertCommand(valueType, BaseLibNet2020.NetworkCollection.InsertCommand(BaseLibNet2020.ViewToken.InsertCommand())))
             {
-              CheckEdit checkEdit = BaseLibNet2020.ToolboxDesigner.InsertCommand(this.of);
-              BaseLibNet2020.PageType.InsertCommand(this.oc, this.ob, (object) BaseLibNet2020.PageSettings.InsertCommand(checkEdit));
+              CheckEdit checkEdit = BaseLibNet2020.ToolboxDesigner.InsertCommand(this.editor);
+              BaseLibNet2020.PageType.InsertCommand(this.member, this.instance, (object) BaseLibNet2020.PageSettings.InsertCommand(checkEdit));
               return;
             }
             if (BaseLibNet2020.BookmarkAttribute.InsertCommand(valueType, BaseLibNet2020.NetworkCollection.InsertCommand(BaseLibNet2020.RegistryLoader.InsertCommand())))
             {
-              ColorEdit colorEdit = BaseLibNet2020.EmulatorSite.InsertCommand(this.of);
-              BaseLibNet2020.PageType.InsertCommand(this.oc, this.ob, (object) BaseLibNet2020.ControlInfo.FreeProject(colorEdit));
+              ColorEdit colorEdit = BaseLibNet2020.EmulatorSite.InsertCommand(this.editor);
+              BaseLibNet2020.PageType.InsertCommand(this.member, this.instance, (object) BaseLibNet2020.ControlInfo.FreeProject(colorEdit));
             }
           }
         }
@@ -396,20 +396,20 @@ namespace TeltaZo
       /// </summary>
       internal void LoadValue(Dictionary<object, double> unitFactors, bool compareCurrent = false)
       {
-        if (BaseLibNet2020.DriveInfo.InsertCommand(this.oc, BaseLibNet2020.ControlCollection.categoryAvailable))
+        if (BaseLibNet2020.DriveInfo.InsertCommand(this.member, BaseLibNet2020.ControlCollection.categoryAvailable))
           return;
         double? scale = new double?();
         BaseLibNet2020.DatabaseContext.InsertCommand(ref scale, BaseLibNet2020.PathLayout.uc(13048));
         int? decimals = new int?();
         BaseLibNet2020.DriveSite.InsertCommand(ref decimals);
-        if (this.oh != null && unitFactors != null)
-          BaseLibNet2020.DatabaseContext.InsertCommand(ref scale, BaseLibNet2020.XmlFileLoader.InsertCommand(BaseLibNet2020.BuilderSite.InsertCommand((object) BaseLibNet2020.PathLayout.uc(13056), this.oh, unitFactors, BaseLibNet2020.PathLayout.InsertCommand(13064) != 0)));
+        if (this.scaleAttribute != null && unitFactors != null)
+          BaseLibNet2020.DatabaseContext.InsertCommand(ref scale, BaseLibNet2020.XmlFileLoader.InsertCommand(BaseLibNet2020.BuilderSite.InsertCommand((object) BaseLibNet2020.PathLayout.uc(13056), this.scaleAttribute, unitFactors, BaseLibNet2020.PathLayout.InsertCommand(13064) != 0)));
         // A decimal count on this field replaces the one read above, so it is applied after the
         // unit factor has been chosen.
         if (!BaseLibNet2020.OutlineDictionary.InsertCommand(this.decimals))
           BaseLibNet2020.DriveEditor.InsertCommand(ref decimals, this.decimals);
         object value = BaseLibNet2020.EditorResolver.categoryAvailable;
-        Type valueType = BaseLibNet2020.FormConverter.InsertCommand(this.oc);
+        Type valueType = BaseLibNet2020.FormConverter.InsertCommand(this.member);
         BarCaption caption;
         double doubleValue;
         double decimalValue;
@@ -419,11 +419,11 @@ namespace TeltaZo
         string enumText;
         if (BaseLibNet2020.BookmarkAttribute.InsertCommand(valueType, BaseLibNet2020.NetworkCollection.InsertCommand(BaseLibNet2020.IconStream.InsertCommand())))
         {
-          value = (object) BaseLibNet2020.Memory.InsertCommand(BaseLibNet2020.Icon.InsertCommand(this.oc, this.ob));
+          value = (object) BaseLibNet2020.Memory.InsertCommand(BaseLibNet2020.Icon.InsertCommand(this.member, this.instance));
         }
         else if (BaseLibNet2020.BookmarkAttribute.InsertCommand(valueType, BaseLibNet2020.NetworkCollection.InsertCommand(BaseLibNet2020.BuilderConverter.InsertCommand())))
         {
-          doubleValue = BaseLibNet2020.XmlFileLoader.InsertCommand(BaseLibNet2020.Icon.InsertCommand(this.oc, this.ob));
+          doubleValue = BaseLibNet2020.XmlFileLoader.InsertCommand(BaseLibNet2020.Icon.InsertCommand(this.member, this.instance));
           if (BaseLibNet2020.CommandDesigner.InsertCommand(ref scale))
             doubleValue *= BaseLibNet2020.PageFactory.InsertCommand(ref scale);
           // The value is rounded only when a decimal count applies; otherwise the scaled value is
@@ -435,7 +435,7 @@ namespace TeltaZo
         }
         else if (BaseLibNet2020.BookmarkAttribute.InsertCommand(valueType, BaseLibNet2020.NetworkCollection.InsertCommand(BaseLibNet2020.OutlineService.InsertCommand())))
         {
-          decimalValue = (double) BaseLibNet2020.RegistryOptions.InsertCommand(BaseLibNet2020.MenuItemQueue.InsertCommand(BaseLibNet2020.Icon.InsertCommand(this.oc, this.ob)));
+          decimalValue = (double) BaseLibNet2020.RegistryOptions.InsertCommand(BaseLibNet2020.MenuItemQueue.InsertCommand(BaseLibNet2020.Icon.InsertCommand(this.member, this.instance)));
           if (BaseLibNet2020.CommandDesigner.InsertCommand(ref scale))
             decimalValue *= BaseLibNet2020.PageFactory.InsertCommand(ref scale);
           if (!BaseLibNet2020.TextFileLoader.InsertCommand(ref decimals))
@@ -445,7 +445,7 @@ namespace TeltaZo
         }
         else if (BaseLibNet2020.BookmarkAttribute.InsertCommand(valueType, BaseLibNet2020.NetworkCollection.InsertCommand(BaseLibNet2020.FormSettings.InsertCommand())))
         {
-          singleValue = BaseLibNet2020.MenuOptions.InsertCommand(BaseLibNet2020.ConfigQueue.InsertCommand(BaseLibNet2020.Icon.InsertCommand(this.oc, this.ob)));
+          singleValue = BaseLibNet2020.MenuOptions.InsertCommand(BaseLibNet2020.ConfigQueue.InsertCommand(BaseLibNet2020.Icon.InsertCommand(this.member, this.instance)));
           if (BaseLibNet2020.CommandDesigner.InsertCommand(ref scale))
             singleValue *= BaseLibNet2020.PageFactory.InsertCommand(ref scale);
           if (!BaseLibNet2020.TextFileLoader.InsertCommand(ref decimals))
@@ -455,39 +455,39 @@ namespace TeltaZo
         }
         else if (BaseLibNet2020.BookmarkAttribute.InsertCommand(valueType, BaseLibNet2020.NetworkCollection.InsertCommand(BaseLibNet2020.AssistantToken.InsertCommand())))
         {
-          value = BaseLibNet2020.ServerEventArgs.InsertCommand(BaseLibNet2020.Icon.InsertCommand(this.oc, this.ob));
+          value = BaseLibNet2020.ServerEventArgs.InsertCommand(BaseLibNet2020.Icon.InsertCommand(this.member, this.instance));
           // A null string clears an editor that still holds a value, so stale text is not left on
           // screen.
-          if (value == null && BaseLibNet2020.AspectConverter.InsertCommand(this.of) != null)
+          if (value == null && BaseLibNet2020.AspectConverter.InsertCommand(this.editor) != null)
           {
-            BaseLibNet2020.DomainToken.InsertCommand(this.of, BaseLibNet2020.EditorResolver.categoryAvailable);
-            BaseLibNet2020.ConfigCollection.InsertCommand(this.of);
+            BaseLibNet2020.DomainToken.InsertCommand(this.editor, BaseLibNet2020.EditorResolver.categoryAvailable);
+            BaseLibNet2020.ConfigCollection.InsertCommand(this.editor);
           }
         }
         else if (BaseLibNet2020.BookmarkAttribute.InsertCommand(valueType, BaseLibNet2020.NetworkCollection.InsertCommand(BaseLibNet2020.ViewToken.InsertCommand())))
         {
-          checkedValue = BaseLibNet2020.AssemblyTree.InsertCommand(BaseLibNet2020.Icon.InsertCommand(this.oc, this.ob));
-          BaseLibNet2020.DomainToken.InsertCommand(this.of, (object) checkedValue);
+          checkedValue = BaseLibNet2020.AssemblyTree.InsertCommand(BaseLibNet2020.Icon.InsertCommand(this.member, this.instance));
+          BaseLibNet2020.DomainToken.InsertCommand(this.editor, (object) checkedValue);
         }
         else if (BaseLibNet2020.BookmarkAttribute.InsertCommand(valueType, BaseLibNet2020.NetworkCollection.InsertCommand(BaseLibNet2020.RegistryLoader.InsertCommand())))
         {
-          colorValue = BaseLibNet2020.SymbolToken.InsertCommand(BaseLibNet2020.Icon.InsertCommand(this.oc, this.ob));
-          BaseLibNet2020.DomainToken.InsertCommand(this.of, (object) colorValue);
+          colorValue = BaseLibNet2020.SymbolToken.InsertCommand(BaseLibNet2020.Icon.InsertCommand(this.member, this.instance));
+          BaseLibNet2020.DomainToken.InsertCommand(this.editor, (object) colorValue);
         }
-        else if (BaseLibNet2020.FunctionHelper.InsertCommand(valueType) && BaseLibNet2020.TemplateList.InsertCommand(this.of) != null)
+        else if (BaseLibNet2020.FunctionHelper.InsertCommand(valueType) && BaseLibNet2020.TemplateList.InsertCommand(this.editor) != null)
         {
-          enumText = BaseLibNet2020.IconConverter.InsertCommand(BaseLibNet2020.NetworkStack.InsertCommand(BaseLibNet2020.Icon.InsertCommand(this.oc, this.ob)));
+          enumText = BaseLibNet2020.IconConverter.InsertCommand(BaseLibNet2020.NetworkStack.InsertCommand(BaseLibNet2020.Icon.InsertCommand(this.member, this.instance)));
           value = (object) enumText;
-          if (value == null && BaseLibNet2020.AspectConverter.InsertCommand(this.of) != null)
+          if (value == null && BaseLibNet2020.AspectConverter.InsertCommand(this.editor) != null)
           {
-            BaseLibNet2020.DomainToken.InsertCommand(this.of, BaseLibNet2020.EditorResolver.categoryAvailable);
-            BaseLibNet2020.ConfigCollection.InsertCommand(this.of);
+            BaseLibNet2020.DomainToken.InsertCommand(this.editor, BaseLibNet2020.EditorResolver.categoryAvailable);
+            BaseLibNet2020.ConfigCollection.InsertCommand(this.editor);
           }
-          BaseLibNet2020.DomainToken.InsertCommand(this.of, (object) enumText);
+          BaseLibNet2020.DomainToken.InsertCommand(this.editor, (object) enumText);
         }
         // A caption control only receives text. A null value shows the fallback string, and the
         // editor below is not touched.
-        caption = BaseLibNet2020.ToolboxService.InsertCommand(this.oe);
+        caption = BaseLibNet2020.ToolboxService.InsertCommand(this.label);
         if (caption != null)
         {
           BaseLibNet2020.PathInfo.InsertCommand(caption, value != null ? BaseLibNet2020.SymbolStream.InsertCommand(value) : BaseLibNet2020.AspectInfo.categoryAvailable);
@@ -504,18 +504,18 @@ namespace TeltaZo
             {
               // With compareCurrent set, the editor is left untouched when this text comparison
               // fails, so its current content is kept.
-              if (compareCurrent && BaseLibNet2020.AspectConverter.InsertCommand(this.of) != null && !BaseLibNet2020.ImageTable.InsertCommand(BaseLibNet2020.SymbolStream.InsertCommand(value), BaseLibNet2020.SymbolStream.InsertCommand(BaseLibNet2020.AspectConverter.InsertCommand(this.of))))
+              if (compareCurrent && BaseLibNet2020.AspectConverter.InsertCommand(this.editor) != null && !BaseLibNet2020.ImageTable.InsertCommand(BaseLibNet2020.SymbolStream.InsertCommand(value), BaseLibNet2020.SymbolStream.InsertCommand(BaseLibNet2020.AspectConverter.InsertCommand(this.editor))))
                 return;
-              BaseLibNet2020.DomainToken.InsertCommand(this.of, value);
-              BaseLibNet2020.ConfigCollection.InsertCommand(this.of);
+              BaseLibNet2020.DomainToken.InsertCommand(this.editor, value);
+              BaseLibNet2020.ConfigCollection.InsertCommand(this.editor);
             }
             else
             {
               // With no converted value, the raw member value is copied only when this check
               // passes and there is an object to read from.
-              if (!BaseLibNet2020.ConfigService.InsertCommand(this.oc, BaseLibNet2020.ControlCollection.categoryAvailable) || this.ob == null)
+              if (!BaseLibNet2020.ConfigService.InsertCommand(this.member, BaseLibNet2020.ControlCollection.categoryAvailable) || this.instance == null)
                 return;
-              BaseLibNet2020.DomainToken.InsertCommand(this.of, BaseLibNet2020.Icon.InsertCommand(this.oc, this.ob));
+              BaseLibNet2020.DomainToken.InsertCommand(this.editor, BaseLibNet2020.Icon.InsertCommand(this.member, this.instance));
             }
           }
           finally
@@ -526,11 +526,11 @@ namespace TeltaZo
       }
 
       /// <summary>
-      /// The list shows the entry by oa, and a null oa gives a null display string.
+      /// The list shows the entry by name, and a null name gives a null display string.
       /// </summary>
       public override string ToString()
       {
-        return this.oa;
+        return this.name;
       }
     }
   }

@@ -67,7 +67,7 @@ namespace TeltaZo
 			{
 				// A separator entry closes any open row first, so it never shares a line with
 				// fields. The next field then starts a fresh row at the left edge.
-				if (field.oi is SeparatorDefinitionAttribute)
+				if (field.definition is SeparatorDefinitionAttribute)
 				{
 					if (rowHeight > BaseLibNet2020.PathLayout.InsertCommand(3688))
 					{
@@ -76,10 +76,10 @@ namespace TeltaZo
 					}
 					rowWidth = BaseLibNet2020.PathLayout.InsertCommand(3696);
 					posX = padLeft + left;
-					LabelControl separator = BaseLibNet2020.DockingPaneSite.InsertCommand(field.oe);
+					LabelControl separator = BaseLibNet2020.DockingPaneSite.InsertCommand(field.label);
 					BaseLibNet2020.NetworkLayout.InsertCommand(separator, new Point(posX, top + BaseLibNet2020.PathLayout.InsertCommand(3700)));
 					BaseLibNet2020.DeviceQueue.FreeProject(separator, BaseLibNet2020.WindowSet.InsertCommand(sizes, totalWidth - BaseLibNet2020.PathLayout.InsertCommand(3704)));
-					BaseLibNet2020.AddinDesigner.InsertCommand(target, field.oe);
+					BaseLibNet2020.AddinDesigner.InsertCommand(target, field.label);
 					top += BaseLibNet2020.PathLayout.InsertCommand(3708);
 				}
 				else
@@ -116,12 +116,12 @@ namespace TeltaZo
 						spaced = BaseLibNet2020.PathLayout.InsertCommand(3768) != 0;
 					}
 					int initialLabelWidth;
-					if (field.oe != null)
+					if (field.label != null)
 					{
 						// A label width is reserved from the field's label size, unless the
 						// condition scope of this control matches or the label has no text, in
 						// which case the fixed width is used.
-						if ((int)BaseLibNet2020.ConditionScope.InsertCommand(this) != BaseLibNet2020.PathLayout.InsertCommand(3772) || BaseLibNet2020.DockingPaneSite.InsertCommand(field.oe) == null)
+						if ((int)BaseLibNet2020.ConditionScope.InsertCommand(this) != BaseLibNet2020.PathLayout.InsertCommand(3772) || BaseLibNet2020.DockingPaneSite.InsertCommand(field.label) == null)
 						{
 							initialLabelWidth = BaseLibNet2020.FileSettings.InsertCommand(totalWidth, field.labelSize);
 						}
@@ -168,7 +168,7 @@ namespace TeltaZo
 					// A new row starts when the field would overflow the row. It also starts when
 					// the field demands a new line and is not already at the row start, so a
 					// forced break never leaves an empty row.
-					if (rowWidth + fieldWidth + offsetWidth > totalWidth || field.og && posX > padLeft + left)
+					if (rowWidth + fieldWidth + offsetWidth > totalWidth || field.newLine && posX > padLeft + left)
 					{
 						rowWidth = BaseLibNet2020.PathLayout.InsertCommand(3820);
 						posX = padLeft + left;
@@ -180,30 +180,30 @@ namespace TeltaZo
 						spaced = BaseLibNet2020.PathLayout.InsertCommand(3840) != 0;
 					}
 					int posEdit = posX + offsetX;
-					if (field.oe != null)
+					if (field.label != null)
 					{
-						BaseLibNet2020.NetworkLayout.InsertCommand(field.oe, new Point(posEdit, top));
+						BaseLibNet2020.NetworkLayout.InsertCommand(field.label, new Point(posEdit, top));
 						// The label gets the label width when one was reserved, otherwise the edit
 						// width.
-						BaseLibNet2020.DeviceQueue.FreeProject(field.oe, BaseLibNet2020.WindowSet.InsertCommand(sizes, labelWidth > BaseLibNet2020.PathLayout.InsertCommand(3844) ? labelWidth - BaseLibNet2020.PathLayout.InsertCommand(3852) : editWidth - BaseLibNet2020.PathLayout.InsertCommand(3848)));
-						BaseLibNet2020.DiskSite.InsertCommand(field.oe, BaseLibNet2020.File.InsertCommand(this));
+						BaseLibNet2020.DeviceQueue.FreeProject(field.label, BaseLibNet2020.WindowSet.InsertCommand(sizes, labelWidth > BaseLibNet2020.PathLayout.InsertCommand(3844) ? labelWidth - BaseLibNet2020.PathLayout.InsertCommand(3852) : editWidth - BaseLibNet2020.PathLayout.InsertCommand(3848)));
+						BaseLibNet2020.DiskSite.InsertCommand(field.label, BaseLibNet2020.File.InsertCommand(this));
 						// The label is added to the controls only when its text is non-empty.
-						if (!BaseLibNet2020.CommandToken.InsertCommand(BaseLibNet2020.ConditionStack.InsertCommand(field.oe)))
+						if (!BaseLibNet2020.CommandToken.InsertCommand(BaseLibNet2020.ConditionStack.InsertCommand(field.label)))
 						{
-							BaseLibNet2020.AddinDesigner.InsertCommand(target, field.oe);
+							BaseLibNet2020.AddinDesigner.InsertCommand(target, field.label);
 						}
 						if (labelWidth > BaseLibNet2020.PathLayout.InsertCommand(3856))
 						{
 							// The edit starts after the label's actual width, not the reserved
 							// width.
-							posEdit += BaseLibNet2020.ViewDictionary.FreeProject(field.oe) + BaseLibNet2020.PathLayout.InsertCommand(3860);
+							posEdit += BaseLibNet2020.ViewDictionary.FreeProject(field.label) + BaseLibNet2020.PathLayout.InsertCommand(3860);
 						}
-						if (BaseLibNet2020.ToolboxService.InsertCommand(field.oe) != null)
+						if (BaseLibNet2020.ToolboxService.InsertCommand(field.label) != null)
 						{
 							// This cast assumes the field's definition is a
 							// CaptionDefinitionAttribute whenever the label passes this check. Any
 							// other definition type would throw here.
-							if (!((CaptionDefinitionAttribute)field.oi).mini)
+							if (!((CaptionDefinitionAttribute)field.definition).mini)
 							{
 								// Only the first caption in a row moves top. Later captions in the
 								// same row keep the row's baseline.
@@ -214,99 +214,99 @@ namespace TeltaZo
 									{
 										top += BaseLibNet2020.PathLayout.InsertCommand(3868);
 									}
-									BaseLibNet2020.DeploymentStack.InsertCommand(field.oe, top);
+									BaseLibNet2020.DeploymentStack.InsertCommand(field.label, top);
 								}
-								BaseLibNet2020.DiskSite.InsertCommand(field.oe, BaseLibNet2020.PathLayout.InsertCommand(3872));
+								BaseLibNet2020.DiskSite.InsertCommand(field.label, BaseLibNet2020.PathLayout.InsertCommand(3872));
 								rowHeight = BaseLibNet2020.ConnectionConverter.InsertCommand(BaseLibNet2020.PathLayout.InsertCommand(3876), rowHeight);
 							}
 							else
 							{
-								BaseLibNet2020.DeploymentStack.InsertCommand(field.oe, top + BaseLibNet2020.PathLayout.InsertCommand(3880));
-								BaseLibNet2020.DiskSite.InsertCommand(field.oe, BaseLibNet2020.PathLayout.InsertCommand(3884));
+								BaseLibNet2020.DeploymentStack.InsertCommand(field.label, top + BaseLibNet2020.PathLayout.InsertCommand(3880));
+								BaseLibNet2020.DiskSite.InsertCommand(field.label, BaseLibNet2020.PathLayout.InsertCommand(3884));
 								rowHeight = BaseLibNet2020.ConnectionConverter.InsertCommand(BaseLibNet2020.File.InsertCommand(this), rowHeight);
 							}
 						}
 						else if (labelWidth > BaseLibNet2020.PathLayout.InsertCommand(3888))
 						{
-							rowHeight = MathUti.Max(BaseLibNet2020.File.InsertCommand(this), BaseLibNet2020.DockingPaneOptions.InsertCommand(field.oe), rowHeight);
+							rowHeight = MathUti.Max(BaseLibNet2020.File.InsertCommand(this), BaseLibNet2020.DockingPaneOptions.InsertCommand(field.label), rowHeight);
 						}
 						else
 						{
-							rowHeight = BaseLibNet2020.ConnectionConverter.InsertCommand(BaseLibNet2020.File.InsertCommand(this) + BaseLibNet2020.DockingPaneOptions.InsertCommand(field.oe), rowHeight);
+							rowHeight = BaseLibNet2020.ConnectionConverter.InsertCommand(BaseLibNet2020.File.InsertCommand(this) + BaseLibNet2020.DockingPaneOptions.InsertCommand(field.label), rowHeight);
 						}
 					}
-					if (field.of != null)
+					if (field.editor != null)
 					{
-						int editHeight = BaseLibNet2020.DockingPaneOptions.InsertCommand(field.of);
+						int editHeight = BaseLibNet2020.DockingPaneOptions.InsertCommand(field.editor);
 						// A multi-line editor's height is rows times the line height plus the gaps
 						// between rows. This replaces the control's own height.
-						if (BaseLibNet2020.MemoryInvoker.InsertCommand(field.of) != null)
+						if (BaseLibNet2020.MemoryInvoker.InsertCommand(field.editor) != null)
 						{
 							// This cast assumes a StringDefinitionAttribute is present whenever
 							// the editor is multi-line.
-							int rows = BaseLibNet2020.ProjectStack.InsertCommand((StringDefinitionAttribute)field.oi);
+							int rows = BaseLibNet2020.ProjectStack.InsertCommand((StringDefinitionAttribute)field.definition);
 							editHeight = rows * BaseLibNet2020.File.InsertCommand(this) + (rows - BaseLibNet2020.PathLayout.InsertCommand(3892)) * BaseLibNet2020.PathLayout.InsertCommand(3896);
 						}
 						rowHeight = BaseLibNet2020.ConnectionConverter.InsertCommand(editHeight, rowHeight);
-						BaseLibNet2020.DiskSite.InsertCommand(field.of, editHeight);
+						BaseLibNet2020.DiskSite.InsertCommand(field.editor, editHeight);
 						int controlWidth = BaseLibNet2020.WindowSet.InsertCommand(sizes, editWidth - BaseLibNet2020.PathLayout.InsertCommand(3900));
-						CheckDefinitionAttribute check = field.oi as CheckDefinitionAttribute;
+						CheckDefinitionAttribute check = field.definition as CheckDefinitionAttribute;
 						// A check box that draws no text of its own is sized to its glyph and
 						// aligned inside the reserved edit width. Center places it at half the
 						// slack and Far places it at the right edge.
 						if (check != null && !check.nativeLabel)
 						{
 							int checkX = posEdit;
-							BaseLibNet2020.DeviceQueue.FreeProject(field.of, BaseLibNet2020.DockingPaneOptions.InsertCommand(field.of));
+							BaseLibNet2020.DeviceQueue.FreeProject(field.editor, BaseLibNet2020.DockingPaneOptions.InsertCommand(field.editor));
 							switch (check.alignment)
 							{
 							case StringAlignment.Center:
 								// With integer division, an odd slack leaves the extra pixel on
 								// the right.
-								checkX += (controlWidth - BaseLibNet2020.ViewDictionary.FreeProject(field.of)) / BaseLibNet2020.PathLayout.InsertCommand(3904);
+								checkX += (controlWidth - BaseLibNet2020.ViewDictionary.FreeProject(field.editor)) / BaseLibNet2020.PathLayout.InsertCommand(3904);
 								break;
 							case StringAlignment.Far:
-								checkX += controlWidth - BaseLibNet2020.ViewDictionary.FreeProject(field.of);
+								checkX += controlWidth - BaseLibNet2020.ViewDictionary.FreeProject(field.editor);
 								break;
 							case StringAlignment.Near:
 								break;
 							}
-							BaseLibNet2020.NetworkLayout.InsertCommand(field.of, new Point(checkX, top));
+							BaseLibNet2020.NetworkLayout.InsertCommand(field.editor, new Point(checkX, top));
 						}
 						else
 						{
-							RadioDefinitionAttribute radio = field.oi as RadioDefinitionAttribute;
+							RadioDefinitionAttribute radio = field.definition as RadioDefinitionAttribute;
 							if (radio != null && !radio.nativeLabel)
 							{
 								int radioX = posEdit;
-								BaseLibNet2020.DeviceQueue.FreeProject(field.of, BaseLibNet2020.DockingPaneOptions.InsertCommand(field.of));
+								BaseLibNet2020.DeviceQueue.FreeProject(field.editor, BaseLibNet2020.DockingPaneOptions.InsertCommand(field.editor));
 								switch (radio.alignment)
 								{
 								case StringAlignment.Center:
-									radioX += (controlWidth - BaseLibNet2020.ViewDictionary.FreeProject(field.of)) / BaseLibNet2020.PathLayout.InsertCommand(3908);
+									radioX += (controlWidth - BaseLibNet2020.ViewDictionary.FreeProject(field.editor)) / BaseLibNet2020.PathLayout.InsertCommand(3908);
 									break;
 								case StringAlignment.Far:
-									radioX += controlWidth - BaseLibNet2020.ViewDictionary.FreeProject(field.of);
+									radioX += controlWidth - BaseLibNet2020.ViewDictionary.FreeProject(field.editor);
 									break;
 								case StringAlignment.Near:
 									break;
 								}
-								BaseLibNet2020.NetworkLayout.InsertCommand(field.of, new Point(radioX, top));
+								BaseLibNet2020.NetworkLayout.InsertCommand(field.editor, new Point(radioX, top));
 							}
 							else
 							{
-								CustomControl custom = field.of as CustomControl;
+								CustomControl custom = field.editor as CustomControl;
 								if (custom != null)
 								{
 									// Custom editors share this control's size table, so their
 									// scaled widths match the rest of the form.
 									custom.sizes = blockWidths;
 								}
-								BaseLibNet2020.NetworkLayout.InsertCommand(field.of, new Point(posEdit, top));
-								BaseLibNet2020.DeviceQueue.FreeProject(field.of, controlWidth);
+								BaseLibNet2020.NetworkLayout.InsertCommand(field.editor, new Point(posEdit, top));
+								BaseLibNet2020.DeviceQueue.FreeProject(field.editor, controlWidth);
 							}
 						}
-						BaseLibNet2020.AddinDesigner.InsertCommand(target, field.of);
+						BaseLibNet2020.AddinDesigner.InsertCommand(target, field.editor);
 						// The next field in the row starts after this editor plus a gap.
 						posEdit += controlWidth + BaseLibNet2020.PathLayout.InsertCommand(3912);
 					}
@@ -481,10 +481,10 @@ namespace TeltaZo
 				separatorSize = definition.separatorSize;
 			}
 			ProjectQueue queue = new ProjectQueue(this);
-			queue.ob = instance;
-			queue.oc = member;
-			queue.oi = definition;
-			queue.oa = name;
+			queue.instance = instance;
+			queue.member = member;
+			queue.definition = definition;
+			queue.name = name;
 			ProjectQueue entry = queue;
 			CheckEdit newCheck = BaseLibNet2020.ImageFactory.InsertCommand();
 			BaseLibNet2020.PathInfo.InsertCommand(newCheck, string.Empty);
@@ -509,27 +509,27 @@ namespace TeltaZo
 					BaseLibNet2020.ControlDictionary.InsertCommand(BaseLibNet2020.FunctionContext.InsertCommand(BaseLibNet2020.DeviceLoader.InsertCommand(BaseLibNet2020.OutlineEditor.InsertCommand(checkEdit))), (HorzAlignment)(definition.alignment == StringAlignment.Near ? BaseLibNet2020.PathLayout.InsertCommand(4740) : (int)definition.alignment == BaseLibNet2020.PathLayout.InsertCommand(4728) ? BaseLibNet2020.PathLayout.InsertCommand(4736) : BaseLibNet2020.PathLayout.InsertCommand(4732)));
 				}
 			}
-			entry.of = checkEdit;
-			entry.od = definition.index;
+			entry.editor = checkEdit;
+			entry.index = definition.index;
 			// A native label reserves the fixed label width, because the caption sits inside the
 			// editor.
 			entry.labelSize = definition.nativeLabel ? BaseLibNet2020.PathLayout.InsertCommand(4744) : definition.labelSize;
 			entry.editSize = definition.editSize;
-			entry.og = newLine;
+			entry.newLine = newLine;
 			entry.separatorSize = separatorSize;
 			entry.leftOffsetSize = definition.leftOffsetSize;
 			newLine = BaseLibNet2020.PathLayout.InsertCommand(4748) != 0;
 			separatorSize = BaseLibNet2020.PathLayout.InsertCommand(4752);
 			if (!definition.nativeLabel)
 			{
-				entry.oe = this.CreateLabel((DataDefinitionAttribute)definition);
+				entry.label = this.CreateLabel((DataDefinitionAttribute)definition);
 			}
 			// The entry is inserted after every entry whose index is lower or equal. Fields with
 			// equal indexes therefore keep the order in which they were added.
 			int position = BaseLibNet2020.PathLayout.InsertCommand(4760);
 			while (position < BaseLibNet2020.DeviceInfo.InsertCommand(windowGroup.entries))
 			{
-				int index = BaseLibNet2020.PathOptions.InsertCommand(windowGroup.entries, position).od;
+				int index = BaseLibNet2020.PathOptions.InsertCommand(windowGroup.entries, position).index;
 				if (definition.index < index)
 				{
 					break;

@@ -88,10 +88,10 @@ namespace TeltaZo
                 separator = definition.separatorSize;
 
             ProjectQueue add = new ProjectQueue(this) {
-                ob = instance,
-                oc = member,
-                oi = definition,
-                oa = fieldName
+                instance = instance,
+                member = member,
+                definition = definition,
+                name = fieldName
             };
 
             // Controllo radio
@@ -128,11 +128,11 @@ namespace TeltaZo
             checkedit.CheckedChanged += SaveIfPending;
             checkedit.KeyDown += SaveOnKey;
 
-            add.of = checkedit;
-            add.od = definition.index;
+            add.editor = checkedit;
+            add.index = definition.index;
             add.labelSize = definition.nativeLabel ? 0 : definition.labelSize;
             add.editSize = definition.editSize;
-            add.og = hasTooltip;
+            add.newLine = hasTooltip;
             add.separatorSize = separator;
             add.leftOffsetSize = definition.leftOffsetSize;
             // Crea controllo per chiave se richiesto
@@ -140,7 +140,7 @@ namespace TeltaZo
             {
                 // A separate key control is made only when the label is not drawn inside the
                 // radio.
-                add.oe = CreateLabel((DataDefinitionAttribute)definition);
+                add.label = CreateLabel((DataDefinitionAttribute)definition);
             }
 
             // Posizione controllo nella visualizzazione in base al campo index
@@ -150,7 +150,7 @@ namespace TeltaZo
             // and the field lands before the 5.
             while (i < groupInfo.entries.Count)
             {
-                int index = groupInfo.entries[i].od;
+                int index = groupInfo.entries[i].index;
                 if (definition.index < index)
                     break;
                 i = i + 1;
@@ -237,20 +237,20 @@ namespace TeltaZo
                 separator = definition.separatorSize;
 
             ProjectQueue add = new ProjectQueue(this) {
-                ob = instance,
-                oc = member,
-                oi = definition,
-                oa = fieldName,
-                od = definition.index,
+                instance = instance,
+                member = member,
+                definition = definition,
+                name = fieldName,
+                index = definition.index,
                 labelSize = definition.labelSize,
                 editSize = definition.editSize,
-                og = hasTooltip,
+                newLine = hasTooltip,
                 separatorSize = separator,
                 leftOffsetSize = definition.leftOffsetSize
             };
 
             // Crea controllo per chiave se richiesto
-            add.oe = CreateLabel((DataDefinitionAttribute)definition);
+            add.label = CreateLabel((DataDefinitionAttribute)definition);
 
             // Etichetta in tabella
             ComboBoxEdit @base;
@@ -287,7 +287,7 @@ namespace TeltaZo
                 imagecomboboxedit.EditValueChanged += SaveNow;
                 imagecomboboxedit.Tag = add;
 
-                add.of = imagecomboboxedit;
+                add.editor = imagecomboboxedit;
                 @base = imagecomboboxedit;
             }
             else
@@ -313,7 +313,7 @@ namespace TeltaZo
                 comboboxedit.EditValueChanged += SaveNow;
                 comboboxedit.Tag = add;
 
-                add.of = comboboxedit;
+                add.editor = comboboxedit;
                 @base = comboboxedit;
             }
 
@@ -398,7 +398,7 @@ namespace TeltaZo
             int j = 0;
             while (j < groupInfo.entries.Count)
             {
-                int index = groupInfo.entries[j].od;
+                int index = groupInfo.entries[j].index;
                 if (definition.index < index)
                     break;
                 j = j + 1;
@@ -413,9 +413,9 @@ namespace TeltaZo
                     if (!definition.editEnable)
                     {
                         @base.Enabled = false;
-                        if (add.oe != null)
+                        if (add.label != null)
                         {
-                            add.oe.Enabled = false;
+                            add.label.Enabled = false;
                         }
                     }
                 }
