@@ -24,9 +24,9 @@ namespace TeltaZo
             {
             // When a non-empty name filter is set, only names it contains are built; with an empty
             // filter every name passes this step.
-            if (BaseLibNet2020.PackageList.InsertCommand(gt) > BaseLibNet2020.PathLayout.InsertCommand(5432))
+            if (BaseLibNet2020.PackageList.InsertCommand(acceptNames) > BaseLibNet2020.PathLayout.InsertCommand(5432))
                 {
-                if (!BaseLibNet2020.EmulatorSettings.InsertCommand(gt, name))
+                if (!BaseLibNet2020.EmulatorSettings.InsertCommand(acceptNames, name))
                     return BaseLibNet2020.PathLayout.InsertCommand(5436) != 0;
 
                 }
@@ -46,14 +46,14 @@ namespace TeltaZo
             // instance this check is skipped.
             if (instance != null)
                 {
-                if (!BaseLibNet2020.ServerContext.InsertCommand(gq, name))
+                if (!BaseLibNet2020.ServerContext.InsertCommand(fieldDefinitions, name))
                     return BaseLibNet2020.PathLayout.InsertCommand(5448) != 0; // В параметрах класса не найден соответствующий параметр.
 
                 }
 
             // The metadata attribute is applied after the visibility check, so it can change the
             // layout and label but cannot revive a member the passed attribute hid.
-            if (BaseLibNet2020.ConfigResolver.InsertCommand(gq, name) is CaptionDefinitionAttribute param2)
+            if (BaseLibNet2020.ConfigResolver.InsertCommand(fieldDefinitions, name) is CaptionDefinitionAttribute param2)
                 attribute = param2; // Перекрываем переданный атрибут - альтернативным, из мета данных.
 
             // The lookup uses attribute.name after the override, so a replaced attribute can point
@@ -172,7 +172,7 @@ namespace TeltaZo
 
             // The item goes both into the flat list of all rows and into its group's ordered list;
             // both must be kept in step.
-            BaseLibNet2020.StreamInvoker.InsertCommand(gn, item);
+            BaseLibNet2020.StreamInvoker.InsertCommand(entries, item);
             BaseLibNet2020.VectorHelper.InsertCommand(group.entries, position, item);
             //=============================================
 
@@ -188,9 +188,9 @@ namespace TeltaZo
         /// </summary>
         private Boolean BuildField(Stack<ClassDefinitionAttribute> classStack, Dictionary<String, WindowStack> groups, LabelDefinitionAttribute attribute, String name, Boolean newLine, Int32 separatorSize, MemberInfo member, Object instance)
             {
-            if (BaseLibNet2020.PackageList.InsertCommand(gt) > BaseLibNet2020.PathLayout.InsertCommand(5556))
+            if (BaseLibNet2020.PackageList.InsertCommand(acceptNames) > BaseLibNet2020.PathLayout.InsertCommand(5556))
                 {
-                if (!BaseLibNet2020.EmulatorSettings.InsertCommand(gt, name))
+                if (!BaseLibNet2020.EmulatorSettings.InsertCommand(acceptNames, name))
                     return BaseLibNet2020.PathLayout.InsertCommand(5560) != 0;
 
                 }
@@ -206,12 +206,12 @@ namespace TeltaZo
 
             if (instance != null)
                 {
-                if (!BaseLibNet2020.ServerContext.InsertCommand(gq, name))
+                if (!BaseLibNet2020.ServerContext.InsertCommand(fieldDefinitions, name))
                     return BaseLibNet2020.PathLayout.InsertCommand(5572) != 0; // В параметрах класса не найден соответствующий параметр.
 
                 }
 
-            if (BaseLibNet2020.ConfigResolver.InsertCommand(gq, name) is LabelDefinitionAttribute param2)
+            if (BaseLibNet2020.ConfigResolver.InsertCommand(fieldDefinitions, name) is LabelDefinitionAttribute param2)
                 attribute = param2; // Перекрываем переданный атрибут - альтернативным, из мета данных.
 
             // Unlike the caption overload there is no check of the value source, so a label row is
@@ -294,7 +294,7 @@ namespace TeltaZo
                 position += BaseLibNet2020.PathLayout.InsertCommand(5628);
                 }
 
-            BaseLibNet2020.StreamInvoker.InsertCommand(gn, item);
+            BaseLibNet2020.StreamInvoker.InsertCommand(entries, item);
             BaseLibNet2020.VectorHelper.InsertCommand(group.entries, position, item);
             //=============================================
             return BaseLibNet2020.PathLayout.InsertCommand(5632) != 0;
@@ -306,9 +306,9 @@ namespace TeltaZo
         /// </summary>
         private Boolean BuildField(Stack<ClassDefinitionAttribute> classStack, Dictionary<String, WindowStack> groups, DummyDefinitionAttribute attribute, String name, Boolean newLine, Int32 separatorSize, MemberInfo member, Object instance)
             {
-            if (BaseLibNet2020.PackageList.InsertCommand(gt) > BaseLibNet2020.PathLayout.InsertCommand(5636))
+            if (BaseLibNet2020.PackageList.InsertCommand(acceptNames) > BaseLibNet2020.PathLayout.InsertCommand(5636))
                 {
-                if (!BaseLibNet2020.EmulatorSettings.InsertCommand(gt, name))
+                if (!BaseLibNet2020.EmulatorSettings.InsertCommand(acceptNames, name))
                     return BaseLibNet2020.PathLayout.InsertCommand(5640) != 0;
 
                 }
@@ -323,12 +323,12 @@ namespace TeltaZo
 
             if (instance != null)
                 {
-                if (!BaseLibNet2020.ServerContext.InsertCommand(gq, name))
+                if (!BaseLibNet2020.ServerContext.InsertCommand(fieldDefinitions, name))
                     return BaseLibNet2020.PathLayout.InsertCommand(5652) != 0; // В параметрах класса не найден соответствующий параметр.
 
                 }
 
-            if (BaseLibNet2020.ConfigResolver.InsertCommand(gq, name) is DummyDefinitionAttribute param2)
+            if (BaseLibNet2020.ConfigResolver.InsertCommand(fieldDefinitions, name) is DummyDefinitionAttribute param2)
                 attribute = param2; // Перекрываем переданный атрибут - альтернативным, из мета данных.
 
             var groupLabel = attribute.groupLabel ?? classAttribute.groupLabel ?? string.Empty;
@@ -406,7 +406,7 @@ namespace TeltaZo
                 position += BaseLibNet2020.PathLayout.InsertCommand(5708);
                 }
 
-            BaseLibNet2020.StreamInvoker.InsertCommand(gn, item);
+            BaseLibNet2020.StreamInvoker.InsertCommand(entries, item);
             BaseLibNet2020.VectorHelper.InsertCommand(group.entries, position, item);
             //=============================================
             return BaseLibNet2020.PathLayout.InsertCommand(5712) != 0;
@@ -424,13 +424,13 @@ namespace TeltaZo
 
             if (instance != null)
                 {
-                if (!BaseLibNet2020.ServerContext.InsertCommand(gq, name))
+                if (!BaseLibNet2020.ServerContext.InsertCommand(fieldDefinitions, name))
                     return BaseLibNet2020.PathLayout.InsertCommand(5720) != 0; // В параметрах класса не найден соответствующий параметр.
 
                 }
 
             // The override is read after the visibility check, as in the other overloads.
-            if (BaseLibNet2020.ConfigResolver.InsertCommand(gq, name) is SeparatorDefinitionAttribute param2)
+            if (BaseLibNet2020.ConfigResolver.InsertCommand(fieldDefinitions, name) is SeparatorDefinitionAttribute param2)
                 attribute = param2; // Перекрываем переданный атрибут - альтернативным, из мета данных.
 
             var groupLabel = attribute.groupLabel ?? classAttribute.groupLabel ?? string.Empty;
@@ -512,7 +512,7 @@ namespace TeltaZo
                 position += BaseLibNet2020.PathLayout.InsertCommand(5784);
                 }
 
-            BaseLibNet2020.StreamInvoker.InsertCommand(gn, item);
+            BaseLibNet2020.StreamInvoker.InsertCommand(entries, item);
             BaseLibNet2020.VectorHelper.InsertCommand(group.entries, position, item);
             //=============================================
             return BaseLibNet2020.PathLayout.InsertCommand(5788) != 0;
@@ -743,7 +743,7 @@ namespace TeltaZo
                         // The edited row writes its value first, then every row reloads, so rows
                         // that depend on the same object show the new state.
                         current.SaveValue(unitFactors);
-                        var enumerator = BaseLibNet2020.SolutionDictionary.InsertCommand(gn);
+                        var enumerator = BaseLibNet2020.SolutionDictionary.InsertCommand(entries);
                         try
                             {
                             while (BaseLibNet2020.MenuTree.InsertCommand(ref enumerator))

@@ -509,11 +509,11 @@ namespace TeltaZo
                     if (amq.page.Enabled != enable)
                         amq.page.Enabled = enable;
             }
-            foreach (var q in gn)
+            foreach (var q in entries)
             {
                 if (q.name == fieldname)
                 {
-                    // The break ends the whole search, so only the first entry in gn that holds
+                    // The break ends the whole search, so only the first entry in entries that holds
                     // this field is handled. An entry with no main editor, or one already in the
                     // wanted state, stops the search without touching later entries.
                     if (q.editor == null || q.editor.Enabled == enable)
@@ -533,12 +533,12 @@ namespace TeltaZo
 
         #region Focus
         /// <summary>
-        /// Focuses the editor of the first entry in gn that holds the field. An unknown name, or a
+        /// Focuses the editor of the first entry in entries that holds the field. An unknown name, or a
         /// matching entry with no main editor, does nothing.
         /// </summary>
         public void Focus(string fieldname)
         {
-            foreach (var q in gn)
+            foreach (var q in entries)
             {
                 if (q.name == fieldname)
                 {
@@ -564,7 +564,7 @@ namespace TeltaZo
         /// </summary>
         private void RefreshEnabled()
         {
-            foreach (var t in gn.Where(x => x.editor != null))
+            foreach (var t in entries.Where(x => x.editor != null))
             {
                 var enabled = t.editor.Enabled;
                 var readOnly = t.editor.Properties.ReadOnly;

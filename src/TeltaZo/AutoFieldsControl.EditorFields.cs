@@ -17,22 +17,22 @@ namespace TeltaZo
 		/// </summary>
 		private bool BuildField(Stack<ClassDefinitionAttribute> classStack, Dictionary<string, WindowStack> groups, StringDefinitionAttribute attribute, string name, bool newLine, int separator, MemberInfo member, object instance)
 		{
-			// A non-empty gt acts as a whitelist of field names; an empty gt lets every name
+			// A non-empty acceptNames acts as a whitelist of field names; an empty acceptNames lets every name
 			// through.
-			if (this.gt.Count > 0)
-				if (!this.gt.Contains(name))
+			if (this.acceptNames.Count > 0)
+				if (!this.acceptNames.Contains(name))
 					return true;
 
-			// Names in rejectNames are excluded even when gt lists them.
+			// Names in rejectNames are excluded even when acceptNames lists them.
 			if (this.rejectNames.Contains(name))
 				return true;
 
-			// With an instance bound, only names present in gq are shown; with no instance, the
+			// With an instance bound, only names present in fieldDefinitions are shown; with no instance, the
 			// declared attribute is used as is.
-			if (!this.gq.ContainsKey(name) && instance != null)
+			if (!this.fieldDefinitions.ContainsKey(name) && instance != null)
 				return true;
 
-			if (this.gq?.TryGetValue(name, out var di) is true)
+			if (this.fieldDefinitions?.TryGetValue(name, out var di) is true)
 				if (di is StringDefinitionAttribute newAttribute)
 				{
 					// The memo flag from the declared attribute survives the overwrite, so a field
@@ -46,7 +46,7 @@ namespace TeltaZo
 			// get class configuration
 			var category = DaltaraUti.PeekSecure(classStack) ?? AutoFieldsControl.defaultClass;
 
-			// Checked after the overwrite, so the gq attribute decides visibility.
+			// Checked after the overwrite, so the fieldDefinitions attribute decides visibility.
 			if (attribute.visible is false)
 				return true;
 
@@ -181,9 +181,9 @@ namespace TeltaZo
 					break;
 			}
 
-			// Every created control is also added to gn, the flat list across all groups.
+			// Every created control is also added to entries, the flat list across all groups.
 			control.LoadValue(this.unitFactors, true);
-			this.gn.Add(control);
+			this.entries.Add(control);
 			groupDescriptor.entries.Insert(index, control);
 			return true;
 		}
@@ -194,8 +194,8 @@ namespace TeltaZo
 		private bool BuildField(Stack<ClassDefinitionAttribute> classStack, Dictionary<string, WindowStack> groups, NumberDefinitionAttribute attribute, string name, bool newLine, int separator, MemberInfo member, object instance)
 		{
 			// do not even show it
-			if (this.gt.Count > 0)
-				if (!this.gt.Contains(name))
+			if (this.acceptNames.Count > 0)
+				if (!this.acceptNames.Contains(name))
 					return true;
 
 			if (this.rejectNames.Contains(name))
@@ -208,14 +208,14 @@ namespace TeltaZo
 			if (attribute.visible is false)
 				return true;
 
-			// Unlike the string overload, this runs after the visibility check, and the gq
+			// Unlike the string overload, this runs after the visibility check, and the fieldDefinitions
 			// overwrite copies no flags from the declared attribute.
 			if (instance != null)
-				if (!this.gq.ContainsKey(name))
+				if (!this.fieldDefinitions.ContainsKey(name))
 					return true;
 
-			if (this.gq != null)
-				if (this.gq.TryGetValue(name, out var di))
+			if (this.fieldDefinitions != null)
+				if (this.fieldDefinitions.TryGetValue(name, out var di))
 					if (di is NumberDefinitionAttribute newAttribute)
 						attribute = newAttribute; // overwrite with the autofield attribute
 
@@ -328,20 +328,20 @@ namespace TeltaZo
 			}
 
 			control.LoadValue(this.unitFactors, true);
-			this.gn.Add(control);
+			this.entries.Add(control);
 			groupDescriptor.entries.Insert(index, control);
 			return true;
 		}
 
 		/// <summary>
 		/// Builds a custom editor chosen by attribute.cc; unlike the other overloads, it takes no
-		/// overriding attribute from gq.
+		/// overriding attribute from fieldDefinitions.
 		/// </summary>
 		private bool BuildField(Stack<ClassDefinitionAttribute> classStack, Dictionary<string, WindowStack> groups, CustomControlDefinitionAttribute attribute, string name, bool newLine, int separator, MemberInfo member, object instance)
 		{
 			// do not even show it
-			if (this.gt.Count > 0)
-				if (!this.gt.Contains(name))
+			if (this.acceptNames.Count > 0)
+				if (!this.acceptNames.Contains(name))
 					return true;
 
 			if (this.rejectNames.Contains(name))
@@ -356,7 +356,7 @@ namespace TeltaZo
 
 			// resolve attribute
 			if (instance != null)
-				if (!this.gq.ContainsKey(name))
+				if (!this.fieldDefinitions.ContainsKey(name))
 					return true;
 
 			// Repeats the earlier visibility check; no overwrite happens in between.
@@ -430,7 +430,7 @@ namespace TeltaZo
 			}
 
 			control.LoadValue(this.unitFactors, true);
-			this.gn.Add(control);
+			this.entries.Add(control);
 			groupDescriptor.entries.Insert(index, control);
 			return true;
 		}

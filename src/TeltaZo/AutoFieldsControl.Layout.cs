@@ -417,16 +417,16 @@ namespace TeltaZo
 			return visibleArgs.visible;
 		}
 		/// <summary>
-		/// Adds one check box field to its group. The filters run in order: the gt name list once
-		/// it holds more than the threshold count, then exclusion by rejectNames, then the gq
+		/// Adds one check box field to its group. The filters run in order: the acceptNames list once
+		/// it holds more than the threshold count, then exclusion by rejectNames, then the fieldDefinitions
 		/// lookup, which is required only when an instance is given. The result reports whether the
 		/// field was added.
 		/// </summary>
 		bool BuildField(Stack<ClassDefinitionAttribute> classStack, Dictionary<string, WindowStack> groups, CheckDefinitionAttribute definition, string name, bool newLine, int separatorSize, System.Reflection.MemberInfo member, object instance)
 		{
-			if (BaseLibNet2020.PackageList.InsertCommand(gt) > BaseLibNet2020.PathLayout.InsertCommand(4652))
+			if (BaseLibNet2020.PackageList.InsertCommand(acceptNames) > BaseLibNet2020.PathLayout.InsertCommand(4652))
 			{
-				if (!BaseLibNet2020.EmulatorSettings.InsertCommand(gt, name))
+				if (!BaseLibNet2020.EmulatorSettings.InsertCommand(acceptNames, name))
 				{
 					return BaseLibNet2020.PathLayout.InsertCommand(4656) != 0;
 				}
@@ -435,12 +435,12 @@ namespace TeltaZo
 			{
 				return BaseLibNet2020.PathLayout.InsertCommand(4660) != 0;
 			}
-			if (!BaseLibNet2020.ServerContext.InsertCommand(gq, name) && instance != null)
+			if (!BaseLibNet2020.ServerContext.InsertCommand(fieldDefinitions, name) && instance != null)
 			{
 				return BaseLibNet2020.PathLayout.InsertCommand(4664) != 0;
 			}
-			// A definition registered under this name in gq replaces the one passed in.
-			CheckDefinitionAttribute known = BaseLibNet2020.ConfigResolver.InsertCommand(gq, name) as CheckDefinitionAttribute;
+			// A definition registered under this name in fieldDefinitions replaces the one passed in.
+			CheckDefinitionAttribute known = BaseLibNet2020.ConfigResolver.InsertCommand(fieldDefinitions, name) as CheckDefinitionAttribute;
 			if (known != null)
 			{
 				definition = known;
@@ -537,7 +537,7 @@ namespace TeltaZo
 				position += BaseLibNet2020.PathLayout.InsertCommand(4764);
 			}
 			entry.LoadValue(unitFactors, BaseLibNet2020.PathLayout.InsertCommand(4768) != 0);
-			BaseLibNet2020.StreamInvoker.InsertCommand(gn, entry);
+			BaseLibNet2020.StreamInvoker.InsertCommand(entries, entry);
 			BaseLibNet2020.VectorHelper.InsertCommand(windowGroup.entries, position, entry);
 			return BaseLibNet2020.PathLayout.InsertCommand(4772) != 0;
 		}

@@ -20,15 +20,15 @@ namespace TeltaZo
     {
         /// <summary>
         /// Builds one radio option for a field and files it in its group, ordered by index. Returns
-        /// false when the field is left out: it is not in a non-empty gt filter, it is listed in
-        /// rejectNames, it is not in gq while an instance is given, or the resulting definition is
+        /// false when the field is left out: it is not in a non-empty acceptNames filter, it is listed in
+        /// rejectNames, it is not in fieldDefinitions while an instance is given, or the resulting definition is
         /// hidden.
         /// </summary>
         bool BuildField(Stack<ClassDefinitionAttribute> categories, Dictionary<string, WindowStack> groups, RadioDefinitionAttribute definition, string fieldName, bool hasTooltip, int separator, MemberInfo member, object instance)
         {
-            if (gt.Count > 0)
+            if (acceptNames.Count > 0)
             {
-                if (!gt.Contains(fieldName))
+                if (!acceptNames.Contains(fieldName))
                     return false;
             }
 
@@ -36,24 +36,24 @@ namespace TeltaZo
                 return false;
 
             // Without an instance any field may be shown; with an instance only fields present in
-            // gq are, and an entry there of the matching attribute type replaces the declared
+            // fieldDefinitions are, and an entry there of the matching attribute type replaces the declared
             // definition.
-            if (!gq.ContainsKey(fieldName))
+            if (!fieldDefinitions.ContainsKey(fieldName))
             {
                 if (instance != null)
                     return false;
             }
             else
             {
-                if (gq[fieldName] is RadioDefinitionAttribute)
+                if (fieldDefinitions[fieldName] is RadioDefinitionAttribute)
                 {
-                    definition = (RadioDefinitionAttribute)gq[fieldName];
+                    definition = (RadioDefinitionAttribute)fieldDefinitions[fieldName];
                 }
             }
 
             // Gruppo
             ClassDefinitionAttribute category = DaltaraUti.PeekSecure(categories) ?? AutoFieldsControl.defaultClass;
-            // Visibility is tested after any replacement from gq, so an override can hide or
+            // Visibility is tested after any replacement from fieldDefinitions, so an override can hide or
             // reveal a field.
             if (!definition.visible)
                 return false;
@@ -158,7 +158,7 @@ namespace TeltaZo
 
             // Aggiunta alle liste
             add.LoadValue(unitFactors, false);
-            gn.Add(add);
+            entries.Add(add);
             groupInfo.entries.Insert(i, add);
 
             return true;
@@ -171,38 +171,38 @@ namespace TeltaZo
         /// </summary>
         bool BuildField(Stack<ClassDefinitionAttribute> categories, Dictionary<string, WindowStack> groups, SelectDefinitionAttribute definition, string fieldName, bool hasTooltip, int separator, MemberInfo member, object instance)
         {
-            if (gt.Count > 0)
+            if (acceptNames.Count > 0)
             {
-                if (!gt.Contains(fieldName))
+                if (!acceptNames.Contains(fieldName))
                     return false;
             }
 
             if (this.rejectNames.Contains(fieldName))
                 return false;
 
-            if (!gq.ContainsKey(fieldName))
+            if (!fieldDefinitions.ContainsKey(fieldName))
             {
                 if (instance != null)
                     return false;
             }
             else
             {
-                if (gq[fieldName] is SelectDefinitionAttribute)
+                if (fieldDefinitions[fieldName] is SelectDefinitionAttribute)
                 {
-                    // Before the gq entry replaces the declared definition it inherits the
+                    // Before the fieldDefinitions entry replaces the declared definition it inherits the
                     // declared selectName when it has none, and editEnable when the declaration
                     // turns it on; an override cannot switch editing off.
-                    if (string.IsNullOrWhiteSpace(((SelectDefinitionAttribute)gq[fieldName]).selectName))
+                    if (string.IsNullOrWhiteSpace(((SelectDefinitionAttribute)fieldDefinitions[fieldName]).selectName))
                     {
-                        ((SelectDefinitionAttribute)gq[fieldName]).selectName = definition.selectName;
+                        ((SelectDefinitionAttribute)fieldDefinitions[fieldName]).selectName = definition.selectName;
                     }
 
                     if (definition.editEnable)
                     {
-                        ((SelectDefinitionAttribute)gq[fieldName]).editEnable = definition.editEnable;
+                        ((SelectDefinitionAttribute)fieldDefinitions[fieldName]).editEnable = definition.editEnable;
                     }
 
-                    definition = (SelectDefinitionAttribute)gq[fieldName];
+                    definition = (SelectDefinitionAttribute)fieldDefinitions[fieldName];
                 }
             }
 
@@ -422,7 +422,7 @@ namespace TeltaZo
             }
 
             // Aggiunta alle liste
-            gn.Add(add);
+            entries.Add(add);
             groupInfo.entries.Insert(j, add);
 
             return true;

@@ -41,10 +41,10 @@ namespace TeltaZo
         private static readonly AutoFieldsControl.ClassDefinitionAttribute defaultClass = new AutoFieldsControl.ClassDefinitionAttribute(null, null, 0, true, 0, false, false, true, false, 0) { label = "[Non assegnato]" };
         private static int defaultModifiedTime = BaseLibNet2020.PathLayout.InsertCommand(5896);
         private static System.Reflection.BindingFlags memberFlags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public;
-        private List<AutoFieldsControl.ProjectQueue> gn = new List<AutoFieldsControl.ProjectQueue>();
+        private List<AutoFieldsControl.ProjectQueue> entries = new List<AutoFieldsControl.ProjectQueue>();
         private object boundObject;
         private Dictionary<object, double> unitFactors;
-        private Dictionary<string, AutoFieldsControl.DataDefinitionAttribute> gq;
+        private Dictionary<string, AutoFieldsControl.DataDefinitionAttribute> fieldDefinitions;
         private Dictionary<string, AutoFieldsControl.ClassDefinitionAttribute> classDefinitions;
         private Dictionary<string, AutoFieldsControl.ActivityProvider> tabsByName = new Dictionary<string, AutoFieldsControl.ActivityProvider>();
         private HashSet<string> captionDisposed = new HashSet<string>();
@@ -68,7 +68,7 @@ namespace TeltaZo
         private EventHandler onAfterInit;
         private AutoFieldsControl.OnButtonClickEvent onButtonClick;
         private AutoFieldsControl.OnPopulateSelectEvent onPopulateSelect;
-        private HashSet<string> gt;
+        private HashSet<string> acceptNames;
         internal List<int> blockWidths;
         private Timer saveTimer;
         private DateTime lastChange;
@@ -298,7 +298,7 @@ namespace TeltaZo
             this.boundObject = BaseLibNet2020.EditorResolver.categoryAvailable;
             this.unitFactors = BaseLibNet2020.DialogService.categoryAvailable;
             BaseLibNet2020.Stub.InsertCommand(BaseLibNet2020.ToolboxList.FreeProject(this));
-            BaseLibNet2020.ClientAttribute.InsertCommand(this.gn);
+            BaseLibNet2020.ClientAttribute.InsertCommand(this.entries);
         }
         public void Init()
         {
@@ -332,10 +332,10 @@ namespace TeltaZo
             this.tabControl = BaseLibNet2020.ConfigInfo.categoryAvailable;
             AutoFieldsControl.OnInitArgs args = BaseLibNet2020.TreeNodeSet.InsertCommand();
             BaseLibNet2020.EmulatorSerializer.InsertCommand(this.onInit, this, args);
-            this.gq = args.vFields;
+            this.fieldDefinitions = args.vFields;
             this.classDefinitions = args.vClasses;
             this.attributeKeys = args.vAttributeKeys;
-            this.gt = args.vAccept;
+            this.acceptNames = args.vAccept;
             this.rejectNames = args.vReject;
             this.acceptClasses = args.vAcceptClasses;
             this.unitFactors = args.vScale;
@@ -518,8 +518,8 @@ namespace TeltaZo
                 name = string.Join(".", prefix) + "." + name;
             if (this.rejectPatterns.Any(pattern => pattern.IsMatch(name)) || !this.IsFieldVisible(instance, member, name))
                 return;
-            tab = this.Tab(this.gq != null && this.gq.ContainsKey(name) ? this.gq[name] : definition, tab);
-            int count = this.gn.Count;
+            tab = this.Tab(this.fieldDefinitions != null && this.fieldDefinitions.ContainsKey(name) ? this.fieldDefinitions[name] : definition, tab);
+            int count = this.entries.Count;
             switch (definition)
             {
                 case CheckDefinitionAttribute check: this.BuildField(tab.classStack, tab.groups, check, name, newLine, separatorSize, member, instance); break;
@@ -537,9 +537,9 @@ namespace TeltaZo
                 case DummyDefinitionAttribute dummy: this.BuildField(tab.classStack, tab.groups, dummy, name, newLine, separatorSize, member, instance); break;
                 case SeparatorDefinitionAttribute separator: this.BuildField(tab.classStack, tab.groups, separator, name, newLine, separatorSize, member, instance); break;
             }
-            if (this.gn.Count == count)
+            if (this.entries.Count == count)
                 return;
-            tab.entries.AddRange(this.gn.GetRange(count, this.gn.Count - count));
+            tab.entries.AddRange(this.entries.GetRange(count, this.entries.Count - count));
             newLine = false;
             separatorSize = 0;
         }
@@ -581,10 +581,10 @@ namespace TeltaZo
         /// </summary>
         public void Reset(AutoFieldsControl.OnInitArgs args)
         {
-            this.gq = args.vFields;
+            this.fieldDefinitions = args.vFields;
             this.classDefinitions = args.vClasses;
             this.attributeKeys = args.vAttributeKeys;
-            this.gt = args.vAccept;
+            this.acceptNames = args.vAccept;
             this.rejectNames = args.vReject;
             this.acceptClasses = args.vAcceptClasses;
             this.namePrefix = args.prefix;
@@ -603,11 +603,11 @@ namespace TeltaZo
         /// </summary>
         public void RefreshFields()
         {
-            if (this.gn == null)
+            if (this.entries == null)
                 return;
             // A struct enumerator is disposed explicitly in finally to match foreach semantics, so
             // disposal still happens if a refresh throws.
-            List<AutoFieldsControl.ProjectQueue>.Enumerator enumerator = BaseLibNet2020.SolutionDictionary.InsertCommand(this.gn);
+            List<AutoFieldsControl.ProjectQueue>.Enumerator enumerator = BaseLibNet2020.SolutionDictionary.InsertCommand(this.entries);
             try
             {
                 while (BaseLibNet2020.MenuTree.InsertCommand(ref enumerator))
