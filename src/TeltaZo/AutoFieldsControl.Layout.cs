@@ -12,7 +12,7 @@ namespace TeltaZo
 	{
 		/// <summary>
 		/// Lays out the fields of one group below startTop, starting at the given left offset. Rows
-		/// wrap when they run past totalWidth. The height returned is the group box's height when a
+		/// wrap when they run past totalBlocks. The height returned is the group box's height when a
 		/// group box exists, otherwise the distance top moved from startTop.
 		/// </summary>
 		void LayoutGroup(Control.ControlCollection controls, WindowStack group, int left, int startTop, out int height, bool flag)
@@ -22,7 +22,7 @@ namespace TeltaZo
 			int padLeft, top, posX, rowWidth;
 			Control.ControlCollection target;
 			List<int> sizes;
-			int totalWidth, rowHeight;
+			int totalBlocks, rowHeight;
 			GroupControl groupBox;
 			PanelControl groupPanel;
 			bool captionPlaced, spaced;
@@ -33,7 +33,7 @@ namespace TeltaZo
 			rowWidth = BaseLibNet2020.PathLayout.InsertCommand(3648);
 			target = controls;
 			sizes = blockWidths;
-			totalWidth = blockCount;
+			totalBlocks = blockCount;
 			rowHeight = BaseLibNet2020.PathLayout.InsertCommand(3652);
 			groupBox = BaseLibNet2020.PathSite.categoryAvailable;
 			groupPanel = BaseLibNet2020.MenuItemDesigner.categoryAvailable;
@@ -78,14 +78,14 @@ namespace TeltaZo
 					posX = padLeft + left;
 					LabelControl separator = BaseLibNet2020.DockingPaneSite.InsertCommand(field.label);
 					BaseLibNet2020.NetworkLayout.InsertCommand(separator, new Point(posX, top + BaseLibNet2020.PathLayout.InsertCommand(3700)));
-					BaseLibNet2020.DeviceQueue.FreeProject(separator, BaseLibNet2020.WindowSet.InsertCommand(sizes, totalWidth - BaseLibNet2020.PathLayout.InsertCommand(3704)));
+					BaseLibNet2020.DeviceQueue.FreeProject(separator, BaseLibNet2020.WindowSet.InsertCommand(sizes, totalBlocks - BaseLibNet2020.PathLayout.InsertCommand(3704)));
 					BaseLibNet2020.AddinDesigner.InsertCommand(target, field.label);
 					top += BaseLibNet2020.PathLayout.InsertCommand(3708);
 				}
 				else
 				{
 					// A separator size above the threshold draws a horizontal line label. Its
-					// width is derived from that size and totalWidth, and any open row is closed
+					// width is derived from that size and totalBlocks, and any open row is closed
 					// before the line is placed.
 					if (field.separatorSize > BaseLibNet2020.PathLayout.InsertCommand(3712))
 					{
@@ -105,7 +105,7 @@ namespace TeltaZo
 						BaseLibNet2020.PathInfo.InsertCommand(lineLabel, string.Empty);
 						BaseLibNet2020.ConnectionResolver.InsertCommand(lineLabel, (LabelAutoSizeMode)BaseLibNet2020.PathLayout.InsertCommand(3740));
 						BaseLibNet2020.NetworkLayout.InsertCommand(lineLabel, new Point(posX, top));
-						BaseLibNet2020.DeviceQueue.FreeProject(lineLabel, BaseLibNet2020.WindowSet.InsertCommand(sizes, BaseLibNet2020.FileSettings.InsertCommand(field.separatorSize, totalWidth) - BaseLibNet2020.PathLayout.InsertCommand(3744)));
+						BaseLibNet2020.DeviceQueue.FreeProject(lineLabel, BaseLibNet2020.WindowSet.InsertCommand(sizes, BaseLibNet2020.FileSettings.InsertCommand(field.separatorSize, totalBlocks) - BaseLibNet2020.PathLayout.InsertCommand(3744)));
 						BaseLibNet2020.DiskSite.InsertCommand(lineLabel, BaseLibNet2020.PathLayout.InsertCommand(3748));
 						BaseLibNet2020.FormStack.InsertCommand(lineLabel, (LineLocation)BaseLibNet2020.PathLayout.InsertCommand(3752));
 						BaseLibNet2020.DeploymentScope.InsertCommand(lineLabel, (LabelLineOrientation)BaseLibNet2020.PathLayout.InsertCommand(3756));
@@ -123,7 +123,7 @@ namespace TeltaZo
 						// which case the fixed width is used.
 						if ((int)BaseLibNet2020.ConditionScope.InsertCommand(this) != BaseLibNet2020.PathLayout.InsertCommand(3772) || BaseLibNet2020.DockingPaneSite.InsertCommand(field.label) == null)
 						{
-							initialLabelWidth = BaseLibNet2020.FileSettings.InsertCommand(totalWidth, field.labelSize);
+							initialLabelWidth = BaseLibNet2020.FileSettings.InsertCommand(totalBlocks, field.labelSize);
 						}
 						else
 						{
@@ -135,18 +135,18 @@ namespace TeltaZo
 						initialLabelWidth = BaseLibNet2020.PathLayout.InsertCommand(3780);
 					}
 					int labelWidth = initialLabelWidth;
-					int editWidth = BaseLibNet2020.FileSettings.InsertCommand(totalWidth, field.editSize);
-					// Shrinks the pair until it fits totalWidth. The edit width gives way first,
+					int editWidth = BaseLibNet2020.FileSettings.InsertCommand(totalBlocks, field.editSize);
+					// Shrinks the pair until it fits totalBlocks. The edit width gives way first,
 					// and the label width is reduced alongside it while the pair is still too
 					// wide. Once the edit width reaches its floor, only the label shrinks. When
 					// the label is at its floor as well, the loop stops, and the field may still
-					// be wider than totalWidth.
-					while (labelWidth + editWidth > totalWidth)
+					// be wider than totalBlocks.
+					while (labelWidth + editWidth > totalBlocks)
 					{
 						if (editWidth > BaseLibNet2020.PathLayout.InsertCommand(3784))
 						{
 							editWidth -= BaseLibNet2020.PathLayout.InsertCommand(3788);
-							if (labelWidth + editWidth > totalWidth && labelWidth > BaseLibNet2020.PathLayout.InsertCommand(3792))
+							if (labelWidth + editWidth > totalBlocks && labelWidth > BaseLibNet2020.PathLayout.InsertCommand(3792))
 							{
 								labelWidth -= BaseLibNet2020.PathLayout.InsertCommand(3796);
 							}
@@ -162,13 +162,13 @@ namespace TeltaZo
 					}
 					// The left offset is computed from whatever width is left after the label and
 					// the edit.
-					int offsetWidth = BaseLibNet2020.FileSettings.InsertCommand(field.leftOffsetSize, totalWidth - labelWidth - editWidth);
+					int offsetWidth = BaseLibNet2020.FileSettings.InsertCommand(field.leftOffsetSize, totalBlocks - labelWidth - editWidth);
 					int offsetX = offsetWidth > BaseLibNet2020.PathLayout.InsertCommand(3808) ? BaseLibNet2020.WindowSet.InsertCommand(sizes, offsetWidth) + BaseLibNet2020.PathLayout.InsertCommand(3816) : BaseLibNet2020.PathLayout.InsertCommand(3812);
 					int fieldWidth = labelWidth + editWidth;
 					// A new row starts when the field would overflow the row. It also starts when
 					// the field demands a new line and is not already at the row start, so a
 					// forced break never leaves an empty row.
-					if (rowWidth + fieldWidth + offsetWidth > totalWidth || field.newLine && posX > padLeft + left)
+					if (rowWidth + fieldWidth + offsetWidth > totalBlocks || field.newLine && posX > padLeft + left)
 					{
 						rowWidth = BaseLibNet2020.PathLayout.InsertCommand(3820);
 						posX = padLeft + left;
