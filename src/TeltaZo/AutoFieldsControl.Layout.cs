@@ -44,17 +44,15 @@ namespace TeltaZo
 			if (context.group.HasCaptionLine)
 			{
 				top += BaseLibNet2020.PathLayout.InsertCommand(3656);
-				RegistryContext owner = context;
 				PanelControl linePanel = BaseLibNet2020.AspectContext.InsertCommand();
 				BaseLibNet2020.TreeNodeSite.InsertCommand(linePanel, (DevExpress.XtraEditors.Controls.BorderStyles)BaseLibNet2020.PathLayout.InsertCommand(3660));
 				BaseLibNet2020.DeploymentStack.InsertCommand(linePanel, top);
 				BaseLibNet2020.DiskSite.InsertCommand(linePanel, BaseLibNet2020.PathLayout.InsertCommand(3664));
 				BaseLibNet2020.CommandResolver.InsertCommand(linePanel, padLeft + BaseLibNet2020.PathLayout.InsertCommand(3668));
-				PanelControl panel = linePanel;
 				clientSize = BaseLibNet2020.DomainFactory.FreeProject(this);
 				// The line panel stretches to the control's client width, less a margin.
-				BaseLibNet2020.DeviceQueue.FreeProject(panel, BaseLibNet2020.StreamFactory.InsertCommand(ref clientSize) - BaseLibNet2020.PathLayout.InsertCommand(3672));
-				owner.linePanel = linePanel;
+				BaseLibNet2020.DeviceQueue.FreeProject(linePanel, BaseLibNet2020.StreamFactory.InsertCommand(ref clientSize) - BaseLibNet2020.PathLayout.InsertCommand(3672));
+				context.linePanel = linePanel;
 				BaseLibNet2020.DeploymentOptions.InsertCommand(context.linePanel, new PaintEventHandler(context.PaintCaptionLine));
 				BaseLibNet2020.AddinDesigner.InsertCommand(controls, context.linePanel);
 				top += BaseLibNet2020.DockingPaneOptions.InsertCommand(context.linePanel) + BaseLibNet2020.PathLayout.InsertCommand(3676);
@@ -110,8 +108,7 @@ namespace TeltaZo
 						BaseLibNet2020.FormStack.InsertCommand(lineLabel, (LineLocation)BaseLibNet2020.PathLayout.InsertCommand(3752));
 						BaseLibNet2020.DeploymentScope.InsertCommand(lineLabel, (LabelLineOrientation)BaseLibNet2020.PathLayout.InsertCommand(3756));
 						BaseLibNet2020.PathEventArgs.InsertCommand(lineLabel, BaseLibNet2020.PathLayout.InsertCommand(3760) != 0);
-						LabelControl line = lineLabel;
-						BaseLibNet2020.AddinDesigner.InsertCommand(target, line);
+						BaseLibNet2020.AddinDesigner.InsertCommand(target, lineLabel);
 						top += BaseLibNet2020.PathLayout.InsertCommand(3764);
 						spaced = BaseLibNet2020.PathLayout.InsertCommand(3768) != 0;
 					}
@@ -367,17 +364,16 @@ namespace TeltaZo
 					}
 				}
 			}
-			LabelControl newLabel = BaseLibNet2020.LineTable.InsertCommand();
-			BaseLibNet2020.FormTable.InsertCommand(newLabel, BaseLibNet2020.PathLayout.InsertCommand(4128) != 0);
-			BaseLibNet2020.XmlFileType.InsertCommand(newLabel, (DefaultBoolean)BaseLibNet2020.PathLayout.InsertCommand(4132));
+			LabelControl label = BaseLibNet2020.LineTable.InsertCommand();
+			BaseLibNet2020.FormTable.InsertCommand(label, BaseLibNet2020.PathLayout.InsertCommand(4128) != 0);
+			BaseLibNet2020.XmlFileType.InsertCommand(label, (DefaultBoolean)BaseLibNet2020.PathLayout.InsertCommand(4132));
 			// The caption text goes through the same text lookup as tooltips and group names,
 			// using localizationPrefix.
-			BaseLibNet2020.PathInfo.InsertCommand(newLabel, BaseLibNet2020.DiskSet.InsertCommand(definition.label, BaseLibNet2020.PathLayout.InsertCommand(4136) != 0, BaseLibNet2020.PathLayout.InsertCommand(4140) != 0, localizationPrefix));
-			BaseLibNet2020.QueueHelper.InsertCommand(newLabel, BaseLibNet2020.PathLayout.InsertCommand(4144) != 0);
+			BaseLibNet2020.PathInfo.InsertCommand(label, BaseLibNet2020.DiskSet.InsertCommand(definition.label, BaseLibNet2020.PathLayout.InsertCommand(4136) != 0, BaseLibNet2020.PathLayout.InsertCommand(4140) != 0, localizationPrefix));
+			BaseLibNet2020.QueueHelper.InsertCommand(label, BaseLibNet2020.PathLayout.InsertCommand(4144) != 0);
 			// The auto-size mode depends on whether the label text contains the looked-up marker
 			// string.
-			BaseLibNet2020.ConnectionResolver.InsertCommand(newLabel, (LabelAutoSizeMode)(!BaseLibNet2020.MenuItemResolver.InsertCommand(definition.label, BaseLibNet2020.SolutionCollection.InsertCommand(1790)) ? BaseLibNet2020.PathLayout.InsertCommand(4152) : BaseLibNet2020.PathLayout.InsertCommand(4148)));
-			LabelControl label = newLabel;
+			BaseLibNet2020.ConnectionResolver.InsertCommand(label, (LabelAutoSizeMode)(!BaseLibNet2020.MenuItemResolver.InsertCommand(definition.label, BaseLibNet2020.SolutionCollection.InsertCommand(1790)) ? BaseLibNet2020.PathLayout.InsertCommand(4152) : BaseLibNet2020.PathLayout.InsertCommand(4148)));
 			BaseLibNet2020.ServerStream.InsertCommand(BaseLibNet2020.PackageToken.InsertCommand(label), BaseLibNet2020.FunctionAttribute.InsertCommand());
 			BaseLibNet2020.DatabaseQueue.InsertCommand(label, BaseLibNet2020.ConditionStack.InsertCommand(label));
 			// Under the same condition scope used for label widths, the alignment is fixed.
@@ -412,9 +408,8 @@ namespace TeltaZo
 			args.fi = member;
 			args.name = name;
 			args.visible = BaseLibNet2020.PathLayout.InsertCommand(4172) != 0;
-			OnVisibleArgs visibleArgs = args;
-			BaseLibNet2020.ConfigEventArgs.InsertCommand(onVisible, this, visibleArgs);
-			return visibleArgs.visible;
+			BaseLibNet2020.ConfigEventArgs.InsertCommand(onVisible, this, args);
+			return args.visible;
 		}
 		/// <summary>
 		/// Adds one check box field to its group. The filters run in order: the acceptNames list once
@@ -480,19 +475,17 @@ namespace TeltaZo
 			{
 				separatorSize = definition.separatorSize;
 			}
-			ProjectQueue queue = new ProjectQueue(this);
-			queue.instance = instance;
-			queue.member = member;
-			queue.definition = definition;
-			queue.name = name;
-			ProjectQueue entry = queue;
-			CheckEdit newCheck = BaseLibNet2020.ImageFactory.InsertCommand();
-			BaseLibNet2020.PathInfo.InsertCommand(newCheck, string.Empty);
-			BaseLibNet2020.ComponentLoader.InsertCommand(newCheck, entry);
-			BaseLibNet2020.DatabaseQueue.InsertCommand(newCheck, BaseLibNet2020.DiskSet.InsertCommand(definition.tooltip, BaseLibNet2020.PathLayout.InsertCommand(4692) != 0, BaseLibNet2020.PathLayout.InsertCommand(4696) != 0, localizationPrefix));
-			BaseLibNet2020.XmlFileType.InsertCommand(newCheck, (DefaultBoolean)BaseLibNet2020.PathLayout.InsertCommand(4700));
-			BaseLibNet2020.XmlFileResolver.FreeProject(newCheck, definition.enabled);
-			CheckEdit checkEdit = newCheck;
+			ProjectQueue entry = new ProjectQueue(this);
+			entry.instance = instance;
+			entry.member = member;
+			entry.definition = definition;
+			entry.name = name;
+			CheckEdit checkEdit = BaseLibNet2020.ImageFactory.InsertCommand();
+			BaseLibNet2020.PathInfo.InsertCommand(checkEdit, string.Empty);
+			BaseLibNet2020.ComponentLoader.InsertCommand(checkEdit, entry);
+			BaseLibNet2020.DatabaseQueue.InsertCommand(checkEdit, BaseLibNet2020.DiskSet.InsertCommand(definition.tooltip, BaseLibNet2020.PathLayout.InsertCommand(4692) != 0, BaseLibNet2020.PathLayout.InsertCommand(4696) != 0, localizationPrefix));
+			BaseLibNet2020.XmlFileType.InsertCommand(checkEdit, (DefaultBoolean)BaseLibNet2020.PathLayout.InsertCommand(4700));
+			BaseLibNet2020.XmlFileResolver.FreeProject(checkEdit, definition.enabled);
 			BaseLibNet2020.OutlineSite.InsertCommand(checkEdit, new EventHandler(SaveNow));
 			BaseLibNet2020.StoreResolver.InsertCommand(checkEdit, new EventHandler(SaveIfPending));
 			BaseLibNet2020.MenuSet.InsertCommand(checkEdit, new KeyEventHandler(this.SaveOnKey));
