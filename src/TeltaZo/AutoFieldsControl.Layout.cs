@@ -20,7 +20,6 @@ namespace TeltaZo
 			RegistryContext context = new RegistryContext();
 			context.group = group;
 			int padLeft, top, posX, rowWidth;
-			Control.ControlCollection target;
 			List<int> sizes;
 			int totalBlocks, rowHeight;
 			GroupControl groupBox;
@@ -31,7 +30,6 @@ namespace TeltaZo
 			top = startTop;
 			posX = padLeft + left;
 			rowWidth = BaseLibNet2020.PathLayout.InsertCommand(3648);
-			target = controls;
 			sizes = blockWidths;
 			totalBlocks = blockCount;
 			rowHeight = BaseLibNet2020.PathLayout.InsertCommand(3652);
@@ -77,7 +75,7 @@ namespace TeltaZo
 					LabelControl separator = BaseLibNet2020.DockingPaneSite.InsertCommand(field.label);
 					BaseLibNet2020.NetworkLayout.InsertCommand(separator, new Point(posX, top + BaseLibNet2020.PathLayout.InsertCommand(3700)));
 					BaseLibNet2020.DeviceQueue.FreeProject(separator, BaseLibNet2020.WindowSet.InsertCommand(sizes, totalBlocks - BaseLibNet2020.PathLayout.InsertCommand(3704)));
-					BaseLibNet2020.AddinDesigner.InsertCommand(target, field.label);
+					BaseLibNet2020.AddinDesigner.InsertCommand(controls, field.label);
 					top += BaseLibNet2020.PathLayout.InsertCommand(3708);
 				}
 				else
@@ -108,7 +106,7 @@ namespace TeltaZo
 						BaseLibNet2020.FormStack.InsertCommand(lineLabel, (LineLocation)BaseLibNet2020.PathLayout.InsertCommand(3752));
 						BaseLibNet2020.DeploymentScope.InsertCommand(lineLabel, (LabelLineOrientation)BaseLibNet2020.PathLayout.InsertCommand(3756));
 						BaseLibNet2020.PathEventArgs.InsertCommand(lineLabel, BaseLibNet2020.PathLayout.InsertCommand(3760) != 0);
-						BaseLibNet2020.AddinDesigner.InsertCommand(target, lineLabel);
+						BaseLibNet2020.AddinDesigner.InsertCommand(controls, lineLabel);
 						top += BaseLibNet2020.PathLayout.InsertCommand(3764);
 						spaced = BaseLibNet2020.PathLayout.InsertCommand(3768) != 0;
 					}
@@ -187,7 +185,7 @@ namespace TeltaZo
 						// The label is added to the controls only when its text is non-empty.
 						if (!BaseLibNet2020.CommandToken.InsertCommand(BaseLibNet2020.ConditionStack.InsertCommand(field.label)))
 						{
-							BaseLibNet2020.AddinDesigner.InsertCommand(target, field.label);
+							BaseLibNet2020.AddinDesigner.InsertCommand(controls, field.label);
 						}
 						if (labelWidth > BaseLibNet2020.PathLayout.InsertCommand(3856))
 						{
@@ -303,7 +301,7 @@ namespace TeltaZo
 								BaseLibNet2020.DeviceQueue.FreeProject(field.editor, controlWidth);
 							}
 						}
-						BaseLibNet2020.AddinDesigner.InsertCommand(target, field.editor);
+						BaseLibNet2020.AddinDesigner.InsertCommand(controls, field.editor);
 						// The next field in the row starts after this editor plus a gap.
 						posEdit += controlWidth + BaseLibNet2020.PathLayout.InsertCommand(3912);
 					}
