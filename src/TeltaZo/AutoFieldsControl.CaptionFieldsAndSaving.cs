@@ -24,9 +24,9 @@ namespace TeltaZo
             {
             // When a non-empty name filter is set, only names it contains are built; with an empty
             // filter every name passes this step.
-            if (BaseLibNet2020.PackageList.InsertCommand(gt) > BaseLibNet2020.PathLayout.InsertCommand(5432))
+            if (BaseLibNet2020.PackageList.InsertCommand(acceptNames) > BaseLibNet2020.PathLayout.InsertCommand(5432))
                 {
-                if (!BaseLibNet2020.EmulatorSettings.InsertCommand(gt, name))
+                if (!BaseLibNet2020.EmulatorSettings.InsertCommand(acceptNames, name))
                     return BaseLibNet2020.PathLayout.InsertCommand(5436) != 0;
 
                 }
@@ -46,14 +46,14 @@ namespace TeltaZo
             // instance this check is skipped.
             if (instance != null)
                 {
-                if (!BaseLibNet2020.ServerContext.InsertCommand(gq, name))
+                if (!BaseLibNet2020.ServerContext.InsertCommand(fieldDefinitions, name))
                     return BaseLibNet2020.PathLayout.InsertCommand(5448) != 0; // В параметрах класса не найден соответствующий параметр.
 
                 }
 
             // The metadata attribute is applied after the visibility check, so it can change the
             // layout and label but cannot revive a member the passed attribute hid.
-            if (BaseLibNet2020.ConfigResolver.InsertCommand(gq, name) is CaptionDefinitionAttribute param2)
+            if (BaseLibNet2020.ConfigResolver.InsertCommand(fieldDefinitions, name) is CaptionDefinitionAttribute param2)
                 attribute = param2; // Перекрываем переданный атрибут - альтернативным, из мета данных.
 
             // The lookup uses attribute.name after the override, so a replaced attribute can point
@@ -101,10 +101,10 @@ namespace TeltaZo
                 }
 
             var item = new ProjectQueue(this) {
-                oa = name,
-                ob = instance,
-                oc = member,
-                oi = attribute
+                name = name,
+                instance = instance,
+                member = member,
+                definition = attribute
                 };
 
 
@@ -137,13 +137,13 @@ namespace TeltaZo
 
             BaseLibNet2020.BuilderStack.FreeProject(caption, new Padding(BaseLibNet2020.PathLayout.InsertCommand(5508), BaseLibNet2020.PathLayout.InsertCommand(5512), BaseLibNet2020.PathLayout.InsertCommand(5516), BaseLibNet2020.PathLayout.InsertCommand(5520)));
 
-            item.oe = caption;
+            item.label = caption;
 
-            // od is the sort key used by the insert loop below.
-            item.od = attribute.index;
+            // index is the sort key used by the insert loop below.
+            item.index = attribute.index;
             item.labelSize = attribute.labelSize;
             item.editSize = BaseLibNet2020.PathLayout.InsertCommand(5524);
-            item.og = newLine;
+            item.newLine = newLine;
             item.separatorSize = separatorSize;
             item.leftOffsetSize = attribute.leftOffsetSize;
             // Resets the local line-break and spacing values after they were copied into the item,
@@ -163,7 +163,7 @@ namespace TeltaZo
             // equal index stay in arrival order, because ties do not stop the scan.
             while (position < BaseLibNet2020.DeviceInfo.InsertCommand(group.entries))
                 {
-                var itemIndex = BaseLibNet2020.PathOptions.InsertCommand(group.entries, position).od;
+                var itemIndex = BaseLibNet2020.PathOptions.InsertCommand(group.entries, position).index;
                 if (attribute.index < itemIndex) 
                     break;
                  
@@ -172,7 +172,7 @@ namespace TeltaZo
 
             // The item goes both into the flat list of all rows and into its group's ordered list;
             // both must be kept in step.
-            BaseLibNet2020.StreamInvoker.InsertCommand(gn, item);
+            BaseLibNet2020.StreamInvoker.InsertCommand(entries, item);
             BaseLibNet2020.VectorHelper.InsertCommand(group.entries, position, item);
             //=============================================
 
@@ -188,9 +188,9 @@ namespace TeltaZo
         /// </summary>
         private Boolean BuildField(Stack<ClassDefinitionAttribute> classStack, Dictionary<String, WindowStack> groups, LabelDefinitionAttribute attribute, String name, Boolean newLine, Int32 separatorSize, MemberInfo member, Object instance)
             {
-            if (BaseLibNet2020.PackageList.InsertCommand(gt) > BaseLibNet2020.PathLayout.InsertCommand(5556))
+            if (BaseLibNet2020.PackageList.InsertCommand(acceptNames) > BaseLibNet2020.PathLayout.InsertCommand(5556))
                 {
-                if (!BaseLibNet2020.EmulatorSettings.InsertCommand(gt, name))
+                if (!BaseLibNet2020.EmulatorSettings.InsertCommand(acceptNames, name))
                     return BaseLibNet2020.PathLayout.InsertCommand(5560) != 0;
 
                 }
@@ -206,12 +206,12 @@ namespace TeltaZo
 
             if (instance != null)
                 {
-                if (!BaseLibNet2020.ServerContext.InsertCommand(gq, name))
+                if (!BaseLibNet2020.ServerContext.InsertCommand(fieldDefinitions, name))
                     return BaseLibNet2020.PathLayout.InsertCommand(5572) != 0; // В параметрах класса не найден соответствующий параметр.
 
                 }
 
-            if (BaseLibNet2020.ConfigResolver.InsertCommand(gq, name) is LabelDefinitionAttribute param2)
+            if (BaseLibNet2020.ConfigResolver.InsertCommand(fieldDefinitions, name) is LabelDefinitionAttribute param2)
                 attribute = param2; // Перекрываем переданный атрибут - альтернативным, из мета данных.
 
             // Unlike the caption overload there is no check of the value source, so a label row is
@@ -262,15 +262,15 @@ namespace TeltaZo
             // All layout values are set in the initializer here, before the locals are reset
             // below.
             var item = new ProjectQueue(this) {
-                oa = name,
-                ob = instance,
-                oc = member,
-                oi = attribute,
-                oe = labelControl,
-                od = attribute.index,
+                name = name,
+                instance = instance,
+                member = member,
+                definition = attribute,
+                label = labelControl,
+                index = attribute.index,
                 labelSize = attribute.labelSize,
                 editSize = BaseLibNet2020.PathLayout.InsertCommand(5608),
-                og = newLine,
+                newLine = newLine,
                 separatorSize = separatorSize,
                 leftOffsetSize = attribute.leftOffsetSize
                 };
@@ -289,12 +289,12 @@ namespace TeltaZo
 
             while (position < BaseLibNet2020.DeviceInfo.InsertCommand(group.entries))
                 {
-                var itemIndex = BaseLibNet2020.PathOptions.InsertCommand(group.entries, position).od;
+                var itemIndex = BaseLibNet2020.PathOptions.InsertCommand(group.entries, position).index;
                 if (attribute.index < itemIndex) break;
                 position += BaseLibNet2020.PathLayout.InsertCommand(5628);
                 }
 
-            BaseLibNet2020.StreamInvoker.InsertCommand(gn, item);
+            BaseLibNet2020.StreamInvoker.InsertCommand(entries, item);
             BaseLibNet2020.VectorHelper.InsertCommand(group.entries, position, item);
             //=============================================
             return BaseLibNet2020.PathLayout.InsertCommand(5632) != 0;
@@ -306,9 +306,9 @@ namespace TeltaZo
         /// </summary>
         private Boolean BuildField(Stack<ClassDefinitionAttribute> classStack, Dictionary<String, WindowStack> groups, DummyDefinitionAttribute attribute, String name, Boolean newLine, Int32 separatorSize, MemberInfo member, Object instance)
             {
-            if (BaseLibNet2020.PackageList.InsertCommand(gt) > BaseLibNet2020.PathLayout.InsertCommand(5636))
+            if (BaseLibNet2020.PackageList.InsertCommand(acceptNames) > BaseLibNet2020.PathLayout.InsertCommand(5636))
                 {
-                if (!BaseLibNet2020.EmulatorSettings.InsertCommand(gt, name))
+                if (!BaseLibNet2020.EmulatorSettings.InsertCommand(acceptNames, name))
                     return BaseLibNet2020.PathLayout.InsertCommand(5640) != 0;
 
                 }
@@ -323,12 +323,12 @@ namespace TeltaZo
 
             if (instance != null)
                 {
-                if (!BaseLibNet2020.ServerContext.InsertCommand(gq, name))
+                if (!BaseLibNet2020.ServerContext.InsertCommand(fieldDefinitions, name))
                     return BaseLibNet2020.PathLayout.InsertCommand(5652) != 0; // В параметрах класса не найден соответствующий параметр.
 
                 }
 
-            if (BaseLibNet2020.ConfigResolver.InsertCommand(gq, name) is DummyDefinitionAttribute param2)
+            if (BaseLibNet2020.ConfigResolver.InsertCommand(fieldDefinitions, name) is DummyDefinitionAttribute param2)
                 attribute = param2; // Перекрываем переданный атрибут - альтернативным, из мета данных.
 
             var groupLabel = attribute.groupLabel ?? classAttribute.groupLabel ?? string.Empty;
@@ -362,10 +362,10 @@ namespace TeltaZo
                 }
 
             var item = new ProjectQueue(this) {
-                oa = name,
-                ob = instance,
-                oc = member,
-                oi = attribute
+                name = name,
+                instance = instance,
+                member = member,
+                definition = attribute
                 };
 
 
@@ -382,12 +382,12 @@ namespace TeltaZo
                                   BaseLibNet2020.PathLayout.InsertCommand(5684) != 0,
                                   localizationPrefix));
 
-            item.oe = panel;
+            item.label = panel;
 
-            item.od = attribute.index;
+            item.index = attribute.index;
             item.labelSize = attribute.labelSize;
             item.editSize = BaseLibNet2020.PathLayout.InsertCommand(5688);
-            item.og = newLine;
+            item.newLine = newLine;
             item.separatorSize = separatorSize;
             item.leftOffsetSize = attribute.leftOffsetSize;
             newLine = BaseLibNet2020.PathLayout.InsertCommand(5692) != 0;
@@ -401,12 +401,12 @@ namespace TeltaZo
 
             while (position < BaseLibNet2020.DeviceInfo.InsertCommand(group.entries))
                 {
-                var itemIndex = BaseLibNet2020.PathOptions.InsertCommand(group.entries, position).od;
+                var itemIndex = BaseLibNet2020.PathOptions.InsertCommand(group.entries, position).index;
                 if (attribute.index < itemIndex) break;
                 position += BaseLibNet2020.PathLayout.InsertCommand(5708);
                 }
 
-            BaseLibNet2020.StreamInvoker.InsertCommand(gn, item);
+            BaseLibNet2020.StreamInvoker.InsertCommand(entries, item);
             BaseLibNet2020.VectorHelper.InsertCommand(group.entries, position, item);
             //=============================================
             return BaseLibNet2020.PathLayout.InsertCommand(5712) != 0;
@@ -424,13 +424,13 @@ namespace TeltaZo
 
             if (instance != null)
                 {
-                if (!BaseLibNet2020.ServerContext.InsertCommand(gq, name))
+                if (!BaseLibNet2020.ServerContext.InsertCommand(fieldDefinitions, name))
                     return BaseLibNet2020.PathLayout.InsertCommand(5720) != 0; // В параметрах класса не найден соответствующий параметр.
 
                 }
 
             // The override is read after the visibility check, as in the other overloads.
-            if (BaseLibNet2020.ConfigResolver.InsertCommand(gq, name) is SeparatorDefinitionAttribute param2)
+            if (BaseLibNet2020.ConfigResolver.InsertCommand(fieldDefinitions, name) is SeparatorDefinitionAttribute param2)
                 attribute = param2; // Перекрываем переданный атрибут - альтернативным, из мета данных.
 
             var groupLabel = attribute.groupLabel ?? classAttribute.groupLabel ?? string.Empty;
@@ -460,14 +460,14 @@ namespace TeltaZo
                 newLine = BaseLibNet2020.PathLayout.InsertCommand(5736) != 0;
                 }
 
-            // og is first set to a fixed value here and then overwritten with newLine further
-            // down.
+            // The item's newLine is first set to a fixed value here and then overwritten with the
+            // local newLine further down.
             var item = new ProjectQueue(this) {
-                oa = name,
-                ob = instance,
-                oc = member,
-                oi = attribute,
-                og = BaseLibNet2020.PathLayout.InsertCommand(5740) != 0
+                name = name,
+                instance = instance,
+                member = member,
+                definition = attribute,
+                newLine = BaseLibNet2020.PathLayout.InsertCommand(5740) != 0
                 };
 
 
@@ -488,13 +488,13 @@ namespace TeltaZo
 
 
 
-            item.oe = separator;
+            item.label = separator;
 
 
-            item.od = attribute.index;
+            item.index = attribute.index;
             item.labelSize = attribute.labelSize;
             item.editSize = BaseLibNet2020.PathLayout.InsertCommand(5764);
-            item.og = newLine;
+            item.newLine = newLine;
             item.leftOffsetSize = attribute.leftOffsetSize;
             newLine = BaseLibNet2020.PathLayout.InsertCommand(5768) != 0;
             separatorSize = BaseLibNet2020.PathLayout.InsertCommand(5772);
@@ -507,12 +507,12 @@ namespace TeltaZo
 
             while (position < BaseLibNet2020.DeviceInfo.InsertCommand(group.entries))
                 {
-                var itemIndex = BaseLibNet2020.PathOptions.InsertCommand(group.entries, position).od;
+                var itemIndex = BaseLibNet2020.PathOptions.InsertCommand(group.entries, position).index;
                 if (attribute.index < itemIndex) break;
                 position += BaseLibNet2020.PathLayout.InsertCommand(5784);
                 }
 
-            BaseLibNet2020.StreamInvoker.InsertCommand(gn, item);
+            BaseLibNet2020.StreamInvoker.InsertCommand(entries, item);
             BaseLibNet2020.VectorHelper.InsertCommand(group.entries, position, item);
             //=============================================
             return BaseLibNet2020.PathLayout.InsertCommand(5788) != 0;
@@ -528,10 +528,10 @@ namespace TeltaZo
             if (onDefaultValue == null) return;
             var editor = BaseLibNet2020.DomainContext.InsertCommand(sender);
             if (editor == null) return;
-            if (!(BaseLibNet2020.Template.InsertCommand(editor) is ProjectQueue item) || BaseLibNet2020.CommandToken.InsertCommand(item.oa)) return;
+            if (!(BaseLibNet2020.Template.InsertCommand(editor) is ProjectQueue item) || BaseLibNet2020.CommandToken.InsertCommand(item.name)) return;
 
             var args = BaseLibNet2020.BookmarkInfo.InsertCommand();
-            args.name = item.oa;
+            args.name = item.name;
 
             // The handler fills args.value, and that value is passed back to the editor.
             BaseLibNet2020.AssemblyToken.InsertCommand(onDefaultValue, this, args);
@@ -743,7 +743,7 @@ namespace TeltaZo
                         // The edited row writes its value first, then every row reloads, so rows
                         // that depend on the same object show the new state.
                         current.SaveValue(unitFactors);
-                        var enumerator = BaseLibNet2020.SolutionDictionary.InsertCommand(gn);
+                        var enumerator = BaseLibNet2020.SolutionDictionary.InsertCommand(entries);
                         try
                             {
                             while (BaseLibNet2020.MenuTree.InsertCommand(ref enumerator))
@@ -763,7 +763,7 @@ namespace TeltaZo
                     editedControl = BaseLibNet2020.PageDesigner.categoryAvailable;
                     // A control that has no row item wrote nothing, so no change is raised for it.
                     if (current != null)
-                        BaseLibNet2020.DiskAttribute.InsertCommand(this, current.oa, current.oc);
+                        BaseLibNet2020.DiskAttribute.InsertCommand(this, current.name, current.member);
                     }
                 finally
                     {

@@ -17,22 +17,22 @@ namespace TeltaZo
 		/// </summary>
 		private bool BuildField(Stack<ClassDefinitionAttribute> classStack, Dictionary<string, WindowStack> groups, StringDefinitionAttribute attribute, string name, bool newLine, int separator, MemberInfo member, object instance)
 		{
-			// A non-empty gt acts as a whitelist of field names; an empty gt lets every name
+			// A non-empty acceptNames acts as a whitelist of field names; an empty acceptNames lets every name
 			// through.
-			if (this.gt.Count > 0)
-				if (!this.gt.Contains(name))
+			if (this.acceptNames.Count > 0)
+				if (!this.acceptNames.Contains(name))
 					return true;
 
-			// Names in rejectNames are excluded even when gt lists them.
+			// Names in rejectNames are excluded even when acceptNames lists them.
 			if (this.rejectNames.Contains(name))
 				return true;
 
-			// With an instance bound, only names present in gq are shown; with no instance, the
+			// With an instance bound, only names present in fieldDefinitions are shown; with no instance, the
 			// declared attribute is used as is.
-			if (!this.gq.ContainsKey(name) && instance != null)
+			if (!this.fieldDefinitions.ContainsKey(name) && instance != null)
 				return true;
 
-			if (this.gq?.TryGetValue(name, out var di) is true)
+			if (this.fieldDefinitions?.TryGetValue(name, out var di) is true)
 				if (di is StringDefinitionAttribute newAttribute)
 				{
 					// The memo flag from the declared attribute survives the overwrite, so a field
@@ -46,7 +46,7 @@ namespace TeltaZo
 			// get class configuration
 			var category = DaltaraUti.PeekSecure(classStack) ?? AutoFieldsControl.defaultClass;
 
-			// Checked after the overwrite, so the gq attribute decides visibility.
+			// Checked after the overwrite, so the fieldDefinitions attribute decides visibility.
 			if (attribute.visible is false)
 				return true;
 
@@ -76,10 +76,10 @@ namespace TeltaZo
 
 			// create element
 			var control = new ProjectQueue(this);
-			control.ob = instance;
-			control.oc = member;
-			control.oi = attribute;
-			control.oa = name;
+			control.instance = instance;
+			control.member = member;
+			control.definition = attribute;
+			control.name = name;
 
 			if (!attribute.isMemo)
 			{
@@ -132,7 +132,7 @@ namespace TeltaZo
 				editor.EditValueChanged += SaveIfPending;
 				editor.KeyUp += this.SaveOnKey;
 
-				control.of = editor;
+				control.editor = editor;
 			}
 			else
 			{
@@ -154,21 +154,21 @@ namespace TeltaZo
 				if (property != null && !property.CanWrite)
 					memo.Properties.ReadOnly = true;
 
-				control.of = memo;
+				control.editor = memo;
 			}
 
 			// Only ever sets ReadOnly to true; a false attribute value leaves the editor's current
 			// state.
 			if (attribute.readOnly)
-				control.of.Properties.ReadOnly = attribute.readOnly;
-			control.od = attribute.index;
+				control.editor.Properties.ReadOnly = attribute.readOnly;
+			control.index = attribute.index;
 			control.labelSize = attribute.labelSize;
 			control.editSize = attribute.editSize;
-			control.og = newLine;
+			control.newLine = newLine;
 			control.separatorSize = separator;
 			control.leftOffsetSize = attribute.leftOffsetSize;
 
-			control.oe = CreateLabel((DataDefinitionAttribute)attribute);
+			control.label = CreateLabel((DataDefinitionAttribute)attribute);
 
 			// update order
 			int index = 0;
@@ -177,13 +177,13 @@ namespace TeltaZo
 			for (index = 0; index < groupDescriptor.entries.Count; index++)
 			{
 				var item = groupDescriptor.entries[index];
-				if (attribute.index < item.od)
+				if (attribute.index < item.index)
 					break;
 			}
 
-			// Every created control is also added to gn, the flat list across all groups.
+			// Every created control is also added to entries, the flat list across all groups.
 			control.LoadValue(this.unitFactors, true);
-			this.gn.Add(control);
+			this.entries.Add(control);
 			groupDescriptor.entries.Insert(index, control);
 			return true;
 		}
@@ -194,8 +194,8 @@ namespace TeltaZo
 		private bool BuildField(Stack<ClassDefinitionAttribute> classStack, Dictionary<string, WindowStack> groups, NumberDefinitionAttribute attribute, string name, bool newLine, int separator, MemberInfo member, object instance)
 		{
 			// do not even show it
-			if (this.gt.Count > 0)
-				if (!this.gt.Contains(name))
+			if (this.acceptNames.Count > 0)
+				if (!this.acceptNames.Contains(name))
 					return true;
 
 			if (this.rejectNames.Contains(name))
@@ -208,14 +208,14 @@ namespace TeltaZo
 			if (attribute.visible is false)
 				return true;
 
-			// Unlike the string overload, this runs after the visibility check, and the gq
+			// Unlike the string overload, this runs after the visibility check, and the fieldDefinitions
 			// overwrite copies no flags from the declared attribute.
 			if (instance != null)
-				if (!this.gq.ContainsKey(name))
+				if (!this.fieldDefinitions.ContainsKey(name))
 					return true;
 
-			if (this.gq != null)
-				if (this.gq.TryGetValue(name, out var di))
+			if (this.fieldDefinitions != null)
+				if (this.fieldDefinitions.TryGetValue(name, out var di))
 					if (di is NumberDefinitionAttribute newAttribute)
 						attribute = newAttribute; // overwrite with the autofield attribute
 
@@ -243,10 +243,10 @@ namespace TeltaZo
 
 			// create element
 			var control = new ProjectQueue(this);
-			control.oa = name;
-			control.ob = instance;
-			control.oc = member;
-			control.oi = attribute;
+			control.name = name;
+			control.instance = instance;
+			control.member = member;
+			control.definition = attribute;
 
 			// The factor the scale map holds for the unit type overrides the attribute's scale.
 			double scale = attribute.TryFactor(this.unitFactors, out double factor) ? factor : attribute.scale;
@@ -300,22 +300,22 @@ namespace TeltaZo
 			// The attribute's read-only flag adds to the one set for setter-less properties and
 			// cannot clear it.
 			editor.Properties.ReadOnly |= attribute.readOnly;
-			control.of = editor;
+			control.editor = editor;
 
-			control.od = attribute.index;
+			control.index = attribute.index;
 			control.labelSize = attribute.labelSize;
 			control.editSize = attribute.editSize;
-			control.og = newLine;
+			control.newLine = newLine;
 			control.separatorSize = separator;
 
-			control.oh = attribute;
+			control.scaleAttribute = attribute;
 			control.leftOffsetSize = attribute.leftOffsetSize;
 			// The decimals count is kept on the element alongside its scale attribute.
 			control.decimals = decimals;
 
-			control.oe = CreateLabel((DataDefinitionAttribute)attribute);
+			control.label = CreateLabel((DataDefinitionAttribute)attribute);
 
-			if (control.oe is LabelControl label)
+			if (control.label is LabelControl label)
 				label.Appearance.TextOptions.HAlignment = attribute.alignment == System.Drawing.StringAlignment.Near ? HorzAlignment.Near : (attribute.alignment == System.Drawing.StringAlignment.Center ? HorzAlignment.Center : HorzAlignment.Far);
 
 			// update order
@@ -323,25 +323,25 @@ namespace TeltaZo
 			for (index = 0; index < groupDescriptor.entries.Count; index++)
 			{
 				var item = groupDescriptor.entries[index];
-				if (attribute.index < item.od)
+				if (attribute.index < item.index)
 					break;
 			}
 
 			control.LoadValue(this.unitFactors, true);
-			this.gn.Add(control);
+			this.entries.Add(control);
 			groupDescriptor.entries.Insert(index, control);
 			return true;
 		}
 
 		/// <summary>
 		/// Builds a custom editor chosen by attribute.cc; unlike the other overloads, it takes no
-		/// overriding attribute from gq.
+		/// overriding attribute from fieldDefinitions.
 		/// </summary>
 		private bool BuildField(Stack<ClassDefinitionAttribute> classStack, Dictionary<string, WindowStack> groups, CustomControlDefinitionAttribute attribute, string name, bool newLine, int separator, MemberInfo member, object instance)
 		{
 			// do not even show it
-			if (this.gt.Count > 0)
-				if (!this.gt.Contains(name))
+			if (this.acceptNames.Count > 0)
+				if (!this.acceptNames.Contains(name))
 					return true;
 
 			if (this.rejectNames.Contains(name))
@@ -356,7 +356,7 @@ namespace TeltaZo
 
 			// resolve attribute
 			if (instance != null)
-				if (!this.gq.ContainsKey(name))
+				if (!this.fieldDefinitions.ContainsKey(name))
 					return true;
 
 			// Repeats the earlier visibility check; no overwrite happens in between.
@@ -383,10 +383,10 @@ namespace TeltaZo
 
 			// create element
 			var control = new ProjectQueue(this);
-			control.oa = name;
-			control.ob = instance;
-			control.oc = member;
-			control.oi = attribute;
+			control.name = name;
+			control.instance = instance;
+			control.member = member;
+			control.definition = attribute;
 
 			var editor = attribute.cc.Create(instance, attribute.editSize, attribute.attributes, this.localizationPrefix);
 			editor.auto = this;
@@ -405,19 +405,19 @@ namespace TeltaZo
 			if (editor.HasListSource)
 				editor.ListChanged += SaveNow;
 
-			control.of = editor;
-			control.od = attribute.index;
+			control.editor = editor;
+			control.index = attribute.index;
 			control.labelSize = attribute.labelSize;
 			// Width comes from the created editor, not from attribute.editSize.
 			control.editSize = editor.size;
-			control.og = newLine;
+			control.newLine = newLine;
 			control.separatorSize = separator;
 
 			control.leftOffsetSize = attribute.leftOffsetSize;
 
-			control.oe = CreateLabel((DataDefinitionAttribute)attribute);
+			control.label = CreateLabel((DataDefinitionAttribute)attribute);
 
-			if (control.oe is LabelControl label)
+			if (control.label is LabelControl label)
 				label.Appearance.TextOptions.HAlignment = attribute.alignment == System.Drawing.StringAlignment.Near ? HorzAlignment.Near : (attribute.alignment == System.Drawing.StringAlignment.Center ? HorzAlignment.Center : HorzAlignment.Far);
 
 			// update order
@@ -425,12 +425,12 @@ namespace TeltaZo
 			for (index = 0; index < groupDescriptor.entries.Count; index++)
 			{
 				var item = groupDescriptor.entries[index];
-				if (attribute.index < item.od)
+				if (attribute.index < item.index)
 					break;
 			}
 
 			control.LoadValue(this.unitFactors, true);
-			this.gn.Add(control);
+			this.entries.Add(control);
 			groupDescriptor.entries.Insert(index, control);
 			return true;
 		}
@@ -442,7 +442,7 @@ namespace TeltaZo
 		private void EditorButtonClick(object sender, ButtonPressedEventArgs e)
 		{
 			if (this.onButtonClick != null && ((Control)sender).Tag is ProjectQueue control)
-				this.onButtonClick(this, new OnButtonClickArgs { name = control.oa });
+				this.onButtonClick(this, new OnButtonClickArgs { name = control.name });
 		}
 	}
 }

@@ -12,7 +12,7 @@ namespace TeltaZo
 	{
 		/// <summary>
 		/// Lays out the fields of one group below startTop, starting at the given left offset. Rows
-		/// wrap when they run past totalWidth. The height returned is the group box's height when a
+		/// wrap when they run past totalBlocks. The height returned is the group box's height when a
 		/// group box exists, otherwise the distance top moved from startTop.
 		/// </summary>
 		void LayoutGroup(Control.ControlCollection controls, WindowStack group, int left, int startTop, out int height, bool flag)
@@ -20,9 +20,8 @@ namespace TeltaZo
 			RegistryContext context = new RegistryContext();
 			context.group = group;
 			int padLeft, top, posX, rowWidth;
-			Control.ControlCollection target;
 			List<int> sizes;
-			int totalWidth, rowHeight;
+			int totalBlocks, rowHeight;
 			GroupControl groupBox;
 			PanelControl groupPanel;
 			bool captionPlaced, spaced;
@@ -31,9 +30,8 @@ namespace TeltaZo
 			top = startTop;
 			posX = padLeft + left;
 			rowWidth = BaseLibNet2020.PathLayout.InsertCommand(3648);
-			target = controls;
 			sizes = blockWidths;
-			totalWidth = blockCount;
+			totalBlocks = blockCount;
 			rowHeight = BaseLibNet2020.PathLayout.InsertCommand(3652);
 			groupBox = BaseLibNet2020.PathSite.categoryAvailable;
 			groupPanel = BaseLibNet2020.MenuItemDesigner.categoryAvailable;
@@ -44,17 +42,15 @@ namespace TeltaZo
 			if (context.group.HasCaptionLine)
 			{
 				top += BaseLibNet2020.PathLayout.InsertCommand(3656);
-				RegistryContext owner = context;
 				PanelControl linePanel = BaseLibNet2020.AspectContext.InsertCommand();
 				BaseLibNet2020.TreeNodeSite.InsertCommand(linePanel, (DevExpress.XtraEditors.Controls.BorderStyles)BaseLibNet2020.PathLayout.InsertCommand(3660));
 				BaseLibNet2020.DeploymentStack.InsertCommand(linePanel, top);
 				BaseLibNet2020.DiskSite.InsertCommand(linePanel, BaseLibNet2020.PathLayout.InsertCommand(3664));
 				BaseLibNet2020.CommandResolver.InsertCommand(linePanel, padLeft + BaseLibNet2020.PathLayout.InsertCommand(3668));
-				PanelControl panel = linePanel;
 				clientSize = BaseLibNet2020.DomainFactory.FreeProject(this);
 				// The line panel stretches to the control's client width, less a margin.
-				BaseLibNet2020.DeviceQueue.FreeProject(panel, BaseLibNet2020.StreamFactory.InsertCommand(ref clientSize) - BaseLibNet2020.PathLayout.InsertCommand(3672));
-				owner.linePanel = linePanel;
+				BaseLibNet2020.DeviceQueue.FreeProject(linePanel, BaseLibNet2020.StreamFactory.InsertCommand(ref clientSize) - BaseLibNet2020.PathLayout.InsertCommand(3672));
+				context.linePanel = linePanel;
 				BaseLibNet2020.DeploymentOptions.InsertCommand(context.linePanel, new PaintEventHandler(context.PaintCaptionLine));
 				BaseLibNet2020.AddinDesigner.InsertCommand(controls, context.linePanel);
 				top += BaseLibNet2020.DockingPaneOptions.InsertCommand(context.linePanel) + BaseLibNet2020.PathLayout.InsertCommand(3676);
@@ -67,7 +63,7 @@ namespace TeltaZo
 			{
 				// A separator entry closes any open row first, so it never shares a line with
 				// fields. The next field then starts a fresh row at the left edge.
-				if (field.oi is SeparatorDefinitionAttribute)
+				if (field.definition is SeparatorDefinitionAttribute)
 				{
 					if (rowHeight > BaseLibNet2020.PathLayout.InsertCommand(3688))
 					{
@@ -76,16 +72,16 @@ namespace TeltaZo
 					}
 					rowWidth = BaseLibNet2020.PathLayout.InsertCommand(3696);
 					posX = padLeft + left;
-					LabelControl separator = BaseLibNet2020.DockingPaneSite.InsertCommand(field.oe);
+					LabelControl separator = BaseLibNet2020.DockingPaneSite.InsertCommand(field.label);
 					BaseLibNet2020.NetworkLayout.InsertCommand(separator, new Point(posX, top + BaseLibNet2020.PathLayout.InsertCommand(3700)));
-					BaseLibNet2020.DeviceQueue.FreeProject(separator, BaseLibNet2020.WindowSet.InsertCommand(sizes, totalWidth - BaseLibNet2020.PathLayout.InsertCommand(3704)));
-					BaseLibNet2020.AddinDesigner.InsertCommand(target, field.oe);
+					BaseLibNet2020.DeviceQueue.FreeProject(separator, BaseLibNet2020.WindowSet.InsertCommand(sizes, totalBlocks - BaseLibNet2020.PathLayout.InsertCommand(3704)));
+					BaseLibNet2020.AddinDesigner.InsertCommand(controls, field.label);
 					top += BaseLibNet2020.PathLayout.InsertCommand(3708);
 				}
 				else
 				{
 					// A separator size above the threshold draws a horizontal line label. Its
-					// width is derived from that size and totalWidth, and any open row is closed
+					// width is derived from that size and totalBlocks, and any open row is closed
 					// before the line is placed.
 					if (field.separatorSize > BaseLibNet2020.PathLayout.InsertCommand(3712))
 					{
@@ -105,25 +101,24 @@ namespace TeltaZo
 						BaseLibNet2020.PathInfo.InsertCommand(lineLabel, string.Empty);
 						BaseLibNet2020.ConnectionResolver.InsertCommand(lineLabel, (LabelAutoSizeMode)BaseLibNet2020.PathLayout.InsertCommand(3740));
 						BaseLibNet2020.NetworkLayout.InsertCommand(lineLabel, new Point(posX, top));
-						BaseLibNet2020.DeviceQueue.FreeProject(lineLabel, BaseLibNet2020.WindowSet.InsertCommand(sizes, BaseLibNet2020.FileSettings.InsertCommand(field.separatorSize, totalWidth) - BaseLibNet2020.PathLayout.InsertCommand(3744)));
+						BaseLibNet2020.DeviceQueue.FreeProject(lineLabel, BaseLibNet2020.WindowSet.InsertCommand(sizes, BaseLibNet2020.FileSettings.InsertCommand(field.separatorSize, totalBlocks) - BaseLibNet2020.PathLayout.InsertCommand(3744)));
 						BaseLibNet2020.DiskSite.InsertCommand(lineLabel, BaseLibNet2020.PathLayout.InsertCommand(3748));
 						BaseLibNet2020.FormStack.InsertCommand(lineLabel, (LineLocation)BaseLibNet2020.PathLayout.InsertCommand(3752));
 						BaseLibNet2020.DeploymentScope.InsertCommand(lineLabel, (LabelLineOrientation)BaseLibNet2020.PathLayout.InsertCommand(3756));
 						BaseLibNet2020.PathEventArgs.InsertCommand(lineLabel, BaseLibNet2020.PathLayout.InsertCommand(3760) != 0);
-						LabelControl line = lineLabel;
-						BaseLibNet2020.AddinDesigner.InsertCommand(target, line);
+						BaseLibNet2020.AddinDesigner.InsertCommand(controls, lineLabel);
 						top += BaseLibNet2020.PathLayout.InsertCommand(3764);
 						spaced = BaseLibNet2020.PathLayout.InsertCommand(3768) != 0;
 					}
 					int initialLabelWidth;
-					if (field.oe != null)
+					if (field.label != null)
 					{
 						// A label width is reserved from the field's label size, unless the
 						// condition scope of this control matches or the label has no text, in
 						// which case the fixed width is used.
-						if ((int)BaseLibNet2020.ConditionScope.InsertCommand(this) != BaseLibNet2020.PathLayout.InsertCommand(3772) || BaseLibNet2020.DockingPaneSite.InsertCommand(field.oe) == null)
+						if ((int)BaseLibNet2020.ConditionScope.InsertCommand(this) != BaseLibNet2020.PathLayout.InsertCommand(3772) || BaseLibNet2020.DockingPaneSite.InsertCommand(field.label) == null)
 						{
-							initialLabelWidth = BaseLibNet2020.FileSettings.InsertCommand(totalWidth, field.labelSize);
+							initialLabelWidth = BaseLibNet2020.FileSettings.InsertCommand(totalBlocks, field.labelSize);
 						}
 						else
 						{
@@ -135,18 +130,18 @@ namespace TeltaZo
 						initialLabelWidth = BaseLibNet2020.PathLayout.InsertCommand(3780);
 					}
 					int labelWidth = initialLabelWidth;
-					int editWidth = BaseLibNet2020.FileSettings.InsertCommand(totalWidth, field.editSize);
-					// Shrinks the pair until it fits totalWidth. The edit width gives way first,
+					int editWidth = BaseLibNet2020.FileSettings.InsertCommand(totalBlocks, field.editSize);
+					// Shrinks the pair until it fits totalBlocks. The edit width gives way first,
 					// and the label width is reduced alongside it while the pair is still too
 					// wide. Once the edit width reaches its floor, only the label shrinks. When
 					// the label is at its floor as well, the loop stops, and the field may still
-					// be wider than totalWidth.
-					while (labelWidth + editWidth > totalWidth)
+					// be wider than totalBlocks.
+					while (labelWidth + editWidth > totalBlocks)
 					{
 						if (editWidth > BaseLibNet2020.PathLayout.InsertCommand(3784))
 						{
 							editWidth -= BaseLibNet2020.PathLayout.InsertCommand(3788);
-							if (labelWidth + editWidth > totalWidth && labelWidth > BaseLibNet2020.PathLayout.InsertCommand(3792))
+							if (labelWidth + editWidth > totalBlocks && labelWidth > BaseLibNet2020.PathLayout.InsertCommand(3792))
 							{
 								labelWidth -= BaseLibNet2020.PathLayout.InsertCommand(3796);
 							}
@@ -162,13 +157,13 @@ namespace TeltaZo
 					}
 					// The left offset is computed from whatever width is left after the label and
 					// the edit.
-					int offsetWidth = BaseLibNet2020.FileSettings.InsertCommand(field.leftOffsetSize, totalWidth - labelWidth - editWidth);
+					int offsetWidth = BaseLibNet2020.FileSettings.InsertCommand(field.leftOffsetSize, totalBlocks - labelWidth - editWidth);
 					int offsetX = offsetWidth > BaseLibNet2020.PathLayout.InsertCommand(3808) ? BaseLibNet2020.WindowSet.InsertCommand(sizes, offsetWidth) + BaseLibNet2020.PathLayout.InsertCommand(3816) : BaseLibNet2020.PathLayout.InsertCommand(3812);
 					int fieldWidth = labelWidth + editWidth;
 					// A new row starts when the field would overflow the row. It also starts when
 					// the field demands a new line and is not already at the row start, so a
 					// forced break never leaves an empty row.
-					if (rowWidth + fieldWidth + offsetWidth > totalWidth || field.og && posX > padLeft + left)
+					if (rowWidth + fieldWidth + offsetWidth > totalBlocks || field.newLine && posX > padLeft + left)
 					{
 						rowWidth = BaseLibNet2020.PathLayout.InsertCommand(3820);
 						posX = padLeft + left;
@@ -180,30 +175,30 @@ namespace TeltaZo
 						spaced = BaseLibNet2020.PathLayout.InsertCommand(3840) != 0;
 					}
 					int posEdit = posX + offsetX;
-					if (field.oe != null)
+					if (field.label != null)
 					{
-						BaseLibNet2020.NetworkLayout.InsertCommand(field.oe, new Point(posEdit, top));
+						BaseLibNet2020.NetworkLayout.InsertCommand(field.label, new Point(posEdit, top));
 						// The label gets the label width when one was reserved, otherwise the edit
 						// width.
-						BaseLibNet2020.DeviceQueue.FreeProject(field.oe, BaseLibNet2020.WindowSet.InsertCommand(sizes, labelWidth > BaseLibNet2020.PathLayout.InsertCommand(3844) ? labelWidth - BaseLibNet2020.PathLayout.InsertCommand(3852) : editWidth - BaseLibNet2020.PathLayout.InsertCommand(3848)));
-						BaseLibNet2020.DiskSite.InsertCommand(field.oe, BaseLibNet2020.File.InsertCommand(this));
+						BaseLibNet2020.DeviceQueue.FreeProject(field.label, BaseLibNet2020.WindowSet.InsertCommand(sizes, labelWidth > BaseLibNet2020.PathLayout.InsertCommand(3844) ? labelWidth - BaseLibNet2020.PathLayout.InsertCommand(3852) : editWidth - BaseLibNet2020.PathLayout.InsertCommand(3848)));
+						BaseLibNet2020.DiskSite.InsertCommand(field.label, BaseLibNet2020.File.InsertCommand(this));
 						// The label is added to the controls only when its text is non-empty.
-						if (!BaseLibNet2020.CommandToken.InsertCommand(BaseLibNet2020.ConditionStack.InsertCommand(field.oe)))
+						if (!BaseLibNet2020.CommandToken.InsertCommand(BaseLibNet2020.ConditionStack.InsertCommand(field.label)))
 						{
-							BaseLibNet2020.AddinDesigner.InsertCommand(target, field.oe);
+							BaseLibNet2020.AddinDesigner.InsertCommand(controls, field.label);
 						}
 						if (labelWidth > BaseLibNet2020.PathLayout.InsertCommand(3856))
 						{
 							// The edit starts after the label's actual width, not the reserved
 							// width.
-							posEdit += BaseLibNet2020.ViewDictionary.FreeProject(field.oe) + BaseLibNet2020.PathLayout.InsertCommand(3860);
+							posEdit += BaseLibNet2020.ViewDictionary.FreeProject(field.label) + BaseLibNet2020.PathLayout.InsertCommand(3860);
 						}
-						if (BaseLibNet2020.ToolboxService.InsertCommand(field.oe) != null)
+						if (BaseLibNet2020.ToolboxService.InsertCommand(field.label) != null)
 						{
 							// This cast assumes the field's definition is a
 							// CaptionDefinitionAttribute whenever the label passes this check. Any
 							// other definition type would throw here.
-							if (!((CaptionDefinitionAttribute)field.oi).mini)
+							if (!((CaptionDefinitionAttribute)field.definition).mini)
 							{
 								// Only the first caption in a row moves top. Later captions in the
 								// same row keep the row's baseline.
@@ -214,99 +209,99 @@ namespace TeltaZo
 									{
 										top += BaseLibNet2020.PathLayout.InsertCommand(3868);
 									}
-									BaseLibNet2020.DeploymentStack.InsertCommand(field.oe, top);
+									BaseLibNet2020.DeploymentStack.InsertCommand(field.label, top);
 								}
-								BaseLibNet2020.DiskSite.InsertCommand(field.oe, BaseLibNet2020.PathLayout.InsertCommand(3872));
+								BaseLibNet2020.DiskSite.InsertCommand(field.label, BaseLibNet2020.PathLayout.InsertCommand(3872));
 								rowHeight = BaseLibNet2020.ConnectionConverter.InsertCommand(BaseLibNet2020.PathLayout.InsertCommand(3876), rowHeight);
 							}
 							else
 							{
-								BaseLibNet2020.DeploymentStack.InsertCommand(field.oe, top + BaseLibNet2020.PathLayout.InsertCommand(3880));
-								BaseLibNet2020.DiskSite.InsertCommand(field.oe, BaseLibNet2020.PathLayout.InsertCommand(3884));
+								BaseLibNet2020.DeploymentStack.InsertCommand(field.label, top + BaseLibNet2020.PathLayout.InsertCommand(3880));
+								BaseLibNet2020.DiskSite.InsertCommand(field.label, BaseLibNet2020.PathLayout.InsertCommand(3884));
 								rowHeight = BaseLibNet2020.ConnectionConverter.InsertCommand(BaseLibNet2020.File.InsertCommand(this), rowHeight);
 							}
 						}
 						else if (labelWidth > BaseLibNet2020.PathLayout.InsertCommand(3888))
 						{
-							rowHeight = MathUti.Max(BaseLibNet2020.File.InsertCommand(this), BaseLibNet2020.DockingPaneOptions.InsertCommand(field.oe), rowHeight);
+							rowHeight = MathUti.Max(BaseLibNet2020.File.InsertCommand(this), BaseLibNet2020.DockingPaneOptions.InsertCommand(field.label), rowHeight);
 						}
 						else
 						{
-							rowHeight = BaseLibNet2020.ConnectionConverter.InsertCommand(BaseLibNet2020.File.InsertCommand(this) + BaseLibNet2020.DockingPaneOptions.InsertCommand(field.oe), rowHeight);
+							rowHeight = BaseLibNet2020.ConnectionConverter.InsertCommand(BaseLibNet2020.File.InsertCommand(this) + BaseLibNet2020.DockingPaneOptions.InsertCommand(field.label), rowHeight);
 						}
 					}
-					if (field.of != null)
+					if (field.editor != null)
 					{
-						int editHeight = BaseLibNet2020.DockingPaneOptions.InsertCommand(field.of);
+						int editHeight = BaseLibNet2020.DockingPaneOptions.InsertCommand(field.editor);
 						// A multi-line editor's height is rows times the line height plus the gaps
 						// between rows. This replaces the control's own height.
-						if (BaseLibNet2020.MemoryInvoker.InsertCommand(field.of) != null)
+						if (BaseLibNet2020.MemoryInvoker.InsertCommand(field.editor) != null)
 						{
 							// This cast assumes a StringDefinitionAttribute is present whenever
 							// the editor is multi-line.
-							int rows = BaseLibNet2020.ProjectStack.InsertCommand((StringDefinitionAttribute)field.oi);
+							int rows = BaseLibNet2020.ProjectStack.InsertCommand((StringDefinitionAttribute)field.definition);
 							editHeight = rows * BaseLibNet2020.File.InsertCommand(this) + (rows - BaseLibNet2020.PathLayout.InsertCommand(3892)) * BaseLibNet2020.PathLayout.InsertCommand(3896);
 						}
 						rowHeight = BaseLibNet2020.ConnectionConverter.InsertCommand(editHeight, rowHeight);
-						BaseLibNet2020.DiskSite.InsertCommand(field.of, editHeight);
+						BaseLibNet2020.DiskSite.InsertCommand(field.editor, editHeight);
 						int controlWidth = BaseLibNet2020.WindowSet.InsertCommand(sizes, editWidth - BaseLibNet2020.PathLayout.InsertCommand(3900));
-						CheckDefinitionAttribute check = field.oi as CheckDefinitionAttribute;
+						CheckDefinitionAttribute check = field.definition as CheckDefinitionAttribute;
 						// A check box that draws no text of its own is sized to its glyph and
 						// aligned inside the reserved edit width. Center places it at half the
 						// slack and Far places it at the right edge.
 						if (check != null && !check.nativeLabel)
 						{
 							int checkX = posEdit;
-							BaseLibNet2020.DeviceQueue.FreeProject(field.of, BaseLibNet2020.DockingPaneOptions.InsertCommand(field.of));
+							BaseLibNet2020.DeviceQueue.FreeProject(field.editor, BaseLibNet2020.DockingPaneOptions.InsertCommand(field.editor));
 							switch (check.alignment)
 							{
 							case StringAlignment.Center:
 								// With integer division, an odd slack leaves the extra pixel on
 								// the right.
-								checkX += (controlWidth - BaseLibNet2020.ViewDictionary.FreeProject(field.of)) / BaseLibNet2020.PathLayout.InsertCommand(3904);
+								checkX += (controlWidth - BaseLibNet2020.ViewDictionary.FreeProject(field.editor)) / BaseLibNet2020.PathLayout.InsertCommand(3904);
 								break;
 							case StringAlignment.Far:
-								checkX += controlWidth - BaseLibNet2020.ViewDictionary.FreeProject(field.of);
+								checkX += controlWidth - BaseLibNet2020.ViewDictionary.FreeProject(field.editor);
 								break;
 							case StringAlignment.Near:
 								break;
 							}
-							BaseLibNet2020.NetworkLayout.InsertCommand(field.of, new Point(checkX, top));
+							BaseLibNet2020.NetworkLayout.InsertCommand(field.editor, new Point(checkX, top));
 						}
 						else
 						{
-							RadioDefinitionAttribute radio = field.oi as RadioDefinitionAttribute;
+							RadioDefinitionAttribute radio = field.definition as RadioDefinitionAttribute;
 							if (radio != null && !radio.nativeLabel)
 							{
 								int radioX = posEdit;
-								BaseLibNet2020.DeviceQueue.FreeProject(field.of, BaseLibNet2020.DockingPaneOptions.InsertCommand(field.of));
+								BaseLibNet2020.DeviceQueue.FreeProject(field.editor, BaseLibNet2020.DockingPaneOptions.InsertCommand(field.editor));
 								switch (radio.alignment)
 								{
 								case StringAlignment.Center:
-									radioX += (controlWidth - BaseLibNet2020.ViewDictionary.FreeProject(field.of)) / BaseLibNet2020.PathLayout.InsertCommand(3908);
+									radioX += (controlWidth - BaseLibNet2020.ViewDictionary.FreeProject(field.editor)) / BaseLibNet2020.PathLayout.InsertCommand(3908);
 									break;
 								case StringAlignment.Far:
-									radioX += controlWidth - BaseLibNet2020.ViewDictionary.FreeProject(field.of);
+									radioX += controlWidth - BaseLibNet2020.ViewDictionary.FreeProject(field.editor);
 									break;
 								case StringAlignment.Near:
 									break;
 								}
-								BaseLibNet2020.NetworkLayout.InsertCommand(field.of, new Point(radioX, top));
+								BaseLibNet2020.NetworkLayout.InsertCommand(field.editor, new Point(radioX, top));
 							}
 							else
 							{
-								CustomControl custom = field.of as CustomControl;
+								CustomControl custom = field.editor as CustomControl;
 								if (custom != null)
 								{
 									// Custom editors share this control's size table, so their
 									// scaled widths match the rest of the form.
 									custom.sizes = blockWidths;
 								}
-								BaseLibNet2020.NetworkLayout.InsertCommand(field.of, new Point(posEdit, top));
-								BaseLibNet2020.DeviceQueue.FreeProject(field.of, controlWidth);
+								BaseLibNet2020.NetworkLayout.InsertCommand(field.editor, new Point(posEdit, top));
+								BaseLibNet2020.DeviceQueue.FreeProject(field.editor, controlWidth);
 							}
 						}
-						BaseLibNet2020.AddinDesigner.InsertCommand(target, field.of);
+						BaseLibNet2020.AddinDesigner.InsertCommand(controls, field.editor);
 						// The next field in the row starts after this editor plus a gap.
 						posEdit += controlWidth + BaseLibNet2020.PathLayout.InsertCommand(3912);
 					}
@@ -367,17 +362,16 @@ namespace TeltaZo
 					}
 				}
 			}
-			LabelControl newLabel = BaseLibNet2020.LineTable.InsertCommand();
-			BaseLibNet2020.FormTable.InsertCommand(newLabel, BaseLibNet2020.PathLayout.InsertCommand(4128) != 0);
-			BaseLibNet2020.XmlFileType.InsertCommand(newLabel, (DefaultBoolean)BaseLibNet2020.PathLayout.InsertCommand(4132));
+			LabelControl label = BaseLibNet2020.LineTable.InsertCommand();
+			BaseLibNet2020.FormTable.InsertCommand(label, BaseLibNet2020.PathLayout.InsertCommand(4128) != 0);
+			BaseLibNet2020.XmlFileType.InsertCommand(label, (DefaultBoolean)BaseLibNet2020.PathLayout.InsertCommand(4132));
 			// The caption text goes through the same text lookup as tooltips and group names,
 			// using localizationPrefix.
-			BaseLibNet2020.PathInfo.InsertCommand(newLabel, BaseLibNet2020.DiskSet.InsertCommand(definition.label, BaseLibNet2020.PathLayout.InsertCommand(4136) != 0, BaseLibNet2020.PathLayout.InsertCommand(4140) != 0, localizationPrefix));
-			BaseLibNet2020.QueueHelper.InsertCommand(newLabel, BaseLibNet2020.PathLayout.InsertCommand(4144) != 0);
+			BaseLibNet2020.PathInfo.InsertCommand(label, BaseLibNet2020.DiskSet.InsertCommand(definition.label, BaseLibNet2020.PathLayout.InsertCommand(4136) != 0, BaseLibNet2020.PathLayout.InsertCommand(4140) != 0, localizationPrefix));
+			BaseLibNet2020.QueueHelper.InsertCommand(label, BaseLibNet2020.PathLayout.InsertCommand(4144) != 0);
 			// The auto-size mode depends on whether the label text contains the looked-up marker
 			// string.
-			BaseLibNet2020.ConnectionResolver.InsertCommand(newLabel, (LabelAutoSizeMode)(!BaseLibNet2020.MenuItemResolver.InsertCommand(definition.label, BaseLibNet2020.SolutionCollection.InsertCommand(1790)) ? BaseLibNet2020.PathLayout.InsertCommand(4152) : BaseLibNet2020.PathLayout.InsertCommand(4148)));
-			LabelControl label = newLabel;
+			BaseLibNet2020.ConnectionResolver.InsertCommand(label, (LabelAutoSizeMode)(!BaseLibNet2020.MenuItemResolver.InsertCommand(definition.label, BaseLibNet2020.SolutionCollection.InsertCommand(1790)) ? BaseLibNet2020.PathLayout.InsertCommand(4152) : BaseLibNet2020.PathLayout.InsertCommand(4148)));
 			BaseLibNet2020.ServerStream.InsertCommand(BaseLibNet2020.PackageToken.InsertCommand(label), BaseLibNet2020.FunctionAttribute.InsertCommand());
 			BaseLibNet2020.DatabaseQueue.InsertCommand(label, BaseLibNet2020.ConditionStack.InsertCommand(label));
 			// Under the same condition scope used for label widths, the alignment is fixed.
@@ -412,21 +406,20 @@ namespace TeltaZo
 			args.fi = member;
 			args.name = name;
 			args.visible = BaseLibNet2020.PathLayout.InsertCommand(4172) != 0;
-			OnVisibleArgs visibleArgs = args;
-			BaseLibNet2020.ConfigEventArgs.InsertCommand(onVisible, this, visibleArgs);
-			return visibleArgs.visible;
+			BaseLibNet2020.ConfigEventArgs.InsertCommand(onVisible, this, args);
+			return args.visible;
 		}
 		/// <summary>
-		/// Adds one check box field to its group. The filters run in order: the gt name list once
-		/// it holds more than the threshold count, then exclusion by rejectNames, then the gq
+		/// Adds one check box field to its group. The filters run in order: the acceptNames list once
+		/// it holds more than the threshold count, then exclusion by rejectNames, then the fieldDefinitions
 		/// lookup, which is required only when an instance is given. The result reports whether the
 		/// field was added.
 		/// </summary>
 		bool BuildField(Stack<ClassDefinitionAttribute> classStack, Dictionary<string, WindowStack> groups, CheckDefinitionAttribute definition, string name, bool newLine, int separatorSize, System.Reflection.MemberInfo member, object instance)
 		{
-			if (BaseLibNet2020.PackageList.InsertCommand(gt) > BaseLibNet2020.PathLayout.InsertCommand(4652))
+			if (BaseLibNet2020.PackageList.InsertCommand(acceptNames) > BaseLibNet2020.PathLayout.InsertCommand(4652))
 			{
-				if (!BaseLibNet2020.EmulatorSettings.InsertCommand(gt, name))
+				if (!BaseLibNet2020.EmulatorSettings.InsertCommand(acceptNames, name))
 				{
 					return BaseLibNet2020.PathLayout.InsertCommand(4656) != 0;
 				}
@@ -435,12 +428,12 @@ namespace TeltaZo
 			{
 				return BaseLibNet2020.PathLayout.InsertCommand(4660) != 0;
 			}
-			if (!BaseLibNet2020.ServerContext.InsertCommand(gq, name) && instance != null)
+			if (!BaseLibNet2020.ServerContext.InsertCommand(fieldDefinitions, name) && instance != null)
 			{
 				return BaseLibNet2020.PathLayout.InsertCommand(4664) != 0;
 			}
-			// A definition registered under this name in gq replaces the one passed in.
-			CheckDefinitionAttribute known = BaseLibNet2020.ConfigResolver.InsertCommand(gq, name) as CheckDefinitionAttribute;
+			// A definition registered under this name in fieldDefinitions replaces the one passed in.
+			CheckDefinitionAttribute known = BaseLibNet2020.ConfigResolver.InsertCommand(fieldDefinitions, name) as CheckDefinitionAttribute;
 			if (known != null)
 			{
 				definition = known;
@@ -480,19 +473,17 @@ namespace TeltaZo
 			{
 				separatorSize = definition.separatorSize;
 			}
-			ProjectQueue queue = new ProjectQueue(this);
-			queue.ob = instance;
-			queue.oc = member;
-			queue.oi = definition;
-			queue.oa = name;
-			ProjectQueue entry = queue;
-			CheckEdit newCheck = BaseLibNet2020.ImageFactory.InsertCommand();
-			BaseLibNet2020.PathInfo.InsertCommand(newCheck, string.Empty);
-			BaseLibNet2020.ComponentLoader.InsertCommand(newCheck, entry);
-			BaseLibNet2020.DatabaseQueue.InsertCommand(newCheck, BaseLibNet2020.DiskSet.InsertCommand(definition.tooltip, BaseLibNet2020.PathLayout.InsertCommand(4692) != 0, BaseLibNet2020.PathLayout.InsertCommand(4696) != 0, localizationPrefix));
-			BaseLibNet2020.XmlFileType.InsertCommand(newCheck, (DefaultBoolean)BaseLibNet2020.PathLayout.InsertCommand(4700));
-			BaseLibNet2020.XmlFileResolver.FreeProject(newCheck, definition.enabled);
-			CheckEdit checkEdit = newCheck;
+			ProjectQueue entry = new ProjectQueue(this);
+			entry.instance = instance;
+			entry.member = member;
+			entry.definition = definition;
+			entry.name = name;
+			CheckEdit checkEdit = BaseLibNet2020.ImageFactory.InsertCommand();
+			BaseLibNet2020.PathInfo.InsertCommand(checkEdit, string.Empty);
+			BaseLibNet2020.ComponentLoader.InsertCommand(checkEdit, entry);
+			BaseLibNet2020.DatabaseQueue.InsertCommand(checkEdit, BaseLibNet2020.DiskSet.InsertCommand(definition.tooltip, BaseLibNet2020.PathLayout.InsertCommand(4692) != 0, BaseLibNet2020.PathLayout.InsertCommand(4696) != 0, localizationPrefix));
+			BaseLibNet2020.XmlFileType.InsertCommand(checkEdit, (DefaultBoolean)BaseLibNet2020.PathLayout.InsertCommand(4700));
+			BaseLibNet2020.XmlFileResolver.FreeProject(checkEdit, definition.enabled);
 			BaseLibNet2020.OutlineSite.InsertCommand(checkEdit, new EventHandler(SaveNow));
 			BaseLibNet2020.StoreResolver.InsertCommand(checkEdit, new EventHandler(SaveIfPending));
 			BaseLibNet2020.MenuSet.InsertCommand(checkEdit, new KeyEventHandler(this.SaveOnKey));
@@ -509,27 +500,27 @@ namespace TeltaZo
 					BaseLibNet2020.ControlDictionary.InsertCommand(BaseLibNet2020.FunctionContext.InsertCommand(BaseLibNet2020.DeviceLoader.InsertCommand(BaseLibNet2020.OutlineEditor.InsertCommand(checkEdit))), (HorzAlignment)(definition.alignment == StringAlignment.Near ? BaseLibNet2020.PathLayout.InsertCommand(4740) : (int)definition.alignment == BaseLibNet2020.PathLayout.InsertCommand(4728) ? BaseLibNet2020.PathLayout.InsertCommand(4736) : BaseLibNet2020.PathLayout.InsertCommand(4732)));
 				}
 			}
-			entry.of = checkEdit;
-			entry.od = definition.index;
+			entry.editor = checkEdit;
+			entry.index = definition.index;
 			// A native label reserves the fixed label width, because the caption sits inside the
 			// editor.
 			entry.labelSize = definition.nativeLabel ? BaseLibNet2020.PathLayout.InsertCommand(4744) : definition.labelSize;
 			entry.editSize = definition.editSize;
-			entry.og = newLine;
+			entry.newLine = newLine;
 			entry.separatorSize = separatorSize;
 			entry.leftOffsetSize = definition.leftOffsetSize;
 			newLine = BaseLibNet2020.PathLayout.InsertCommand(4748) != 0;
 			separatorSize = BaseLibNet2020.PathLayout.InsertCommand(4752);
 			if (!definition.nativeLabel)
 			{
-				entry.oe = this.CreateLabel((DataDefinitionAttribute)definition);
+				entry.label = this.CreateLabel((DataDefinitionAttribute)definition);
 			}
 			// The entry is inserted after every entry whose index is lower or equal. Fields with
 			// equal indexes therefore keep the order in which they were added.
 			int position = BaseLibNet2020.PathLayout.InsertCommand(4760);
 			while (position < BaseLibNet2020.DeviceInfo.InsertCommand(windowGroup.entries))
 			{
-				int index = BaseLibNet2020.PathOptions.InsertCommand(windowGroup.entries, position).od;
+				int index = BaseLibNet2020.PathOptions.InsertCommand(windowGroup.entries, position).index;
 				if (definition.index < index)
 				{
 					break;
@@ -537,7 +528,7 @@ namespace TeltaZo
 				position += BaseLibNet2020.PathLayout.InsertCommand(4764);
 			}
 			entry.LoadValue(unitFactors, BaseLibNet2020.PathLayout.InsertCommand(4768) != 0);
-			BaseLibNet2020.StreamInvoker.InsertCommand(gn, entry);
+			BaseLibNet2020.StreamInvoker.InsertCommand(entries, entry);
 			BaseLibNet2020.VectorHelper.InsertCommand(windowGroup.entries, position, entry);
 			return BaseLibNet2020.PathLayout.InsertCommand(4772) != 0;
 		}

@@ -20,15 +20,15 @@ namespace TeltaZo
     {
         /// <summary>
         /// Builds one radio option for a field and files it in its group, ordered by index. Returns
-        /// false when the field is left out: it is not in a non-empty gt filter, it is listed in
-        /// rejectNames, it is not in gq while an instance is given, or the resulting definition is
+        /// false when the field is left out: it is not in a non-empty acceptNames filter, it is listed in
+        /// rejectNames, it is not in fieldDefinitions while an instance is given, or the resulting definition is
         /// hidden.
         /// </summary>
         bool BuildField(Stack<ClassDefinitionAttribute> categories, Dictionary<string, WindowStack> groups, RadioDefinitionAttribute definition, string fieldName, bool hasTooltip, int separator, MemberInfo member, object instance)
         {
-            if (gt.Count > 0)
+            if (acceptNames.Count > 0)
             {
-                if (!gt.Contains(fieldName))
+                if (!acceptNames.Contains(fieldName))
                     return false;
             }
 
@@ -36,24 +36,24 @@ namespace TeltaZo
                 return false;
 
             // Without an instance any field may be shown; with an instance only fields present in
-            // gq are, and an entry there of the matching attribute type replaces the declared
+            // fieldDefinitions are, and an entry there of the matching attribute type replaces the declared
             // definition.
-            if (!gq.ContainsKey(fieldName))
+            if (!fieldDefinitions.ContainsKey(fieldName))
             {
                 if (instance != null)
                     return false;
             }
             else
             {
-                if (gq[fieldName] is RadioDefinitionAttribute)
+                if (fieldDefinitions[fieldName] is RadioDefinitionAttribute)
                 {
-                    definition = (RadioDefinitionAttribute)gq[fieldName];
+                    definition = (RadioDefinitionAttribute)fieldDefinitions[fieldName];
                 }
             }
 
             // Gruppo
             ClassDefinitionAttribute category = DaltaraUti.PeekSecure(categories) ?? AutoFieldsControl.defaultClass;
-            // Visibility is tested after any replacement from gq, so an override can hide or
+            // Visibility is tested after any replacement from fieldDefinitions, so an override can hide or
             // reveal a field.
             if (!definition.visible)
                 return false;
@@ -88,10 +88,10 @@ namespace TeltaZo
                 separator = definition.separatorSize;
 
             ProjectQueue add = new ProjectQueue(this) {
-                ob = instance,
-                oc = member,
-                oi = definition,
-                oa = fieldName
+                instance = instance,
+                member = member,
+                definition = definition,
+                name = fieldName
             };
 
             // Controllo radio
@@ -128,11 +128,11 @@ namespace TeltaZo
             checkedit.CheckedChanged += SaveIfPending;
             checkedit.KeyDown += SaveOnKey;
 
-            add.of = checkedit;
-            add.od = definition.index;
+            add.editor = checkedit;
+            add.index = definition.index;
             add.labelSize = definition.nativeLabel ? 0 : definition.labelSize;
             add.editSize = definition.editSize;
-            add.og = hasTooltip;
+            add.newLine = hasTooltip;
             add.separatorSize = separator;
             add.leftOffsetSize = definition.leftOffsetSize;
             // Crea controllo per chiave se richiesto
@@ -140,7 +140,7 @@ namespace TeltaZo
             {
                 // A separate key control is made only when the label is not drawn inside the
                 // radio.
-                add.oe = CreateLabel((DataDefinitionAttribute)definition);
+                add.label = CreateLabel((DataDefinitionAttribute)definition);
             }
 
             // Posizione controllo nella visualizzazione in base al campo index
@@ -150,7 +150,7 @@ namespace TeltaZo
             // and the field lands before the 5.
             while (i < groupInfo.entries.Count)
             {
-                int index = groupInfo.entries[i].od;
+                int index = groupInfo.entries[i].index;
                 if (definition.index < index)
                     break;
                 i = i + 1;
@@ -158,7 +158,7 @@ namespace TeltaZo
 
             // Aggiunta alle liste
             add.LoadValue(unitFactors, false);
-            gn.Add(add);
+            entries.Add(add);
             groupInfo.entries.Insert(i, add);
 
             return true;
@@ -171,38 +171,38 @@ namespace TeltaZo
         /// </summary>
         bool BuildField(Stack<ClassDefinitionAttribute> categories, Dictionary<string, WindowStack> groups, SelectDefinitionAttribute definition, string fieldName, bool hasTooltip, int separator, MemberInfo member, object instance)
         {
-            if (gt.Count > 0)
+            if (acceptNames.Count > 0)
             {
-                if (!gt.Contains(fieldName))
+                if (!acceptNames.Contains(fieldName))
                     return false;
             }
 
             if (this.rejectNames.Contains(fieldName))
                 return false;
 
-            if (!gq.ContainsKey(fieldName))
+            if (!fieldDefinitions.ContainsKey(fieldName))
             {
                 if (instance != null)
                     return false;
             }
             else
             {
-                if (gq[fieldName] is SelectDefinitionAttribute)
+                if (fieldDefinitions[fieldName] is SelectDefinitionAttribute)
                 {
-                    // Before the gq entry replaces the declared definition it inherits the
+                    // Before the fieldDefinitions entry replaces the declared definition it inherits the
                     // declared selectName when it has none, and editEnable when the declaration
                     // turns it on; an override cannot switch editing off.
-                    if (string.IsNullOrWhiteSpace(((SelectDefinitionAttribute)gq[fieldName]).selectName))
+                    if (string.IsNullOrWhiteSpace(((SelectDefinitionAttribute)fieldDefinitions[fieldName]).selectName))
                     {
-                        ((SelectDefinitionAttribute)gq[fieldName]).selectName = definition.selectName;
+                        ((SelectDefinitionAttribute)fieldDefinitions[fieldName]).selectName = definition.selectName;
                     }
 
                     if (definition.editEnable)
                     {
-                        ((SelectDefinitionAttribute)gq[fieldName]).editEnable = definition.editEnable;
+                        ((SelectDefinitionAttribute)fieldDefinitions[fieldName]).editEnable = definition.editEnable;
                     }
 
-                    definition = (SelectDefinitionAttribute)gq[fieldName];
+                    definition = (SelectDefinitionAttribute)fieldDefinitions[fieldName];
                 }
             }
 
@@ -237,20 +237,20 @@ namespace TeltaZo
                 separator = definition.separatorSize;
 
             ProjectQueue add = new ProjectQueue(this) {
-                ob = instance,
-                oc = member,
-                oi = definition,
-                oa = fieldName,
-                od = definition.index,
+                instance = instance,
+                member = member,
+                definition = definition,
+                name = fieldName,
+                index = definition.index,
                 labelSize = definition.labelSize,
                 editSize = definition.editSize,
-                og = hasTooltip,
+                newLine = hasTooltip,
                 separatorSize = separator,
                 leftOffsetSize = definition.leftOffsetSize
             };
 
             // Crea controllo per chiave se richiesto
-            add.oe = CreateLabel((DataDefinitionAttribute)definition);
+            add.label = CreateLabel((DataDefinitionAttribute)definition);
 
             // Etichetta in tabella
             ComboBoxEdit @base;
@@ -287,7 +287,7 @@ namespace TeltaZo
                 imagecomboboxedit.EditValueChanged += SaveNow;
                 imagecomboboxedit.Tag = add;
 
-                add.of = imagecomboboxedit;
+                add.editor = imagecomboboxedit;
                 @base = imagecomboboxedit;
             }
             else
@@ -313,7 +313,7 @@ namespace TeltaZo
                 comboboxedit.EditValueChanged += SaveNow;
                 comboboxedit.Tag = add;
 
-                add.of = comboboxedit;
+                add.editor = comboboxedit;
                 @base = comboboxedit;
             }
 
@@ -398,7 +398,7 @@ namespace TeltaZo
             int j = 0;
             while (j < groupInfo.entries.Count)
             {
-                int index = groupInfo.entries[j].od;
+                int index = groupInfo.entries[j].index;
                 if (definition.index < index)
                     break;
                 j = j + 1;
@@ -413,16 +413,16 @@ namespace TeltaZo
                     if (!definition.editEnable)
                     {
                         @base.Enabled = false;
-                        if (add.oe != null)
+                        if (add.label != null)
                         {
-                            add.oe.Enabled = false;
+                            add.label.Enabled = false;
                         }
                     }
                 }
             }
 
             // Aggiunta alle liste
-            gn.Add(add);
+            entries.Add(add);
             groupInfo.entries.Insert(j, add);
 
             return true;
